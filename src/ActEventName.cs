@@ -1,0 +1,56 @@
+/// <summary>
+/// Action event names; members are numbered implicitly, so order fixes their values.
+/// </summary>
+public enum ActEventName
+{
+    act_event_none,
+    act_cast_skill,
+    act_play_effect,
+    act_clear_effect,
+    act_unbind_effect,
+    act_event_print,
+    act_event_play_shake,
+    act_event_stop_shake,
+    act_link_init,
+    act_cast_link_skill,
+    act_event_move_pos,
+    act_event_instant_dir,
+    act_cross_fade,
+    act_use_last_act,
+    act_play_scene_effect,
+    act_npc_change_size,
+    act_open_scene_gray,
+    act_close_scene_gray,
+    act_play_sound,
+    act_stop_sound,
+    act_change_bright,
+    act_clear_bright,
+    act_event_change_act,
+    act_event_move_back,
+    act_shadow_active,
+    act_can_do_run,
+    act_retset_pos,
+    act_do_common_act,
+    act_can_do_skill,
+    act_even_protected,
+    act_body_visable,
+    act_ignore_spestate,
+    act_remove_skillstate,
+    act_set_skill_cd,
+    act_receive_dmg_breakact,
+    act_begin_shader_change,
+    act_end_shader_change,
+    act_begin_effect,
+    act_end_effect,
+    act_special_skillstate,
+    act_transfer,
+    act_ai_switch,
+    act_dodeath,
+    act_change_skill_act,
+    act_threw_up,
+
+    /// <summary>
+    /// Count sentinel; it must stay last for its value to equal the number of events.
+    /// </summary>
+    ac_event_count,
+}

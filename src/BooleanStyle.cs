@@ -1,0 +1,9 @@
+/// <summary>
+/// Display styles for a boolean value.
+/// </summary>
+public enum BooleanStyle
+{
+    TrueFalse,
+    OnOff,
+    YesNo,
+}

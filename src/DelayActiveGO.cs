@@ -1,0 +1,24 @@
+using System.Runtime.CompilerServices;
+using UnityEngine;
+
+/// <summary>
+/// Turns GO on after Delay seconds once this component is enabled.
+/// </summary>
+public class DelayActiveGO : MonoBehaviour
+{
+	public GameObject GO;
+
+	public float Delay;
+
+	private void OnEnable()
+	{
+	}
+
+	private void ActivateGO()
+	{
+	}
+
+	private void OnDisable()
+	{
+	}
+}

@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using UnityEngine;
+namespace Game.Common;
+
+/// <summary>
+/// Serializable so Unity saves the list and Vector2Int values with their owner.
+/// </summary>
+[System.Serializable]
+public class ScrollCoverLayer
+{
+	public List<ScrollCoverData> Datas;
+	public Vector2Int Center;
+	public Vector2Int Range;
+}

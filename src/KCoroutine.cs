@@ -1,0 +1,69 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+/// <summary>
+/// Stepped by a per-frame Update. A routine is dropped once its MoveNext returns false.
+/// </summary>
+public static class KCoroutine
+{
+	private static List<IEnumerator> list = new List<IEnumerator>();
+
+	private static List<IEnumerator> listTraversal = new List<IEnumerator>();
+
+	public static void StopCoroutine(IEnumerator iter)
+	{
+		list.Remove(iter);
+	}
+
+	public static bool IsExist(IEnumerator Iter)
+	{
+		return list.Contains(Iter);
+	}
+
+	public static void Update()
+	{
+		// Iterates over a snapshot, so StopCoroutine can change list during the loop without
+		// breaking foreach.
+		listTraversal.AddRange(list);
+		foreach (IEnumerator current in listTraversal)
+		{
+			if (!MoveNext(current))
+			{
+				list.Remove(current);
+			}
+		}
+		listTraversal.Clear();
+	}
+
+	/// <summary>
+	/// A null or plain yielded value makes the routine advance again in the same call. Only a
+	/// yielded IEnumerator that still has steps ends this call. Long runs of such yields deepen the
+	/// recursion.
+	/// </summary>
+	private static bool MoveNext(IEnumerator Iter)
+	{
+		if (!Iter.MoveNext())
+		{
+			return false;
+		}
+		if (!IsCompleted(Iter.Current))
+		{
+			return MoveNext(Iter);
+		}
+		return true;
+	}
+
+	private static bool IsCompleted(object IterCurrent)
+	{
+		if (IterCurrent != null)
+		{
+			if (IterCurrent is IEnumerator)
+			{
+				return MoveNext(IterCurrent as IEnumerator);
+			}
+			return false;
+		}
+		return false;
+	}
+}

@@ -1,0 +1,9 @@
+using System;
+
+/// <summary>
+/// Attribute marking methods that are invoked from native code.
+/// </summary>
+public class MonoPInvokeCallbackAttribute : Attribute {
+    private Type type;
+
+}

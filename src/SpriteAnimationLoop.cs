@@ -1,0 +1,26 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class SpriteAnimationLoop : MonoBehaviour
+{
+	public List<Sprite> _Sprites;
+
+	public float _Interval;
+
+	private SpriteRenderer _Render;
+
+	private float _IntervalDelta;
+
+	private int _NextFrameIndex;
+
+	private void Awake()
+	{
+	}
+
+	/// <summary>
+	/// Runs on Unity's fixed timestep, so it is independent of the render frame rate.
+	/// </summary>
+	private void FixedUpdate()
+	{
+	}
+}

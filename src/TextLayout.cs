@@ -1,0 +1,26 @@
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+[ExecuteInEditMode]
+[RequireComponent(typeof(Text))]
+public class TextLayout : TinyLayoutElement
+{
+	public override Vector2 UpdateLayout()
+	{
+		Vector2 vector;
+		// Text's preferred size is clamped per axis. With the default maxima only the minimum
+		// applies.
+		vector.x = Mathf.Clamp(this.GetComponent<Text>().preferredWidth, this.minWidth, this.maxWidth);
+		vector.y = Mathf.Clamp(this.GetComponent<Text>().preferredHeight, this.minHeight, this.maxHeight);
+		return vector;
+	}
+
+	private void Update()
+	{
+	}
+
+	private void OnValidate()
+	{
+	}
+}

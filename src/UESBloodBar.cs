@@ -1,0 +1,61 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class UESBloodBar : MonoBehaviour
+{
+	public void Awake()
+	{
+	}
+
+	public void SetPercent(float fPercent)
+	{
+	}
+
+	public void SetColor(Color color)
+	{
+	}
+
+	public void SetPercentMP(float fPercent)
+	{
+	}
+
+	public void SetSeries(int nSeries)
+	{
+	}
+
+	/// <summary>
+	/// The spelling Visable is part of the public method names, so renaming it would break callers.
+	/// </summary>
+	public void SetRideVisable(bool bVisable)
+	{
+	}
+
+	public void SetSitVisable(bool bVisable)
+	{
+	}
+
+	public void SetVisable(bool bVisable)
+	{
+	}
+
+	/// <summary>
+	/// RectTransform.anchoredPosition is a Vector2, while this method takes a Vector3.
+	/// </summary>
+	public void UpdatePosition(Vector3 anchoredPosition)
+	{
+	}
+
+	public Image m_Blood;
+
+	public Image m_Series;
+
+	public Image _Ride;
+
+	public Image _Sit;
+
+	public Image m_MP;
+
+	public Sprite[] _SeriesSprites;
+
+	private RectTransform rectTransform;
+}

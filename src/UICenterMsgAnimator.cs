@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class UICenterMsgAnimator : MonoBehaviour
+{
+    /// <summary>
+    /// Runs once, before the first frame this component is enabled.
+    /// </summary>
+    private void Start()
+    {
+    }
+}

@@ -1,0 +1,17 @@
+namespace XLua
+{
+	/// <summary>
+	/// The implicit values 0 to 7 match Lua's lua_gc option codes, so keep this order.
+	/// </summary>
+	public enum LuaGCOptions
+	{
+		LUA_GCSTOP,
+		LUA_GCRESTART,
+		LUA_GCCOLLECT,
+		LUA_GCCOUNT,
+		LUA_GCCOUNTB,
+		LUA_GCSTEP,
+		LUA_GCSETPAUSE,
+		LUA_GCSETSTEPMUL
+	}
+}

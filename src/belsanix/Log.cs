@@ -1,0 +1,81 @@
+using UnityEngine;
+namespace belsanix
+{
+    /// <summary>
+    /// Log类
+    /// </summary>
+    public class Log
+    {
+        private static ILogger logger;
+        /// <summary>
+        /// Static logger shared by all Log calls.
+        /// </summary>
+        public static ILogger Logger 
+        {
+            get { return logger; }
+            set
+            {
+                // Only the first non-null logger is kept, and any later assignment is ignored.
+                // Assigning null while unset leaves it unset, so a later value can still take
+                // effect.
+                logger = logger ?? value;
+            }
+        }
+
+        /// <summary>
+        /// 错误日志
+        /// </summary>
+        public static void Error(string log)
+        {     
+			
+
+        }
+        /// <summary>
+        /// Each severity has two overloads: one takes just the message, the other adds an object.
+        /// </summary>
+        public static void Error(string log, object obj)
+
+        {
+			
+        }
+
+        /// <summary>
+        /// 警告日志
+        /// </summary>
+        public static void Warn(string log)
+        {
+			
+        }
+
+		public static void Warn(string log, object obj)
+        {
+			
+        }
+
+		/// <summary>
+		/// 信息日志
+		/// </summary>
+		public static void Info(string log)
+        {
+			
+        }
+
+		public static void Info(string log, object obj)
+        {
+			
+        }
+
+		/// <summary>
+		/// debug日志
+		/// </summary>
+		public static void Debug(string log)
+        {
+			
+        }
+
+		public static void Debug(string log, object obj)
+        {
+			
+        }
+    }
+}
