@@ -1,12 +1,8 @@
 using System.Collections;
 using System.IO.Compression;
-using DG.Tweening;
-using Framework;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using XLua;
-using GPM;
-using UnityEngine.Video;
 
 /// <summary>
 /// Exposed to Lua through XLua, so Lua scripts can read the static init state.
@@ -31,18 +27,22 @@ public class GameClient : MonoBehaviour
 
     private void Awake()
     {
+        _Instance = this;
     }
 
     private void Start()
     {
+        StartCoroutine(InitClient());
     }
 
     private void OnEnable()
     {
+        SceneManager.sceneLoaded += OnLevelFinishedLoading;
     }
 
     private void OnDisable()
     {
+        SceneManager.sceneLoaded -= OnLevelFinishedLoading;
     }
 
     private void ExitDetection()
@@ -51,6 +51,8 @@ public class GameClient : MonoBehaviour
 
     private void OnDestroy()
     {
+        if (_Instance == this)
+            _Instance = null;
     }
 
     private void OnApplicationQuit()
@@ -59,12 +61,28 @@ public class GameClient : MonoBehaviour
 
     private IEnumerator InitClient()
     {
-     return null;
+        _InitPercent = 0;
+        IEnumerator[] modules =
+        {
+        };
+        for (int i = 0; i < modules.Length; i++)
+        {
+            yield return InitModule(modules[i]);
+            _InitPercent = (i + 1) * 100 / modules.Length;
+        }
+        _InitPercent = 100;
+        _InitFlag = true;
+        Debug.Log("GameClient: init finished");
     }
 
+    /// <summary>
+    /// Runs one module's Init to its end; a module whose Init gives null has nothing to wait for.
+    /// </summary>
     private IEnumerator InitModule(IEnumerator module)
     {
-     return null;
+        if (module == null)
+            yield break;
+        yield return module;
     }
 
     private static string LaunchCgPath

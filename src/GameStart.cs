@@ -73,6 +73,18 @@ public partial class GameStart : MonoBehaviour
         {
             yield return null;
         }
+
+        if (DontDestoryObjects != null)
+        {
+            foreach (GameObject go in DontDestoryObjects)
+            {
+                if (go != null)
+                    DontDestroyOnLoad(go);
+            }
+        }
+        GameObject client = new GameObject("GameClient");
+        DontDestroyOnLoad(client);
+        client.AddComponent<GameClient>();
 	}
 }
 	#endregion

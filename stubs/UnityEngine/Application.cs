@@ -1,0 +1,99 @@
+// Stand-in for the Unity engine (headless): Application, with its data folders on this machine under one setting, UNITY_DATA_PATH.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+	public enum RuntimePlatform
+	{
+		OSXEditor = 0,
+		OSXPlayer = 1,
+		WindowsPlayer = 2,
+		WindowsEditor = 7,
+		IPhonePlayer = 8,
+		Android = 11,
+		LinuxPlayer = 13,
+		LinuxEditor = 16,
+	}
+
+	public static class Application
+	{
+		public delegate void LogCallback(string condition, string stackTrace, LogType type);
+
+		public static event LogCallback logMessageReceived;
+
+		public static event LogCallback logMessageReceivedThreaded;
+
+		internal static void RaiseLog(string condition, string stackTrace, LogType type)
+		{
+			logMessageReceivedThreaded?.Invoke(condition, stackTrace, type);
+			logMessageReceived?.Invoke(condition, stackTrace, type);
+		}
+
+		/// <summary>The player's data folder: the setting UNITY_DATA_PATH, else PlayerData beside the program.</summary>
+		public static string dataPath
+		{
+			get
+			{
+				string path = Environment.GetEnvironmentVariable("UNITY_DATA_PATH");
+				return string.IsNullOrEmpty(path) ? Path.Combine(AppContext.BaseDirectory, "PlayerData") : path;
+			}
+		}
+
+		public static string streamingAssetsPath
+		{
+			get { return Folder("StreamingAssets"); }
+		}
+
+		public static string persistentDataPath
+		{
+			get { return Folder("Persistent"); }
+		}
+
+		public static string temporaryCachePath
+		{
+			get { return Folder("Temp"); }
+		}
+
+		static string Folder(string name)
+		{
+			string path = Path.Combine(dataPath, name);
+			Directory.CreateDirectory(path);
+			return path;
+		}
+
+		public static RuntimePlatform platform
+		{
+			get { return RuntimePlatform.LinuxPlayer; }
+		}
+
+		public static bool isMobilePlatform
+		{
+			get { return false; }
+		}
+
+		public static bool isEditor
+		{
+			get { return false; }
+		}
+
+		public static bool isPlaying
+		{
+			get { return true; }
+		}
+
+		public static string version
+		{
+			get { return "1.0"; }
+		}
+
+		public static int targetFrameRate { get; set; } = -1;
+
+		public static bool runInBackground { get; set; }
+
+		public static void Quit()
+		{
+			Player.s_quitRequested = true;
+		}
+	}
+}

@@ -1,0 +1,188 @@
+// Stand-in for the Unity engine (headless): UnityEngine.Object, the base of every engine object.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Object
+	{
+		static int s_nextInstanceID = 1;
+
+		internal bool m_destroyed;
+		int m_instanceID = s_nextInstanceID++;
+		string m_name = "";
+
+		public string name
+		{
+			get { return this is Component c && c.m_gameObject != null ? c.m_gameObject.name : m_name; }
+			set
+			{
+				if (this is Component c && c.m_gameObject != null)
+					c.m_gameObject.name = value;
+				else
+					m_name = value ?? "";
+			}
+		}
+
+		public HideFlags hideFlags { get; set; }
+
+		public int GetInstanceID()
+		{
+			return m_instanceID;
+		}
+
+		public override int GetHashCode()
+		{
+			return m_instanceID;
+		}
+
+		public override bool Equals(object other)
+		{
+			return other is Object o ? this == o : other == null && m_destroyed;
+		}
+
+		public override string ToString()
+		{
+			return name + " (" + GetType().FullName + ")";
+		}
+
+		static bool IsAlive(Object o)
+		{
+			return (object)o != null && !o.m_destroyed;
+		}
+
+		public static implicit operator bool(Object exists)
+		{
+			return IsAlive(exists);
+		}
+
+		public static bool operator ==(Object x, Object y)
+		{
+			bool xAlive = IsAlive(x), yAlive = IsAlive(y);
+			if (!xAlive || !yAlive)
+				return !xAlive && !yAlive;
+			return ReferenceEquals(x, y);
+		}
+
+		public static bool operator !=(Object x, Object y)
+		{
+			return !(x == y);
+		}
+
+		/// <summary>Destroys at the end of the frame (or after t seconds); a GameObject takes its children with it.</summary>
+		public static void Destroy(Object obj, float t = 0f)
+		{
+			if (!IsAlive(obj))
+				return;
+			Player.QueueDestroy(obj, Time.time + t);
+		}
+
+		public static void DestroyImmediate(Object obj, bool allowDestroyingAssets = false)
+		{
+			if (IsAlive(obj))
+				Player.DestroyNow(obj);
+		}
+
+		public static void DontDestroyOnLoad(Object target)
+		{
+			GameObject go = target is Component c ? c.gameObject : target as GameObject;
+			if (go != null)
+				go.transform.root.gameObject.m_dontDestroyOnLoad = true;
+		}
+
+		public static T Instantiate<T>(T original) where T : Object
+		{
+			return (T)Instantiate((Object)original, null, false);
+		}
+
+		public static T Instantiate<T>(T original, Transform parent) where T : Object
+		{
+			return (T)Instantiate((Object)original, parent, false);
+		}
+
+		public static T Instantiate<T>(T original, Transform parent, bool instantiateInWorldSpace) where T : Object
+		{
+			return (T)Instantiate((Object)original, parent, instantiateInWorldSpace);
+		}
+
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
+		{
+			return Instantiate(original, position, rotation, null);
+		}
+
+		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
+		{
+			T clone = (T)Instantiate((Object)original, parent, false);
+			Transform t = clone is Component c ? c.transform : (clone as GameObject)?.transform;
+			if (t != null)
+			{
+				t.position = position;
+				t.rotation = rotation;
+			}
+			return clone;
+		}
+
+		public static Object Instantiate(Object original)
+		{
+			return Instantiate(original, null, false);
+		}
+
+		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
+		{
+			if (!IsAlive(original))
+				throw new ArgumentException("The Object you want to instantiate is null.");
+			GameObject go = original as GameObject ?? (original as Component)?.gameObject;
+			if (go == null)
+			{
+				Object copy = (Object)original.MemberwiseClone();
+				copy.GiveNewIdentity(original.name + "(Clone)");
+				return copy;
+			}
+			GameObject clone = GameObject.Clone(go, parent, instantiateInWorldSpace);
+			if (original is Component comp)
+				return clone.GetComponent(comp.GetType());
+			return clone;
+		}
+
+		internal void GiveNewIdentity(string newName)
+		{
+			m_instanceID = s_nextInstanceID++;
+			m_name = newName;
+			m_destroyed = false;
+		}
+
+		public static T FindObjectOfType<T>() where T : Object
+		{
+			return (T)FindObjectOfType(typeof(T));
+		}
+
+		public static Object FindObjectOfType(Type type)
+		{
+			foreach (Object o in Player.FindObjects(type))
+				return o;
+			return null;
+		}
+
+		public static T[] FindObjectsOfType<T>() where T : Object
+		{
+			List<T> list = new List<T>();
+			foreach (Object o in Player.FindObjects(typeof(T)))
+				list.Add((T)o);
+			return list.ToArray();
+		}
+	}
+
+	[Flags]
+	public enum HideFlags
+	{
+		None = 0,
+		HideInHierarchy = 1,
+		HideInInspector = 2,
+		DontSaveInEditor = 4,
+		NotEditable = 8,
+		DontSaveInBuild = 16,
+		DontUnloadUnusedAsset = 32,
+		DontSave = 52,
+		HideAndDontSave = 61,
+	}
+}

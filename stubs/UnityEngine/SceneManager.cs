@@ -1,0 +1,107 @@
+// Stand-in for the Unity engine (headless): scenes are empty and loaded by name; a load replaces every object not kept by DontDestroyOnLoad.
+using System.Collections.Generic;
+using UnityEngine.Events;
+
+namespace UnityEngine.SceneManagement
+{
+	public enum LoadSceneMode
+	{
+		Single,
+		Additive,
+	}
+
+	public struct Scene
+	{
+		public string name { get; internal set; }
+
+		public int buildIndex { get; internal set; }
+
+		public bool isLoaded
+		{
+			get { return name != null; }
+		}
+
+		public bool IsValid()
+		{
+			return name != null;
+		}
+	}
+
+	public static class SceneManager
+	{
+		static Scene s_active;
+		static int s_sceneCount;
+		static readonly List<KeyValuePair<AsyncOperation, LoadSceneMode>> s_pending = new List<KeyValuePair<AsyncOperation, LoadSceneMode>>();
+		internal static float s_levelLoadTime;
+
+		public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
+
+		public static event UnityAction<Scene> sceneUnloaded;
+
+		public static int sceneCount
+		{
+			get { return 1; }
+		}
+
+		public static Scene GetActiveScene()
+		{
+			return s_active;
+		}
+
+		internal static void SetActive(string name, int buildIndex)
+		{
+			s_active = new Scene { name = name, buildIndex = buildIndex };
+			s_levelLoadTime = Time.time;
+		}
+
+		public static void LoadScene(string sceneName)
+		{
+			LoadScene(sceneName, LoadSceneMode.Single);
+		}
+
+		/// <summary>As in the engine, the scene comes in at the start of the next frame.</summary>
+		public static void LoadScene(string sceneName, LoadSceneMode mode)
+		{
+			LoadSceneAsync(sceneName, mode);
+		}
+
+		public static AsyncOperation LoadSceneAsync(string sceneName)
+		{
+			return LoadSceneAsync(sceneName, LoadSceneMode.Single);
+		}
+
+		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode)
+		{
+			AsyncOperation op = new AsyncOperation();
+			op.m_onDone = () => Load(sceneName, mode);
+			s_pending.Add(new KeyValuePair<AsyncOperation, LoadSceneMode>(op, mode));
+			return op;
+		}
+
+		internal static void ProcessPendingLoads()
+		{
+			foreach (KeyValuePair<AsyncOperation, LoadSceneMode> entry in s_pending.ToArray())
+			{
+				if (!entry.Key.allowSceneActivation)
+					continue;
+				s_pending.Remove(entry);
+				entry.Key.Complete();
+			}
+		}
+
+		static void Load(string sceneName, LoadSceneMode mode)
+		{
+			Scene loaded = new Scene { name = sceneName, buildIndex = ++s_sceneCount };
+			if (mode == LoadSceneMode.Single)
+			{
+				Scene old = s_active;
+				foreach (GameObject go in Player.LiveObjects())
+					if (go && go.transform.parent == null && !go.m_dontDestroyOnLoad)
+						Player.DestroyNow(go);
+				sceneUnloaded?.Invoke(old);
+				SetActive(loaded.name, loaded.buildIndex);
+			}
+			sceneLoaded?.Invoke(loaded, mode);
+		}
+	}
+}

@@ -1,0 +1,16 @@
+// Stand-in for the xLua runtime: the attributes that mark what Lua and C# call of each other.
+using System;
+
+namespace XLua
+{
+	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Enum | AttributeTargets.Interface | AttributeTargets.Delegate | AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Method)]
+	public class LuaCallCSharpAttribute : Attribute
+	{
+		public GenFlag Flag { get; }
+
+		public LuaCallCSharpAttribute(GenFlag flag = GenFlag.No)
+		{
+			Flag = flag;
+		}
+	}
+}
