@@ -11,6 +11,7 @@ namespace UnityEngine
 		internal readonly List<Component> m_components = new List<Component>();
 		internal bool m_activeSelf = true;
 		internal bool m_dontDestroyOnLoad;
+		internal bool m_isAsset;
 		Transform m_transform;
 
 		public GameObject() : this("New Game Object")
@@ -58,6 +59,8 @@ namespace UnityEngine
 		{
 			get
 			{
+				if (m_transform.root.gameObject.m_isAsset)
+					return false;
 				for (Transform t = m_transform; t != null; t = t.parent)
 					if (!t.gameObject.m_activeSelf)
 						return false;
@@ -253,6 +256,14 @@ namespace UnityEngine
 				if (go.name == name && go.activeInHierarchy)
 					return go;
 			return null;
+		}
+
+		/// <summary>A prefab asset: an object outside the scene that gets no messages until it is instantiated.</summary>
+		internal static GameObject CreateAsset(string name)
+		{
+			GameObject go = new GameObject(name);
+			go.m_isAsset = true;
+			return go;
 		}
 
 		/// <summary>Copies a hierarchy with its components; references inside it point at the copies.</summary>

@@ -180,7 +180,7 @@ namespace UnityEngine
 		internal static List<GameObject> LiveObjects()
 		{
 			s_objects.RemoveAll(go => go.m_destroyed);
-			return new List<GameObject>(s_objects);
+			return s_objects.FindAll(go => !go.m_isAsset);
 		}
 
 		internal static IEnumerable<Object> FindObjects(Type type)

@@ -1,0 +1,130 @@
+// Stand-in for the Unity engine (headless): Resources and TextAsset, read from one assets folder: the setting UNITY_ASSETS_PATH, else Assets beside the program.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace UnityEngine
+{
+	public class TextAsset : Object
+	{
+		readonly byte[] m_bytes;
+
+		public TextAsset() : this("")
+		{
+		}
+
+		public TextAsset(string text)
+		{
+			m_bytes = Encoding.UTF8.GetBytes(text);
+		}
+
+		internal TextAsset(byte[] bytes)
+		{
+			m_bytes = bytes;
+		}
+
+		public string text
+		{
+			get { return Encoding.UTF8.GetString(m_bytes); }
+		}
+
+		public byte[] bytes
+		{
+			get { return m_bytes; }
+		}
+
+		public override string ToString()
+		{
+			return text;
+		}
+	}
+
+	public static class Resources
+	{
+		static readonly HashSet<string> s_textExtensions = new HashSet<string> { ".txt", ".bytes", ".json", ".xml", ".csv", ".tab", ".ini", ".lua" };
+		static readonly Dictionary<string, Object> s_loaded = new Dictionary<string, Object>();
+
+		/// <summary>The assets folder: the setting UNITY_ASSETS_PATH, else Assets beside the program.</summary>
+		internal static string AssetsPath
+		{
+			get
+			{
+				string path = Environment.GetEnvironmentVariable("UNITY_ASSETS_PATH");
+				return string.IsNullOrEmpty(path) ? Path.Combine(AppContext.BaseDirectory, "Assets") : path;
+			}
+		}
+
+		public static Object Load(string path)
+		{
+			return Load(path, typeof(Object));
+		}
+
+		public static T Load<T>(string path) where T : Object
+		{
+			return Load(path, typeof(T)) as T;
+		}
+
+		public static Object Load(string path, Type systemTypeInstance)
+		{
+			string file = FindFile(Path.Combine(AssetsPath, "Resources", path));
+			return file == null ? null : LoadFile(file, systemTypeInstance);
+		}
+
+		/// <summary>The file for an asset path given with or without its extension.</summary>
+		internal static string FindFile(string path)
+		{
+			if (File.Exists(path))
+				return path;
+			string dir = Path.GetDirectoryName(path);
+			if (!Directory.Exists(dir))
+				return null;
+			string[] files = Directory.GetFiles(dir, Path.GetFileName(path) + ".*");
+			Array.Sort(files, StringComparer.Ordinal);
+			return files.Length > 0 ? files[0] : null;
+		}
+
+		/// <summary>
+		/// One asset per file and type, as the engine keeps it: a text file gives a TextAsset, a .prefab
+		/// (one component type name a line) a GameObject template, and any other file, art the project
+		/// doesn't ship, a blank placeholder of the type asked for.
+		/// </summary>
+		internal static Object LoadFile(string file, Type type)
+		{
+			string ext = Path.GetExtension(file).ToLowerInvariant();
+			if (type == typeof(Object))
+				type = ext == ".prefab" ? typeof(GameObject) : s_textExtensions.Contains(ext) ? typeof(TextAsset) : typeof(Object);
+			string key = type.FullName + "|" + Path.GetFullPath(file);
+			if (s_loaded.TryGetValue(key, out Object asset) && asset)
+				return asset;
+			string name = Path.GetFileNameWithoutExtension(file);
+			if (type == typeof(TextAsset))
+				asset = new TextAsset(File.ReadAllBytes(file));
+			else if (type == typeof(GameObject))
+			{
+				GameObject prefab = GameObject.CreateAsset(name);
+				foreach (string line in File.ReadAllLines(file))
+				{
+					string typeName = line.Trim();
+					if (typeName.Length > 0)
+						prefab.AddComponent(typeof(Object).Assembly.GetType(typeName, true));
+				}
+				asset = prefab;
+			}
+			else if (!type.IsAbstract && typeof(Object).IsAssignableFrom(type) && !typeof(Component).IsAssignableFrom(type))
+				asset = (Object)Activator.CreateInstance(type, true);
+			else
+				return null;
+			asset.name = name;
+			s_loaded[key] = asset;
+			return asset;
+		}
+
+		public static AsyncOperation UnloadUnusedAssets()
+		{
+			AsyncOperation op = new AsyncOperation();
+			op.Complete();
+			return op;
+		}
+	}
+}
