@@ -292,9 +292,9 @@ namespace Str
                 return bRetVal;
             }
 
-            // A leading 't' selects the true spellings. Any other first character is validated as
-            // a false spelling, so an unknown word throws rather than reading as false.
-            if('t' == szStr[nIndex])
+            // A leading 't' or 'T' selects the true spellings. Any other first character is validated
+            // as a false spelling, so an unknown word throws rather than reading as false.
+            if('t' == (szStr[nIndex] | 0x20))
             {
                 ++nIndex;
 
@@ -302,9 +302,9 @@ namespace Str
                 {
                     throw new Exception("[Str.T.NextB()]  error 错误的script整形");
                 }
-                // The following characters are packed into one int and compared with the TRUE_FLAG
-                // table. Only values listed there are accepted.
-                int ti = (szStr[nIndex] << 12) | (szStr[nIndex + 1] << 16) | (szStr[nIndex + 2] << 20);
+                // The word's four characters, each less 'A', are packed six bits apart into one int
+                // and compared with the TRUE_FLAG table. Only values listed there are accepted.
+                int ti = ((szStr[nIndex - 1] - 'A') << 18) | ((szStr[nIndex] - 'A') << 12) | ((szStr[nIndex + 1] - 'A') << 6) | (szStr[nIndex + 2] - 'A');
                 if(ti != TRUE_FLAG01
                     && ti != TRUE_FLAG02
                     && ti != TRUE_FLAG03
@@ -326,6 +326,8 @@ namespace Str
                 }
 
                 bRetVal = true;
+                // On the word's last character; the loop below steps past it and the whitespace after.
+                nIndex += 2;
                 for(;;)
                 {
                     bool bQuit = true;
@@ -368,9 +370,9 @@ namespace Str
                 {
                     throw new Exception("[Str.T.NextB()]  error 错误的script整形");
                 }
-                // The false spellings pack four characters and are compared with the FALSE_FLAG
-                // table.
-                int ti = (szStr[nIndex] << 12) | (szStr[nIndex + 1] << 16) | (szStr[nIndex + 2] << 20) | (szStr[nIndex + 3] << 24);
+                // The false spellings pack their five characters the same way and are compared with
+                // the FALSE_FLAG table.
+                int ti = ((szStr[nIndex - 1] - 'A') << 24) | ((szStr[nIndex] - 'A') << 18) | ((szStr[nIndex + 1] - 'A') << 12) | ((szStr[nIndex + 2] - 'A') << 6) | (szStr[nIndex + 3] - 'A');
                 if(ti != FALSE_FLAG01
                     && ti != FALSE_FLAG02
                     && ti != FALSE_FLAG03
@@ -407,6 +409,7 @@ namespace Str
                     throw new Exception("[Str.T.NextB()]  error 错误的script整形");
                 }
 
+                nIndex += 3;
                 for(;;)
                 {
                     bool bQuit = true;
