@@ -160,7 +160,7 @@ namespace TabStr
         // 获取hash值
         // szStr: 字符串
         // return: hash值
-        private static int Hash(string szStr, int nBegin, int nLength, int nStrCount)
+        internal static int Hash(string szStr, int nBegin, int nLength, int nStrCount)
         {
             // A negative nLength counts back from the end. Example: "abc" with nBegin 0 and
             // nLength -1 hashes "ab".
@@ -172,19 +172,19 @@ namespace TabStr
 
             for(int i = nBegin; i < nLength; ++i)
             {
-                // Multiply-add over int wraps on overflow, so the result can be negative. N2STRIDX
-                // handles both signs.
+                // Multiply-add over int wraps on overflow; the sign bit is dropped below, since
+                // N2STRIDX maps a negative value past the end of the array.
                 nRetVal *= 733322123;
                 nRetVal += szStr[i];
             }
 
-            return nRetVal;
+            return nRetVal & int.MaxValue;
         }
 
         // 负数索引转数组索引
         // i: 负数索引
         // return: 数组索引
-        private static int N2STRIDX(int i, int nStrCount)
+        internal static int N2STRIDX(int i, int nStrCount)
         {
             // Non-negative hashes are reduced modulo the full array length, reserved slots
             // included.
