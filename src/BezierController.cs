@@ -27,17 +27,35 @@ public class BezierController : MonoBehaviour
 
     private void Start()
     {
-        
+        RefreshCurv();
     }
 
+    /// <summary>
+    /// Rebuilt on each call, so the curve follows points that have moved.
+    /// </summary>
     public BezierCurve GetCurve()
     {
-        return null;
+        RefreshCurv();
+        return curv;
     }
 
+    /// <summary>
+    /// dimention is the point count: start, then dimention - 2 of controllPoints, then end.
+    /// </summary>
     private void RefreshCurv()
     {
-        
+        _pos = new Vector3[dimention];
+        _pos[0] = start.position;
+        for (int i = 1; i < dimention - 1; i++)
+        {
+            _pos[i] = controllPoints[i - 1].position;
+        }
+        _pos[dimention - 1] = end.position;
+        if (curv == null)
+        {
+            curv = new BezierCurve();
+        }
+        curv.SetControlPoint(_pos);
     }
 
     private void GizmosDraw()
