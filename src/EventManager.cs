@@ -13,18 +13,19 @@ public class EventManager
 
 		static SingletonHolder()
 		{
+			Instance = new EventManager();
 		}
 	}
 
 	private EventManager _instance;
 
-	private readonly EventPool<GameEventArgs> m_EventPool;
+	private readonly EventPool<GameEventArgs> m_EventPool = new EventPool<GameEventArgs>();
 
 	public static EventManager Instance
 	{
 		get
 		{
-			return null;
+			return SingletonHolder.Instance;
 		}
 	}
 
@@ -33,13 +34,25 @@ public class EventManager
 	/// </summary>
 	public void Subscribe(int id, EventHandler<GameEventArgs> handler)
 	{
+		m_EventPool.Subscribe(id, handler);
 	}
 
 	public void Unsubscribe(int id, EventHandler<GameEventArgs> handler)
 	{
+		m_EventPool.Unsubscribe(id, handler);
 	}
 
 	public void SendMessage(object sender, int id, [Optional] GameEventArgs e)
 	{
+		m_EventPool.SendMessage(sender, id, e);
+	}
+
+	/// <summary>
+	/// Sends on the bus under the id's number; the value rides as the sender, as the bus's
+	/// arguments carry no number.
+	/// </summary>
+	public static void dispatchEvent(EventId id, int value)
+	{
+		Instance.SendMessage(value, (int)id);
 	}
 }

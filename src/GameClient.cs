@@ -64,6 +64,7 @@ public class GameClient : MonoBehaviour
         _InitPercent = 0;
         IEnumerator[] modules =
         {
+            TimerModule.Init(),
         };
         for (int i = 0; i < modules.Length; i++)
         {

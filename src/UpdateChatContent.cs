@@ -7,21 +7,23 @@ public class UpdateChatContent : GameEventArgs
 
 	private string message;
 
-	public override int Id => 0;
+	public override int Id => eventId;
 
 	public override string Msg
 	{
 		get
 		{
-			return null;
+			return message;
 		}
 		set
 		{
+			message = value;
 		}
 	}
 
 	public override void Clear()
 	{
+		message = null;
 	}
 
 	public UpdateChatContent()

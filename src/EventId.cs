@@ -1,0 +1,7 @@
+/// <summary>
+/// Ids that EventManager.dispatchEvent sends on the event bus.
+/// </summary>
+public enum EventId
+{
+	DeviceOrientationChange,
+}
