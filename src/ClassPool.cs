@@ -39,11 +39,13 @@ public class ClassPool<T> where T : new()
 	{
 		this.bPreSpawn = true;
 		// Past nMaxCount Despawn drops objects, so without this bound the count could never reach
-		// nCount.
-		while (this.m_recycleResources.Count < nCount && this.m_recycleResources.Count < this.nMaxCount)
+		// nCount. All are taken before any goes back, as Spawn would hand the last one out again.
+		List<T> spawned = new List<T>();
+		while (this.m_recycleResources.Count + spawned.Count < nCount && this.m_recycleResources.Count + spawned.Count < this.nMaxCount)
 		{
-			this.Despawn(this.Spawn());
+			spawned.Add(this.Spawn());
 		}
+		spawned.ForEach(this.Despawn);
 		this.bPreSpawn = false;
 	}
 

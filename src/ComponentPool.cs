@@ -85,11 +85,42 @@ public class ComponentPool<T> where T : MonoBehaviour
     private bool bPreSpawn;
 
     /// <summary>
+    /// Pooled objects live under a root named tag that outlives scene loads.
+    /// </summary>
+    public ComponentPool(string resPath, string tag)
+    {
+        m_resPath = resPath;
+        this.tag = tag;
+        m_recycleResources = new LinkedList<T>();
+        m_recycleFlag = new HashSet<T>();
+        root = new GameObject(tag).transform;
+        Object.DontDestroyOnLoad(root);
+    }
+
+    /// <summary>
     /// 从池里面获取对象
     /// </summary>
     public T Spawn()
     {
-        return null;
+        ++nLoadNum;
+        T com;
+        if (m_recycleResources.Count == 0)
+        {
+            com = Object.Instantiate(Resources.Load<GameObject>(m_resPath), root).GetComponent<T>();
+            if (m_onConstruct != null)
+            {
+                m_onConstruct(com);
+            }
+        }
+        else
+        {
+            // The latest returned is reused first, as in ClassPool.
+            com = m_recycleResources.Last.Value;
+            m_recycleResources.RemoveLast();
+            m_recycleFlag.Remove(com);
+            com.gameObject.SetActive(true);
+        }
+        return com;
     }
 
     /// <summary>
@@ -97,6 +128,14 @@ public class ComponentPool<T> where T : MonoBehaviour
     /// </summary>
     public void PreSpawn(int nCount)
     {
+        bPreSpawn = true;
+        List<T> spawned = new List<T>();
+        while (m_recycleResources.Count + spawned.Count < nCount && m_recycleResources.Count + spawned.Count < nMaxCount)
+        {
+            spawned.Add(Spawn());
+        }
+        spawned.ForEach(Despawn);
+        bPreSpawn = false;
     }
 
     /// <summary>
@@ -104,17 +143,64 @@ public class ComponentPool<T> where T : MonoBehaviour
     /// </summary>
     public void Despawn(T com)
     {
+        --nLoadNum;
+        if (com == null || m_recycleFlag.Contains(com))
+        {
+            return;
+        }
+        // Returns beyond nMaxCount are destroyed rather than kept.
+        if (m_recycleResources.Count + 1 > nMaxCount)
+        {
+            Object.Destroy(com.gameObject);
+            return;
+        }
+        if (!bPreSpawn && OnRecycle != null)
+        {
+            OnRecycle(com);
+        }
+        com.gameObject.SetActive(false);
+        com.transform.SetParent(root, false);
+        m_recycleResources.AddLast(com);
+        m_recycleFlag.Add(com);
     }
 
     public void Clear()
     {
+        foreach (T com in m_recycleResources)
+        {
+            Object.Destroy(com.gameObject);
+        }
+        m_recycleResources.Clear();
+        m_recycleFlag.Clear();
     }
 
     public void Adjust2MinCount()
     {
+        while (m_recycleResources.Count > nMinCount)
+        {
+            DestroyFirst();
+        }
     }
 
     public void Adjust()
     {
+        if (m_recycleResources.Count > nMaxCount)
+        {
+            // Drops the oldest half, stopping early after 0.5 s of work, as ClassPool does.
+            int num = m_recycleResources.Count / 2;
+            float preciseTime = TimeUtil.PreciseTime;
+            for (int i = 0; i < num && TimeUtil.PreciseTime - preciseTime <= 0.5f; i++)
+            {
+                DestroyFirst();
+            }
+        }
+    }
+
+    private void DestroyFirst()
+    {
+        T com = m_recycleResources.First.Value;
+        m_recycleResources.RemoveFirst();
+        m_recycleFlag.Remove(com);
+        Object.Destroy(com.gameObject);
     }
 }
