@@ -11,6 +11,11 @@ public static class KCoroutine
 
 	private static List<IEnumerator> listTraversal = new List<IEnumerator>();
 
+	public static void StartCoroutine(IEnumerator iter)
+	{
+		list.Add(iter);
+	}
+
 	public static void StopCoroutine(IEnumerator iter)
 	{
 		list.Remove(iter);

@@ -1,0 +1,41 @@
+using System.Collections;
+using System.Collections.Generic;
+using Xunit;
+
+public class KCoroutineTests
+{
+	readonly List<string> m_log = new List<string>();
+
+	IEnumerator Inner()
+	{
+		m_log.Add("inner 1");
+		yield return null;
+		m_log.Add("inner 2");
+	}
+
+	IEnumerator Outer()
+	{
+		m_log.Add("outer 1");
+		yield return Inner();
+		m_log.Add("outer 2");
+		yield return 5;
+		m_log.Add("outer 3");
+	}
+
+	[Fact]
+	public void UpdateRunsAStartedRoutineThroughItsYieldsAndDropsItWhenFinishedOrStopped()
+	{
+		IEnumerator finished = Outer();
+		IEnumerator stopped = Outer();
+		KCoroutine.StartCoroutine(finished);
+		KCoroutine.StartCoroutine(stopped);
+		Assert.Empty(m_log);
+		KCoroutine.StopCoroutine(stopped);
+
+		// Null and plain yields, and a nested routine that runs out, advance within the same call.
+		KCoroutine.Update();
+		Assert.Equal(new[] { "outer 1", "inner 1", "inner 2", "outer 2", "outer 3" }, m_log);
+		Assert.False(KCoroutine.IsExist(finished));
+		Assert.False(KCoroutine.IsExist(stopped));
+	}
+}
