@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Profiling;
 
 /// <summary>
 /// As a MonoBehaviour, Unity calls Awake and OnDestroy itself. Create it with AddComponent, not
@@ -24,8 +23,8 @@ public class GameObjectProperty : MonoBehaviour
     /// </summary>
     public GameObjectProperty Parent
     {
-        get { return null; }
-        private set { }
+        get { return _parent; }
+        private set { _parent = value; }
     }
 
     /// <summary>
@@ -33,43 +32,95 @@ public class GameObjectProperty : MonoBehaviour
     /// </summary>
     public bool Visible
     {
-        get { return default(bool); }
-        private set { }
+        get { return _visible; }
+        private set
+        {
+            if (_visible == value)
+                return;
+            _visible = value;
+            foreach (Renderer renderer in _renderers)
+                renderer.enabled = value;
+            foreach (Projector projector in _projectors)
+                projector.enabled = value;
+            if (VisibleChangedEvent != null)
+                VisibleChangedEvent(value);
+        }
     }
 
     private void Awake()
     {
+        Init();
     }
 
     private void OnDestroy()
     {
+        Exit();
     }
 
+    /// <summary>
+    /// Collects the renderers and projectors under the object, inactive ones too; runs once.
+    /// </summary>
     public void Init()
     {
+        if (_inited)
+            return;
+        _inited = true;
+        _visible = true;
+        _children = new List<GameObjectProperty>();
+        _renderers = GetComponentsInChildren<Renderer>(true);
+        _projectors = GetComponentsInChildren<Projector>(true);
     }
 
     private void Exit()
     {
+        SetParent(null);
+        ClearChildren();
     }
 
     public void SetParent(GameObjectProperty property)
     {
+        if (_parent != null)
+            _parent._children.Remove(this);
+        Parent = property;
+        if (property != null)
+        {
+            property.Init();
+            property._children.Add(this);
+        }
     }
 
     public void AddChild(GameObjectProperty property)
     {
+        property.SetParent(this);
     }
 
     public void RemoveChild(GameObjectProperty property)
     {
+        if (property.Parent == this)
+            property.SetParent(null);
     }
 
     public void ClearChildren()
     {
+        foreach (GameObjectProperty child in _children.ToArray())
+            child.SetParent(null);
     }
 
+    /// <summary>
+    /// A request below the priority of the last one applied is ignored; unless onlySelf, the
+    /// children follow.
+    /// </summary>
     public void SetVisible(bool visible, int priority = 0, bool onlySelf = false)
     {
+        Init();
+        if (priority < _visiblePriority)
+            return;
+        _visiblePriority = priority;
+        Visible = visible;
+        if (!onlySelf)
+        {
+            foreach (GameObjectProperty child in _children)
+                child.SetVisible(visible, priority);
+        }
     }
 }

@@ -7,18 +7,25 @@ public static class ParticleSystemEx
 {
     public static void EnableEmission(this ParticleSystem particleSystem, bool enabled)
     {
+        // The modules are handles onto the system, so setting a copy changes the system.
+        ParticleSystem.EmissionModule emission = particleSystem.emission;
+        emission.enabled = enabled;
     }
 
     public static float GetEmissionRate(this ParticleSystem particleSystem)
     {
-        return default(float);
+        return particleSystem.emission.rateOverTimeMultiplier;
     }
 
     public static void SetEmissionRate(this ParticleSystem particleSystem, float emissionRate)
     {
+        ParticleSystem.EmissionModule emission = particleSystem.emission;
+        emission.rateOverTimeMultiplier = emissionRate;
     }
 
     public static void SetPlaybackSpeed(this ParticleSystem particleSystem, float playbackSpeed)
     {
+        ParticleSystem.MainModule main = particleSystem.main;
+        main.simulationSpeed = playbackSpeed;
     }
 }

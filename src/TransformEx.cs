@@ -58,7 +58,7 @@ public static partial class TransformEx {
 
     public static Transform TopParent(this Transform trans)
     {
-       var parent = trans.parent;
+       var parent = trans;
        while (parent.parent != null)
           parent = parent.parent;
        return parent;
@@ -140,12 +140,14 @@ public static partial class TransformEx {
 	{
 		// s_retList is shared across calls, so its contents last only until the next GetChildren
 		// call.
+		List<T> s_retList = RetList<T>.s_retList;
 		s_retList.Clear();
 		GetChildrenR<T> (node, s_retList);
 		return s_retList;
 	}
 	public static List<T> GetChildren<T>(this Transform node, string name) where T : Component
 	{
+		List<T> s_retList = RetList<T>.s_retList;
         s_retList.Clear();
 		GetChildrenR<T> (node, s_retList, name);
 		return s_retList;

@@ -1,0 +1,18 @@
+// Stand-in for the Unity engine (headless): Camera, a perspective view of the default 60 degrees over the screen.
+namespace UnityEngine
+{
+	public class Camera : Behaviour
+	{
+		public int cullingMask { get; set; } = -1;
+
+		public float farClipPlane { get; set; } = 1000f;
+
+		public Ray ScreenPointToRay(Vector3 pos)
+		{
+			float h = Mathf.Tan(30f * Mathf.Deg2Rad);
+			float x = (pos.x / Screen.width * 2f - 1f) * h * Screen.width / Screen.height;
+			float y = (pos.y / Screen.height * 2f - 1f) * h;
+			return new Ray(transform.position, transform.TransformDirection(new Vector3(x, y, 1f)));
+		}
+	}
+}
