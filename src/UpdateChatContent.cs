@@ -26,7 +26,11 @@ public class UpdateChatContent : GameEventArgs
 		message = null;
 	}
 
+	/// <summary>
+	/// Each event class has its own id on the bus: the hash of its type.
+	/// </summary>
 	public UpdateChatContent()
 	{
+		eventId = typeof(UpdateChatContent).GetHashCode();
 	}
 }

@@ -9,14 +9,16 @@ public class EventTests
 	{
 		List<string> got = new List<string>();
 		EventHandler<GameEventArgs> handler = (sender, e) => got.Add(e.Msg);
-		EventManager.Instance.Subscribe(7001, handler);
+		UpdateChatContent chat = new UpdateChatContent { Msg = "chat" };
+		Assert.NotEqual((int)EventId.DeviceOrientationChange, chat.Id);
+		EventManager.Instance.Subscribe(chat.Id, handler);
 
-		EventManager.Instance.SendMessage(this, 7001, new UpdateChatContent { Msg = "to 7001" });
-		EventManager.Instance.SendMessage(this, 7002, new UpdateChatContent { Msg = "to 7002" });
-		EventManager.Instance.Unsubscribe(7001, handler);
-		EventManager.Instance.SendMessage(this, 7001, new UpdateChatContent { Msg = "after" });
+		EventManager.Instance.SendMessage(this, chat.Id, chat);
+		EventManager.Instance.SendMessage(this, (int)EventId.DeviceOrientationChange, new UpdateChatContent { Msg = "other id" });
+		EventManager.Instance.Unsubscribe(chat.Id, handler);
+		EventManager.Instance.SendMessage(this, chat.Id, new UpdateChatContent { Msg = "after" });
 
-		Assert.Equal(new[] { "to 7001" }, got);
+		Assert.Equal(new[] { "chat" }, got);
 	}
 
 	[Fact]
