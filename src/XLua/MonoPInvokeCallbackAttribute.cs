@@ -9,5 +9,10 @@ namespace XLua
 	{
 		[Il2CppDummyDll.FieldOffsetAttribute(Offset = "0x10")]
         private Type type;
+
+        public MonoPInvokeCallbackAttribute(Type t)
+        {
+            type = t;
+        }
     }
 }

@@ -13,4 +13,10 @@ namespace XLua
 			Flag = flag;
 		}
 	}
+
+	/// <summary>Marks a delegate type that a Lua function is turned into.</summary>
+	[AttributeUsage(AttributeTargets.Delegate | AttributeTargets.Interface)]
+	public class CSharpCallLuaAttribute : Attribute
+	{
+	}
 }

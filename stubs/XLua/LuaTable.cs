@@ -1,0 +1,23 @@
+// Stand-in for the xLua runtime: LuaTable, a handle on a Lua table.
+using System;
+using KeraLua;
+
+namespace XLua
+{
+	public class LuaTable : LuaBase
+	{
+		public LuaTable(int reference, LuaEnv luaenv) : base(reference, luaenv)
+		{
+		}
+
+		/// <summary>t[key] as a T, read in protected mode since __index may run Lua; null or default if it isn't one.</summary>
+		public T Get<T>(string key)
+		{
+			KeraLua.Lua L = luaEnv.L;
+			L.RawGetInteger(LuaRegistry.Index, luaEnv.translator.m_getRef);
+			Push(L);
+			L.PushString(key);
+			return (T)luaEnv.translator.Call(L, 2, new Type[] { typeof(T) })[0];
+		}
+	}
+}
