@@ -57,6 +57,8 @@ public class GameClient : MonoBehaviour
 
     private void OnApplicationQuit()
     {
+        LuaTables.UnInit();
+        LuaModule.Dispose();
     }
 
     private IEnumerator InitClient()
@@ -64,12 +66,14 @@ public class GameClient : MonoBehaviour
         _InitPercent = 0;
         IEnumerator[] modules =
         {
+            LuaModule.Init(),
         };
         for (int i = 0; i < modules.Length; i++)
         {
             yield return InitModule(modules[i]);
             _InitPercent = (i + 1) * 100 / modules.Length;
         }
+        LuaTables.Init();
         _InitPercent = 100;
         _InitFlag = true;
         Debug.Log("GameClient: init finished");

@@ -21,6 +21,10 @@ public static class TestGame
 			return;
 		s_booted = true;
 		Environment.SetEnvironmentVariable("UNITY_DATA_PATH", DataPath);
+		// The Lua tests' scripts, entry script first, must be in the scripts folder when the game starts Lua.
+		Directory.CreateDirectory(LuaModule.ScriptsPath);
+		foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Lua")))
+			File.Copy(file, Path.Combine(LuaModule.ScriptsPath, Path.GetFileName(file)), true);
 		Player.Boot();
 		Assert.True(Player.RunUntil(() => GameClient._InitFlag), "GameClient did not finish its init");
 	}

@@ -1,0 +1,23 @@
+using XLua;
+
+public class Root
+{
+    /// <summary>
+    /// The Lua global table while the Lua VM runs, else null.
+    /// </summary>
+    public static LuaTable rootLua;
+
+    /// <summary>
+    /// Calls the Lua function and gives its first result as a T.
+    /// </summary>
+    public static T CallLuaFun<T>(LuaTable table, string name)
+    {
+        LuaFunction function = table == null ? null : table.Get<LuaFunction>(name);
+        return function == null ? default(T) : (T)function.Call(new object[0], new[] { typeof(T) })[0];
+    }
+
+    public static void CallLuaFun<T1, T2>(LuaTable table, string name, T1 arg1, T2 arg2)
+    {
+        LuaModule.CallLuaFun(table, name, arg1, arg2);
+    }
+}

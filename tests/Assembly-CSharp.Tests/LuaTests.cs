@@ -1,0 +1,64 @@
+using UnityEngine;
+using XLua;
+using Xunit;
+
+/// <summary>
+/// The Lua bridge, through GameClient's init running the entry script Lua/main.lua.
+/// </summary>
+public class LuaTests
+{
+	public LuaTests()
+	{
+		TestGame.Boot();
+	}
+
+	[Fact]
+	public void ScriptCallsCSharpAndCatchesItsErrors()
+	{
+		LuaTable start = LuaModule.GetNS("Start");
+		Assert.Same(GameClient._Instance, start.Get<GameClient>("client"));
+		Assert.Same(GameClient._Instance, start.Get<GameClient>("fromCoroutine"));
+		Assert.False(start.Get<bool>("ok"));
+		Assert.Contains("ArgumentNullException", start.Get<string>("err"));
+		Assert.False(start.Get<bool>("badOk"));
+		Assert.Contains("invalid arguments to LuaComponent.AddFunc", start.Get<string>("badErr"));
+	}
+
+	[Fact]
+	public void LuaTablesBindWhatTheScriptDefines()
+	{
+		Assert.True(LuaModule.luaEnv.Global.Get<bool>("Bound"));
+		Assert.Equal("npc", LuaTables.npcTable.Get<string>("name"));
+		LuaTables.Msg(LuaTables.ClientUtil, "hello");
+		Assert.Equal("hello", LuaTables.ClientUtil.Get<string>("last"));
+		Assert.Equal(3.0, LuaTables.GetLuaMem(LuaTables.ClientUtil));
+		Assert.Equal(10L, LuaTables.OnNotify.Call(1, 2, 3, 4)[0]);
+		LuaTables.OnNotify_C(2, 2, 2, 2);
+		Assert.Equal(8, LuaModule.luaEnv.Global.Get<int>("Notified"));
+		string text;
+		Assert.True(LuaModule.GetFunction<LuaTables.IIS_BSDel>("CheckName")(LuaTables.ClientUtil, 1, 5, "abc", out text));
+		Assert.Equal("abc:3", text);
+		Assert.Null(LuaTables.fubenTable);
+		Assert.Null(LuaTables.SimpleTap);
+		Assert.Null(LuaModule.GetFunction("NpcMgr"));
+	}
+
+	[Fact]
+	public void LuaErrorReachesCSharpAsException()
+	{
+		LuaException e = Assert.Throws<LuaException>(() => LuaModule.GetFunction("Fail").Call());
+		Assert.Contains("script failed", e.Message);
+	}
+
+	[Fact]
+	public void LuaComponentRunsHandlersUntilRemoved()
+	{
+		LuaTable comp = LuaModule.GetNS("Comp");
+		long before = comp.Get<long>("updates");
+		Player.RunFrames(2);
+		Assert.Equal(before + 22, comp.Get<long>("updates"));
+		comp.Get<LuaComponent>("component").RemoteFunc("Update");
+		Player.RunFrames(2);
+		Assert.Equal(before + 22, comp.Get<long>("updates"));
+	}
+}
