@@ -43,6 +43,10 @@ namespace UnityEngine
 		public RequireComponent(Type requiredComponent)
 		{
 		}
+
+		public RequireComponent(Type requiredComponent, Type requiredComponent2)
+		{
+		}
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]

@@ -1,0 +1,7 @@
+// Stand-in for the Unity engine (headless): Animation, the legacy component that plays clips; nothing animates here.
+namespace UnityEngine
+{
+	public class Animation : Behaviour
+	{
+	}
+}
