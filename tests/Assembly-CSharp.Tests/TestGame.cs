@@ -21,7 +21,7 @@ public static class TestGame
 			return;
 		s_booted = true;
 		Environment.SetEnvironmentVariable("UNITY_DATA_PATH", DataPath);
-		// The Lua tests' scripts, entry script first, must be in the scripts folder when the game starts Lua.
+		// The Lua tests' scripts must be in the scripts folder before the game starts Lua and runs the entry script.
 		Directory.CreateDirectory(LuaModule.ScriptsPath);
 		foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Lua")))
 			File.Copy(file, Path.Combine(LuaModule.ScriptsPath, Path.GetFileName(file)), true);
