@@ -35,6 +35,11 @@ public class GameClient : MonoBehaviour
         StartCoroutine(InitClient());
     }
 
+    private void Update()
+    {
+        ResourceTaskAsyncManager.Activate();
+    }
+
     private void OnEnable()
     {
         SceneManager.sceneLoaded += OnLevelFinishedLoading;
@@ -62,6 +67,7 @@ public class GameClient : MonoBehaviour
     private IEnumerator InitClient()
     {
         _InitPercent = 0;
+        ResourceGlobal.Init();
         IEnumerator[] modules =
         {
         };

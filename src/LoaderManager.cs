@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Framework.Extension;
 using UnityEngine;
 
 public class LoaderManager

@@ -54,7 +54,6 @@ public delegate int OnRepresentEvent(int nParam1, int nParam2, int nParam3, int 
 /// </summary>
 public delegate int OnRepresentEvent64(long nParam1, long nParam2, long nParam3, long nParam4, long nParam5, long nParam6, long nParam7, long nParam8);
 public delegate int OnRepresentEventStr(int nParam1, string strParam1, string strParam2);
-public delegate void OnResourceFinishEventHandler(object obj, object param);
 public class PEFrameTask
 {
 	public string taskID;

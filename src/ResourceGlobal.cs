@@ -81,6 +81,8 @@ public class ResourceGlobal
                 ResourceGlobal._NpcSelectEffectList[i].transform.SetParent(tempParent.transform);
             }
 
+            // The pooled effects outlive their temporary parent.
+            tempParent.transform.DetachChildren();
             UnityEngine.Object.DestroyImmediate(tempParent);
         };
     }
@@ -285,24 +287,72 @@ public class ResourceCacheDebug
 public class AssetLoader : BaseLoader
 {
     public UnityEngine.Object AssetObj { get; private set; }
+    private object _Param;
+    private OnResourceFinishEventHandler _FinishEvent;
+
+    /// <summary>
+    /// Fires once the asset is there, with the loader's args as param; a handler added after that
+    /// is called at once.
+    /// </summary>
+    public event OnResourceFinishEventHandler AssetLoadFinishEvent
+    {
+        add { if (AssetObj != null) value(AssetObj, _Param); else _FinishEvent += value; }
+        remove { _FinishEvent -= value; }
+    }
+
+    protected virtual Type AssetType
+    {
+        get { return typeof(UnityEngine.Object); }
+    }
 
     public static AssetLoader Load(string url)
     {
-        return null;
+        return LoaderManager.GetLoader<AssetLoader>(url, null, LoaderMode.Async);
     }
 
     public override void Init(string url, LoaderMode loaderMode, params object[] args)
     {
-        
+        if (RefCount++ > 0)
+        {
+            ReInit(loaderMode, args);
+            return;
+        }
+        Url = url;
+        _Param = args;
+        if (loaderMode == LoaderMode.Sync)
+            _OnLoad(this, args);
+        else
+            ResourceTaskAsyncManager.AddNormalTask(this, args, _OnLoad);
     }
 
     public override void ReInit(LoaderMode loaderMode, params object[] args)
     {
-        
+        // A synchronous request doesn't wait for the queued load.
+        if (loaderMode == LoaderMode.Sync)
+            _OnLoad(this, args);
     }
 
     public override void DoDispose()
     {
-        
+        AssetObj = null;
+        _FinishEvent = null;
+    }
+
+    public void Dispose()
+    {
+        LoaderManager.ReleaseLoader(this);
+    }
+
+    private void _OnLoad(object obj, object param)
+    {
+        // Already loaded by a synchronous request, or released before the queue came to it.
+        if (AssetObj != null || RefCount == 0)
+            return;
+        AssetObj = Resources.Load(Url, AssetType);
+        if (AssetObj == null)
+            Debug.LogError("AssetLoader: no asset at " + Url);
+        _LoaderCallBack?.Invoke(AssetObj != null, AssetObj);
+        if (AssetObj != null)
+            _FinishEvent?.Invoke(AssetObj, _Param);
     }
 }

@@ -38,14 +38,14 @@ namespace UnityEngine
 			return 0;
 		}
 
-		/// <summary>Loads the boot scene, as the game's first scene holds it: one GameObject with GameStart.</summary>
+		/// <summary>Loads the boot scene, as the game's first scene holds it: one GameObject, GameRoot, with GameStart.</summary>
 		public static void Boot()
 		{
 			if (s_booted)
 				return;
 			s_booted = true;
 			SceneManager.SetActive("Boot", 0);
-			new GameObject("GameStart").AddComponent<GameStart>();
+			new GameObject("GameRoot").AddComponent<GameStart>();
 		}
 
 		public static void RunFrames(int count)

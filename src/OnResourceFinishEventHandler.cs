@@ -1,0 +1,1 @@
+public delegate void OnResourceFinishEventHandler(object obj, object param);
