@@ -7,6 +7,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using Resource;
 using UnityEngine.Events;
 using UnityEngine.Rendering;
 using UnityEngine.UI;

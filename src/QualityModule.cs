@@ -6,6 +6,7 @@ using UnityEngine;
 using UnityEngine.iOS;
 using UnityEngine.UI;
 using XLua;
+using ResourceMgr = Resource.ResourceManager;
 
 [LuaCallCSharp(GenFlag.No)]
 public partial class QualityModule : MonoBehaviour

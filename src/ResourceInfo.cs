@@ -15,9 +15,13 @@ public class ResourceInfo : MonoBehaviour
     // Methods
     public void SetInfo(string path, Object asset)
     {
+        m_szPath = path;
+        m_Asset = asset;
     }
 
     private void OnDestroy()
     {
+        // A pooled instance destroyed with its scene must not be handed out again.
+        Resource.ResourceManager.Instance.Cache.Remove(this);
     }
 }
