@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (headless): Camera, a perspective view of the default 60 degrees over the screen.
+// Stand-in for the Unity engine (headless): Camera, a perspective view of the default 60 degrees over the screen, found as the engine finds the main one.
 namespace UnityEngine
 {
 	public class Camera : Behaviour
@@ -6,6 +6,18 @@ namespace UnityEngine
 		public int cullingMask { get; set; } = -1;
 
 		public float farClipPlane { get; set; } = 1000f;
+
+		/// <summary>The first enabled camera tagged MainCamera, or null.</summary>
+		public static Camera main
+		{
+			get
+			{
+				foreach (Object o in Player.FindObjects(typeof(Camera)))
+					if (o is Camera c && c.enabled && c.CompareTag("MainCamera"))
+						return c;
+				return null;
+			}
+		}
 
 		public Ray ScreenPointToRay(Vector3 pos)
 		{
