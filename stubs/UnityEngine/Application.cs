@@ -50,11 +50,6 @@ namespace UnityEngine
 			get { return Folder("Persistent"); }
 		}
 
-		public static string temporaryCachePath
-		{
-			get { return Folder("Temp"); }
-		}
-
 		static string Folder(string name)
 		{
 			string path = Path.Combine(dataPath, name);
@@ -72,24 +67,12 @@ namespace UnityEngine
 			get { return false; }
 		}
 
-		public static bool isEditor
-		{
-			get { return false; }
-		}
-
 		public static bool isPlaying
 		{
 			get { return true; }
 		}
 
-		public static string version
-		{
-			get { return "1.0"; }
-		}
-
 		public static int targetFrameRate { get; set; } = -1;
-
-		public static bool runInBackground { get; set; }
 
 		public static void Quit()
 		{

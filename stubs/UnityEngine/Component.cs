@@ -234,26 +234,5 @@ namespace UnityEngine
 			while (true);
 		}
 
-		public void CancelInvoke()
-		{
-			foreach (Coroutine co in m_coroutines.ToArray())
-				if (co.m_methodName != null && co.m_methodName.StartsWith("invoke:"))
-					co.Stop();
-		}
-
-		public void CancelInvoke(string methodName)
-		{
-			StopCoroutine("invoke:" + methodName);
-		}
-
-		public bool IsInvoking(string methodName)
-		{
-			return m_coroutines.Exists(co => co.m_methodName == "invoke:" + methodName);
-		}
-
-		public static void print(object message)
-		{
-			Debug.Log(message);
-		}
 	}
 }

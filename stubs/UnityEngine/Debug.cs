@@ -14,11 +14,6 @@ namespace UnityEngine
 
 	public static class Debug
 	{
-		public static bool isDebugBuild
-		{
-			get { return true; }
-		}
-
 		static void Write(LogType type, object message, string stackTrace)
 		{
 			string text = message == null ? "Null" : message.ToString();
@@ -36,11 +31,6 @@ namespace UnityEngine
 			Write(LogType.Log, message, null);
 		}
 
-		public static void LogFormat(string format, params object[] args)
-		{
-			Write(LogType.Log, string.Format(format, args), null);
-		}
-
 		public static void LogWarning(object message)
 		{
 			Write(LogType.Warning, message, null);
@@ -51,11 +41,6 @@ namespace UnityEngine
 			Write(LogType.Warning, message, null);
 		}
 
-		public static void LogWarningFormat(string format, params object[] args)
-		{
-			Write(LogType.Warning, string.Format(format, args), null);
-		}
-
 		public static void LogError(object message)
 		{
 			Write(LogType.Error, message, null);
@@ -64,11 +49,6 @@ namespace UnityEngine
 		public static void LogError(object message, Object context)
 		{
 			Write(LogType.Error, message, null);
-		}
-
-		public static void LogErrorFormat(string format, params object[] args)
-		{
-			Write(LogType.Error, string.Format(format, args), null);
 		}
 
 		public static void LogException(Exception exception)

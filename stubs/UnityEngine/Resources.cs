@@ -120,11 +120,5 @@ namespace UnityEngine
 			return asset;
 		}
 
-		public static AsyncOperation UnloadUnusedAssets()
-		{
-			AsyncOperation op = new AsyncOperation();
-			op.Complete();
-			return op;
-		}
 	}
 }

@@ -16,15 +16,6 @@ namespace UnityEngine.SceneManagement
 
 		public int buildIndex { get; internal set; }
 
-		public bool isLoaded
-		{
-			get { return name != null; }
-		}
-
-		public bool IsValid()
-		{
-			return name != null;
-		}
 	}
 
 	public static class SceneManager
@@ -32,26 +23,14 @@ namespace UnityEngine.SceneManagement
 		static Scene s_active;
 		static int s_sceneCount;
 		static readonly List<KeyValuePair<AsyncOperation, LoadSceneMode>> s_pending = new List<KeyValuePair<AsyncOperation, LoadSceneMode>>();
-		internal static float s_levelLoadTime;
 
 		public static event UnityAction<Scene, LoadSceneMode> sceneLoaded;
 
 		public static event UnityAction<Scene> sceneUnloaded;
 
-		public static int sceneCount
-		{
-			get { return 1; }
-		}
-
-		public static Scene GetActiveScene()
-		{
-			return s_active;
-		}
-
 		internal static void SetActive(string name, int buildIndex)
 		{
 			s_active = new Scene { name = name, buildIndex = buildIndex };
-			s_levelLoadTime = Time.time;
 		}
 
 		public static void LoadScene(string sceneName)

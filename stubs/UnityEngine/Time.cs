@@ -11,21 +11,10 @@ namespace UnityEngine
 		public static int frameCount { get; private set; }
 
 		static double s_time;
-		static double s_unscaledTime;
 
 		public static float time
 		{
 			get { return (float)s_time; }
-		}
-
-		public static float unscaledTime
-		{
-			get { return (float)s_unscaledTime; }
-		}
-
-		public static float timeSinceLevelLoad
-		{
-			get { return time - SceneManagement.SceneManager.s_levelLoadTime; }
 		}
 
 		public static float unscaledDeltaTime
@@ -37,8 +26,6 @@ namespace UnityEngine
 		{
 			get { return unscaledDeltaTime * s_timeScale; }
 		}
-
-		public static float fixedDeltaTime { get; set; } = 1f / Player.FrameRate;
 
 		public static float timeScale
 		{
@@ -55,7 +42,6 @@ namespace UnityEngine
 		{
 			frameCount++;
 			s_time += (double)s_timeScale / Player.FrameRate;
-			s_unscaledTime += 1.0 / Player.FrameRate;
 		}
 	}
 }
