@@ -44,8 +44,10 @@ public class BezierTests
 		Assert.Equal(2f * u * u, go.transform.position.x, 3);
 		Assert.Equal(4f * u * (1f - u), go.transform.position.y, 3);
 
-		// 8 of the second node's 15 frames, on the line from (2,0,0) to (2,0,4).
-		Player.RunFrames(20 + 8);
+		// 8 of the second node's 15 frames, on the line from (2,0,0) to (2,0,4); the frame the first
+		// node ends on depends on how Time.time rounds, so the count starts from the second node's first.
+		Assert.True(Player.RunUntil(() => go.transform.position.z > 0f, 30));
+		Player.RunFrames(7);
 		Assert.False(finished);
 		float v = 8f / 15f;
 		Assert.Equal(4f * v * v * (3f - 2f * v), go.transform.position.z, 3);
