@@ -38,6 +38,7 @@ public class GameClient : MonoBehaviour
     private void Update()
     {
         ResourceTaskAsyncManager.Activate();
+        KCoroutine.Update();
     }
 
     private void OnEnable()

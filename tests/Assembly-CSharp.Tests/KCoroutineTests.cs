@@ -1,5 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
+using UnityEngine;
 using Xunit;
 
 public class KCoroutineTests
@@ -25,6 +26,7 @@ public class KCoroutineTests
 	[Fact]
 	public void UpdateRunsAStartedRoutineThroughItsYieldsAndDropsItWhenFinishedOrStopped()
 	{
+		TestGame.Boot();
 		IEnumerator finished = Outer();
 		IEnumerator stopped = Outer();
 		KCoroutine.StartCoroutine(finished);
@@ -32,8 +34,9 @@ public class KCoroutineTests
 		Assert.Empty(m_log);
 		KCoroutine.StopCoroutine(stopped);
 
-		// Null and plain yields, and a nested routine that runs out, advance within the same call.
-		KCoroutine.Update();
+		// Null and plain yields, and a nested routine that runs out, advance within the same call,
+		// the player's next frame.
+		Player.Frame();
 		Assert.Equal(new[] { "outer 1", "inner 1", "inner 2", "outer 2", "outer 3" }, m_log);
 		Assert.False(KCoroutine.IsExist(finished));
 		Assert.False(KCoroutine.IsExist(stopped));
