@@ -69,6 +69,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.Advance();
+			Input.NextFrame();
 			SceneManager.ProcessPendingLoads();
 			foreach (MonoBehaviour b in Behaviours())
 			{
