@@ -6,7 +6,7 @@ using Debug = UnityEngine.Debug;
 
 public partial class VoiceRecoder : MonoBehaviour , IPointerDownHandler,IPointerUpHandler
     {
-        public ChannelType channelType = ChannelType.World;
+        public ChannelType channelType = ChannelType.Public;
         private bool isRecording = false;
         
         public void OnPointerDown(PointerEventData eventData)

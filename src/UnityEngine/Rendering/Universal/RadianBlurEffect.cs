@@ -24,7 +24,7 @@ namespace UnityEngine.Rendering.Universal
         
         public bool IsActive()
         {
-            return false;
+            return BlurFactor.value > 0f;
         }
         
         public bool IsTileCompatible()

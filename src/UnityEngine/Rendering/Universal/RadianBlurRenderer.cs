@@ -7,10 +7,17 @@ namespace UnityEngine.Rendering.Universal
     {
         public override void Create()
         {
+            pass = new CustomPostProcessPass();
+            m_CameraColorAttachment.Init("_CameraColorTexture");
         }
         
         public override void AddRenderPasses(ScriptableRenderer renderer, ref RenderingData renderingData)
         {
+            RadianBlurEffect effect = VolumeManager.instance.stack.GetComponent<RadianBlurEffect>();
+            if (!effect.IsActive())
+                return;
+            pass.Setup(evt, m_CameraColorAttachment.Identifier());
+            renderer.EnqueuePass(pass);
         }
         
         /// <summary>
