@@ -5,12 +5,7 @@ namespace UnityEngine.Rendering.Universal
 {
 	public class ScriptableRenderer
 	{
-		readonly List<ScriptableRendererFeature> m_features;
-
-		public ScriptableRenderer(params ScriptableRendererFeature[] features)
-		{
-			m_features = new List<ScriptableRendererFeature>(features);
-		}
+		public List<ScriptableRendererFeature> rendererFeatures { get; } = new List<ScriptableRendererFeature>();
 
 		/// <summary>The passes of the last frame, in the order they ran.</summary>
 		public List<ScriptableRenderPass> activeRenderPassQueue { get; } = new List<ScriptableRenderPass>();
@@ -21,11 +16,12 @@ namespace UnityEngine.Rendering.Universal
 		}
 
 		/// <summary>One camera's frame: each feature adds its passes, which run in event order and then clean up.</summary>
-		public void Render(ScriptableRenderContext context)
+		public void Render()
 		{
+			ScriptableRenderContext context = new ScriptableRenderContext();
 			RenderingData renderingData = new RenderingData();
 			activeRenderPassQueue.Clear();
-			foreach (ScriptableRendererFeature feature in m_features)
+			foreach (ScriptableRendererFeature feature in rendererFeatures)
 				feature.AddRenderPasses(this, ref renderingData);
 			List<ScriptableRenderPass> passes = activeRenderPassQueue;
 			passes.Sort((a, b) => a.renderPassEvent.CompareTo(b.renderPassEvent));
