@@ -13,6 +13,14 @@ public class GameDefine
   public static int NpcLayer;
   public const float LOGIC_POS_CELL = 0.00125f;
   /// <summary>
+  /// The map's full height in logic units, the far edge of the draw-order tree.
+  /// </summary>
+  public const int MAPHEIGHT = 65536;
+  /// <summary>
+  /// Logic units per unit of a picture's rectangle.
+  /// </summary>
+  public const int LOGIC_RECT_RECT = 1;
+  /// <summary>
   /// Full circle of direction units. g_Dir16To8 takes values in this range.
   /// </summary>
   public const int MAX_DIR = 256;
@@ -27,6 +35,14 @@ public class GameDefine
   public static Vector3 _PlayerShadowRidingScale;
   public static Dictionary<GameDefine.Direction, float> PlayerRepresentSpeedParam;
   public static Dictionary<GameDefine.KE_NPC_ACTION, GameDefine.NpcAction> NpcActionStrMap;
+
+  /// <summary>
+  /// A 0xAARRGGBB colour.
+  /// </summary>
+  public static Color GetColor(uint argb)
+  {
+    return new Color((argb >> 16 & 0xFF) / 255f, (argb >> 8 & 0xFF) / 255f, (argb & 0xFF) / 255f, (argb >> 24) / 255f);
+  }
 
   public static int g_Dir16To8(int dir64)
   {

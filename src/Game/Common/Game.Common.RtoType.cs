@@ -6,8 +6,9 @@ public enum RtoType
 	eNpc,
 	eMissle,
 	eFightFlag,
+	eHeadTitle,
 	/// <summary>
-	/// eCount equals the number of real kinds, 3; eUnknown is -1.
+	/// eCount equals the number of real kinds, 4; eUnknown is -1.
 	/// </summary>
 	eCount
 }

@@ -3,16 +3,8 @@ using System.Collections.Generic;
 using System.Security.Cryptography;
 using UnityEngine;
 using UnityEngine.UI;
-using Game.Common.GameTypes;
-using UnityEngine.Networking;
-using Ionic.Zlib;
 using System.Net.Sockets;
-using zFrame.UI;
-using LitJson;
-using Cola;
 using UnityEngine.SceneManagement;
-
-using Debug = Game.Common.DebugLog;
 
 namespace Game.Common
 {
@@ -55,6 +47,45 @@ namespace Game.Common
         /// </summary>
         public float AngleXY;                   //在XY平面上的旋转角度(单位:弧度 [0.00~MAX_ANGLE_XY])
         public float NodicalY;                 //建筑物在Y轴方向上的标定点
+
+        public enum PaintType
+        {
+            Sprite,
+            SpriteClone,
+            SpritePart
+        }
+
+        public int Layer;
+        public uint Color;
+        public Sprite CurSprite;
+        public BuildinObjAnimitor Animitor;
+        public GameLogicPoint OffsetXY;
+
+        public int GetPosX()
+        {
+            return ObjPos1.x;
+        }
+
+        public int GetPosY()
+        {
+            return ObjPos1.y;
+        }
+
+        /// <summary>
+        /// The tree's leaf for this object: scenery of the point kind hangs as a point leaf, lines and
+        /// trees as branch leaves, which are the ones painted.
+        /// </summary>
+        public IpotTree.IpotBuildinObj ConvertToIpotObj()
+        {
+            IpotTree.IpotBuildinObj leaf = new IpotTree.IpotBuildinObj();
+            leaf.BuildinObj = this;
+            leaf.ImageId = Id;
+            leaf.Layer = Layer;
+            leaf.AngleXY = AngleXY;
+            leaf.NodicalY = NodicalY;
+            leaf.Type = (Props & (uint)SceneBuildinObjProp.eMask) == (uint)SceneBuildinObjProp.ePoint ? IpotTree.IpotLeafType.PointLeaf : IpotTree.IpotLeafType.BranchLeaf;
+            return leaf;
+        }
     }
     /// <summary>
     /// 地图建筑物实例定值结构信息,此结构非紧凑结构

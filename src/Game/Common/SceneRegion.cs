@@ -92,12 +92,13 @@ namespace Game.Common
 		}
 
 		/// <summary>
-		/// Each call rebuilds the leaf lists from the source lists and then empties the source
-		/// lists. A second call therefore leaves every leaf list empty. Above objects are not
-		/// turned into leaves.
+		/// Each call queues the source lists for preloading, rebuilds the leaf lists from them and
+		/// then empties them. A second call therefore leaves every leaf list empty. Above objects
+		/// are not turned into leaves.
 		/// </summary>
 		public void PreprocessArea()
 		{
+			preloadLeafs();
 			for (int i = 0; i < 9; i++)
 			{
 				for (int j = 0; j < 8; j++)
@@ -129,7 +130,6 @@ namespace Game.Common
 					BuildinObjLayer[i, j].Clear();
 				}
 			}
-			preloadLeafs();
 		}
 
 		/// <summary>

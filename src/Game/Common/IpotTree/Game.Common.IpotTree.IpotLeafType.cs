@@ -3,8 +3,9 @@ namespace Game.Common.IpotTree;
 public enum IpotLeafType
 {
 	/// <summary>
-	/// Value 0, so a new IpotLeaf's LeafType defaults to BuildinObj.
+	/// Value 0, so a new IpotLeaf's Type defaults to PointLeaf.
 	/// </summary>
-	IpotLeafType_BuildinObj,
-	IpotLeafType_RuntimeObj
+	PointLeaf,
+	RuntimeObject,
+	BranchLeaf
 }

@@ -10,6 +10,51 @@ namespace Game.Common.IpotTree
 
 		public IpotLeaf PermanentLeaf;
 
+		public IpoTree()
+		{
+			Grow();
+		}
+
+		/// <summary>
+		/// Allocates the main and permanent branches, each with eight sub-branches.
+		/// </summary>
+		private void Grow()
+		{
+			MainBranch = Sprout(new GameLogicPoint(0, 0), new GameLogicPoint(GameDefine.MAPHEIGHT, GameDefine.MAPHEIGHT), 1);
+			PermanentBranch = Sprout(new GameLogicPoint(0, 0), new GameLogicPoint(0, GameDefine.MAPHEIGHT), 0);
+		}
+
+		/// <summary>
+		/// A branch over head..end. With depth left, sub-branches 0..3 split it in quarters (and 4..7,
+		/// which take the layered branch objects, alike); at depth 0 they are empty (head past end),
+		/// so nothing descends into them.
+		/// </summary>
+		private static IpotBranch Sprout(GameLogicPoint head, GameLogicPoint end, int depth)
+		{
+			IpotBranch branch = new IpotBranch();
+			branch.SubBranch = new IpotBranch[8];
+			int midX = (head.x + end.x) / 2;
+			int midY = (head.y + end.y) / 2;
+			for (int i = 0; i < 8; i++)
+			{
+				if (depth > 0)
+				{
+					int q = i % 4;
+					GameLogicPoint subHead = new GameLogicPoint(q % 2 == 0 ? head.x : midX + 1, q < 2 ? head.y : midY + 1);
+					GameLogicPoint subEnd = new GameLogicPoint(q % 2 == 0 ? midX : end.x, q < 2 ? midY : end.y);
+					branch.SubBranch[i] = Sprout(subHead, subEnd, depth - 1);
+				}
+				else
+				{
+					branch.SubBranch[i] = new IpotBranch();
+					branch.SubBranch[i].SubBranch = new IpotBranch[8];
+					branch.SubBranch[i].HeadPoint = new GameLogicPoint(1, 1);
+				}
+			}
+			branch.SetLine(head, end);
+			return branch;
+		}
+
 		/// <summary>
 		/// The branch spans the full map height between leftX and rightX. y is not used, and the
 		/// result is always true.
@@ -18,7 +63,7 @@ namespace Game.Common.IpotTree
 		{
 			GameLogicPoint headPoint = new GameLogicPoint(leftX, 0);
 			GameLogicPoint endPoint = new GameLogicPoint(rightX, GameDefine.MAPHEIGHT);
-			PermanentBranch.FirstObject = PermanentLeaf as IpotBuildinObj;
+			PermanentBranch.FirstObject = PermanentLeaf;
 			PermanentBranch.SetLine(headPoint, endPoint);
 			return true;
 		}
@@ -55,14 +100,25 @@ namespace Game.Common.IpotTree
 
 		public void PluckRto(IpotRuntimeObj leaf)
 		{
+			leaf.Pluck();
 		}
 
+		/// <summary>
+		/// Cuts every leaf and sub-branch off; the tree takes no objects until Clear grows it again.
+		/// </summary>
 		public void Fell()
 		{
+			MainBranch.Clear();
+			PermanentBranch.Clear();
 		}
 
+		/// <summary>
+		/// Empties the tree and grows fresh branches for the next objects.
+		/// </summary>
 		public void Clear()
 		{
+			Fell();
+			Grow();
 		}
 
 		/// <summary>

@@ -31,7 +31,7 @@ namespace Game.Common.IpotTree
 
 		public GameLogicPoint EndPoint;
 
-		public IpotBuildinObj FirstObject;
+		public IpotLeaf FirstObject;
 
 		public IpotBuildinObj[] ObjectList;
 
@@ -68,7 +68,7 @@ namespace Game.Common.IpotTree
 			{
 				IpotLeaf firstLeaf = FirstObject;
 				AddLineLeafToList(ref firstLeaf, toAddBuildinObj);
-				FirstObject = firstLeaf as IpotBuildinObj;
+				FirstObject = firstLeaf;
 			}
 		}
 
@@ -86,7 +86,7 @@ namespace Game.Common.IpotTree
 		{
 			IpotLeaf firstLeaf = FirstObject;
 			AddPointLeafToList(ref firstLeaf, toAddLeafObj, toAddLeafObj.ParentLeaf);
-			FirstObject = firstLeaf as IpotBuildinObj;
+			FirstObject = firstLeaf;
 		}
 
 		/// <summary>
@@ -143,9 +143,7 @@ namespace Game.Common.IpotTree
 		}
 
 		/// <summary>
-		/// Capacity starts at 64 and grows by 64: the 65th object grows it to 128. When a chain
-		/// exists, the grown array is refilled by walking it from FirstObject, which gives
-		/// newest-first order.
+		/// Capacity starts at 64 and grows by 64: the 65th object grows it to 128.
 		/// </summary>
 		public void AddAObject(IpotBuildinObj branchObj)
 		{
@@ -157,19 +155,7 @@ namespace Game.Common.IpotTree
 			else if (ObjectNum >= ObjectSpaceNum)
 			{
 				IpotBuildinObj[] grown = new IpotBuildinObj[ObjectSpaceNum + 64];
-				if (FirstObject == null)
-				{
-					ObjectList.CopyTo(grown, 0);
-				}
-				else
-				{
-					int count = 0;
-					for (IpotBuildinObj obj = FirstObject; obj != null; obj = obj.Next as IpotBuildinObj)
-					{
-						grown[count] = obj;
-						count++;
-					}
-				}
+				ObjectList.CopyTo(grown, 0);
 				ObjectList = grown;
 				ObjectSpaceNum += 64;
 			}
@@ -207,6 +193,7 @@ namespace Game.Common.IpotTree
 				if (!(next is IpotRuntimeObj runtimeObj) || runtimeObj.Genre != default(RtoType))
 				{
 					IpotLeafPrintObjectLayer(next, sw);
+					break;
 				}
 				next = next.Next;
 			}
@@ -218,7 +205,7 @@ namespace Game.Common.IpotTree
 			{
 				if (FirstObject.Type == IpotLeafType.PointLeaf)
 				{
-					sw.Write(FirstObject.ImageId + "\r");
+					sw.Write(((IpotBuildinObj)FirstObject).ImageId + "\r");
 				}
 				IpotLeafPrintObjectLayer(FirstObject, sw);
 			}
@@ -315,23 +302,28 @@ namespace Game.Common.IpotTree
 
 		/// <summary>
 		/// Point leaves are not drawn here. A runtime object is drawn through its BuildinObj with
-		/// the rectangle shifted by its OffsetXY.
+		/// the rectangle shifted by its OffsetXY. An object added below this branch also heads the
+		/// chains on the way down, so only the leaves this branch owns are drawn here.
 		/// </summary>
 		public void IpotLeafPaintObjectLayer(IpotLeaf leaf, GameRect rect)
 		{
-			if (leaf.Type == IpotLeafType.RuntimeObject)
+			if (leaf.ParentBranch == this && leaf.Type == IpotLeafType.RuntimeObject)
 			{
 				IpotRuntimeObj ipotRuntimeObj = (IpotRuntimeObj)leaf;
 				PaintABranchObject(ipotRuntimeObj.BuildinObj, new GameRect(rect.left - ipotRuntimeObj.OffsetXY.x, rect.top - ipotRuntimeObj.OffsetXY.y, rect.right - ipotRuntimeObj.OffsetXY.x, rect.bottom - ipotRuntimeObj.OffsetXY.y));
 			}
-			else if (leaf.Type == IpotLeafType.BranchLeaf)
+			else if (leaf.ParentBranch == this && leaf.Type == IpotLeafType.BranchLeaf)
 			{
 				PaintABranchObject((IpotBuildinObj)leaf, rect);
 			}
 			IpotLeaf next = leaf.Next;
 			while (next != null)
 			{
-				IpotLeafPaintObjectLayer(next, rect);
+				if (next.ParentBranch == this)
+				{
+					IpotLeafPaintObjectLayer(next, rect);
+					break;
+				}
 				next = next.Next;
 			}
 		}
@@ -358,6 +350,7 @@ namespace Game.Common.IpotTree
 				if (next.ParentBranch == this)
 				{
 					IpotLeafPaintNoneObjectLayer(next, rect, layer);
+					break;
 				}
 				next = next.Next;
 			}
@@ -365,6 +358,8 @@ namespace Game.Common.IpotTree
 
 		public void IpotLeafRemoveAllRtoLeafs(IpotLeaf leaf, IpotLeaf permanentRto)
 		{
+			// Read before Pluck, which unlinks the leaf.
+			IpotLeaf next = leaf.Next;
 			if (leaf.Type == IpotLeafType.RuntimeObject)
 			{
 				IpotRuntimeObj ipotRuntimeObj = (IpotRuntimeObj)leaf;
@@ -373,12 +368,12 @@ namespace Game.Common.IpotTree
 					ipotRuntimeObj.Pluck();
 				}
 			}
-			IpotLeaf next = leaf.Next;
 			while (next != null)
 			{
 				if (next.ParentBranch == this)
 				{
 					IpotLeafRemoveAllRtoLeafs(next, permanentRto);
+					break;
 				}
 				next = next.Next;
 			}
@@ -386,16 +381,17 @@ namespace Game.Common.IpotTree
 
 		public void IpotLeafClear(IpotLeaf leaf)
 		{
+			IpotLeaf next = leaf.Next;
 			if (leaf.Type == IpotLeafType.RuntimeObject)
 			{
 				((IpotRuntimeObj)leaf).Pluck();
 			}
-			IpotLeaf next = leaf.Next;
 			while (next != null)
 			{
 				if (next.ParentBranch == this)
 				{
 					IpotLeafClear(next);
+					break;
 				}
 				next = next.Next;
 			}

@@ -20,6 +20,11 @@ namespace Game.Common.IpotTree
 
 		public GameLogicPoint RegionXY;
 
+		/// <summary>
+		/// Where the object's own coordinates start on the map; painting shifts the view by it.
+		/// </summary>
+		public GameLogicPoint OffsetPos;
+
 		public void PaintABuildinObject(GameRect rect)
 		{
 			// ImgPart wins over CloneFlag when both are set.

@@ -8,15 +8,19 @@ namespace Game.Common.IpotTree
 
 		public int Id;
 
-		public IpotBranch ParentBranch;
-
-		public IpotLeaf ParentLeaf;
-
-		public IpotLeaf AheadBrother;
-
 		public GameLogicPoint RegionXY;
 
 		public GameLogicPoint OffsetXY;
+
+		/// <summary>
+		/// The scenery piece painted for this object, shifted by OffsetXY.
+		/// </summary>
+		public IpotBuildinObj BuildinObj;
+
+		public IpotRuntimeObj()
+		{
+			Type = IpotLeafType.RuntimeObject;
+		}
 
 		/// <summary>
 		/// Unlinks a runtime object from its chain and removes its first match from the render list
@@ -28,15 +32,15 @@ namespace Game.Common.IpotTree
 			{
 				return;
 			}
-			if (AheadBrother != null)
+			if (AheadBro != null)
 			{
-				AheadBrother.Next = Next;
+				AheadBro.Next = Next;
 			}
 			else if (ParentBranch == null)
 			{
 				return;
 			}
-			List<ObjElem> list = (Genre == RtoType.Role ? ManagedSingleton<GameManager.MapManager>.Instance.RenderObjects : ((Genre != RtoType.HeadTitle) ? null : ManagedSingleton<GameManager.MapManager>.Instance.RenderObjectHeads));
+			List<ObjElem> list = (Genre == RtoType.eNpc ? ManagedSingleton<GameManager.MapManager>.Instance.RenderObjects : ((Genre != RtoType.eHeadTitle) ? null : ManagedSingleton<GameManager.MapManager>.Instance.RenderObjectHeads));
 			if (list != null)
 			{
 				int i = 0;
@@ -52,12 +56,12 @@ namespace Game.Common.IpotTree
 			// When this object is the chain head, the branch head moves on to the next leaf.
 			if (ParentBranch.FirstObject == (IpotLeaf)this)
 			{
-				ParentBranch.FirstObject = Next as IpotBuildinObj;
+				ParentBranch.FirstObject = Next;
 			}
 			Next = null;
 			ParentBranch = null;
 			ParentLeaf = null;
-			AheadBrother = null;
+			AheadBro = null;
 		}
 	}
 }
