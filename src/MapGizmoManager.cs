@@ -16,9 +16,7 @@ public class MapGizmoManager
     public class GizmoInstance
     {
         /// <summary>
-        /// Each render call writes under the same id captured in the draw method, so with two or
-        /// more views the later view's object replaces the earlier entry and only the last one
-        /// stays tracked.
+        /// Keyed by the instance id of the view each object is drawn on.
         /// </summary>
         public Dictionary<int, GameObject> goList;
         public DrawGizmo render;
@@ -41,14 +39,11 @@ public class MapGizmoManager
     public static float mapRawX = 0.0f;	                //移动区域的原始点坐标[ 区分逻辑和渲染坐标 ]
     public static float mapRawY = 0.0f;
 
-	/// <summary>
-	/// Reads the next id without advancing it, so two reads in a row return the same value.
-	/// </summary>
 	public static int IDGenerator
 	{
 		get
 		{
-			int id = idGen;
+			int id = idGen++;
 			return id;
 		}
 	}
@@ -140,18 +135,14 @@ public class MapGizmoManager
     }
 
     /// <summary>
-    /// Returns the handle for SetLine and RemoveGizmo. idGen advances twice per call, once for the
-    /// goList key and once for the handle, so handles skip numbers.
+    /// Returns the handle for SetLine and RemoveGizmo.
     /// </summary>
     public static int DrawLine(float beginX, float beginY, float endX, float endY, int style)
     {
         var gizmo = new GizmoInstance();
         gizmo.goList = new Dictionary<int, GameObject>();
         gizmo.param = new object[] { beginX, beginY, endX, endY };
-        // This id is captured by the closure and reused on every view the line is drawn on.
-        int id = idGen++;
-        // Always false, so every line starts hidden until something else sets visible.
-        bool bResult = false;
+        bool bResult = true;
         gizmo.render = (self, render) =>
         {
             MapGizmoRender gizmoRender = render;
@@ -178,7 +169,7 @@ public class MapGizmoManager
                 component.visible = bResult;
             }
 
-            self.goList[id] = go;
+            self.goList[render.GetInstanceID()] = go;
         };
         int idx = idGen++;
         gizmos[idx] = gizmo;
@@ -190,8 +181,7 @@ public class MapGizmoManager
     }
 
     /// <summary>
-    /// Arguments go straight to the component without ChangeLogicPos2MapPos, unlike DrawLine, and
-    /// param is not updated, so a later-registered view redraws the original coordinates.
+    /// Maps the coordinates as DrawLine does and keeps them for views registered later.
     /// </summary>
     public static void SetLine(int idx, float beginX, float beginY, float endX, float endY)
     {
@@ -199,13 +189,16 @@ public class MapGizmoManager
             return;
 
         var gizmo = gizmos[idx];
+        gizmo.param = new object[] { beginX, beginY, endX, endY };
+        Vector3 posBegin = ChangeLogicPos2MapPos(new Vector3(beginX, 0, beginY));
+        Vector3 posEnd = ChangeLogicPos2MapPos(new Vector3(endX, 0, endY));
         foreach (var v in gizmo.goList)
         {
             var go = v.Value;
             var component = go.GetComponent<MiniMapLine>();
             if (component != null)
             {
-                component.SetLine(beginX, beginY, endX, endY);
+                component.SetLine(posBegin.x, posBegin.z, posEnd.x, posEnd.z);
             }
         }
     }
@@ -218,8 +211,7 @@ public class MapGizmoManager
         var gizmo = new GizmoInstance();
         gizmo.goList = new Dictionary<int, GameObject>();
         gizmo.param = new object[] { srcX, srcY, radius };
-        int id = idGen++;
-        bool bResult = false;
+        bool bResult = true;
         gizmo.render = (self, render) =>
             {
                 MapGizmoRender gizmoRender = render;
@@ -243,7 +235,7 @@ public class MapGizmoManager
                     component.SetPoint(pos.x, pos.z);
                     component.visible = bResult;
                 }
-                self.goList[id] = go;
+                self.goList[render.GetInstanceID()] = go;
             };
         int idx = idGen++;
         gizmos[idx] = gizmo;
@@ -255,8 +247,7 @@ public class MapGizmoManager
     }
 
     /// <summary>
-    /// Scale here is the mapped radius only, with no mapSizeX or 50 factor, and position is not
-    /// mapped, so results differ from DrawCircle for the same input.
+    /// Maps position and radius as DrawCircle does and keeps them for views registered later.
     /// </summary>
     public static void SetCircle(int idx, float srcX, float srcY, float radius)
     {
@@ -264,15 +255,17 @@ public class MapGizmoManager
             return;
 
         var gizmo = gizmos[idx];
+        gizmo.param = new object[] { srcX, srcY, radius };
+        var pos = ChangeLogicPos2MapPos(new Vector3(srcX, 0, srcY));
         foreach (var v in gizmo.goList)
         {
             var go = v.Value;
             var component = go.GetComponent<MiniMapArea>();
             if (component != null)
             {
-                float scale = ChangeLogicLength2MapLength(radius);
+                float scale = (ChangeLogicLength2MapLength(radius) / MapGizmoManager.mapSizeX) * 50;
                 component.transform.localScale = new Vector3(scale, scale, 1.0f);
-                component.SetPoint(srcX, srcY);
+                component.SetPoint(pos.x, pos.z);
             }
         }
     }
@@ -285,8 +278,7 @@ public class MapGizmoManager
         var gizmo = new GizmoInstance();
         gizmo.goList = new Dictionary<int, GameObject>();
         gizmo.param = new object[] { srcX, srcY };
-        int id = idGen++;
-        bool bResult = false;
+        bool bResult = true;
         gizmo.render = (self, render) =>
             {
                 MapGizmoRender gizmoRender = render;
@@ -306,7 +298,7 @@ public class MapGizmoManager
                     component.visible = bResult;
                 }
 
-                self.goList[id] = go;
+                self.goList[render.GetInstanceID()] = go;
             };
         int idx = idGen++;
         gizmos[idx] = gizmo;
@@ -318,7 +310,7 @@ public class MapGizmoManager
     }
 
     /// <summary>
-    /// Coordinates are applied as given, not mapped, and param keeps the original values.
+    /// Maps the coordinates as DrawPoint does and keeps them for views registered later.
     /// </summary>
     public static void SetPoint(int idx, float srcX, float srcY)
     {
@@ -326,13 +318,15 @@ public class MapGizmoManager
             return;
 
         var gizmo = gizmos[idx];
+        gizmo.param = new object[] { srcX, srcY };
+        var pos = ChangeLogicPos2MapPos(new Vector3(srcX, 0, srcY));
         foreach (var v in gizmo.goList)
         {
             var go = v.Value;
             var component = go.GetComponent<MiniMapPoint>();
             if (component != null)
             {
-                component.SetPoint(srcX, srcY);
+                component.SetPoint(pos.x, pos.z);
             }
         }
     }

@@ -4,8 +4,6 @@ using UnityEngine.UI;
 using XLua;
 
 using Game.Common;
-using Game.Map;
-using Game.Core;
 using Game.UI;
 using Game.Data;
 
@@ -63,6 +61,7 @@ public class MiniMap : MonoBehaviour
 
     void Start()
     {
+        minimapRect = GetComponent<RectTransform>().rect;
     }
 
     public void SetUIPanel(UIPanel panel, string szTemplate, int nMaxTeamMember)
@@ -75,7 +74,7 @@ public class MiniMap : MonoBehaviour
         Arrow.localRotation = Quaternion.Euler(arrowRot);
 
         // Fallback used when there is no player data or no roll picks a table entry.
-        string mapName = "MetaMaterials/MiniMap1.mat";
+        string mapName = "MetaMaterials/MiniMap1";
         if (PlayerDataManager.Instance != null)
         {
             var curScene = PlayerDataManager.Instance.CurSceneID;
@@ -143,8 +142,7 @@ public class MiniMap : MonoBehaviour
         }
 
         //创造精灵点【从队友组件拷贝】
-        string strAltarHeroDodgeEffect =
-            "Effect/scenetest/fuben/pve/UniWorld_GinHua_NewGateSys_XXXXXXXXXXXXXXXXXXXX.prefab";
+        string strAltarHeroDodgeEffect = "UI/MiniMap/MiniMapPoint.prefab";
         GameObject lbRes = Resource.ResourceManager.Instance.LoadLocalAssetRes(strAltarHeroDodgeEffect) as GameObject;
 
         //创建已经使用过的点
@@ -271,8 +269,8 @@ public class MiniMap : MonoBehaviour
     }
 
     /// <summary>
-    /// A nonzero id is written into every empty slot in this pass, not just the first. Passing 0
-    /// only matches slots that already hold 0.
+    /// A positive id takes the first empty slot; a negative one frees the slot holding its
+    /// opposite.
     /// </summary>
     public void AddTeamMemberNpcID(int nNpcID)
     {
@@ -281,18 +279,20 @@ public class MiniMap : MonoBehaviour
             int TempID = 0;
             if (tempNpcIDSet.TryGetValue(i, out TempID))
             {
-                if (nNpcID != 0)
+                if (nNpcID > 0)
                 {
                     if (TempID == 0)
                     {
                         tempNpcIDSet[i] = nNpcID;
+                        break;
                     }
                 }
                 else
                 {
-                    if (TempID == nNpcID)
+                    if (TempID == -nNpcID)
                     {
                         tempNpcIDSet[i] = 0;
+                        break;
                     }
                 }
             }
@@ -303,8 +303,6 @@ public class MiniMap : MonoBehaviour
     public void SetTeamMemberLogicPos(int idx, float _offsetX, float _offsetY)
     {
         RectTransform PlayerRect = teamObjPoint[idx].GetComponent<RectTransform>();
-        // minimapRect is never assigned here, so its width and height stay 0 and these divisions
-        // give infinity or NaN before clamping.
         float _UVoffsetX = _offsetX / (mapRectTrans.localScale.x * minimapRect.width);
         float _UVoffsetY = _offsetY / (mapRectTrans.localScale.y * minimapRect.height);
         // Clamped to plus or minus half the map so the marker stays within the map bounds.

@@ -16,18 +16,18 @@ public class UIHudMiniMapPlayer : MonoBehaviour
     private static readonly string[] _ImagePaths = new string[]
     {
         // UI/Atlas_Hud_Upper
-        "/Sprites/MapPlayer/MapPlayer_Mainrole.sprite",
-        "/Sprites/MapPlayer/MapPlayer_Otherrole.sprite",
-        "/Sprites/MapPlayer/MapPlayer_CampOne1.sprite",
-        "/Sprites/MapPlayer/MapPlayer_CampOne2.sprite",
-        "/Sprites/MapPlayer/MapPlayer_CampTwo1.sprite",
-        "/Sprites/MapPlayer/MapPlayer_CampTwo2.sprite",
-        "/Sprites/MapPlayer/MapPlayer_CampThree1.sprite",
-        "/Sprites/MapPlayer/MapPlayer_CampThree2.sprite",
-        "/Sprites/MapPlayer/MapPlayer_CampFour1.sprite",
-        "/Sprites/MapPlayer/MapPlayer_CampFour2.sprite",
-        "/Sprites/MapPlayer/MapPlayer_CampFive1.sprite",
-        "/Sprites/MapPlayer/MapPlayer_CampFive2.sprite"
+        "Sprites/MapPlayer/MapPlayer_Mainrole",
+        "Sprites/MapPlayer/MapPlayer_Otherrole",
+        "Sprites/MapPlayer/MapPlayer_CampOne1",
+        "Sprites/MapPlayer/MapPlayer_CampOne2",
+        "Sprites/MapPlayer/MapPlayer_CampTwo1",
+        "Sprites/MapPlayer/MapPlayer_CampTwo2",
+        "Sprites/MapPlayer/MapPlayer_CampThree1",
+        "Sprites/MapPlayer/MapPlayer_CampThree2",
+        "Sprites/MapPlayer/MapPlayer_CampFour1",
+        "Sprites/MapPlayer/MapPlayer_CampFour2",
+        "Sprites/MapPlayer/MapPlayer_CampFive1",
+        "Sprites/MapPlayer/MapPlayer_CampFive2"
     };
 
     /// <summary>

@@ -91,7 +91,15 @@ namespace UnityEngine
 		public Component AddComponent(Type componentType)
 		{
 			if (componentType == typeof(Transform) || componentType.IsSubclassOf(typeof(Transform)))
+			{
+				// A UI element's RectTransform takes the place of the plain Transform of a new object.
+				if (!componentType.IsInstanceOfType(m_transform) && m_transform.parent == null && m_transform.childCount == 0)
+				{
+					m_transform = (Transform)Activator.CreateInstance(componentType, true);
+					m_transform.Attach(this);
+				}
 				return m_transform;
+			}
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			c.name = name;
 			c.Attach(this);

@@ -24,6 +24,11 @@ namespace UnityEngine
 			}
 		}
 
+		public int GetInstanceID()
+		{
+			return m_instanceID;
+		}
+
 		public override int GetHashCode()
 		{
 			return m_instanceID;

@@ -93,7 +93,7 @@ namespace UnityEngine
 		{
 			string ext = Path.GetExtension(file).ToLowerInvariant();
 			if (type == typeof(Object))
-				type = ext == ".prefab" ? typeof(GameObject) : s_textExtensions.Contains(ext) ? typeof(TextAsset) : typeof(Object);
+				type = ext == ".prefab" ? typeof(GameObject) : ext == ".mat" ? typeof(Material) : s_textExtensions.Contains(ext) ? typeof(TextAsset) : typeof(Object);
 			string key = type.FullName + "|" + Path.GetFullPath(file);
 			if (s_loaded.TryGetValue(key, out Object asset) && asset)
 				return asset;

@@ -3,5 +3,7 @@ namespace UnityEngine
 {
 	public class Sprite : Object
 	{
+		/// <summary>The picture's extent in world units; a blank picture has none.</summary>
+		public Bounds bounds { get; }
 	}
 }
