@@ -1,7 +1,6 @@
 -- The map tools driven as the game's scripts drive them; MapToolsTests checks what they leave.
 local GameObject = CS.UnityEngine.GameObject
 local RectTransform = CS.UnityEngine.RectTransform
-local Vector2 = CS.UnityEngine.Vector2
 local Vector3 = CS.UnityEngine.Vector3
 local Gizmo = CS.MapGizmoManager
 local Common = CS.Game.Common
