@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using HedgehogTeam.EasyTouch;
-using KKLua;
 using UnityEngine;
 using Seasun.Logging;
 using XLua;
@@ -82,8 +81,8 @@ public partial class InputModule : MonoBehaviour
 		public KE_HOTKEY_CONTROL_TYPE emAltState;
 
 		/// <summary>
-		/// emOn passes only when every listed key is held, so a Shift requirement needs both
-		/// LeftShift and RightShift held. emOff passes only when none of them is held.
+		/// emOn passes when any listed key is held, so either Shift key meets a Shift requirement.
+		/// emOff passes only when none of them is held.
 		/// </summary>
 		private bool IsPassControlCheck(KE_HOTKEY_CONTROL_TYPE eType, params KeyCode[] aryKeys)
 		{
@@ -92,12 +91,12 @@ public partial class InputModule : MonoBehaviour
 			case KE_HOTKEY_CONTROL_TYPE.emOn:
 				foreach (KeyCode kc in aryKeys)
 				{
-					if (!Input.GetKey(kc))
+					if (Input.GetKey(kc))
 					{
-						return false;
+						return true;
 					}
 				}
-				return true;
+				return false;
 			case KE_HOTKEY_CONTROL_TYPE.emOff:
 				foreach (KeyCode kc2 in aryKeys)
 				{
@@ -131,14 +130,14 @@ public partial class InputModule : MonoBehaviour
 		}
 
 		/// <summary>
-		/// Each IsPass* check returns true when its flag is off. Callers get a pass for a disabled
-		/// check whether or not the key is touched.
+		/// Each IsPass* check fails when its flag is off, so a hotkey fires only the events it was
+		/// registered for.
 		/// </summary>
 		private bool IsPassOn()
 		{
 			if (!bUseOn)
 			{
-				return true;
+				return false;
 			}
 			if (!Input.GetKey(eKeyCode))
 			{
@@ -151,7 +150,7 @@ public partial class InputModule : MonoBehaviour
 		{
 			if (!bUseDown)
 			{
-				return true;
+				return false;
 			}
 			if (!Input.GetKeyDown(eKeyCode))
 			{
@@ -164,7 +163,7 @@ public partial class InputModule : MonoBehaviour
 		{
 			if (!bUseUp)
 			{
-				return true;
+				return false;
 			}
 			if (!Input.GetKeyUp(eKeyCode))
 			{
@@ -186,7 +185,7 @@ public partial class InputModule : MonoBehaviour
 		{
 			if (!bUseAxis)
 			{
-				return true;
+				return false;
 			}
 			fAxisValue = Input.GetAxis(szAxis);
 			return fAxisValue != 0f;

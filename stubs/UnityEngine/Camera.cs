@@ -7,6 +7,14 @@ namespace UnityEngine
 
 		public float farClipPlane { get; set; } = 1000f;
 
+		/// <summary>The viewport, a part of the screen in 0..1 coordinates.</summary>
+		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
+
+		public Rect pixelRect
+		{
+			get { return new Rect(rect.x * Screen.width, rect.y * Screen.height, rect.width * Screen.width, rect.height * Screen.height); }
+		}
+
 		/// <summary>The first enabled camera tagged MainCamera, or null.</summary>
 		public static Camera main
 		{

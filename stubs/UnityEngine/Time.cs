@@ -12,9 +12,16 @@ namespace UnityEngine
 
 		static double s_time;
 
+		static double s_unscaledTime;
+
 		public static float time
 		{
 			get { return (float)s_time; }
+		}
+
+		public static float unscaledTime
+		{
+			get { return (float)s_unscaledTime; }
 		}
 
 		public static float unscaledDeltaTime
@@ -42,6 +49,7 @@ namespace UnityEngine
 		{
 			frameCount++;
 			s_time += (double)s_timeScale / Player.FrameRate;
+			s_unscaledTime += 1.0 / Player.FrameRate;
 		}
 	}
 }

@@ -31,6 +31,12 @@ namespace XLua
 			return translator.Call(L, 0, null);
 		}
 
+		public LuaTable NewTable()
+		{
+			L.NewTable();
+			return new LuaTable(L.Ref(LuaRegistry.Index), this);
+		}
+
 		public void Dispose()
 		{
 			if (L == null)

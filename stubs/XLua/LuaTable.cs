@@ -19,5 +19,25 @@ namespace XLua
 			L.PushString(key);
 			return (T)luaEnv.translator.Call(L, 2, new Type[] { typeof(T) })[0];
 		}
+
+		/// <summary>t[key] = value, raw: no __newindex runs.</summary>
+		public void Set<TKey, TValue>(TKey key, TValue value)
+		{
+			KeraLua.Lua L = luaEnv.L;
+			Push(L);
+			luaEnv.translator.Push(L.Handle, key);
+			luaEnv.translator.Push(L.Handle, value);
+			L.RawSet(-3);
+			L.Pop(1);
+		}
+
+		public void SetMetaTable(LuaTable metaTable)
+		{
+			KeraLua.Lua L = luaEnv.L;
+			Push(L);
+			metaTable.Push(L);
+			L.SetMetaTable(-2);
+			L.Pop(1);
+		}
 	}
 }

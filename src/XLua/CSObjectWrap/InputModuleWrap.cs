@@ -74,17 +74,21 @@ namespace XLua.CSObjectWrap
 
                 int gen_param_count = LuaAPI.lua_gettop(L);
 
-                // Both callbacks must be real functions, because nil is rejected here, unlike in
-                // the touch hooks.
-                if(gen_param_count == 3&& translator.Assignable<UnityEngine.KeyCode>(L, 1)&& LuaTypes.LUA_TFUNCTION == LuaAPI.lua_type(L, 2)&& LuaTypes.LUA_TFUNCTION == LuaAPI.lua_type(L, 3))
+                // The key code comes as its name; the three modifier states are numbers.
+                if(gen_param_count == 10&& (LuaAPI.lua_isnil(L, 1) || LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_isnil(L, 2) || LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TSTRING)&& (LuaAPI.lua_isnil(L, 3) || LuaAPI.lua_type(L, 3) == LuaTypes.LUA_TSTRING)&& LuaTypes.LUA_TNUMBER == LuaAPI.lua_type(L, 4)&& LuaTypes.LUA_TNUMBER == LuaAPI.lua_type(L, 5)&& LuaTypes.LUA_TNUMBER == LuaAPI.lua_type(L, 6)&& LuaTypes.LUA_TBOOLEAN == LuaAPI.lua_type(L, 7)&& LuaTypes.LUA_TBOOLEAN == LuaAPI.lua_type(L, 8)&& LuaTypes.LUA_TBOOLEAN == LuaAPI.lua_type(L, 9)&& LuaTypes.LUA_TBOOLEAN == LuaAPI.lua_type(L, 10))
                 {
-                    // The KeyCode comes from an xLua enum value or a number that GetObject
-                    // converts.
-                    UnityEngine.KeyCode _key = (UnityEngine.KeyCode)translator.GetObject(L, 1, typeof(UnityEngine.KeyCode));
-                    global::InputModule.OnHotKeyDelegate _On_HotKey_Down = translator.GetDelegate<global::InputModule.OnHotKeyDelegate>(L, 2);
-                    global::InputModule.OnHotKeyDelegate _On_HotKey_Up = translator.GetDelegate<global::InputModule.OnHotKeyDelegate>(L, 3);
+                    string _szKey = LuaAPI.lua_tostring(L, 1);
+                    string _szKeyCode = LuaAPI.lua_tostring(L, 2);
+                    string _szAxis = LuaAPI.lua_tostring(L, 3);
+                    int _nCtrlState = LuaAPI.xlua_tointeger(L, 4);
+                    int _nShiftState = LuaAPI.xlua_tointeger(L, 5);
+                    int _nAltState = LuaAPI.xlua_tointeger(L, 6);
+                    bool _bUseDown = LuaAPI.lua_toboolean(L, 7);
+                    bool _bUseUp = LuaAPI.lua_toboolean(L, 8);
+                    bool _bUseOn = LuaAPI.lua_toboolean(L, 9);
+                    bool _bUseAxis = LuaAPI.lua_toboolean(L, 10);
                     
-                    global::InputModule.RegisterHotKey( _key, _On_HotKey_Down, _On_HotKey_Up );
+                    global::InputModule.RegisterHotKey( _szKey, _szKeyCode, _szAxis, _nCtrlState, _nShiftState, _nAltState, _bUseDown, _bUseUp, _bUseOn, _bUseAxis );
                     
                     
                     
@@ -110,14 +114,10 @@ namespace XLua.CSObjectWrap
 
                 int gen_param_count = LuaAPI.lua_gettop(L);
 
-                // The offset must be a Lua number; a numeric string is rejected because lua_type
-                // is compared exactly.
-                if(gen_param_count == 2&& translator.Assignable<global::InputModule._EmForceGoDir>(L, 1)&& LuaTypes.LUA_TNUMBER == LuaAPI.lua_type(L, 2))
+                if(gen_param_count == 0)
                 {
-                    global::InputModule._EmForceGoDir _EmDir = (global::InputModule._EmForceGoDir)translator.GetObject(L, 1, typeof(global::InputModule._EmForceGoDir));
-                    float _fDirOffset = (float)LuaAPI.lua_tonumber(L, 2);
                     
-                    global::InputModule.ForceGoDir( _EmDir, _fDirOffset );
+                    global::InputModule.ForceGoDir(  );
                     
                     
                     
@@ -143,11 +143,10 @@ namespace XLua.CSObjectWrap
 
                 int gen_param_count = LuaAPI.lua_gettop(L);
 
-                if(gen_param_count == 1&& translator.Assignable<UnityEngine.KeyCode>(L, 1))
+                if(gen_param_count == 0)
                 {
-                    UnityEngine.KeyCode _key = (UnityEngine.KeyCode)translator.GetObject(L, 1, typeof(UnityEngine.KeyCode));
                     
-                    global::InputModule.ClearHotKey( _key );
+                    global::InputModule.ClearHotKey(  );
                     
                     
                     
@@ -260,15 +259,11 @@ namespace XLua.CSObjectWrap
 
                 int gen_param_count = LuaAPI.lua_gettop(L);
 
-                // Passing nil gives a null delegate, which is how Lua hands the hook null instead
-                // of a function.
-                if(gen_param_count == 1&& (LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TFUNCTION || LuaAPI.lua_isnil(L, 1)))
+                if(gen_param_count == 1&& translator.Assignable<HedgehogTeam.EasyTouch.Gesture>(L, 1))
                 {
-                    // Each touch hook wraps the Lua function in OnTouchDelegate. The Lua function
-                    // stays referenced while the delegate lives.
-                    global::InputModule.OnTouchDelegate _func = translator.GetDelegate<global::InputModule.OnTouchDelegate>(L, 1);
+                    HedgehogTeam.EasyTouch.Gesture _gesture = (HedgehogTeam.EasyTouch.Gesture)translator.GetObject(L, 1, typeof(HedgehogTeam.EasyTouch.Gesture));
                     
-                    global::InputModule.On_TouchStart( _func );
+                    global::InputModule.On_TouchStart( _gesture );
                     
                     
                     
@@ -294,11 +289,11 @@ namespace XLua.CSObjectWrap
 
                 int gen_param_count = LuaAPI.lua_gettop(L);
 
-                if(gen_param_count == 1&& (LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TFUNCTION || LuaAPI.lua_isnil(L, 1)))
+                if(gen_param_count == 1&& translator.Assignable<HedgehogTeam.EasyTouch.Gesture>(L, 1))
                 {
-                    global::InputModule.OnTouchDelegate _func = translator.GetDelegate<global::InputModule.OnTouchDelegate>(L, 1);
+                    HedgehogTeam.EasyTouch.Gesture _gesture = (HedgehogTeam.EasyTouch.Gesture)translator.GetObject(L, 1, typeof(HedgehogTeam.EasyTouch.Gesture));
                     
-                    global::InputModule.On_TouchDown( _func );
+                    global::InputModule.On_TouchDown( _gesture );
                     
                     
                     
@@ -324,11 +319,11 @@ namespace XLua.CSObjectWrap
 
                 int gen_param_count = LuaAPI.lua_gettop(L);
 
-                if(gen_param_count == 1&& (LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TFUNCTION || LuaAPI.lua_isnil(L, 1)))
+                if(gen_param_count == 1&& translator.Assignable<HedgehogTeam.EasyTouch.Gesture>(L, 1))
                 {
-                    global::InputModule.OnTouchDelegate _func = translator.GetDelegate<global::InputModule.OnTouchDelegate>(L, 1);
+                    HedgehogTeam.EasyTouch.Gesture _gesture = (HedgehogTeam.EasyTouch.Gesture)translator.GetObject(L, 1, typeof(HedgehogTeam.EasyTouch.Gesture));
                     
-                    global::InputModule.On_TouchUp( _func );
+                    global::InputModule.On_TouchUp( _gesture );
                     
                     
                     
@@ -354,11 +349,11 @@ namespace XLua.CSObjectWrap
 
                 int gen_param_count = LuaAPI.lua_gettop(L);
 
-                if(gen_param_count == 1&& (LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TFUNCTION || LuaAPI.lua_isnil(L, 1)))
+                if(gen_param_count == 1&& translator.Assignable<HedgehogTeam.EasyTouch.Gesture>(L, 1))
                 {
-                    global::InputModule.OnTouchDelegate _func = translator.GetDelegate<global::InputModule.OnTouchDelegate>(L, 1);
+                    HedgehogTeam.EasyTouch.Gesture _gesture = (HedgehogTeam.EasyTouch.Gesture)translator.GetObject(L, 1, typeof(HedgehogTeam.EasyTouch.Gesture));
                     
-                    global::InputModule.On_SimpleTap( _func );
+                    global::InputModule.On_SimpleTap( _gesture );
                     
                     
                     
@@ -384,11 +379,11 @@ namespace XLua.CSObjectWrap
 
                 int gen_param_count = LuaAPI.lua_gettop(L);
 
-                if(gen_param_count == 1&& (LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TFUNCTION || LuaAPI.lua_isnil(L, 1)))
+                if(gen_param_count == 1&& translator.Assignable<HedgehogTeam.EasyTouch.Gesture>(L, 1))
                 {
-                    global::InputModule.OnTouchDelegate _func = translator.GetDelegate<global::InputModule.OnTouchDelegate>(L, 1);
+                    HedgehogTeam.EasyTouch.Gesture _gesture = (HedgehogTeam.EasyTouch.Gesture)translator.GetObject(L, 1, typeof(HedgehogTeam.EasyTouch.Gesture));
                     
-                    global::InputModule.On_DoubleTap( _func );
+                    global::InputModule.On_DoubleTap( _gesture );
                     
                     
                     
@@ -414,11 +409,11 @@ namespace XLua.CSObjectWrap
 
                 int gen_param_count = LuaAPI.lua_gettop(L);
 
-                if(gen_param_count == 1&& (LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TFUNCTION || LuaAPI.lua_isnil(L, 1)))
+                if(gen_param_count == 1&& translator.Assignable<HedgehogTeam.EasyTouch.Gesture>(L, 1))
                 {
-                    global::InputModule.OnTouchDelegate _func = translator.GetDelegate<global::InputModule.OnTouchDelegate>(L, 1);
+                    HedgehogTeam.EasyTouch.Gesture _gesture = (HedgehogTeam.EasyTouch.Gesture)translator.GetObject(L, 1, typeof(HedgehogTeam.EasyTouch.Gesture));
                     
-                    global::InputModule.On_LongTapStart( _func );
+                    global::InputModule.On_LongTapStart( _gesture );
                     
                     
                     
@@ -444,13 +439,12 @@ namespace XLua.CSObjectWrap
 
                 int gen_param_count = LuaAPI.lua_gettop(L);
 
-                // The two-finger hooks follow the same one-argument, function-or-nil rule as the
-                // single-touch ones.
-                if(gen_param_count == 1&& (LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TFUNCTION || LuaAPI.lua_isnil(L, 1)))
+                // The two-finger hooks take a gesture as the single-touch ones do.
+                if(gen_param_count == 1&& translator.Assignable<HedgehogTeam.EasyTouch.Gesture>(L, 1))
                 {
-                    global::InputModule.OnTouchDelegate _func = translator.GetDelegate<global::InputModule.OnTouchDelegate>(L, 1);
+                    HedgehogTeam.EasyTouch.Gesture _gesture = (HedgehogTeam.EasyTouch.Gesture)translator.GetObject(L, 1, typeof(HedgehogTeam.EasyTouch.Gesture));
                     
-                    global::InputModule.On_TouchStart2Fingers( _func );
+                    global::InputModule.On_TouchStart2Fingers( _gesture );
                     
                     
                     
@@ -476,11 +470,11 @@ namespace XLua.CSObjectWrap
 
                 int gen_param_count = LuaAPI.lua_gettop(L);
 
-                if(gen_param_count == 1&& (LuaAPI.lua_type(L, 1) == LuaTypes.LUA_TFUNCTION || LuaAPI.lua_isnil(L, 1)))
+                if(gen_param_count == 1&& translator.Assignable<HedgehogTeam.EasyTouch.Gesture>(L, 1))
                 {
-                    global::InputModule.OnTouchDelegate _func = translator.GetDelegate<global::InputModule.OnTouchDelegate>(L, 1);
+                    HedgehogTeam.EasyTouch.Gesture _gesture = (HedgehogTeam.EasyTouch.Gesture)translator.GetObject(L, 1, typeof(HedgehogTeam.EasyTouch.Gesture));
                     
-                    global::InputModule.On_TouchDown2Fingers( _func );
+                    global::InputModule.On_TouchDown2Fingers( _gesture );
                     
                     
                     

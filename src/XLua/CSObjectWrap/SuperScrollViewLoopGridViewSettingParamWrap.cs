@@ -61,11 +61,9 @@ namespace XLua.CSObjectWrap
             try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
                 int gen_param_count = LuaAPI.lua_gettop(L);
-                // Five stack slots means the class table in slot 1 plus three arguments in slots 2
-                // to 4, so the size provider, padding and item padding are read from 2, 3 and 4
-                // and slot 5 is never read. Slot 5 must still be nil or userdata for this overload
-                // to match.
-                if(gen_param_count == 5 && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TUSERDATA && translator.Assignable<SuperScrollView.LoopGridViewItemSizeProvider>(L, 2) && LuaTypes.LUA_TUSERDATA == LuaAPI.lua_type(L, 3) && LuaTypes.LUA_TUSERDATA == LuaAPI.lua_type(L, 4) && (LuaAPI.lua_isnil(L, 5) || LuaAPI.lua_type(L, 5) == LuaTypes.LUA_TUSERDATA))
+                // Four stack slots: the class table in slot 1, then the size provider, padding and
+                // item padding in slots 2 to 4.
+                if(gen_param_count == 4 && LuaAPI.lua_type(L, 2) == LuaTypes.LUA_TUSERDATA && translator.Assignable<SuperScrollView.LoopGridViewItemSizeProvider>(L, 2) && LuaTypes.LUA_TUSERDATA == LuaAPI.lua_type(L, 3) && LuaTypes.LUA_TUSERDATA == LuaAPI.lua_type(L, 4))
                 {
                     SuperScrollView.LoopGridViewItemSizeProvider _itemSizeProviderIns;translator.Get(L, 2, out _itemSizeProviderIns);
                     UnityEngine.Vector4 _padding;translator.Get(L, 3, out _padding);
@@ -251,7 +249,7 @@ namespace XLua.CSObjectWrap
             try {
                 ObjectTranslator translator = ObjectTranslatorPool.Instance.Find(L);
 			    SuperScrollView.LoopGridViewSettingParam gen_to_be_invoked = (SuperScrollView.LoopGridViewSettingParam)translator.FastGetCSObj(L, 1);
-                SuperScrollView.LoopGridView.GridFixedType gen_value;translator.Get(L, 2, out gen_value);
+                SuperScrollView.GridFixedType gen_value;translator.Get(L, 2, out gen_value);
 				gen_to_be_invoked.mGridFixedType = gen_value;
             } catch(System.Exception gen_e) {
                 return LuaAPI.luaL_error(L, "c#exception:" + gen_e);
