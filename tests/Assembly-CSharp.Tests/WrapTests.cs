@@ -1,0 +1,101 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using UnityEngine;
+using XLua;
+using Xunit;
+
+/// <summary>
+/// The classes with generated Lua wraps, each used from Lua (Lua/Wraps.lua) in the running game.
+/// </summary>
+public class WrapTests
+{
+	public WrapTests()
+	{
+		TestGame.Boot();
+		LuaModule.luaEnv.DoString("require 'Wraps'");
+	}
+
+	static object Lua(string chunk)
+	{
+		return LuaModule.luaEnv.DoString(chunk)[0];
+	}
+
+	/// <summary>A server on 127.0.0.1 that answers /hello with a body and anything else with 404.</summary>
+	static HttpListener Serve(out string baseUrl)
+	{
+		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		HttpListener listener = new HttpListener();
+		baseUrl = "http://127.0.0.1:" + port + "/";
+		listener.Prefixes.Add(baseUrl);
+		listener.Start();
+		Task.Run(async () =>
+		{
+			while (listener.IsListening)
+			{
+				HttpListenerContext context;
+				try
+				{
+					context = await listener.GetContextAsync();
+				}
+				catch (Exception)
+				{
+					return;
+				}
+				context.Response.StatusCode = context.Request.Url.AbsolutePath == "/hello" ? 200 : 404;
+				byte[] body = Encoding.UTF8.GetBytes("hello from the server");
+				await context.Response.OutputStream.WriteAsync(body);
+				context.Response.Close();
+			}
+		});
+		return listener;
+	}
+
+	/// <summary>Runs frames, a few milliseconds apart, until Lua's answer has come.</summary>
+	static LuaTable AwaitAnswer()
+	{
+		LuaTable answer = null;
+		Assert.True(Player.RunUntil(() =>
+		{
+			Thread.Sleep(5);
+			answer = LuaModule.GetNS("WrapTest").Get<LuaTable>("answer");
+			return answer.Get<long>("thread") != 0;
+		}, 1000));
+		return answer;
+	}
+
+	[Fact]
+	public void EachWrappedClassWorksFromLua()
+	{
+		string baseUrl;
+		using (HttpListener server = Serve(out baseUrl))
+		{
+			LuaModule.luaEnv.DoString("WrapTest.Get('" + baseUrl + "hello')");
+			LuaTable answer = AwaitAnswer();
+			Assert.Equal("hello from the server", answer.Get<string>("body"));
+			Assert.Equal(Environment.CurrentManagedThreadId, answer.Get<int>("thread"));
+
+			LuaModule.luaEnv.DoString("WrapTest.Get('" + baseUrl + "missing')");
+			answer = AwaitAnswer();
+			Assert.Null(answer.Get<string>("body"));
+			Assert.Contains("404", answer.Get<string>("err"));
+		}
+		Assert.Contains("invalid arguments to HttpModule.Get!", (string)Lua("return select(2, pcall(CS.HttpModule.Get, 1))"));
+
+		LuaModule.luaEnv.DoString("WrapTest.StartBar()");
+		Player.RunFrames(5);
+		Assert.Equal("20 0.2 20%", Lua("return WrapTest.Bar()"));
+		Player.RunFrames(20);
+		Assert.Equal("40 0.4 40%", Lua("return WrapTest.Bar()"));
+		LuaModule.luaEnv.DoString("CS.UnityEngine.Object.DestroyImmediate(WrapTest.bar.gameObject)");
+
+		Assert.Equal("true 1 false 1 true true", Lua("return WrapTest.Window()"));
+		Assert.Equal("4 6 100 50 10 4 true 3", Lua("return WrapTest.GridParams()"));
+	}
+}
