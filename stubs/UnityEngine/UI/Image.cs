@@ -6,5 +6,7 @@ namespace UnityEngine.UI
 		public Sprite sprite { get; set; }
 
 		public Material material { get; set; }
+
+		public float fillAmount { get; set; } = 1f;
 	}
 }
