@@ -84,6 +84,8 @@ return fn, function(t, k) return t[k] end";
 		readonly Dictionary<object, int> m_objectIndex = new Dictionary<object, int>(ReferenceEqualityComparer.Instance);
 		readonly Dictionary<Type, Dictionary<string, lua_CSFunction>[]> m_wraps = new Dictionary<Type, Dictionary<string, lua_CSFunction>[]>();
 		readonly Dictionary<(Type, string, bool), Member> m_members = new Dictionary<(Type, string, bool), Member>();
+		readonly Dictionary<(IntPtr, Type), WeakReference<Delegate>> m_delegates = new Dictionary<(IntPtr, Type), WeakReference<Delegate>>();
+		int m_prunedAt = 64;
 		readonly int m_fnRef, m_objectMetaRef, m_classMetaRef, m_cacheRef;
 		internal readonly int m_getRef;
 		internal readonly ConcurrentQueue<int> m_released = new ConcurrentQueue<int>();
@@ -300,7 +302,7 @@ return fn, function(t, k) return t[k] end";
 					if (t.IsAssignableFrom(typeof(LuaFunction)))
 						return new LuaFunction(Ref(lua, idx), m_env);
 					if (typeof(Delegate).IsAssignableFrom(t))
-						return DelegateMaker(t)(new LuaFunction(Ref(lua, idx), m_env));
+						return DelegateOf(lua, idx, t);
 					break;
 				case LuaType.UserData:
 					object o = FastGetCSObj(L, idx);
@@ -309,6 +311,29 @@ return fn, function(t, k) return t[k] end";
 					break;
 			}
 			return Default(type);
+		}
+
+		/// <summary>
+		/// One delegate of a type for a Lua function while both live, so that C# can remove a handler
+		/// Lua added. A live delegate holds its function, so the function's address stays its own.
+		/// </summary>
+		Delegate DelegateOf(KLua L, int idx, Type type)
+		{
+			(IntPtr, Type) key = (L.ToPointer(idx), type);
+			WeakReference<Delegate> weak;
+			Delegate d;
+			if (m_delegates.TryGetValue(key, out weak) && weak.TryGetTarget(out d))
+				return d;
+			// Entries whose delegate is gone are dropped now and then, so that the map grows only with live ones.
+			if (m_delegates.Count >= m_prunedAt)
+			{
+				foreach ((IntPtr, Type) dead in m_delegates.Where(kv => !kv.Value.TryGetTarget(out _)).Select(kv => kv.Key).ToList())
+					m_delegates.Remove(dead);
+				m_prunedAt = 2 * m_delegates.Count + 64;
+			}
+			d = DelegateMaker(type)(new LuaFunction(Ref(L, idx), m_env));
+			m_delegates[key] = new WeakReference<Delegate>(d);
+			return d;
 		}
 
 		static int Ref(KLua L, int idx)
@@ -352,7 +377,9 @@ return fn, function(t, k) return t[k] end";
 				case LuaType.Nil:
 					return !type.IsValueType || t != type;
 				case LuaType.Number:
-					return t.IsPrimitive && t != typeof(bool) || t.IsEnum || t == typeof(decimal) || t == typeof(object);
+					// A number with a fraction fits only a floating-point parameter (or object).
+					return (t.IsPrimitive && t != typeof(bool) || t.IsEnum || t == typeof(decimal) || t == typeof(object))
+						&& (lua.IsInteger(idx) || lua.ToNumber(idx) % 1 == 0 || t == typeof(double) || t == typeof(float) || t == typeof(decimal) || t == typeof(object));
 				case LuaType.String:
 					return t.IsAssignableFrom(typeof(string));
 				case LuaType.Boolean:
@@ -459,66 +486,127 @@ return fn, function(t, k) return t[k] end";
 			// A getter finds its object at 1; a setter its object at 1 and the value at 2, or for a static member the value at 1.
 			Func<IntPtr, object> self = l => isStatic ? null : FastGetCSObj(l, 1);
 			Type valueType = field != null ? field.FieldType : property.PropertyType;
-			m.Get = l =>
-			{
-				Push(l, field != null ? field.GetValue(self(l)) : property.GetValue(self(l)));
-				return 1;
-			};
-			m.Set = l =>
-			{
-				object value = GetObject(l, isStatic ? 1 : 2, valueType);
-				if (field != null)
-					field.SetValue(self(l), value);
-				else
-					property.SetValue(self(l), value);
-				return 0;
-			};
+			// Lua reaches public members only: a property's private getter or setter stays out of reach.
+			if (field != null || property.GetGetMethod() != null)
+				m.Get = l =>
+				{
+					Push(l, field != null ? field.GetValue(self(l)) : property.GetValue(self(l)));
+					return 1;
+				};
+			if (field != null || property.GetSetMethod() != null)
+				m.Set = l =>
+				{
+					object value = GetObject(l, isStatic ? 1 : 2, valueType);
+					if (field != null)
+						field.SetValue(self(l), value);
+					else
+						property.SetValue(self(l), value);
+					return 0;
+				};
 			return m;
 		}
 
-		/// <summary>Calls the first overload the Lua arguments from index first on fit; pushes the result, then the out and ref values.</summary>
+		/// <summary>
+		/// Calls the overload the Lua arguments from index first fit best, a params parameter taking
+		/// the loose values left; pushes the result, then the out and ref values.
+		/// </summary>
 		int Invoke(IntPtr L, MethodBase[] methods, int first)
 		{
 			int given = LuaAPI.lua_gettop(L) - first + 1;
-			foreach (MethodBase m in methods)
+			MethodBase m = null;
+			bool expand = false;
+			int best = int.MaxValue;
+			foreach (MethodBase candidate in methods)
 			{
-				ParameterInfo[] ps = m.GetParameters();
-				ParameterInfo[] ins = Array.FindAll(ps, p => !p.IsOut);
-				Func<ParameterInfo, bool> optional = p => p.HasDefaultValue || p.IsDefined(typeof(ParamArrayAttribute));
-				if (given > ins.Length || given < ins.Count(p => !optional(p)))
-					continue;
-				bool fits = true;
-				for (int i = 0; i < given && fits; i++)
-					fits = Assignable(L, first + i, ElementType(ins[i].ParameterType));
-				if (!fits)
-					continue;
-				object[] args = new object[ps.Length];
-				for (int i = 0, j = 0; i < ps.Length; i++)
+				for (int form = 0; form < 2; form++)
 				{
-					if (ps[i].IsOut)
-						continue;
-					Type type = ElementType(ps[i].ParameterType);
-					args[i] = j < given ? GetObject(L, first + j, type) : ps[i].HasDefaultValue ? ps[i].DefaultValue : Array.CreateInstance(type.GetElementType(), 0);
-					j++;
-				}
-				object result = m is ConstructorInfo c ? c.Invoke(args) : m.Invoke(m.IsStatic ? null : FastGetCSObj(L, 1), args);
-				int n = 0;
-				if (!(m is MethodInfo info && info.ReturnType == typeof(void)))
-				{
-					Push(L, result);
-					n++;
-				}
-				for (int i = 0; i < ps.Length; i++)
-				{
-					if (ps[i].ParameterType.IsByRef)
+					int cost = Fit(L, candidate.GetParameters(), first, given, form == 1);
+					if (cost >= 0 && cost < best)
 					{
-						Push(L, args[i]);
-						n++;
+						m = candidate;
+						expand = form == 1;
+						best = cost;
 					}
 				}
-				return n;
 			}
-			return LuaAPI.luaL_error(L, "invalid arguments to " + (methods.Length > 0 ? methods[0].DeclaringType + "." + methods[0].Name : "a constructor"));
+			if (m == null)
+				return LuaAPI.luaL_error(L, "invalid arguments to " + (methods.Length > 0 ? methods[0].DeclaringType + "." + methods[0].Name : "a constructor"));
+			ParameterInfo[] ps = m.GetParameters();
+			object[] args = new object[ps.Length];
+			for (int i = 0, j = 0; i < ps.Length; i++)
+			{
+				if (ps[i].IsOut)
+					continue;
+				Type type = ElementType(ps[i].ParameterType);
+				if (expand && i == ps.Length - 1)
+				{
+					Array rest = Array.CreateInstance(type.GetElementType(), Math.Max(given - j, 0));
+					for (int k = 0; k < rest.Length; k++)
+						rest.SetValue(GetObject(L, first + j + k, type.GetElementType()), k);
+					args[i] = rest;
+				}
+				else
+					args[i] = j < given ? GetObject(L, first + j, type) : ps[i].HasDefaultValue ? ps[i].DefaultValue : Array.CreateInstance(type.GetElementType(), 0);
+				j++;
+			}
+			object result = m is ConstructorInfo c ? c.Invoke(args) : m.Invoke(m.IsStatic ? null : FastGetCSObj(L, 1), args);
+			int n = 0;
+			if (!(m is MethodInfo info && info.ReturnType == typeof(void)))
+			{
+				Push(L, result);
+				n++;
+			}
+			for (int i = 0; i < ps.Length; i++)
+			{
+				if (ps[i].ParameterType.IsByRef)
+				{
+					Push(L, args[i]);
+					n++;
+				}
+			}
+			return n;
+		}
+
+		/// <summary>
+		/// How far the arguments are from the parameters, summed, or -1 if they don't fit. Expanded,
+		/// a params parameter takes the loose values left, ranked after the plain form.
+		/// </summary>
+		int Fit(IntPtr L, ParameterInfo[] ps, int first, int given, bool expanded)
+		{
+			ParameterInfo[] ins = Array.FindAll(ps, p => !p.IsOut);
+			Func<ParameterInfo, bool> optional = p => p.HasDefaultValue || p.IsDefined(typeof(ParamArrayAttribute));
+			if (expanded && (ins.Length == 0 || !ins[ins.Length - 1].IsDefined(typeof(ParamArrayAttribute))))
+				return -1;
+			if (given > ins.Length && !expanded || given < ins.Count(p => !optional(p)))
+				return -1;
+			int cost = expanded ? 1 : 0;
+			for (int i = 0; i < given; i++)
+			{
+				Type type = ElementType(ins[Math.Min(i, ins.Length - 1)].ParameterType);
+				if (expanded && i >= ins.Length - 1)
+					type = type.GetElementType();
+				if (!Assignable(L, first + i, type))
+					return -1;
+				cost += 2 * Distance(KLua.FromIntPtr(L), first + i, type);
+			}
+			return cost;
+		}
+
+		/// <summary>
+		/// How far a type is from the Lua value at idx that it fits, 0 the nearest: an integer is
+		/// nearest a long, a number with a fraction a double, and object is farthest from anything.
+		/// </summary>
+		static int Distance(KLua L, int idx, Type type)
+		{
+			Type t = Nullable.GetUnderlyingType(type) ?? type;
+			if (t == typeof(object))
+				return 6;
+			if (L.Type(idx) != LuaType.Number)
+				return 0;
+			int floating = t == typeof(double) ? 0 : t == typeof(float) ? 1 : t == typeof(decimal) ? 2 : -1;
+			if (L.IsInteger(idx))
+				return floating >= 0 ? 3 + floating : t == typeof(long) ? 0 : t == typeof(int) ? 1 : 2;
+			return floating >= 0 ? floating : 3;
 		}
 
 		static Type ElementType(Type type)
