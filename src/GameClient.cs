@@ -59,12 +59,13 @@ public class GameClient : MonoBehaviour
     {
         if (_Instance == this)
             _Instance = null;
+        // The Lua env goes with the client, after the Lua handlers of quit and destroy have run.
+        LuaTables.UnInit();
+        LuaModule.Dispose();
     }
 
     private void OnApplicationQuit()
     {
-        LuaTables.UnInit();
-        LuaModule.Dispose();
     }
 
     private IEnumerator InitClient()

@@ -99,12 +99,17 @@ namespace UnityEngine
 			}
 		}
 
-		/// <summary>Sends OnApplicationQuit, then destroys every object, as the player does when it closes.</summary>
+		/// <summary>
+		/// Sends OnApplicationQuit, then destroys every object, as the player does when it closes: the
+		/// last made first, so that what the boot made (GameClient, holding the Lua env) goes last.
+		/// </summary>
 		public static void Quit()
 		{
 			foreach (MonoBehaviour b in Behaviours())
 				Send(b, "OnApplicationQuit");
-			foreach (GameObject go in LiveObjects())
+			List<GameObject> objects = LiveObjects();
+			objects.Reverse();
+			foreach (GameObject go in objects)
 				if (go && go.transform.parent == null)
 					DestroyNow(go);
 		}

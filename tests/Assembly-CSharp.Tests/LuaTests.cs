@@ -1,3 +1,6 @@
+using System;
+using System.Diagnostics;
+using System.IO;
 using UnityEngine;
 using XLua;
 using Xunit;
@@ -76,5 +79,34 @@ public class LuaTests
 		comp.Get<LuaComponent>("component").RemoteFunc("Update");
 		Player.RunFrames(2);
 		Assert.Equal(before + 22, comp.Get<long>("updates"));
+	}
+
+	[Fact]
+	public void QuitRunsTheLuaHandlersBeforeTheEnvGoes()
+	{
+		// Quitting ends the game, so this runs the program on its own, from an entry script of its own.
+		string data = Directory.CreateTempSubdirectory("quit").FullName;
+		string scripts = Path.Combine(data, "Persistent", LuaModule.ScriptsFolder);
+		Directory.CreateDirectory(scripts);
+		File.WriteAllText(Path.Combine(scripts, LuaModule.EntryScript + ".lua"),
+			"local c = CS.UnityEngine.GameObject('Quitting'):AddComponent(typeof(CS.LuaComponent))\n" +
+			"c:AddFunc('OnApplicationQuit', function() CS.UnityEngine.Debug.Log('lua quit') end)\n" +
+			"c:AddFunc('OnDestroy', function() CS.UnityEngine.Debug.Log('lua destroy') end)\n");
+		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
+		start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Assembly-CSharp.dll"));
+		start.ArgumentList.Add("--frames");
+		start.ArgumentList.Add("5");
+		start.Environment["UNITY_DATA_PATH"] = data;
+		using (Process program = Process.Start(start))
+		{
+			string output = program.StandardOutput.ReadToEnd() + program.StandardError.ReadToEnd();
+			program.WaitForExit();
+
+			Assert.Equal(0, program.ExitCode);
+			Assert.Contains("GameClient: init finished", output);
+			Assert.Contains("lua quit", output);
+			Assert.Contains("lua destroy", output);
+			Assert.DoesNotContain("Exception", output);
+		}
 	}
 }
