@@ -222,7 +222,7 @@ namespace TabStr
                     for(int i = 0; i < nCount; ++i)
                     {
                         int n = br.ReadInt32();
-                        loader_.aryStr[i + INT_MIN_COUNT] = br.ReadString();
+                        loader_.aryStr[n] = br.ReadString();
                     }
 
                     nCount = br.ReadInt32();

@@ -75,7 +75,7 @@ namespace TabStr
         }
 
         // Each entry of the zip is a table of string ids: a line a row, each cell after a tab an id
-        // as Loader.FindStr gives it.
+        // as TabConverter writes it.
         public void Load(string szZip, Loader loader)
         {
             using(ZipArchive zip = ZipFile.OpenRead(szZip))

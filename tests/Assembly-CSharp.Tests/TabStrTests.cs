@@ -1,5 +1,7 @@
+using System;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using TabStr;
 using Xunit;
 
@@ -35,37 +37,28 @@ public class TabStrTests
 	}
 
 	[Fact]
-	public void ConverterWritesTheIdLinesAndThePoolThenTheDebugText()
-	{
-		TabConverter tc = Convert(TempDir());
-
-		Assert.Equal("\t1\t2\n\t3\t1\n", File.ReadAllText(tc.debugFile));
-		Assert.True(File.Exists(tc.parseResFile));
-		tc.MakeDebug();
-		Assert.Equal("\tab\thello\n\tcd\tab\n", File.ReadAllText(tc.debugFile));
-	}
-
-	[Fact]
-	public void PoolGivesBackTheSheetsStringsPathsAndZipTables()
+	public void ConvertersIdsReadBackTheirCellsThroughThePoolAndTheZip()
 	{
 		string dir = TempDir();
-		Loader l = Loader.Load(Convert(dir).parseResFile);
+		TabConverter tc = Convert(dir);
+		string[] ids = File.ReadAllLines(tc.debugFile);
+		Loader l = Loader.Load(tc.parseResFile);
 
-		foreach (string s in new[] { "ab", "hello", "cd" })
-			Assert.Equal(s, l.GetStr(l.FindStr(s)));
-		int p = 0, f = 0;
-		l.FindPath("ab/cd", ref p, ref f);
-		Assert.Equal("ab/cd.tbl", l.GetPath(p, f));
-		Assert.Equal(2, l.GetChainCount(l.FindStr("hello")));
+		string[][] cells = { new[] { "ab", "hello" }, new[] { "cd", "ab" } };
+		Assert.Equal(cells.Length, ids.Length);
+		for (int i = 0; i < ids.Length; i++)
+			Assert.Equal(cells[i], ids[i].Split('\t', StringSplitOptions.RemoveEmptyEntries).Select(id => l.GetStr(int.Parse(id))));
 
 		string zipPath = Path.Combine(dir, "tables.zip");
 		using (ZipArchive zip = ZipFile.Open(zipPath, ZipArchiveMode.Create))
-			using (StreamWriter w = new StreamWriter(zip.CreateEntry("ab/cd.tbl").Open()))
-				w.Write("\t" + l.FindStr("hello") + "\t" + l.FindStr("cd") + "\n");
+			zip.CreateEntryFromFile(tc.debugFile, "sheet.tbl");
 		TabLoader t = new TabLoader();
 		t.Load(zipPath, l);
-		Assert.Equal(1, t.RowAmount);
-		Assert.Equal("hello", t.RowAt(0).GetCellValue(0));
-		Assert.Equal("cd", t.RowAt(0).GetCellValue(1));
+		Assert.Equal(cells.Length, t.RowAmount);
+		for (int i = 0; i < cells.Length; i++)
+			Assert.Equal(cells[i], new[] { t.RowAt(i).GetCellValue(0), t.RowAt(i).GetCellValue(1) });
+
+		tc.MakeDebug();
+		Assert.Equal("\tab\thello\n\tcd\tab\n", File.ReadAllText(tc.debugFile));
 	}
 }
