@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Framework;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Debug = UnityEngine.Debug;
@@ -53,8 +52,16 @@ public class DebugModule
     /// </summary>
     public static MemoryTypeData luaTableData;
 
+    /// <summary>
+    /// Makes the frame rate counter, on an object that outlives scene loads.
+    /// </summary>
     public static void Init()
     {
+        if (QualityModule.m_fpsDebug != null)
+            return;
+        GameObject go = new GameObject("DebugFPS");
+        Object.DontDestroyOnLoad(go);
+        QualityModule.m_fpsDebug = go.AddComponent<DebugFPS>();
     }
 
     #region 全局的资源数据收集
@@ -65,12 +72,21 @@ public class DebugModule
     /// <returns>The resource memory.</returns>
     public static MemoryData CollectResourceMemory()
     {
-     return null;
+        MemoryData data = new MemoryData();
+        data.typeDatas = new List<MemoryTypeData>();
+        foreach (Type type in new Type[] { typeof(Sprite), typeof(AudioClip), typeof(Font), typeof(Shader), typeof(TextAsset) })
+        {
+            MemoryTypeData typeData = GetMemoryTypeData(Resources.FindObjectsOfTypeAll(type));
+            typeData.objType = type.Name;
+            data.totalSize += typeData.totalSize;
+            data.typeDatas.Add(typeData);
+        }
+        return data;
     }
     
     public static string CollectMainResMemoryInJson()
     {
-        return null;
+        return JsonUtility.ToJson(CollectResourceMemory());
     }
 
     /// <summary>
@@ -79,7 +95,19 @@ public class DebugModule
     /// <returns>The type data.</returns>
     static MemoryTypeData GetMemoryTypeData(Object[] objs)
     {
-     return null;
+        MemoryTypeData data = new MemoryTypeData();
+        data.units = new List<MemoryUnit>();
+        foreach (Object obj in objs)
+        {
+            MemoryUnit unit = new MemoryUnit();
+            unit.objName = obj.name;
+            unit.size = UnityEngine.Profiling.Profiler.GetRuntimeMemorySizeLong(obj);
+            data.totalSize += unit.size;
+            data.units.Add(unit);
+        }
+        // Largest first, the ones worth looking at.
+        data.units.Sort((a, b) => b.size.CompareTo(a.size));
+        return data;
     }
 
     #endregion
@@ -87,13 +115,28 @@ public class DebugModule
     #region  Lua 内存统计
 
 
+    /// <summary>
+    /// Counts the entries of each global Lua table; the script reports them through AddLuaTableData.
+    /// </summary>
     public static void CollectLuaTableData()
     {
+        luaTableData = new MemoryTypeData();
+        luaTableData.objType = "LuaTable";
+        luaTableData.units = new List<MemoryUnit>();
+        LuaModule.luaEnv.DoString(@"
+            for name, t in pairs(_G) do
+                if type(t) == 'table' then
+                    local n = 0
+                    for _ in pairs(t) do n = n + 1 end
+                    CS.DebugModule.AddLuaTableData(tostring(name), n)
+                end
+            end", "DebugModule");
     }
 
     public static string CollectLuaTableMemoryInJoson()
     {
-        return null;
+        CollectLuaTableData();
+        return JsonUtility.ToJson(luaTableData);
     }
 
     /// <summary>
@@ -103,6 +146,11 @@ public class DebugModule
     /// <param name="tableSize"></param>
     public static void AddLuaTableData(string tableName, int tableSize)
     {
+        MemoryUnit unit = new MemoryUnit();
+        unit.objName = tableName;
+        unit.size = tableSize;
+        luaTableData.totalSize += tableSize;
+        luaTableData.units.Add(unit);
     }
     #endregion
 
@@ -110,21 +158,38 @@ public class DebugModule
 
     public static void CallJavaException()
     {
-
+        GameClient._Instance.StartCoroutine(ThrowException());
     }
 
+    // Throws a frame later, outside the caller, as an exception from the native side arrives.
     static IEnumerator ThrowException()
     {
-     return null;
+        yield return null;
+        throw new Exception("DebugModule.CallJavaException");
     }
     #endregion
 
     public static void RecordLuaTableMemory()
     {
+        Record("LuaTable", CollectLuaTableMemoryInJoson(), luaTableData.totalSize);
     }
 
     public static void RecordUnityResMemory()
     {
+        MemoryData data = CollectResourceMemory();
+        Record("UnityRes", JsonUtility.ToJson(data), data.totalSize / KB);
+    }
+
+    /// <summary>
+    /// Writes a snapshot to MemoryRecord in the persistent data folder, one file per record.
+    /// </summary>
+    static void Record(string kind, string json, long total)
+    {
+        string dir = System.IO.Path.Combine(Application.persistentDataPath, "MemoryRecord");
+        System.IO.Directory.CreateDirectory(dir);
+        string path = System.IO.Path.Combine(dir, kind + "_" + DateTime.Now.ToString("yyyyMMdd_HHmmss_fff") + ".json");
+        System.IO.File.WriteAllText(path, json);
+        Debug.Log(string.Format("DebugModule: {0} total {1} written to {2}", kind, total, path));
     }
 
     public static void StartRemoteDebugServer()

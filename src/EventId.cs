@@ -4,4 +4,5 @@
 public enum EventId
 {
 	DeviceOrientationChange,
+	Notify,
 }

@@ -71,10 +71,15 @@ public class GameClient : MonoBehaviour
     {
         _InitPercent = 0;
         ResourceGlobal.Init();
+        QualityEffectSet.Init();
+        DebugModule.Init();
+        // QualityModule's Update follows the screen's orientation.
+        gameObject.AddComponent<QualityModule>();
         IEnumerator[] modules =
         {
             TimerModule.Init(),
             LuaModule.Init(),
+            QualityModule.Init(),
         };
         for (int i = 0; i < modules.Length; i++)
         {
@@ -88,13 +93,27 @@ public class GameClient : MonoBehaviour
     }
 
     /// <summary>
-    /// Runs one module's Init to its end; a module whose Init gives null has nothing to wait for.
+    /// Runs one module's Init to its end; a module whose Init gives null has nothing to wait for,
+    /// and one that fails is logged and left, so the others still start.
     /// </summary>
     private IEnumerator InitModule(IEnumerator module)
     {
         if (module == null)
             yield break;
-        yield return module;
+        while (true)
+        {
+            try
+            {
+                if (!module.MoveNext())
+                    yield break;
+            }
+            catch (System.Exception e)
+            {
+                Debug.LogException(e);
+                yield break;
+            }
+            yield return module.Current;
+        }
     }
 
     private static string LaunchCgPath

@@ -112,10 +112,10 @@ public partial class QualityModule : MonoBehaviour
     public static IEnumerator Init()
     {
         // The stored value is read before the key check, so a missing key yields 0 (VeryLow) only
-        // until auto-detection replaces it; a saved value outside -1..3 is cast without range
-        // checks.
+        // until auto-detection replaces it; a saved value outside 0..3 has no settings and is
+        // replaced the same way.
         _currentQuality = (Quality)PlayerPrefsEx.GetInt("Login_BestQuality", 0);
-        if (!PlayerPrefsEx.CheckKey("Login_BestQuality"))
+        if (!PlayerPrefsEx.CheckKey("Login_BestQuality") || _currentQuality < Quality.VeryLow || _currentQuality > Quality.High)
         {
             //没有保存过画质设置
             _currentQuality = AutoDetectQuality();
@@ -191,15 +191,12 @@ public partial class QualityModule : MonoBehaviour
     //设置画质
     public static void SetQuality(int nQuality)
     {
-        // Only -1..3 are accepted; -1 (None) passes the check, and since the tier table only holds
-        // 0..3, _Setting is not switched here either way.
+        // Only 0..3, the tiers the table holds, are accepted.
         if (nQuality < (int)Quality.VeryLow || nQuality > (int)Quality.High)
             return;
 
-        // The new tier is applied with the current _Setting, which is not reselected from
-        // _AllSettings here, so pool and sprite cache values stay those of the tier loaded at
-        // startup.
         QualityModule._currentQuality = (Quality)nQuality;
+        QualityModule._Setting = _AllSettings[(Quality)nQuality];
         QualityModule.OnQualityChanged();
 
         // Listeners run before the value is persisted and reported.
@@ -219,8 +216,10 @@ public partial class QualityModule : MonoBehaviour
     //根据设备硬件参数自动判定使用哪一级画质
     private static Quality AutoDetectQuality()
     {
-        // The platform default is cast straight to Quality with no range check.
+        // A platform default outside the tiers the table holds falls back to the lowest.
         Quality level = (Quality)SClientModuleMgr.GetInstance().SharedModule_GetAppDefaultGraphicsSetting();
+        if (level < Quality.VeryLow || level > Quality.High)
+            level = Quality.VeryLow;
 
         return level;
     }
@@ -297,6 +296,9 @@ public partial class QualityModule : MonoBehaviour
     /// </summary>
     public static void ClearMemory()
     {
+        if (LuaModule.luaEnv != null)
+            LuaModule.luaEnv.DoString("collectgarbage()");
+        GC.Collect();
     }
 
     /// <summary>
@@ -360,19 +362,18 @@ public partial class QualityModule : MonoBehaviour
         {
             curScreenOrient = Screen.orientation;
             EventManager.dispatchEvent(EventId.DeviceOrientationChange, (int)curScreenOrient);
+            onDeviceOrientationChange.Invoke();
         }
-        // This event is invoked every frame, whether or not the orientation changed.
-        onDeviceOrientationChange.Invoke();
     }
 
     //立即刷新屏幕Safe Area
     public static void UpdateSafeAreaAnchor()
     {
-        // The stored orientation is updated before the comparison, so the condition below is
-        // always false and the event is never invoked from here.
-        curScreenOrient = Screen.orientation;
         if (curScreenOrient != Screen.orientation)
+        {
+            curScreenOrient = Screen.orientation;
             onDeviceOrientationChange.Invoke();
+        }
     }
     #endregion
 
@@ -409,10 +410,13 @@ public partial class QualityModule : MonoBehaviour
 
     public static void SetScreenBrightness(float fValue)
     {
+        // A value below 0 restores the brightness saved before power saving.
+        Screen.brightness = fValue < 0 ? brightness : fValue;
     }
 
     public static void SaveScreenBrightness()
     {
+        brightness = Screen.brightness;
     }
 
     #endregion
@@ -442,9 +446,8 @@ public partial class QualityModule : MonoBehaviour
                     var obj = MUJson.Deserialize(info) as Dictionary<string, object>;
                     if (obj != null)
                     {
-                        // The JSON "level" value is returned as is, cast from a boxed Int32, so
-                        // any other boxed type throws and is caught, giving -0.1.
-                        return (Int32)obj["level"];
+                        // The JSON "level" value is returned as is; MUJson gives numbers as long.
+                        return Convert.ToInt32(obj["level"]);
                     }
                 }
             }
@@ -562,12 +565,21 @@ public partial class QualityModule : MonoBehaviour
     //直接调整异步加载切片大小
     public static void SetOnceLoadResourceCount(int OnceLoadResourceCount)
     {
+        // The async queue is sliced by time: the setting is the milliseconds of one pass.
+        ResourceTaskAsyncManager._OnceTaskFinishTime = OnceLoadResourceCount / 1000f;
     }
 
 
     public static void AdjustMemoryObjectPool()
     {
         SetSpriteCache(_Setting.SpriteCacheCount);
+    }
+
+    //设置图片缓存数量上限
+    public static int _SpriteCacheCount = 0;
+    public static void SetSpriteCache(int nCount)
+    {
+        QualityModule._SpriteCacheCount = nCount;
     }
 
     //设置同时显示的人数
@@ -680,7 +692,7 @@ public partial class QualityModule : MonoBehaviour
             _AllSettings[(Quality)i].DestroySpriteOnDisable = Convert.ToInt32(ini.ReadValue("DestroySpriteOnDisable", "DestroySpriteOnDisable" + i, "0"));
         }
         // _CurrentQuality is read through its getter, which returns the stored field without
-        // calling SetQuality.
+        // calling SetQuality; Init keeps it in 0..3.
         _Setting = _AllSettings[_CurrentQuality];
     }
     #endregion
@@ -907,6 +919,8 @@ public partial class QualityModule : MonoBehaviour
     //刷新正前屏幕Safe Area
     public static void UpdateSafeArea(float anchorMinX, float anchorMinY, float anchorMaxX, float anchorMaxY)
     {
+        QualityModule.SaveSafeArea(anchorMinX, anchorMinY, anchorMaxX, anchorMaxY);
+        onDeviceOrientationChange.Invoke();
     }
 
     //恢复初始屏幕设置,适用于系统正常的机型
@@ -916,8 +930,12 @@ public partial class QualityModule : MonoBehaviour
     }
 
     //保存屏幕安全区域参数
+    public static Vector2 _SafeAreaAnchorMin = Vector2.zero;
+    public static Vector2 _SafeAreaAnchorMax = Vector2.one;
     public static void SaveSafeArea(float anchorMinX, float anchorMinY, float anchorMaxX, float anchorMaxY)
     {
+        _SafeAreaAnchorMin = new Vector2(anchorMinX, anchorMinY);
+        _SafeAreaAnchorMax = new Vector2(anchorMaxX, anchorMaxY);
     }
     #endregion
 

@@ -18,13 +18,32 @@ public class WindowsWndHelp
     [DllImport("user32.dll")]
     public static extern int MessageBox(IntPtr handle, string message, string title, int type);
 
+    /// <summary>
+    /// Holds the lock file of the data folder open for this client alone; false if another client
+    /// holds it.
+    /// </summary>
     public static bool TryLockMutiClient()
     {
-        return default;
+        if (lock_file != null)
+            return true;
+        lock_file_path = Path.Combine(Application.persistentDataPath, "client.lock");
+        try
+        {
+            lock_file = new FileStream(lock_file_path, FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
+            return true;
+        }
+        catch (IOException)
+        {
+            return false;
+        }
     }
 
     public static void UnlockMutiClient()
     {
+        if (lock_file == null)
+            return;
+        lock_file.Dispose();
+        lock_file = null;
     }
 
     /// <summary>
@@ -33,11 +52,38 @@ public class WindowsWndHelp
     [RuntimeInitializeOnLoadMethod]
     static void RunOnStart()
     {
+        if (!TryLockMutiClient())
+        {
+            Debug.LogError("WindowsWndHelp: another client is running on " + Application.persistentDataPath);
+            if (IsWindows())
+                MessageBox(IntPtr.Zero, "游戏已经在运行", "提示", 0);
+            Application.Quit();
+            return;
+        }
+        Application.wantsToQuit += WantsToQuit;
     }
 
+    private static bool IsWindows()
+    {
+        return Application.platform == RuntimePlatform.WindowsPlayer || Application.platform == RuntimePlatform.WindowsEditor;
+    }
+
+    /// <summary>
+    /// Asks with the Windows dialog, a frame after the quit request; OK quits for good.
+    /// </summary>
     public static IEnumerator WaitConfirmQuit()
     {
-        return null;
+        runningDialog = true;
+        yield return null;
+        // 1: MB_OKCANCEL; the answer 1 is IDOK.
+        int answer = MessageBox(IntPtr.Zero, "确定要退出游戏吗?", "提示", 1);
+        runningDialog = false;
+        if (answer == 1)
+        {
+            Application.wantsToQuit -= WantsToQuit;
+            UnlockMutiClient();
+            Application.Quit();
+        }
     }
 
     /// <summary>
@@ -45,6 +91,13 @@ public class WindowsWndHelp
     /// </summary>
     public static bool WantsToQuit()
     {
+        if (!IsWindows())
+        {
+            UnlockMutiClient();
+            return true;
+        }
+        if (!runningDialog && GameClient._Instance != null)
+            GameClient._Instance.StartCoroutine(WaitConfirmQuit());
         return false;
     }
 }

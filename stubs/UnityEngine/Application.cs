@@ -57,9 +57,15 @@ namespace UnityEngine
 			return path;
 		}
 
+		/// <summary>LinuxPlayer, or the platform the setting UNITY_PLATFORM names, so a try can run a platform's branches.</summary>
 		public static RuntimePlatform platform
 		{
-			get { return RuntimePlatform.LinuxPlayer; }
+			get { return Enum.TryParse(Environment.GetEnvironmentVariable("UNITY_PLATFORM"), out RuntimePlatform p) ? p : RuntimePlatform.LinuxPlayer; }
+		}
+
+		public static string absoluteURL
+		{
+			get { return ""; }
 		}
 
 		public static bool isMobilePlatform
@@ -74,8 +80,15 @@ namespace UnityEngine
 
 		public static int targetFrameRate { get; set; } = -1;
 
+		/// <summary>Asked on Quit; any handler answering false keeps the player running.</summary>
+		public static event Func<bool> wantsToQuit;
+
 		public static void Quit()
 		{
+			if (wantsToQuit != null)
+				foreach (Func<bool> handler in wantsToQuit.GetInvocationList())
+					if (!handler())
+						return;
 			Player.s_quitRequested = true;
 		}
 	}

@@ -14,6 +14,12 @@ namespace UnityEngine
 
 	public static class Debug
 	{
+		/// <summary>The headless player counts as a development build.</summary>
+		public static bool isDebugBuild
+		{
+			get { return true; }
+		}
+
 		static void Write(LogType type, object message, string stackTrace)
 		{
 			string text = message == null ? "Null" : message.ToString();
@@ -29,6 +35,11 @@ namespace UnityEngine
 		public static void Log(object message, Object context)
 		{
 			Write(LogType.Log, message, null);
+		}
+
+		public static void LogFormat(string format, params object[] args)
+		{
+			Write(LogType.Log, string.Format(format, args), null);
 		}
 
 		public static void LogWarning(object message)

@@ -21,7 +21,9 @@ namespace UnityEngine
 		public GameObject(string name, params Type[] components)
 		{
 			this.name = name;
-			m_transform = new Transform();
+			// A RectTransform asked for at creation takes the Transform's place, as in the engine.
+			Type transformType = Array.Find(components, t => t.IsSubclassOf(typeof(Transform)));
+			m_transform = transformType == null ? new Transform() : (Transform)Activator.CreateInstance(transformType, true);
 			m_transform.Attach(this);
 			Player.Register(this);
 			foreach (Type t in components)

@@ -46,6 +46,10 @@ namespace UnityEngine
 			s_booted = true;
 			SceneManager.SetActive("Boot", 0);
 			new GameObject("GameRoot").AddComponent<GameStart>();
+			foreach (Type type in typeof(Player).Assembly.GetTypes())
+				foreach (MethodInfo m in type.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (m.IsDefined(typeof(RuntimeInitializeOnLoadMethodAttribute)))
+						m.Invoke(null, null);
 		}
 
 		public static void RunFrames(int count)

@@ -71,6 +71,36 @@ namespace UnityEngine
 			return file == null ? null : LoadFile(file, systemTypeInstance);
 		}
 
+		/// <summary>The loaded assets and the live objects of a type.</summary>
+		public static Object[] FindObjectsOfTypeAll(Type type)
+		{
+			List<Object> found = new List<Object>();
+			foreach (Object asset in s_loaded.Values)
+				if (asset && type.IsInstanceOfType(asset) && !found.Contains(asset))
+					found.Add(asset);
+			foreach (Object obj in Player.FindObjects(type))
+				if (!found.Contains(obj))
+					found.Add(obj);
+			return found.ToArray();
+		}
+
+		/// <summary>The engine's built-in assets (fonts...) are blank placeholders here.</summary>
+		public static Object GetBuiltinResource(Type type, string path)
+		{
+			Object asset = (Object)Activator.CreateInstance(type, true);
+			asset.name = Path.GetFileNameWithoutExtension(path);
+			return asset;
+		}
+
+		/// <summary>The engine's unload with a share and a reason; nothing is held in memory here, so it logs the reason and is done.</summary>
+		public static AsyncOperation UnloadUnusedAssets(float ratio, string reason)
+		{
+			Debug.Log("UnloadUnusedAssets: " + reason);
+			AsyncOperation op = new AsyncOperation();
+			op.Complete();
+			return op;
+		}
+
 		/// <summary>The file for an asset path given with or without its extension.</summary>
 		internal static string FindFile(string path)
 		{

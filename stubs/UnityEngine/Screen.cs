@@ -17,6 +17,25 @@ namespace UnityEngine
 
 		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
 
+		/// <summary>Set by a try or a test, as a device reports its turn.</summary>
+		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
+
+		static Rect? s_safeArea;
+
+		/// <summary>The whole screen unless a try or a test sets one, as a notched device reports.</summary>
+		public static Rect safeArea
+		{
+			get { return s_safeArea ?? new Rect(0f, 0f, width, height); }
+			set { s_safeArea = value; }
+		}
+
+		public static float brightness { get; set; } = 1f;
+
+		public static Resolution[] resolutions
+		{
+			get { return new Resolution[] { new Resolution() }; }
+		}
+
 		public static void SetResolution(int width, int height, bool fullscreen)
 		{
 			Screen.width = width;

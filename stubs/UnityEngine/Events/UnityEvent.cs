@@ -3,8 +3,21 @@ namespace UnityEngine.Events
 {
 	public class UnityEvent
 	{
+		UnityAction m_calls;
+
+		public void AddListener(UnityAction call)
+		{
+			m_calls += call;
+		}
+
+		public void RemoveListener(UnityAction call)
+		{
+			m_calls -= call;
+		}
+
 		public void Invoke()
 		{
+			m_calls?.Invoke();
 		}
 	}
 }

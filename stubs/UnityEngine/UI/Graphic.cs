@@ -4,5 +4,7 @@ namespace UnityEngine.UI
 	public abstract class Graphic : MonoBehaviour
 	{
 		public virtual Color color { get; set; } = Color.white;
+
+		public bool raycastTarget { get; set; } = true;
 	}
 }

@@ -1,0 +1,27 @@
+// Stand-in for NGUI's NGUITools (not served by NuGet): the GameObject helpers the game calls.
+using UnityEngine;
+
+public static class NGUITools
+{
+	public static void SetActive(GameObject go, bool state)
+	{
+		if (go != null)
+			go.SetActive(state);
+	}
+
+	public static void DestroyChildren(Transform t)
+	{
+		for (int i = t.childCount - 1; i >= 0; i--)
+			Destroy(t.GetChild(i).gameObject);
+	}
+
+	/// <summary>Takes the object out of its parent at once, so the parent's child count drops now, and destroys it.</summary>
+	public static void Destroy(Object obj)
+	{
+		if (obj == null)
+			return;
+		if (obj is GameObject go)
+			go.transform.SetParent(null);
+		Object.Destroy(obj);
+	}
+}

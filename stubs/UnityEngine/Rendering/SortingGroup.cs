@@ -1,0 +1,7 @@
+// Stand-in for the Unity engine (headless): UnityEngine.Rendering.SortingGroup; nothing is drawn.
+namespace UnityEngine.Rendering
+{
+	public sealed class SortingGroup : Behaviour
+	{
+	}
+}

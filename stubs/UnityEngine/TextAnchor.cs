@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine (headless): TextAnchor, where a text sits in its rect.
+namespace UnityEngine
+{
+	public enum TextAnchor
+	{
+		UpperRight = 2,
+	}
+}

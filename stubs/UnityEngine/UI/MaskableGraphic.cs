@@ -1,0 +1,7 @@
+// Stand-in for the Unity engine (headless): UnityEngine.UI.MaskableGraphic, a Graphic a mask can clip.
+namespace UnityEngine.UI
+{
+	public abstract class MaskableGraphic : Graphic
+	{
+	}
+}
