@@ -575,8 +575,9 @@ public partial class QualityModule : MonoBehaviour
         SetSpriteCache(_Setting.SpriteCacheCount);
     }
 
-    //设置图片缓存数量上限
     public static int _SpriteCacheCount = 0;
+
+    //设置图片缓存数量上限
     public static void SetSpriteCache(int nCount)
     {
         QualityModule._SpriteCacheCount = nCount;
@@ -929,9 +930,10 @@ public partial class QualityModule : MonoBehaviour
         QualityModule.UpdateSafeArea(0, 0, 1, 1);
     }
 
-    //保存屏幕安全区域参数
     public static Vector2 _SafeAreaAnchorMin = Vector2.zero;
     public static Vector2 _SafeAreaAnchorMax = Vector2.one;
+
+    //保存屏幕安全区域参数
     public static void SaveSafeArea(float anchorMinX, float anchorMinY, float anchorMaxX, float anchorMaxY)
     {
         _SafeAreaAnchorMin = new Vector2(anchorMinX, anchorMinY);
