@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (headless): RectTransform, the transform of a UI element, with its size and anchored position.
+// Stand-in for the Unity engine (headless): RectTransform, the transform of a UI element, with its anchors, size and anchored position.
 namespace UnityEngine
 {
 	public class RectTransform : Transform
@@ -7,7 +7,15 @@ namespace UnityEngine
 		{
 		}
 
-		public Vector2 sizeDelta { get; set; }
+		public Vector2 anchorMin { get; set; } = new Vector2(0.5f, 0.5f);
+
+		public Vector2 anchorMax { get; set; } = new Vector2(0.5f, 0.5f);
+
+		public Vector2 pivot { get; set; } = new Vector2(0.5f, 0.5f);
+
+		public Vector3 anchoredPosition3D { get; set; }
+
+		public Vector2 sizeDelta { get; set; } = new Vector2(100f, 100f);
 
 		public Vector2 anchoredPosition { get; set; }
 
