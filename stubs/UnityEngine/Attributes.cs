@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (headless): the attributes the scripts carry; the headless player reads none of them.
+// Stand-in for the Unity engine (headless): the attributes the scripts carry; the headless player reads only RequireComponent, adding what a component requires.
 using System;
 
 namespace UnityEngine
@@ -27,12 +27,18 @@ namespace UnityEngine
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
+		public Type m_Type0;
+		public Type m_Type1;
+
 		public RequireComponent(Type requiredComponent)
 		{
+			m_Type0 = requiredComponent;
 		}
 
 		public RequireComponent(Type requiredComponent, Type requiredComponent2)
 		{
+			m_Type0 = requiredComponent;
+			m_Type1 = requiredComponent2;
 		}
 	}
 

@@ -91,7 +91,20 @@ namespace UnityEngine
 		public Component AddComponent(Type componentType)
 		{
 			if (componentType == typeof(Transform) || componentType.IsSubclassOf(typeof(Transform)))
-				return m_transform;
+			{
+				// As in the engine, adding a RectTransform replaces the plain Transform, keeping its place.
+				if (componentType.IsInstanceOfType(m_transform))
+					return m_transform;
+				Transform t = (Transform)Activator.CreateInstance(componentType, true);
+				m_transform.MoveTo(t);
+				m_transform = t;
+				t.Attach(this);
+				return t;
+			}
+			foreach (RequireComponent required in componentType.GetCustomAttributes(typeof(RequireComponent), true))
+				foreach (Type type in new[] { required.m_Type0, required.m_Type1 })
+					if (type != null && GetComponent(type) == null)
+						AddComponent(type);
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			c.name = name;
 			c.Attach(this);

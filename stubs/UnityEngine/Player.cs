@@ -38,7 +38,7 @@ namespace UnityEngine
 			return 0;
 		}
 
-		/// <summary>Loads the boot scene, as the game's first scene holds it: one GameObject, GameRoot, with GameStart.</summary>
+		/// <summary>Loads the boot scene, as the game's first scene holds it: GameRoot with GameStart, and the EventSystem that UI input goes through (kept across loads).</summary>
 		public static void Boot()
 		{
 			if (s_booted)
@@ -46,6 +46,9 @@ namespace UnityEngine
 			s_booted = true;
 			SceneManager.SetActive("Boot", 0);
 			new GameObject("GameRoot").AddComponent<GameStart>();
+			GameObject eventSystem = new GameObject("EventSystem");
+			Object.DontDestroyOnLoad(eventSystem);
+			eventSystem.AddComponent<EventSystems.EventSystem>();
 		}
 
 		public static void RunFrames(int count)

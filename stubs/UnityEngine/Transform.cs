@@ -22,6 +22,23 @@ namespace UnityEngine
 			m_children = new List<Transform>();
 		}
 
+		/// <summary>Hands this transform's place in the hierarchy and its placement to the one replacing it.</summary>
+		internal void MoveTo(Transform other)
+		{
+			other.m_parent = m_parent;
+			other.m_children = m_children;
+			other.m_localPosition = m_localPosition;
+			other.m_localRotation = m_localRotation;
+			other.m_localScale = m_localScale;
+			if (m_parent != null)
+				m_parent.m_children[m_parent.m_children.IndexOf(this)] = other;
+			foreach (Transform child in m_children)
+				child.m_parent = other;
+			m_children = new List<Transform>();
+			m_parent = null;
+			m_destroyed = true;
+		}
+
 		internal List<Transform> ChildList()
 		{
 			return new List<Transform>(m_children);
@@ -173,6 +190,14 @@ namespace UnityEngine
 		public Transform GetChild(int index)
 		{
 			return m_children[index];
+		}
+
+		public void SetAsLastSibling()
+		{
+			if (m_parent == null)
+				return;
+			m_parent.m_children.Remove(this);
+			m_parent.m_children.Add(this);
 		}
 
 		public Transform Find(string n)

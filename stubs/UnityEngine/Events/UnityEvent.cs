@@ -1,10 +1,57 @@
-// Stand-in for the Unity engine (headless): UnityEvent, a component's serialized event; the headless player loads no serialized listeners.
+// Stand-in for the Unity engine (headless): UnityEvent, a component's event; the headless player loads no serialized listeners, so only those added by code are called.
+using System.Collections.Generic;
+
 namespace UnityEngine.Events
 {
 	public class UnityEvent
 	{
+		readonly List<UnityAction> m_listeners = new List<UnityAction>();
+
+		public void AddListener(UnityAction call)
+		{
+			m_listeners.Add(call);
+		}
+
+		public void RemoveListener(UnityAction call)
+		{
+			m_listeners.Remove(call);
+		}
+
+		public void RemoveAllListeners()
+		{
+			m_listeners.Clear();
+		}
+
 		public void Invoke()
 		{
+			foreach (UnityAction call in m_listeners.ToArray())
+				call();
+		}
+	}
+
+	public class UnityEvent<T0>
+	{
+		readonly List<UnityAction<T0>> m_listeners = new List<UnityAction<T0>>();
+
+		public void AddListener(UnityAction<T0> call)
+		{
+			m_listeners.Add(call);
+		}
+
+		public void RemoveListener(UnityAction<T0> call)
+		{
+			m_listeners.Remove(call);
+		}
+
+		public void RemoveAllListeners()
+		{
+			m_listeners.Clear();
+		}
+
+		public void Invoke(T0 arg0)
+		{
+			foreach (UnityAction<T0> call in m_listeners.ToArray())
+				call(arg0);
 		}
 	}
 }

@@ -1,0 +1,51 @@
+// Stand-in for DOTween (not served): the shortcut methods that start a tween on a component's value.
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace DG.Tweening
+{
+	public static class ShortcutExtensions
+	{
+		static Vector3 Lerp(Vector3 a, Vector3 b, float t)
+		{
+			return a + (b - a) * t;
+		}
+
+		static Color Lerp(Color a, Color b, float t)
+		{
+			return new Color(a.r + (b.r - a.r) * t, a.g + (b.g - a.g) * t, a.b + (b.b - a.b) * t, a.a + (b.a - a.a) * t);
+		}
+
+		public static int DOKill(this Component target, bool complete = false)
+		{
+			return DOTween.Kill(target, complete);
+		}
+
+		public static Tweener DOScale(this Transform target, Vector3 endValue, float duration)
+		{
+			return DOTween.Add(new Tweener(target, duration, () =>
+			{
+				Vector3 start = target.localScale;
+				return t => target.localScale = Lerp(start, endValue, t);
+			}));
+		}
+
+		public static Tweener DOColor(this Graphic target, Color endValue, float duration)
+		{
+			return DOTween.Add(new Tweener(target, duration, () =>
+			{
+				Color start = target.color;
+				return t => target.color = Lerp(start, endValue, t);
+			}));
+		}
+
+		public static Tweener DOColor(this Outline target, Color endValue, float duration)
+		{
+			return DOTween.Add(new Tweener(target, duration, () =>
+			{
+				Color start = target.effectColor;
+				return t => target.effectColor = Lerp(start, endValue, t);
+			}));
+		}
+	}
+}

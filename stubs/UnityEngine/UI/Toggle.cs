@@ -1,0 +1,63 @@
+// Stand-in for the Unity engine (headless): UnityEngine.UI.Toggle, on or off, flipped by a click; in a group, turning one on turns the others off.
+using UnityEngine.Events;
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+	public class Toggle : Selectable, IPointerClickHandler
+	{
+		public class ToggleEvent : UnityEvent<bool>
+		{
+		}
+
+		bool m_isOn;
+		ToggleGroup m_group;
+
+		public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
+
+		public ToggleGroup group
+		{
+			get { return m_group; }
+			set
+			{
+				m_group?.m_toggles.Remove(this);
+				m_group = value;
+				m_group?.m_toggles.Add(this);
+				if (m_isOn)
+					m_group?.NotifyToggleOn(this);
+			}
+		}
+
+		public bool isOn
+		{
+			get { return m_isOn; }
+			set { Set(value, true); }
+		}
+
+		public void SetIsOnWithoutNotify(bool value)
+		{
+			Set(value, false);
+		}
+
+		void Set(bool value, bool notify)
+		{
+			if (m_isOn == value)
+				return;
+			m_isOn = value;
+			if (value)
+				m_group?.NotifyToggleOn(this, notify);
+			if (notify)
+				onValueChanged.Invoke(value);
+		}
+
+		public virtual void OnPointerClick(PointerEventData eventData)
+		{
+			if (!IsActive() || !IsInteractable())
+				return;
+			// A group that must keep one on does not let a click turn its toggle off.
+			if (m_isOn && m_group != null && !m_group.allowSwitchOff)
+				return;
+			isOn = !isOn;
+		}
+	}
+}
