@@ -15,12 +15,12 @@ public class ButtonGroupTransition : MonoBehaviour
         public Color FontSelectedColor;
         public void OnSelected()
         {
-            
+            text.color = FontSelectedColor;
         }
 
         public void OnUnSelected()
         {
-            
+            text.color = FontNormalColor;
         }
     }
     
@@ -50,12 +50,34 @@ public class ButtonGroupTransition : MonoBehaviour
         
         public void OnSelected()
         {
-            
+            switch (transition)
+            {
+                case ImageTransition.ColorTint:
+                    image.color = SelectedColor;
+                    break;
+                case ImageTransition.SpriteSwap:
+                    image.sprite = SelectedSprite;
+                    break;
+                case ImageTransition.Visable:
+                    image.gameObject.SetActive(true);
+                    break;
+            }
         }
 
         public void OnUnSelected()
         {
-           
+            switch (transition)
+            {
+                case ImageTransition.ColorTint:
+                    image.color = NormalColor;
+                    break;
+                case ImageTransition.SpriteSwap:
+                    image.sprite = NormalSprite;
+                    break;
+                case ImageTransition.Visable:
+                    image.gameObject.SetActive(false);
+                    break;
+            }
         }
     }
 
@@ -64,16 +86,50 @@ public class ButtonGroupTransition : MonoBehaviour
 
     public void Start()
     {
-       
+        // Follows the toggle on this object: selected while it is on.
+        Toggle toggle = GetComponent<Toggle>();
+        if (toggle == null)
+        {
+            return;
+        }
+        toggle.onValueChanged.AddListener(isOn =>
+        {
+            if (isOn)
+                OnSelected();
+            else
+                OnUnSelected();
+        });
+        if (toggle.isOn)
+            OnSelected();
+        else
+            OnUnSelected();
     }
 
     public void OnSelected()
     {
-       
+        if (text != null)
+        {
+            foreach (TextGroup group in text)
+                group.OnSelected();
+        }
+        if (image != null)
+        {
+            foreach (ImageGroup group in image)
+                group.OnSelected();
+        }
     }
 
     public void OnUnSelected()
     {
-        
+        if (text != null)
+        {
+            foreach (TextGroup group in text)
+                group.OnUnSelected();
+        }
+        if (image != null)
+        {
+            foreach (ImageGroup group in image)
+                group.OnUnSelected();
+        }
     }
 }

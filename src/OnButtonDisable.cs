@@ -14,13 +14,13 @@ public class OnButtonDisable : MonoBehaviour
     private Text[] m_textList;
     private Outline[] m_outlineList;
     /// <summary>
-    /// Starts false, so a button that is interactable at start tweens to the normal colours on the
-    /// first Update.
+    /// Start sets it opposite to the button's state, so the first Update applies the state the button
+    /// starts in, interactable or not.
     /// </summary>
     private bool bInteractable;
-    private Color normalTextColor;
+    private Color[] normalTextColor;
     public Color textColor;
-    private Color normalOutlineColor;
+    private Color[] normalOutlineColor;
     public Color outlineColor;
 
     void Start()
@@ -36,9 +36,10 @@ public class OnButtonDisable : MonoBehaviour
         {
             m_textList = GetComponentsInChildren<Text>(includeInactive: true);
             var count = m_textList.Length;
-            // The normal colour is read from the last Text found and then used for every Text when
-            // re-enabled.
-            normalTextColor = m_textList[count - 1].color;
+            // Each Text returns to its own normal colour when re-enabled.
+            normalTextColor = new Color[count];
+            for (int i = 0; i < count; i++)
+                normalTextColor[i] = m_textList[i].color;
         }
 
         Outline outline = GetComponentInChildren<Outline>(includeInactive: true);
@@ -46,8 +47,13 @@ public class OnButtonDisable : MonoBehaviour
         {
             m_outlineList = GetComponentsInChildren<Outline>(includeInactive: true);
             var count = m_outlineList.Length;
-            normalOutlineColor = m_outlineList[count - 1].effectColor;
+            normalOutlineColor = new Color[count];
+            for (int i = 0; i < count; i++)
+                normalOutlineColor[i] = m_outlineList[i].effectColor;
         }
+
+        if (m_btn != null)
+            bInteractable = !m_btn.interactable;
     }
 
     void Update()
@@ -76,7 +82,7 @@ public class OnButtonDisable : MonoBehaviour
                         for (int i = 0; i < count; i++)
                         {
                             m_textList[i].DOKill();
-                            m_textList[i].DOColor(normalTextColor, 0.2f);
+                            m_textList[i].DOColor(normalTextColor[i], 0.2f);
                         }
                     }
                 }
@@ -98,7 +104,7 @@ public class OnButtonDisable : MonoBehaviour
                         for (int i = 0; i < count; i++)
                         {
                             m_outlineList[i].DOKill();
-                            m_outlineList[i].DOColor(normalOutlineColor, 0.2f);
+                            m_outlineList[i].DOColor(normalOutlineColor[i], 0.2f);
                         }
                     }
                 }

@@ -5,10 +5,21 @@ public class ToggleRepresent : MonoBehaviour
 {
 	private void Start()
 	{
+		BindDefaultListener();
+		Toggle toggle = GetComponent<Toggle>();
+		if (toggle != null)
+		{
+			OnValueChanged(toggle.isOn);
+		}
 	}
 
 	public void BindDefaultListener()
 	{
+		Toggle toggle = GetComponent<Toggle>();
+		if (toggle != null)
+		{
+			toggle.onValueChanged.AddListener(OnValueChanged);
+		}
 	}
 
 	/// <summary>
@@ -16,6 +27,14 @@ public class ToggleRepresent : MonoBehaviour
 	/// </summary>
 	public void OnValueChanged(bool isOn)
 	{
+		if (imgOn != null)
+		{
+			imgOn.gameObject.SetActive(isOn);
+		}
+		if (imgOff != null)
+		{
+			imgOff.gameObject.SetActive(!isOn);
+		}
 	}
 
 	public Image imgOn;

@@ -1,3 +1,4 @@
+using DG.Tweening;
 using UnityEngine;
 using UnityEngine.EventSystems;
 
@@ -10,10 +11,16 @@ public class UIAnimScaleDown : MonoBehaviour, IPointerDownHandler, IEventSystemH
 
     private void OnEnable()
     {
+        if (_isResp)
+        {
+            transform.localScale = _initScale;
+        }
     }
 
     private void Start()
     {
+        _initScale = transform.localScale;
+        _isResp = true;
     }
 
     /// <summary>
@@ -22,21 +29,41 @@ public class UIAnimScaleDown : MonoBehaviour, IPointerDownHandler, IEventSystemH
     /// </summary>
     public void OnPointerDown(PointerEventData eventData)
     {
+        StartScale();
     }
 
     public void OnPointerUp(PointerEventData eventData)
     {
+        EndScale();
     }
 
     private void StartScale()
     {
+        if (!_isResp)
+        {
+            return;
+        }
+        transform.DOKill();
+        transform.DOScale(_initScale * DownToScale, AnimTime);
     }
 
     private void EndScale()
     {
+        if (!_isResp)
+        {
+            return;
+        }
+        transform.DOKill();
+        transform.DOScale(_initScale, AnimTime);
     }
 
     private void OnDisable()
     {
+        // A press cut short by hiding leaves no scale behind.
+        transform.DOKill();
+        if (_isResp)
+        {
+            transform.localScale = _initScale;
+        }
     }
 }

@@ -11,5 +11,24 @@ public class UIClickEffect : MonoBehaviour, IPointerClickHandler, IEventSystemHa
     /// </summary>
     public void OnPointerClick(PointerEventData eventData)
     {
+        if (Particles == null)
+        {
+            return;
+        }
+        // The effect plays where the click landed, on this object's plane.
+        Vector3 point;
+        if (!RectTransformUtility.ScreenPointToWorldPointInRectangle(transform as RectTransform, eventData.position, eventData.pressEventCamera, out point))
+        {
+            return;
+        }
+        foreach (ParticleSystem particle in Particles)
+        {
+            if (particle == null)
+            {
+                continue;
+            }
+            particle.transform.position = point;
+            particle.Play();
+        }
     }
 }

@@ -7,6 +7,13 @@ namespace UnityEngine
 		float m_rateOverTime = 10f;
 		float m_simulationSpeed = 1f;
 
+		public bool isPlaying { get; private set; }
+
+		public void Play()
+		{
+			isPlaying = true;
+		}
+
 		public EmissionModule emission
 		{
 			get { return new EmissionModule { m_ParticleSystem = this }; }
