@@ -485,11 +485,15 @@ return fn, function(t, k) return t[k] end";
 				ParameterInfo[] ps = m.GetParameters();
 				ParameterInfo[] ins = Array.FindAll(ps, p => !p.IsOut);
 				Func<ParameterInfo, bool> optional = p => p.HasDefaultValue || p.IsDefined(typeof(ParamArrayAttribute));
-				if (given > ins.Length || given < ins.Count(p => !optional(p)))
+				// A params array takes the remaining arguments one by one, unless one argument is the array itself.
+				ParameterInfo last = ins.Length > 0 ? ins[ins.Length - 1] : null;
+				bool expand = last != null && last.IsDefined(typeof(ParamArrayAttribute)) && given >= ins.Length
+					&& (given > ins.Length || !Assignable(L, first + given - 1, last.ParameterType));
+				if (given > ins.Length && !expand || given < ins.Count(p => !optional(p)))
 					continue;
 				bool fits = true;
 				for (int i = 0; i < given && fits; i++)
-					fits = Assignable(L, first + i, ElementType(ins[i].ParameterType));
+					fits = Assignable(L, first + i, expand && i >= ins.Length - 1 ? last.ParameterType.GetElementType() : ElementType(ins[i].ParameterType));
 				if (!fits)
 					continue;
 				object[] args = new object[ps.Length];
@@ -498,6 +502,14 @@ return fn, function(t, k) return t[k] end";
 					if (ps[i].IsOut)
 						continue;
 					Type type = ElementType(ps[i].ParameterType);
+					if (expand && ps[i] == last)
+					{
+						Array rest = Array.CreateInstance(type.GetElementType(), given - j);
+						for (int k = 0; k < rest.Length; k++)
+							rest.SetValue(GetObject(L, first + j + k, type.GetElementType()), k);
+						args[i] = rest;
+						break;
+					}
 					args[i] = j < given ? GetObject(L, first + j, type) : ps[i].HasDefaultValue ? ps[i].DefaultValue : Array.CreateInstance(type.GetElementType(), 0);
 					j++;
 				}

@@ -75,8 +75,8 @@ namespace Game.UI
 
         /// <summary>
         /// Shifts localPosition for the pivot and then by half the size, toward the lower-left
-        /// corner. lossyScale is applied twice, so a 100-wide rect at scale 0.5 gives a 25-wide
-        /// Rect.
+        /// corner. The size is scaled once by lossyScale, so a 100-wide rect at scale 0.5 gives a
+        /// 50-wide Rect.
         /// </summary>
         public Rect GetSpaceRect(RectTransform rect)
         {
@@ -84,9 +84,9 @@ namespace Game.UI
             float height = rect.rect.height * rect.transform.lossyScale.y;
             Vector3 scale = rect.transform.lossyScale;
             Vector3 v = rect.transform.localPosition - new Vector3((rect.pivot.x - 0.5f) * width, (rect.pivot.y - 0.5f) * height);
-            Vector3 v2 = new Vector3(scale.x * width / 2, scale.y * height / 2);
+            Vector3 v2 = new Vector3(width / 2, height / 2);
             Vector3 center = v - v2;
-            return new Rect(center, new Vector2(scale.x * width, scale.y * height));
+            return new Rect(center, new Vector2(width, height));
         }
 
         private bool IsPointInRectTransform(Vector2 point, RectTransform rect)
