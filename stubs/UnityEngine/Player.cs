@@ -38,7 +38,7 @@ namespace UnityEngine
 			return 0;
 		}
 
-		/// <summary>Loads the boot scene, as the game's first scene holds it: one GameObject, GameRoot, with GameStart.</summary>
+		/// <summary>Loads the boot scene, as the game's first scene holds it: GameRoot with GameStart, and the EventSystem that UI input goes through (kept across loads).</summary>
 		public static void Boot()
 		{
 			if (s_booted)
@@ -50,6 +50,9 @@ namespace UnityEngine
 				foreach (MethodInfo m in type.GetMethods(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 					if (m.IsDefined(typeof(RuntimeInitializeOnLoadMethodAttribute)))
 						m.Invoke(null, null);
+			GameObject eventSystem = new GameObject("EventSystem");
+			Object.DontDestroyOnLoad(eventSystem);
+			eventSystem.AddComponent<EventSystems.EventSystem>();
 		}
 
 		public static void RunFrames(int count)

@@ -1,8 +1,10 @@
-// Stand-in for the Unity engine (headless): RenderMode, how a Canvas is placed.
+// Stand-in for the Unity engine (headless): RenderMode, how a Canvas maps onto the screen.
 namespace UnityEngine
 {
 	public enum RenderMode
 	{
-		ScreenSpaceOverlay = 0,
+		ScreenSpaceOverlay,
+		ScreenSpaceCamera,
+		WorldSpace
 	}
 }

@@ -1,7 +1,7 @@
-// Stand-in for the Unity engine (headless): UnityEngine.EventSystems.IPointerDownHandler, told when a pointer presses on the object.
+// Stand-in for the Unity engine (headless): IPointerDownHandler, a receiver of the EventSystem's OnPointerDown.
 namespace UnityEngine.EventSystems
 {
-	public interface IPointerDownHandler
+	public interface IPointerDownHandler : IEventSystemHandler
 	{
 		void OnPointerDown(PointerEventData eventData);
 	}

@@ -1,7 +1,7 @@
-// Stand-in for the Unity engine (headless): UnityEngine.EventSystems.IPointerUpHandler, told when a pointer that pressed on the object is released.
+// Stand-in for the Unity engine (headless): IPointerUpHandler, a receiver of the EventSystem's OnPointerUp.
 namespace UnityEngine.EventSystems
 {
-	public interface IPointerUpHandler
+	public interface IPointerUpHandler : IEventSystemHandler
 	{
 		void OnPointerUp(PointerEventData eventData);
 	}

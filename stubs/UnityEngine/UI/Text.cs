@@ -1,13 +1,19 @@
-// Stand-in for the Unity engine (headless): UnityEngine.UI.Text, a label that holds its text; nothing is drawn.
+// Stand-in for the Unity engine (headless): UnityEngine.UI.Text, a string and its size; nothing is laid out or drawn.
 namespace UnityEngine.UI
 {
 	public class Text : MaskableGraphic
 	{
-		public virtual string text { get; set; } = "";
+		string m_text = "";
 
-		public Font font { get; set; }
+		public virtual string text
+		{
+			get { return m_text; }
+			set { m_text = value ?? ""; }
+		}
 
 		public int fontSize { get; set; } = 14;
+
+		public Font font { get; set; }
 
 		public TextAnchor alignment { get; set; }
 	}
