@@ -75,6 +75,7 @@ public class GameClient : MonoBehaviour
         {
             TimerModule.Init(),
             LuaModule.Init(),
+            SceneModule.Init(),
         };
         for (int i = 0; i < modules.Length; i++)
         {
@@ -117,8 +118,14 @@ public class GameClient : MonoBehaviour
     {
      return null;
     }
+    /// <summary>
+    /// Registered before SceneModule's own sceneLoaded handler, so a scene that SceneModule asked
+    /// for has its level built before the load-done step runs.
+    /// </summary>
     private void OnLevelFinishedLoading(Scene scene, LoadSceneMode mode)
     {
+        if (SceneModule.loadState == SceneModule.LoadState.LoadScene)
+            SceneModule._LoadScene(SceneModule.s_mapName);
     }
     #endregion
 

@@ -1,7 +1,34 @@
+using UnityEngine;
 using XLua;
 
 public class Root
 {
+    public static readonly Root Instance = new Root();
+
+    /// <summary>
+    /// The player id of the ride the client's human sits on.
+    /// </summary>
+    public static int DYRidePlayerId;
+
+    /// <summary>
+    /// The world view; GLView gives the same one.
+    /// </summary>
+    public static readonly WorldView G_RDriver = new WorldView();
+
+    public int ServerID;
+
+    /// <summary>
+    /// The client's human object, reused when it binds to its ride.
+    /// </summary>
+    public GameObject DYHumanObj;
+
+    public ManagedResourceLoader managedRes = ManagedResourceLoader.instance;
+
+    public static WorldView GLView()
+    {
+        return G_RDriver;
+    }
+
     /// <summary>
     /// The Lua global table while the Lua VM runs, else null.
     /// </summary>

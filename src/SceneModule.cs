@@ -8,6 +8,7 @@ using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using ResManager = Resource.ResourceManager;
 
 /// <summary>
 /// Static scene state shared with the native core and Lua. LoadMap starts a new map only while
@@ -142,7 +143,7 @@ public class SceneModule : MonoBehaviour
 		}
 		// Only for the literal "自己" with a matching ride player id is the existing human object
 		// reused instead of loading a new instance.
-		if (szParam1 == "自己" && Root.Instance.ServerID == Root.DYRidePlayerId)
+		if (szParam1 == "自己" && nPlayerID == Root.DYRidePlayerId)
 		{
 			entityByID._ResObject = Root.Instance.DYHumanObj;
 		}
@@ -159,6 +160,8 @@ public class SceneModule : MonoBehaviour
 		// object. Kind 1 with isMe true files the shadow under MeShadow.
 		NpcShadowSet.Add(entityByID._ResObject.transform.GetChild(0), entityByID._ResObject.transform.GetChild(1).gameObject, 1, true);
 		entityByID.WithMeDoIt();
+		// The scene's scroll follows the player bound to it.
+		ModelManager._SceneScroll.SetPlayer(entityByID._ResObject.transform);
 		if (entityByID.MaxHP == 0)
 		{
 			entityByID.MaxHP = 100;
@@ -191,6 +194,9 @@ public class SceneModule : MonoBehaviour
 				SceneModule.s_isLoadSceneFinished = false;
 				// The load itself continues from Lua, with MapObject as the root.
 				BaseTools.CallLuaFun<GameObject, int, bool>(Root.rootLua, "SwitchScene", SceneModule.MapObject, 30, false);
+				SceneModule.loadState = SceneModule.LoadState.StartLoad;
+				SceneModule.s_unloadResourceThenLoadSceneEnumer = SceneModule.UnloadResourceThenLoadScene().GetEnumerator();
+				GameClient._Instance.StartCoroutine(SceneModule.s_unloadResourceThenLoadSceneEnumer);
 			}
 			else
 			{
@@ -326,6 +332,7 @@ public class SceneModule : MonoBehaviour
 				SceneModule.s_LoadMapAsyncOperation = SceneManager.LoadSceneAsync("test_0");
 			}
 			SceneModule.s_LoadMapAsyncOperation.priority = 1;
+			SceneModule.loadState = SceneModule.LoadState.LoadScene;
 			while (!SceneModule.s_LoadMapAsyncOperation.isDone)
 			{
 				yield return null;
@@ -335,7 +342,13 @@ public class SceneModule : MonoBehaviour
 		}
 		GHResource.TrimMemory();
 		yield return null;
-		SceneModule._LoadScene(SceneModule.s_mapName);
+		// A loaded scene had its level built by GameClient.OnLevelFinishedLoading, before the
+		// load-done step.
+		if (SceneModule.s_mapName.Length == 0)
+		{
+			SceneModule._LoadScene(SceneModule.s_mapName);
+		}
+		SceneModule.loadState = SceneModule.LoadState.Idle;
 		yield break;
 	}
 
@@ -356,7 +369,7 @@ public class SceneModule : MonoBehaviour
 		RenderSettings.ambientMode = UnityEngine.Rendering.AmbientMode.Flat;
 	}
 
-	private static void _LoadScene(string sceneName)
+	internal static void _LoadScene(string sceneName)
 	{
 		// Both stamps are zeroed before the start is set, so IsLoading stays true until the end is
 		// stamped.
@@ -393,6 +406,7 @@ public class SceneModule : MonoBehaviour
 		{
 			Debug.LogError("错误: 当前角色对象 Player 为空");
 		}
+		sceneScroll.SetPlayer(child);
 		SceneRepresent sceneRepresent = transform.gameObject.AddComponent<SceneRepresent>();
 		sceneRepresent.MapName = sceneName;
 		ManagedResourceRequester requestTracker = ManagedResourceLoader.instance.GetRequestTracker(sceneName);
@@ -451,7 +465,6 @@ public class SceneModule : MonoBehaviour
 			ImageEffectXray.EnableXrayEffect(false);
 		}
 		GHRendering.SetIsAdvancedRenderingMode(true);
-		NGUITools.Destroy(SceneModule.MapObject.transform.GetChild(0).gameObject);
 		SceneModule.PreloadNextSceneResource();
 		BaseTools.CallLuaFun<SceneRepresent>(Root.rootLua, "GroundMaskCheck", mapObject.transform.GetChild(0).gameObject.GetComponent<SceneRepresent>());
 		DebugTools.HistoryPrintf("Test[loadSceneFinished]:{0}_{1}_{2}", new object[]
@@ -493,7 +506,7 @@ public class SceneModule : MonoBehaviour
 					string text3 = array3[1];
 					string[] array4 = text3.Split(new char[]
 					{
-						';'
+						'|'
 					});
 					foreach (string text4 in array4)
 					{
@@ -501,7 +514,7 @@ public class SceneModule : MonoBehaviour
 						{
 							string[] array6 = text4.Split(new char[]
 							{
-								'='
+								','
 							});
 							if (array6.Length < 2)
 							{
@@ -669,7 +682,7 @@ public class SceneModule : MonoBehaviour
 
 	public static string s_mapName;
 
-	public static Dictionary<int, SceneModule.MapInfo> ms_MapSetting;
+	public static Dictionary<int, SceneModule.MapInfo> ms_MapSetting = new Dictionary<int, SceneModule.MapInfo>();
 
 	public static SceneModule.LoadState loadState;
 
@@ -681,7 +694,7 @@ public class SceneModule : MonoBehaviour
 
 	private static bool s_needIgnoreAfterLoadScene;
 
-	public static Dictionary<string, SceneModule.MapDownloadInfo> mapDownloadInfos;
+	public static Dictionary<string, SceneModule.MapDownloadInfo> mapDownloadInfos = new Dictionary<string, SceneModule.MapDownloadInfo>();
 
 	public struct MapInfo
 	{

@@ -38,11 +38,21 @@ public class SceneScroll : MonoBehaviour
 		BaseTools.CallLuaFun<int, bool, bool>(Root.rootLua, "ShowOffsetSlider", 0, false, true);
 	}
 
+	/// <summary>
+	/// From now on the scroll follows the player; its own sprite renderer shows the map sprite.
+	/// </summary>
+	public void SetPlayer(Transform player)
+	{
+		this._PlayerTransform = player;
+		this._Render = base.GetComponent<SpriteRenderer>();
+		this._Enable = player != null;
+	}
+
 	private void LateUpdate()
 	{
 		if (this._Enable)
 		{
-			Vector3 vector = this._ScrollTransform.position - (this._PlayerTransform.position + this._BaseOffset + this._Offset);
+			Vector3 vector = this._PlayerTransform.position + this._BaseOffset + this._Offset - this._ScrollTransform.position;
 			this._ScrollTransform.Translate(vector.x * this.lerpRate, vector.y * this.lerpRate, vector.z * this.lerpRate);
 		}
 	}

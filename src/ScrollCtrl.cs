@@ -3,8 +3,36 @@ using UnityEngine;
 
 public class ScrollCtrl : MonoBehaviour
 {
+	/// <summary>
+	/// Each layer scrolls by the played character's distance from the layer's centre, within its
+	/// range; each of its objects moves by that times its own speeds.
+	/// </summary>
 	private void FixedUpdate()
 	{
+		Transform player = CharacterManager.MEInstance().GetChild("Player");
+		if (player == null)
+		{
+			return;
+		}
+		foreach (Game.Common.ScrollCoverLayer layer in this.ScrollCoverLayer)
+		{
+			ScrollCtrl.Scroll(layer, player.position);
+		}
+		foreach (Game.Common.ScrollCoverLayer layer in this.ScrollCoverDistantLayer)
+		{
+			ScrollCtrl.Scroll(layer, player.position);
+		}
+	}
+
+	private static void Scroll(Game.Common.ScrollCoverLayer layer, Vector3 target)
+	{
+		Vector3 offset = new Vector3(Mathf.Clamp(target.x - (float)layer.Center.x, (float)(-layer.Range.x), (float)layer.Range.x), Mathf.Clamp(target.y - (float)layer.Center.y, (float)(-layer.Range.y), (float)layer.Range.y), 0f);
+		Vector3 step = offset - layer.offset;
+		foreach (Game.Common.ScrollCoverData data in layer.Datas)
+		{
+			data.ScrollGO.transform.position += new Vector3(step.x * data.XSpeed, step.y * data.YSpeed, 0f);
+		}
+		layer.offset = offset;
 	}
 
 	/// <summary>

@@ -49,6 +49,16 @@ namespace Resource
 
         public static readonly ResourceManager Instance = new ResourceManager();
 
+        /// <summary>
+        /// Instances preloaded for the next map.
+        /// </summary>
+        public static readonly List<GameObject> s_ResourceObjects = new List<GameObject>();
+
+        /// <summary>
+        /// Whether the scene's effects play.
+        /// </summary>
+        public static bool s_bSceneFx;
+
         public readonly ObjectCache Cache = new ObjectCache();
 
         /// <summary>
@@ -120,6 +130,39 @@ namespace Resource
                 return;
             }
             UnityEngine.Object.Destroy(obj);
+        }
+
+        /// <summary>
+        /// No character art ships: a model is a blank one with the two children its users take,
+        /// the shadow slot (child 0) and the shadow (child 1).
+        /// </summary>
+        public static GameObject LoadCharacterInstance(int nModelID, bool bAsync, bool bShadow, bool bCache, bool bUI)
+        {
+            GameObject model = new GameObject("Model" + nModelID);
+            new GameObject("ShadowSlot").transform.SetParent(model.transform, false);
+            new GameObject("Shadow").transform.SetParent(model.transform, false);
+            return model;
+        }
+
+        /// <summary>
+        /// Loads an instance of each path, kept hidden until used.
+        /// </summary>
+        public static void PreloadInstances(List<string> paths, bool bSync)
+        {
+            foreach (string path in paths)
+            {
+                GameObject obj = Instance.NewObject(path) as GameObject;
+                if (obj != null)
+                {
+                    obj.SetActive(false);
+                    s_ResourceObjects.Add(obj);
+                }
+            }
+        }
+
+        public static void EnableSceneFx(bool bEnable)
+        {
+            s_bSceneFx = bEnable;
         }
 
         private GameObject _Instantiate(GameObject prefab, string path)

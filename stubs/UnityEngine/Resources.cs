@@ -65,6 +65,14 @@ namespace UnityEngine
 			return Load(path, typeof(T)) as T;
 		}
 
+		/// <summary>Nothing is held in memory beyond what is referenced, so the unload is done at once.</summary>
+		public static AsyncOperation UnloadUnusedAssets()
+		{
+			AsyncOperation op = new AsyncOperation();
+			op.Complete();
+			return op;
+		}
+
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			string file = FindFile(Path.Combine(AssetsPath, "Resources", path));

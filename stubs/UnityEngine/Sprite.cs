@@ -3,5 +3,10 @@ namespace UnityEngine
 {
 	public class Sprite : Object
 	{
+		public Vector4 border { get; set; }
+
+		public Vector2 pivot { get; set; }
+
+		public Rect textureRect { get; set; }
 	}
 }

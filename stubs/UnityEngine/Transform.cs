@@ -134,6 +134,12 @@ namespace UnityEngine
 			return rotation * direction;
 		}
 
+		/// <summary>Moves by the offset in the object's own axes.</summary>
+		public void Translate(float x, float y, float z)
+		{
+			position += TransformDirection(new Vector3(x, y, z));
+		}
+
 		public void SetParent(Transform parent)
 		{
 			SetParent(parent, true);

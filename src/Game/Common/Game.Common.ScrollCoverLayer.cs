@@ -11,4 +11,9 @@ public class ScrollCoverLayer
 	public List<ScrollCoverData> Datas;
 	public Vector2Int Center;
 	public Vector2Int Range;
+	/// <summary>
+	/// How far the layer has scrolled from where it was laid out.
+	/// </summary>
+	public Vector3 offset;
+	public List<Renderer> m_listRenderer;
 }

@@ -1,0 +1,7 @@
+/// <summary>
+/// The models of the current scene.
+/// </summary>
+public static class ModelManager
+{
+	public static SceneScroll _SceneScroll;
+}
