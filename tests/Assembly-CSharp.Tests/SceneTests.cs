@@ -197,7 +197,7 @@ public class SceneTests
 		Assert.Equal(0, Lua.Get<int>("regionIdx"));
 		Assert.Equal(-1, Lua.Get<int>("noRegion"));
 
-		// The bound player's shadow leaves its slot for MeShadow, where the slot is.
+		// The bound player's shadow leaves its slot for MeShadow; other players' shadows and kind 0 go elsewhere.
 		Character character = BindPlayer(8);
 		Transform model = character._ResObject.transform;
 		Transform shadow = NpcShadowSet._MeRoot.GetChild(NpcShadowSet._MeRoot.childCount - 1);
