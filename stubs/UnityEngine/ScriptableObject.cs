@@ -7,10 +7,15 @@ namespace UnityEngine
 	{
 		public static ScriptableObject CreateInstance(Type type)
 		{
-			ScriptableObject instance = (ScriptableObject)Activator.CreateInstance(type);
+			ScriptableObject instance = (ScriptableObject)Activator.CreateInstance(type, true);
 			instance.name = type.Name;
 			Player.FindMethod(type, "OnEnable")?.Invoke(instance, null);
 			return instance;
+		}
+
+		public static T CreateInstance<T>() where T : ScriptableObject
+		{
+			return (T)CreateInstance(typeof(T));
 		}
 	}
 }

@@ -5,5 +5,10 @@ namespace UnityEngine
 	{
 		/// <summary>The picture's extent in world units; a blank picture has none.</summary>
 		public Bounds bounds { get; }
+		public Vector4 border { get; set; }
+
+		public Vector2 pivot { get; set; }
+
+		public Rect textureRect { get; set; }
 	}
 }

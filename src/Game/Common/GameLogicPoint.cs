@@ -1,7 +1,8 @@
 namespace Game.Common;
 
 /// <summary>
-/// A point in map logic coordinates (or a region index).
+/// A point in the game's logic units (or a region index). X and Y name the same fields for the
+/// callers that use them.
 /// </summary>
 public struct GameLogicPoint
 {
@@ -13,4 +14,7 @@ public struct GameLogicPoint
 		this.x = x;
 		this.y = y;
 	}
+
+	public int X { get { return x; } }
+	public int Y { get { return y; } }
 }
