@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -21,6 +22,21 @@ public class UIInteractionTests : IDisposable
 		Input.SetMouse(Vector3.zero, false);
 		LuaModule.luaEnv.DoString("UIT.Destroy()");
 		Player.RunFrames(2);
+	}
+
+	static T Lua<T>(string expression)
+	{
+		return (T)LuaModule.luaEnv.DoString("return " + expression)[0];
+	}
+
+	static GameObject Child(GameObject parent, string name, Vector2 position, Vector2 size)
+	{
+		GameObject go = new GameObject(name, typeof(RectTransform));
+		RectTransform rt = (RectTransform)go.transform;
+		rt.SetParent(parent.transform, false);
+		rt.sizeDelta = size;
+		rt.anchoredPosition = position;
+		return go;
 	}
 
 	static string Take()
@@ -103,5 +119,92 @@ public class UIInteractionTests : IDisposable
 		Press(new Vector2(900, 360), new Vector2(640, 600));
 		Assert.Equal("begin:ContainerB end:ContainerA", Take());
 		Assert.Equal(new Vector3(300, 360, 0), item.position);
+	}
+
+	[Fact]
+	public void ButtonsAndTogglesShowTheirStates()
+	{
+		LuaModule.luaEnv.DoString("UIT.States()");
+		GameObject canvas = Lua<GameObject>("UIT.canvas");
+		Color yellow = new Color(1f, 0.9f, 0f);
+		for (int i = 1; i <= 2; i++)
+		{
+			ButtonGroupTransition transition = Lua<Toggle>("UIT.toggles[" + i + "].toggle").gameObject.AddComponent<ButtonGroupTransition>();
+			transition.text = new[] { new ButtonGroupTransition.TextGroup { text = Lua<Text>("UIT.toggles[" + i + "].label"), FontNormalColor = Color.white, FontSelectedColor = yellow } };
+		}
+		Lua<Slider>("UIT.slider").GetComponent<SliderToText>().valueToText = new[] { "low", "mid", "high" };
+
+		// A button made non-interactable before its first frame, with two texts of their own colours.
+		GameObject buttonGo = Child(canvas, "Disabled", new Vector2(300, -200), new Vector2(100, 50));
+		Image buttonImage = buttonGo.AddComponent<Image>();
+		Button button = buttonGo.AddComponent<Button>();
+		Text red = Child(buttonGo, "Red", Vector2.zero, new Vector2(50, 20)).AddComponent<Text>();
+		red.color = new Color(1f, 0f, 0f);
+		Text green = Child(buttonGo, "Green", Vector2.zero, new Vector2(50, 20)).AddComponent<Text>();
+		green.color = new Color(0f, 1f, 0f);
+		Outline outline = green.gameObject.AddComponent<Outline>();
+		outline.effectColor = new Color(0f, 0f, 1f);
+		OnButtonDisable disable = buttonGo.AddComponent<OnButtonDisable>();
+		disable.textColor = new Color(0.5f, 0.5f, 0.5f);
+		disable.outlineColor = Color.black;
+		button.interactable = false;
+
+		// Click effects: particles in a panel at screen (340,160), and one for any click on the canvas.
+		GameObject panel = Child(canvas, "EffectPanel", new Vector2(-300, -200), new Vector2(100, 100));
+		panel.AddComponent<Image>();
+		ParticleSystem particle = Child(panel, "Particle", Vector2.zero, Vector2.zero).AddComponent<ParticleSystem>();
+		panel.AddComponent<UIClickEffect>().Particles = new List<ParticleSystem> { particle };
+		canvas.AddComponent<ScreenClickEffect>().parent = canvas.transform;
+		Assert.True(Player.RunUntil(() => ResourceGlobal._ClickMapEffect != null));
+
+		Player.RunFrames(8);
+		Assert.Equal(new[] { disable.textColor, disable.textColor }, new[] { red.color, green.color });
+		Assert.Equal(Color.black, outline.effectColor);
+		Assert.Equal("low", Lua<Text>("UIT.sliderText").text);
+
+		// The second tab's click turns the first off; each follows its toggle.
+		Press(new Vector2(540, 560));
+		Assert.Equal(new[] { Color.white, yellow }, new[] { Lua<Text>("UIT.toggles[1].label").color, Lua<Text>("UIT.toggles[2].label").color });
+		Assert.Equal(new[] { false, true, true, false }, new[] { "1].on", "1].off", "2].on", "2].off" }.Select(e => Lua<GameObject>("UIT.toggles[" + e).activeSelf).ToArray());
+
+		// The slider, pressed near its right end (it spans 490 to 790), then dragged to its middle.
+		Press(new Vector2(780, 360));
+		Assert.Equal("high", Lua<Text>("UIT.sliderText").text);
+		Press(new Vector2(780, 360), new Vector2(640, 360));
+		Assert.Equal("mid", Lua<Text>("UIT.sliderText").text);
+
+		// Held, the button shrinks to 0.8; released, it returns.
+		Input.SetMouse(new Vector2(940, 560), true);
+		Player.RunFrames(6);
+		Assert.Equal(new Vector3(0.8f, 0.8f, 0.8f), Lua<Transform>("UIT.shrink").localScale);
+		Input.SetMouse(new Vector2(940, 560), false);
+		Player.RunFrames(6);
+		Assert.Equal(Vector3.one, Lua<Transform>("UIT.shrink").localScale);
+
+		// The effects show where the click landed.
+		Press(new Vector2(330, 150));
+		Assert.True(particle.isPlaying);
+		Assert.Equal(new Vector3(330, 150, 0), particle.transform.position);
+		Transform screenEffect = canvas.transform.Find(ResourceGlobal._ClickMapEffect.name + "(Clone)");
+		Assert.True(screenEffect.gameObject.activeSelf);
+		Assert.Equal(new Vector3(330, 150, 0), screenEffect.position);
+
+		// Interactable again, each text and outline returns to its own colour.
+		button.interactable = true;
+		Player.RunFrames(8);
+		Assert.Equal(new[] { new Color(1f, 0f, 0f), new Color(0f, 1f, 0f) }, new[] { red.color, green.color });
+		Assert.Equal(new Color(0f, 0f, 1f), outline.effectColor);
+
+		// Disabled through UIHelper, the button greys and takes no click; enabled, it clicks again.
+		int clicks = 0;
+		UIHelper.RegisterButtonClickEvent(button, b => clicks++);
+		UIHelper.SetButtonEnable(button, false);
+		Assert.Equal("Shader Graphs/UIGrayScale", buttonImage.material.shader.name);
+		Press(new Vector2(940, 160));
+		Assert.Equal(0, clicks);
+		UIHelper.SetButtonEnable(button, true);
+		Assert.Null(buttonImage.material);
+		Press(new Vector2(940, 160));
+		Assert.Equal(1, clicks);
 	}
 }

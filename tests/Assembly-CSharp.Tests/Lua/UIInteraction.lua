@@ -22,16 +22,16 @@ function UIT.Canvas(name)
     return go
 end
 
--- A w by h Image, centred at (x, y) in its parent; with a component type, that is added too and returned.
-function UIT.Node(name, parent, x, y, w, h, componentType)
+-- A w by h Image (or other graphic), centred at (x, y) in its parent; with a component type, that is added too and returned.
+function UIT.Node(name, parent, x, y, w, h, componentType, graphicType)
     local go = UnityEngine.GameObject(name)
-    go:AddComponent(typeof(UI.Image))
+    go:AddComponent(typeof(graphicType or UI.Image))
     local rt = go.transform
     rt:SetParent(parent.transform, false)
     rt.sizeDelta = UnityEngine.Vector2(w, h)
     rt.anchoredPosition = UnityEngine.Vector2(x, y)
     if componentType then
-        return go, go:AddComponent(typeof(componentType))
+        return go, go:GetComponent(typeof(componentType)) or go:AddComponent(typeof(componentType))
     end
     return go
 end
@@ -87,8 +87,7 @@ function UIT.States()
         local go, toggle = UIT.Node("Tab" .. i, canvas, x, 200, 100, 50, UI.Toggle)
         toggle.group = group
         toggle.isOn = i == 1
-        local label = UIT.Node("Label", go, 0, 0, 100, 50)
-        label:AddComponent(typeof(UI.Text))
+        local _, label = UIT.Node("Label", go, 0, 0, 100, 50, UI.Text, UI.Text)
         local on = UIT.Node("On", go, 0, 0, 10, 10)
         local off = UIT.Node("Off", go, 0, 0, 10, 10)
         local represent = go:AddComponent(typeof(CS.ToggleRepresent))
@@ -100,10 +99,11 @@ function UIT.States()
     local sliderGo, slider = UIT.Node("Slider", canvas, 0, 0, 300, 20, UI.Slider)
     slider.maxValue = 2
     slider.wholeNumbers = true
-    local sliderText = UIT.Node("Value", canvas, 0, -50, 100, 20):AddComponent(typeof(UI.Text))
+    local _, sliderText = UIT.Node("Value", canvas, 0, -50, 100, 20, UI.Text, UI.Text)
     local toText = sliderGo:AddComponent(typeof(CS.SliderToText))
     toText.sliderText = sliderText
     UIT.sliderText = sliderText
+    UIT.slider = slider
 
     local _, scaleDown = UIT.Node("Shrink", canvas, 300, 200, 100, 50, CS.UIAnimScaleDown)
     scaleDown.AnimTime = 0.1
