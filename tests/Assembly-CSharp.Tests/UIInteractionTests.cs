@@ -207,4 +207,42 @@ public class UIInteractionTests : IDisposable
 		Press(new Vector2(940, 160));
 		Assert.Equal(1, clicks);
 	}
+
+	[Fact]
+	public void GuideAndClickTriggersFireAndChatLinksReachLua()
+	{
+		LuaModule.luaEnv.DoString("UIT.Triggers()");
+		GameObject canvas = Lua<GameObject>("UIT.canvas");
+		canvas.AddComponent(Type.GetType("Game.UI.UICheckTouch, Assembly-CSharp"));
+		List<object> clicked = new List<object>();
+		EventHandler<GameEventArgs> onClickUI = (sender, e) => clicked.Add(sender);
+		EventManager.Instance.Subscribe((int)EGameEvent.eGameEvent_ClickUI, onClickUI);
+		try
+		{
+			// The button opens the panel: the guide hears it shown; the click trigger gets the button.
+			Press(new Vector2(640, 560));
+			Assert.Equal("open show:Bag:BagPanel", Take());
+			Assert.Equal(new object[] { Lua<GameObject>("UIT.canvas.transform:Find('BagButton').gameObject") }, clicked);
+
+			// A finger's tap on the button fires the click trigger too.
+			Input.SetTouch(0, new Vector2(640, 560));
+			Player.Frame();
+			Input.ReleaseTouch(0);
+			Player.RunFrames(2);
+			Assert.Equal(2, clicked.Count);
+			Assert.Equal("open", Take());
+
+			// On the chat line, the link's cells (the 5th to the 11th) give its href; elsewhere the click
+			// goes through to what lies beneath. Neither is on the UI layer, so no click trigger.
+			Press(new Vector2(530, 370));
+			Press(new Vector2(450, 370));
+			Assert.Equal("link:item:42 click:Under", Take());
+			Assert.Equal(2, clicked.Count);
+		}
+		finally
+		{
+			EventManager.Instance.Unsubscribe((int)EGameEvent.eGameEvent_ClickUI, onClickUI);
+			LuaModule.luaEnv.DoString("UIT.ClearHooks()");
+		}
+	}
 }

@@ -145,3 +145,30 @@ function UIT.Drag(withEnd)
     end
     UIT.item = item.transform
 end
+
+-- Job 5: a button (screen 640,560, on the UI layer) opening a panel the guide watches; a chat line
+-- (centred at 640,360, 400x40, 20-pixel cells) with a link, over an object that takes other clicks.
+function UIT.Triggers()
+    local canvas = UIT.Canvas("Triggers")
+    CS.Game.UI.UIGuideTrigger.OnUIShow = function(name, go) UIT.Log("show:" .. name .. ":" .. go.name) end
+    CS.Game.UI.UIGuideTrigger.OnUIHide = function(name, go) UIT.Log("hide:" .. name) end
+    local panel = UIT.Node("BagPanel", canvas, 0, -250, 200, 100)
+    panel:SetActive(false)
+    panel:AddComponent(typeof(CS.Game.UI.UIGuideTrigger)).m_uiName = "Bag"
+    local buttonGo, button = UIT.Node("BagButton", canvas, 0, 200, 100, 50, UI.Button)
+    buttonGo.layer = UnityEngine.LayerMask.NameToLayer("UI")
+    CS.UIHelper.RegisterButtonClickEvent(button, function(btn) UIT.Log("open") panel:SetActive(true) end)
+
+    local under = UIT.Node("Under", canvas, 0, 0, 600, 100)
+    CS.UIEventListener.Get(under).Click = function(go, data) UIT.Log("click:" .. go.name) end
+    local _, chat = UIT.Node("Chat", canvas, 0, 0, 400, 40, CS.EmojiText, CS.EmojiText)
+    chat.gameObject:AddComponent(typeof(CS.ChatLinkListener))
+    chat.fontSize = 20
+    chat.text = "see <a href=item:42>[Sword]</a> now"
+    chat.onHrefClick:AddListener(function(href) UIT.Log("link:" .. href) end)
+end
+
+function UIT.ClearHooks()
+    CS.Game.UI.UIGuideTrigger.OnUIShow = nil
+    CS.Game.UI.UIGuideTrigger.OnUIHide = nil
+end
