@@ -64,7 +64,7 @@ public class ChatLinkListener : MonoBehaviour, IPointerClickHandler, IEventSyste
 
 
     GameObject PassEvent<T>(PointerEventData eventData,ExecuteEvents.EventFunction<T> function) where T : IEventSystemHandler
-    {
+    {   
         if (EventSystem.current == null)
         {
             return null;

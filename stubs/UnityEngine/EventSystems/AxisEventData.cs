@@ -6,7 +6,5 @@ namespace UnityEngine.EventSystems
 		public AxisEventData(EventSystem eventSystem) : base(eventSystem)
 		{
 		}
-
-		public Vector2 moveVector { get; set; }
 	}
 }

@@ -9,22 +9,5 @@ namespace UnityEngine.EventSystems
 		{
 			m_EventSystem = eventSystem;
 		}
-
-		public bool used { get; private set; }
-
-		public void Use()
-		{
-			used = true;
-		}
-
-		public void Reset()
-		{
-			used = false;
-		}
-
-		public GameObject selectedObject
-		{
-			get { return m_EventSystem != null ? m_EventSystem.currentSelectedGameObject : null; }
-		}
 	}
 }

@@ -40,11 +40,6 @@ namespace UnityEngine.EventSystems
 			ExecuteEvents.Execute(m_selected, pointer, ExecuteEvents.selectHandler);
 		}
 
-		public void SetSelectedGameObject(GameObject selected)
-		{
-			SetSelectedGameObject(selected, new BaseEventData(this));
-		}
-
 		/// <summary>The raycast-target Graphics of the enabled canvases under the pointer, topmost first.</summary>
 		public void RaycastAll(PointerEventData eventData, List<RaycastResult> raycastResults)
 		{
@@ -69,9 +64,7 @@ namespace UnityEngine.EventSystems
 						gameObject = graphic.gameObject,
 						eventCamera = cam,
 						sortingOrder = canvas.sortingOrder,
-						depth = depth,
-						worldPosition = graphic.rectTransform.TransformPoint(local),
-						screenPosition = eventData.position
+						depth = depth
 					});
 				}
 			}
@@ -115,7 +108,6 @@ namespace UnityEngine.EventSystems
 				data = new PointerEventData(this) { pointerId = id, position = position };
 				m_pointers[id] = data;
 			}
-			data.Reset();
 			data.delta = fresh ? Vector2.zero : position - data.position;
 			data.position = position;
 			List<RaycastResult> results = new List<RaycastResult>();

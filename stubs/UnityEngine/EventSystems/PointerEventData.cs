@@ -35,11 +35,6 @@ namespace UnityEngine.EventSystems
 
 		public bool useDragThreshold { get; set; } = true;
 
-		public Camera enterEventCamera
-		{
-			get { return pointerCurrentRaycast.eventCamera; }
-		}
-
 		public Camera pressEventCamera
 		{
 			get { return pointerPressRaycast.eventCamera; }

@@ -12,14 +12,5 @@ namespace UnityEngine.EventSystems
 
 		/// <summary>Drawing order within the canvas: higher is drawn later, over the lower.</summary>
 		public int depth { get; set; }
-
-		public Vector3 worldPosition { get; set; }
-
-		public Vector2 screenPosition { get; set; }
-
-		public bool isValid
-		{
-			get { return gameObject != null; }
-		}
 	}
 }

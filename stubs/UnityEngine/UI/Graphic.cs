@@ -16,10 +16,5 @@ namespace UnityEngine.UI
 		{
 			get { return transform as RectTransform; }
 		}
-
-		public Canvas canvas
-		{
-			get { return GetComponentInParent<Canvas>(); }
-		}
 	}
 }
