@@ -4,5 +4,5 @@
 /// </summary>
 public enum EGameEvent
 {
-	eGameEvent_ClickUI = 1000,
+    eGameEvent_ClickUI = 1000,
 }
