@@ -173,13 +173,19 @@ public class UIInteractionTests : IDisposable
 		Press(new Vector2(780, 360), new Vector2(640, 360));
 		Assert.Equal("mid", Lua<Text>("UIT.sliderText").text);
 
-		// Held, the button shrinks to 0.8; released, it returns.
+		// Held, the buttons shrink to 0.8 and grow to 1.2; released, they return.
 		Input.SetMouse(new Vector2(940, 560), true);
 		Player.RunFrames(6);
 		Assert.Equal(new Vector3(0.8f, 0.8f, 0.8f), Lua<Transform>("UIT.shrink").localScale);
 		Input.SetMouse(new Vector2(940, 560), false);
 		Player.RunFrames(6);
 		Assert.Equal(Vector3.one, Lua<Transform>("UIT.shrink").localScale);
+		Input.SetMouse(new Vector2(940, 460), true);
+		Player.RunFrames(6);
+		Assert.Equal(new Vector3(1.2f, 1.2f, 1.2f), Lua<Transform>("UIT.grow").localScale);
+		Input.SetMouse(new Vector2(940, 460), false);
+		Player.RunFrames(6);
+		Assert.Equal(Vector3.one, Lua<Transform>("UIT.grow").localScale);
 
 		// The effects show where the click landed.
 		Press(new Vector2(330, 150));

@@ -78,7 +78,7 @@ function UIT.LongPress()
     loop:BindLongPressLoop(function() UIT.loops = UIT.loops + 1 end)
 end
 
--- Job 4: toggles in a group with their transitions, a slider with its text, a button that scales down, click effects.
+-- Job 4: toggles in a group with their transitions, a slider with its text, buttons that scale down and up, click effects.
 function UIT.States()
     local canvas = UIT.Canvas("States")
     local group = canvas:AddComponent(typeof(UI.ToggleGroup))
@@ -109,6 +109,10 @@ function UIT.States()
     scaleDown.AnimTime = 0.1
     scaleDown.DownToScale = 0.8
     UIT.shrink = scaleDown.transform
+    local _, scaleUp = UIT.Node("Grow", canvas, 300, 100, 100, 50, CS.UIAnimScaleUp)
+    scaleUp.AnimTime = 0.1
+    scaleUp.UpToScale = 1.2
+    UIT.grow = scaleUp.transform
 end
 
 -- Job 3: a world-space canvas at the origin, a pixel a unit: container A centred at screen (300,360), 200 wide;
