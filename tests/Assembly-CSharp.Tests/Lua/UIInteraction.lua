@@ -22,16 +22,16 @@ function UIT.Canvas(name)
     return go
 end
 
--- A w by h Image, centred at (x, y) in its parent; with a component type, that is added too and returned.
-function UIT.Node(name, parent, x, y, w, h, componentType)
+-- A w by h Image (or other graphic), centred at (x, y) in its parent; with a component type, that is added too and returned.
+function UIT.Node(name, parent, x, y, w, h, componentType, graphicType)
     local go = UnityEngine.GameObject(name)
-    go:AddComponent(typeof(UI.Image))
+    go:AddComponent(typeof(graphicType or UI.Image))
     local rt = go.transform
     rt:SetParent(parent.transform, false)
     rt.sizeDelta = UnityEngine.Vector2(w, h)
     rt.anchoredPosition = UnityEngine.Vector2(x, y)
     if componentType then
-        return go, go:AddComponent(typeof(componentType))
+        return go, go:GetComponent(typeof(componentType)) or go:AddComponent(typeof(componentType))
     end
     return go
 end
@@ -78,7 +78,7 @@ function UIT.LongPress()
     loop:BindLongPressLoop(function() UIT.loops = UIT.loops + 1 end)
 end
 
--- Job 4: toggles in a group with their transitions, a slider with its text, a button that scales down, click effects.
+-- Job 4: toggles in a group with their transitions, a slider with its text, buttons that scale down and up, click effects.
 function UIT.States()
     local canvas = UIT.Canvas("States")
     local group = canvas:AddComponent(typeof(UI.ToggleGroup))
@@ -87,8 +87,7 @@ function UIT.States()
         local go, toggle = UIT.Node("Tab" .. i, canvas, x, 200, 100, 50, UI.Toggle)
         toggle.group = group
         toggle.isOn = i == 1
-        local label = UIT.Node("Label", go, 0, 0, 100, 50)
-        label:AddComponent(typeof(UI.Text))
+        local _, label = UIT.Node("Label", go, 0, 0, 100, 50, UI.Text, UI.Text)
         local on = UIT.Node("On", go, 0, 0, 10, 10)
         local off = UIT.Node("Off", go, 0, 0, 10, 10)
         local represent = go:AddComponent(typeof(CS.ToggleRepresent))
@@ -100,15 +99,20 @@ function UIT.States()
     local sliderGo, slider = UIT.Node("Slider", canvas, 0, 0, 300, 20, UI.Slider)
     slider.maxValue = 2
     slider.wholeNumbers = true
-    local sliderText = UIT.Node("Value", canvas, 0, -50, 100, 20):AddComponent(typeof(UI.Text))
+    local _, sliderText = UIT.Node("Value", canvas, 0, -50, 100, 20, UI.Text, UI.Text)
     local toText = sliderGo:AddComponent(typeof(CS.SliderToText))
     toText.sliderText = sliderText
     UIT.sliderText = sliderText
+    UIT.slider = slider
 
     local _, scaleDown = UIT.Node("Shrink", canvas, 300, 200, 100, 50, CS.UIAnimScaleDown)
     scaleDown.AnimTime = 0.1
     scaleDown.DownToScale = 0.8
     UIT.shrink = scaleDown.transform
+    local _, scaleUp = UIT.Node("Grow", canvas, 300, 100, 100, 50, CS.UIAnimScaleUp)
+    scaleUp.AnimTime = 0.1
+    scaleUp.UpToScale = 1.2
+    UIT.grow = scaleUp.transform
 end
 
 -- Job 3: a world-space canvas at the origin, a pixel a unit: container A centred at screen (300,360), 200 wide;
@@ -144,4 +148,31 @@ function UIT.Drag(withEnd)
         end)
     end
     UIT.item = item.transform
+end
+
+-- Job 5: a button (screen 640,560, on the UI layer) opening a panel the guide watches; a chat line
+-- (centred at 640,360, 400x40, 20-pixel cells) with a link, over an object that takes other clicks.
+function UIT.Triggers()
+    local canvas = UIT.Canvas("Triggers")
+    CS.Game.UI.UIGuideTrigger.OnUIShow = function(name, go) UIT.Log("show:" .. name .. ":" .. go.name) end
+    CS.Game.UI.UIGuideTrigger.OnUIHide = function(name, go) UIT.Log("hide:" .. name) end
+    local panel = UIT.Node("BagPanel", canvas, 0, -250, 200, 100)
+    panel:SetActive(false)
+    panel:AddComponent(typeof(CS.Game.UI.UIGuideTrigger)).m_uiName = "Bag"
+    local buttonGo, button = UIT.Node("BagButton", canvas, 0, 200, 100, 50, UI.Button)
+    buttonGo.layer = UnityEngine.LayerMask.NameToLayer("UI")
+    CS.UIHelper.RegisterButtonClickEvent(button, function(btn) UIT.Log("open") panel:SetActive(true) end)
+
+    local under = UIT.Node("Under", canvas, 0, 0, 600, 100)
+    CS.UIEventListener.Get(under).Click = function(go, data) UIT.Log("click:" .. go.name) end
+    local _, chat = UIT.Node("Chat", canvas, 0, 0, 400, 40, CS.EmojiText, CS.EmojiText)
+    chat.gameObject:AddComponent(typeof(CS.ChatLinkListener))
+    chat.fontSize = 20
+    chat.text = "see <a href=item:42>[Sword]</a> now"
+    chat.onHrefClick:AddListener(function(href) UIT.Log("link:" .. href) end)
+end
+
+function UIT.ClearHooks()
+    CS.Game.UI.UIGuideTrigger.OnUIShow = nil
+    CS.Game.UI.UIGuideTrigger.OnUIHide = nil
 end
