@@ -71,6 +71,10 @@ public class GameClient : MonoBehaviour
     {
         _InitPercent = 0;
         ResourceGlobal.Init();
+        // The core sends its represent events (NPCs, missiles, effects) through these three.
+        CppApi.SetCSharpCallback(new CppApi.RepresentEventDelegate(RepresentEvent.OnEevent));
+        CppApi.SetCSharpCallback(new CppApi.RepresentEventDelegate64(RepresentEvent.OnEevent64));
+        CppApi.SetCSharpCallback(new CppApi.RepresentEventStrDelegate(RepresentEvent.OnEeventStr));
         IEnumerator[] modules =
         {
             TimerModule.Init(),

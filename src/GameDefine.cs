@@ -133,6 +133,17 @@ public class GameDefine
   }
 
   /// <summary>
+  /// The item id of an action in the assets: the prefix and the action's name.
+  /// </summary>
+  public static class ActionItemID
+  {
+    public static string Get(string szPrefix, GameDefine.NpcAction eAction)
+    {
+      return szPrefix + eAction.ToString();
+    }
+  }
+
+  /// <summary>
   /// The order runs clockwise from Bottom. GetVector2ByDir depends on these values, and Count must
   /// stay last.
   /// </summary>
@@ -320,6 +331,9 @@ public class GameDefine
     JungleHide = 28, // 0x0000001C
     SuperHide = 29, // 0x0000001D
     AllNum = 30, // 0x0000001E
+    Dark = 31,
+    Fear = 32,
+    Poison = 33,
   }
 
   public enum PlayerPart
@@ -339,6 +353,7 @@ public class GameDefine
     left_weapon_effect,
     right_weapon_effect,
     count,
+    shadow,
   }
 
   public enum PlayerAuraPos

@@ -60,6 +60,14 @@ public enum NpcBloodType
     emNPC_BLOOD_KILLER_PLAYER,
     emNPC_BLOOD_TEAM_PLAYER,
     emNPC_BLOOD_EXERCISE_PLAYER,
+    BLOOD_RED,
+    BLOOD_YELLOW,
+    BLOOD_GLOD,
+    BLOOD_GREEN,
+    BLOOD_BLUE,
+    BLOOD_PURPLE,
+    BLOOD_WHITE,
+    BLOOD_DEATH,
 };
 
 public enum NpcNameType
@@ -69,6 +77,11 @@ public enum NpcNameType
     emNPC_NAME_FRIEND,
     emNPC_NAME_TEAM,
     emNPC_NAME_ENEMY_PLAYER,
+    NAME_WHITE,
+    NAME_GREEN,
+    NAME_YELLO,
+    NAME_PURPLE,
+    NAME_RED,
 };
 
 
@@ -113,6 +126,19 @@ public enum NpcFlagType
 {
     Head = 0,
     Foot,
+    NPC_FLAG_TEST,
+    NPC_FLAG_BOSS,
+    NPC_FLAG_WORLD_BOSS,
+    NPC_FLAG_FIELD_BOSS,
+    NPC_FLAG_PERSON_BOSS,
+    NPC_FLAG_GIFT_BOX,
+    NPC_FLAG_ELIET_BOX,
+    NPC_FLAG_TITLE,
+    NPC_FLAG_AI,
+    NPC_FLAG_TASK_TARGET,
+    NPC_FLAG_TARO,
+    NPC_FLAG_CUPBID,
+    NPC_FLAG_CUPBE_BID,
 };
 
 /// <summary>

@@ -1,7 +1,7 @@
 using Config;
 using CrossTown;
 using DG.Tweening;
-using GameDefine;
+using static GameDefine;
 using Seasun;
 using System;
 using System.Collections.Generic;
@@ -282,14 +282,14 @@ public class Npc : MonoBehaviour
                 m_SpeStateTypeDict[state] = bAdd;
                 return;
             }
-            case SpeStateType.SPE_STATE_DARK:
-            case SpeStateType.SPE_STATE_SHUIMIAN:
-            case SpeStateType.SPE_STATE_KONGJU:
-            case SpeStateType.SPE_STATE_XUANYUN:
-            case SpeStateType.SPE_STATE_DINGSHEN:
-            case SpeStateType.SPE_STATE_HUNLUAN:
-            case SpeStateType.SPE_STATE_BINGDONG:
-            case SpeStateType.SPE_STATE_NONGDU:
+            case SpeStateType.Dark:
+            case SpeStateType.Sleep:
+            case SpeStateType.Fear:
+            case SpeStateType.Stun:
+            case SpeStateType.Fixed:
+            case SpeStateType.Confuse:
+            case SpeStateType.Freeze:
+            case SpeStateType.Poison:
             {
                 if (m_SpeStateTypeDict.TryGetValue(state, out bool value) && value == bAdd)
                 {
@@ -311,7 +311,7 @@ public class Npc : MonoBehaviour
 
     public void AddSpecialState(SpeStateType state)
     {
-        if (state == SpeStateType.SPE_STATE_YINXING && !m_bIsMe)
+        if (state == SpeStateType.Hide && !m_bIsMe)
         {
             HeadText_SetVisable(false);
         }
@@ -323,7 +323,7 @@ public class Npc : MonoBehaviour
 
     public void RemoveSpecialState(SpeStateType state)
     {
-        if (state == SpeStateType.SPE_STATE_YINXING && !m_bIsMe)
+        if (state == SpeStateType.Hide && !m_bIsMe)
         {
             HeadText_SetVisable(true);
         }
@@ -455,9 +455,9 @@ public class Npc : MonoBehaviour
 
     public bool IsPlayerKind()
     {
-        return m_nKind == NpcKind.NpcKindLocalPlayer ||
-            m_nKind == NpcKind.NpcKindOtherPlayer ||
-            m_nKind == NpcKind.NpcKindHorse;
+        return m_nKind == (int)NpcKind.npc_kind_player ||
+            m_nKind == (int)NpcKind.npc_kind_player ||
+            m_nKind == (int)NpcKind.npc_kind_player;
     }
 
     public KE_NPC_DOING GetDoing()
@@ -532,7 +532,7 @@ public class Npc : MonoBehaviour
 
     public void FightStand(bool force = false)
     {
-        _CurAction = NpcAction.ACT_STAND1;
+        _CurAction = NpcAction.FightStand;
         _CurAnimSpeed = 1f;
         m_byActId = 0;
         m_nActFrame = 0;
@@ -555,7 +555,7 @@ public class Npc : MonoBehaviour
 
     public void FightRun(bool force = false)
     {
-        _CurAction = NpcAction.ACT_RUN2;
+        _CurAction = NpcAction.FightRun;
         _CurAnimSpeed = 1f;
         m_byActId = 0;
         m_nActFrame = 2;
@@ -564,7 +564,7 @@ public class Npc : MonoBehaviour
 
     public void Wound(bool force = false)
     {
-        _CurAction = NpcAction.ACT_WOUND;
+        _CurAction = NpcAction.Wound;
         m_byActId = 5;
         m_nActFrame = 0;
         _NeedUpdateAnimation = true;
@@ -572,7 +572,7 @@ public class Npc : MonoBehaviour
 
     public void Die(bool force = false)
     {
-        _CurAction = NpcAction.ACT_DIE1;
+        _CurAction = NpcAction.Die;
         _CurAnimSpeed = 0.15f;
         m_byActId = 6;
         m_nActFrame = 0;
@@ -586,7 +586,7 @@ public class Npc : MonoBehaviour
 
     public void Attack1(bool force = false)
     {
-        _CurAction = NpcAction.ACT_ATTACK1;
+        _CurAction = NpcAction.Attack1;
         m_byActId = 2;
         m_nActFrame = 0;
         _NeedUpdateAnimation = true;
@@ -594,7 +594,7 @@ public class Npc : MonoBehaviour
 
     public void Attack2(bool force = false)
     {
-        _CurAction = NpcAction.ACT_ATTACK2;
+        _CurAction = NpcAction.Attack2;
         m_byActId = 3;
         m_nActFrame = 0;
         _NeedUpdateAnimation = true;
@@ -602,7 +602,7 @@ public class Npc : MonoBehaviour
 
     public void Magic(bool force = false)
     {
-        _CurAction = NpcAction.ACT_MAGIC;
+        _CurAction = NpcAction.Magic;
         m_byActId = 4;
         m_nActFrame = 0;
         _NeedUpdateAnimation = true;
@@ -610,7 +610,7 @@ public class Npc : MonoBehaviour
 
     public void SitDown(bool force = false)
     {
-        _CurAction = NpcAction.ACT_SITDOWN;
+        _CurAction = NpcAction.SitDown;
         _CurAnimSpeed = 1f;
         m_byActId = 9;
         m_nActFrame = 0;
@@ -619,7 +619,7 @@ public class Npc : MonoBehaviour
 
     public void JunpFly(bool force = false)
     {
-        _CurAction = NpcAction.ACT_SPECIAL;
+        _CurAction = NpcAction.JunpFly;
         _CurAnimSpeed = 1f;
         m_byActId = 10;
         m_nActFrame = 0;
@@ -630,9 +630,9 @@ public class Npc : MonoBehaviour
     {
         _LogicDir = nDir;
         _CurRepresentDir = (Direction)(1 + ((10 - nDir - 1) % 10));
-        if (m_RepData.nDirection != _CurRepresentDir)
+        if (m_RepData.m_nDir != (int)_CurRepresentDir)
         {
-            m_RepData.nDirection = _CurRepresentDir;
+            m_RepData.m_nDir = (int)_CurRepresentDir;
             CreatedRepDataPtr();
         }
         foreach (NpcAnimator npcAnimator in _FeaturePartList)
@@ -647,9 +647,9 @@ public class Npc : MonoBehaviour
         {
             m_Sound.OnFightChangeDir((Direction)_CurRepresentDir);
         }
-        if (!m_RepData.nBytesFlag.IsBitSet(72) && m_Transform.localRotation.eulerAngles.y != -45 * (nDir - Direction.DIR_LOGICAL_SOUTH))
+        if (!m_RepData.nBytesFlag.IsBitSet(72) && m_Transform.localRotation.eulerAngles.y != -45 * (nDir - (int)Direction.Bottom))
         {
-            m_Transform.localRotation = Quaternion.Euler(0f, -45 * (nDir - Direction.DIR_LOGICAL_SOUTH), 0f);
+            m_Transform.localRotation = Quaternion.Euler(0f, -45 * (nDir - (int)Direction.Bottom), 0f);
         }
     }
 
@@ -694,15 +694,15 @@ public class Npc : MonoBehaviour
         {
             return;
         }
-        if (_LastSpeed != m_RepData.nMoveSpeed)
+        if (_LastSpeed != m_RepData.m_nSpeed)
         {
-            if (_LastSpeed == 0 || m_RepData.nMoveSpeed == 0)
+            if (_LastSpeed == 0 || m_RepData.m_nSpeed == 0)
             {
-                _LastSpeed = m_RepData.nMoveSpeed;
+                _LastSpeed = m_RepData.m_nSpeed;
                 return;
             }
-            _CurAnimSpeed *= 1f * m_RepData.nMoveSpeed / _LastSpeed;
-            _LastSpeed = m_RepData.nMoveSpeed;
+            _CurAnimSpeed *= 1f * m_RepData.m_nSpeed / _LastSpeed;
+            _LastSpeed = m_RepData.m_nSpeed;
         }
     }
 
@@ -710,35 +710,35 @@ public class Npc : MonoBehaviour
     {
         if (NpcSpecState.ContainsFlag(NpcSpecState.Wound, m_RepData.nSpecState))
         {
-            DoAction(NpcAction.ACT_WOUND, bForce);
+            DoAction(NpcAction.Wound, bForce);
             return;
         }
         switch (GetDoing())
         {
-            case KE_NPC_DOING.KE_NPC_DOING_STAND:
-                DoAction(NpcAction.ACT_STAND1, bForce);
+            case KE_NPC_DOING.do_stand:
+                DoAction(NpcAction.FightStand, bForce);
                 return;
-            case KE_NPC_DOING.KE_NPC_DOING_RUN:
-                DoAction(NpcAction.ACT_RUN2, bForce);
+            case KE_NPC_DOING.do_run:
+                DoAction(NpcAction.FightRun, bForce);
                 return;
-            case KE_NPC_DOING.KE_NPC_DOING_ATTACK:
+            case KE_NPC_DOING.do_skill:
                 switch (m_RepData.nActiveCast)
                 {
                     case 0:
-                        DoAction(NpcAction.ACT_ATTACK1, bForce);
+                        DoAction(NpcAction.Attack1, bForce);
                         return;
                     case 1:
-                        DoAction(NpcAction.ACT_ATTACK2, bForce);
+                        DoAction(NpcAction.Attack2, bForce);
                         return;
                     case 2:
-                        DoAction(NpcAction.ACT_MAGIC, bForce);
+                        DoAction(NpcAction.Magic, bForce);
                         return;
                     default:
-                        DoAction(NpcAction.ACT_ATTACK1, bForce);
+                        DoAction(NpcAction.Attack1, bForce);
                         return;
                 }
-            case KE_NPC_DOING.KE_NPC_DOING_SIT:
-                DoAction(NpcAction.ACT_SITDOWN, bForce);
+            case KE_NPC_DOING.do_sit:
+                DoAction(NpcAction.SitDown, bForce);
                 return;
             default:
                 return;
@@ -761,8 +761,8 @@ public class Npc : MonoBehaviour
             XLogger.Debug("FT " + item, null);
         }
         ResetHeight();
-        BodyAnimator bodyPart = (BodyAnimator)_FeaturePartObjMap[PlayerPart.BODY];
-        WeaponAnimator animator = (WeaponAnimator)_FeaturePartObjMap[PlayerPart.WEAPON];
+        BodyAnimator bodyPart = (BodyAnimator)_FeaturePartObjMap[PlayerPart.body];
+        WeaponAnimator animator = (WeaponAnimator)_FeaturePartObjMap[PlayerPart.right_weapon];
         bool flag = false;
         if (m_RepData.nRepresentFlag.IsBitSet(15))
         {
@@ -808,7 +808,7 @@ public class Npc : MonoBehaviour
         }
         if (_FeatureParam.nMantleResID != 0)
         {
-            MantleAnimator animator2 = (MantleAnimator)_FeaturePartObjMap[PlayerPart.MANTLE];
+            MantleAnimator animator2 = (MantleAnimator)_FeaturePartObjMap[PlayerPart.mantle];
             if (bodyPart.MantlePosType > 0)
             {
                 ins.Add(_FeatureParam.nMantleResID);
@@ -817,7 +817,7 @@ public class Npc : MonoBehaviour
         }
         if (flag && _FeatureParam.nHeadResID > 0 && FeatureResIDMust.MustFeature[FeatureType.FTHead].Contains(_FeatureParam.nHeadResID))
         {
-            ((HeadAnimator)_FeaturePartObjMap[PlayerPart.HEAD]).SetMust(true);
+            ((HeadAnimator)_FeaturePartObjMap[PlayerPart.head]).SetMust(true);
         }
         if (flag && _FeatureParam.nBodyResID > 0)
         {
@@ -897,7 +897,7 @@ public class Npc : MonoBehaviour
         {
             return;
         }
-        if (!HasRepresentMask(NpcRepresentMask.RepresentMask_MODEL))
+        if (!HasRepresentMask(NpcRepresentMask.Feature))
         {
             return;
         }
@@ -918,7 +918,7 @@ public class Npc : MonoBehaviour
         {
             return;
         }
-        if (HasRepresentMask(NpcRepresentMask.RepresentMask_MODEL))
+        if (HasRepresentMask(NpcRepresentMask.Feature))
         {
             Vector3 v = (Vector3)Vector3.Lerp(_NewNpcPos, m_PosFrame.matrix_lastElement, Time.deltaTime * 8f * 20f);
             if (!_NpcModelRootPos.Equals(v))
@@ -995,16 +995,16 @@ public class Npc : MonoBehaviour
             if (_NeedUpdateHP)
             {
                 _NeedUpdateHP = false;
-                if (m_RepData.nMaxLife == 0)
+                if (m_RepData.m_nMaxHP == 0)
                 {
-                    m_RepData.nMaxLife = 1L;
+                    m_RepData.m_nMaxHP = 1L;
                 }
-                SetHP(m_RepData.nCurLife, m_RepData.nMaxLife);
+                SetHP(m_RepData.m_nCurHP, m_RepData.m_nMaxHP);
             }
             if (_NeedUpdateBloodType)
             {
                 _NeedUpdateBloodType = false;
-                m_byCurBloodType = m_RepData.nBloodType;
+                m_byCurBloodType = m_RepData.m_byBloodType;
                 if (m_RepData.nBytesFlag.IsBitSet(32))
                 {
                     BloodBar_SetColorType(NpcBloodType.BLOOD_DEATH);
@@ -1017,7 +1017,7 @@ public class Npc : MonoBehaviour
             if (_NeedUpdateNameType)
             {
                 _NeedUpdateNameType = false;
-                m_byCurNameType = m_RepData.nNameType;
+                m_byCurNameType = m_RepData.m_byNameType;
                 HeadText_SetNameColorIdByType((NpcNameType)m_byCurNameType);
             }
         }
@@ -1058,7 +1058,7 @@ public class Npc : MonoBehaviour
         {
             return;
         }
-        _ArrowAnimator.SetDir(nLogicDir - Direction.DIR_LOGICAL_SOUTH);
+        _ArrowAnimator.SetDir(nLogicDir - (int)Direction.Bottom);
     }
 
     public void ClearArrow()
@@ -1372,17 +1372,17 @@ public class Npc : MonoBehaviour
 
     public void PlayCommonEffect(int nEffectResID)
     {
-        PlayEffect(NpcEffectType.eCOMMON, nEffectResID);
+        PlayEffect(NpcEffectType.Common, nEffectResID);
     }
 
     public void PlayCastEffect(int nEffectResID)
     {
-        PlayEffect(NpcEffectType.eCAST, nEffectResID);
+        PlayEffect(NpcEffectType.Cast, nEffectResID);
     }
 
     public void PlayCollisionEffect(int nEffectResID)
     {
-        PlayEffect(NpcEffectType.eCOLLISION, nEffectResID);
+        PlayEffect(NpcEffectType.Collision, nEffectResID);
     }
 
     public void PlayEffect(NpcEffectType nType, int nEffectResID)
@@ -1401,7 +1401,7 @@ public class Npc : MonoBehaviour
         (NpcEffectType, int) effectParam = ((NpcEffectType, int))param;
         NpcEffectType npcEffectType = effectParam.Item1;
         int nEffectResID = effectParam.Item2;
-        Transform transform = NpcEffectType.eCOMMON == npcEffectType ? npc.m_EffectBody.transform : (NpcEffectType.eCAST == npcEffectType ? npc._SkillCasterTrans : npc.m_EffectFoot.transform);
+        Transform transform = NpcEffectType.Common == npcEffectType ? npc.m_EffectBody.transform : (NpcEffectType.Cast == npcEffectType ? npc._SkillCasterTrans : npc.m_EffectFoot.transform);
         int num = 0;
         if (transform.childCount > 0)
         {
@@ -1419,25 +1419,25 @@ public class Npc : MonoBehaviour
         component.nLayerIdx = num + 1;
         switch (npcEffectType)
         {
-            case NpcEffectType.eCOMMON:
+            case NpcEffectType.Common:
                 {
                     npc.m_CommonEffect[nEffectResID] = component;
                     npc.m_CommonEffectHaveFlag.Add(nEffectResID);
                     npc.m_Sound.PlayFightCommonSkillSound((uint)nEffectResID);
                     break;
                 }
-            case NpcEffectType.eCAST:
+            case NpcEffectType.Cast:
                 {
                     npc.m_CastEffect.Add(component);
                     break;
                 }
-            case NpcEffectType.eCOLLISION:
+            case NpcEffectType.Collision:
                 {
                     npc.m_CollisionEffect.Add(component);
                     npc.m_Sound.PlayFightCollisionSkillSound((uint)nEffectResID);
                     break;
                 }
-            case NpcEffectType.eTITLE_BG:
+            case NpcEffectType.Title:
                 {
                     npc.m_TitleEffect.Add(component);
                     break;
@@ -1575,7 +1575,7 @@ public class Npc : MonoBehaviour
     {
         if (m_FeatureRoot == null)
         {
-            _RepresentMask = (int)NpcRepresentMask.RepresentMask_ALL;
+            _RepresentMask = (int)NpcRepresentMask.All;
             m_FeatureRoot = new GameObject("FeatureRoot").transform;
             m_FeatureRoot.SetParent(m_Transform, false);
             slot = new NpcSlot(this, m_FeatureRoot);
@@ -1626,7 +1626,7 @@ public class Npc : MonoBehaviour
         {
             return;
         }
-        if (complatePart == PlayerRepresentPart.BODY)
+        if (complatePart == PlayerRepresentPart.armor)
         {
             NpcAnimator npcAnimator;
             if (_FeatureParam.nBodyResID == 0 || _FeatureParam.nFeatureResID[(int)FeatureType.FTBody] == 0)
@@ -1688,24 +1688,24 @@ public class Npc : MonoBehaviour
         GameObject gameObject2;
         switch (part)
         {
-            case PlayerPart.BODY:
+            case PlayerPart.body:
                 {
                     BodyAnimator orCreatePart = slot.GetOrCreatePart<BodyAnimator>(NpcAnimator.Use(asset.Part(1), m_SpeStateTypeDict));
-                    orCreatePart.OnResLoaded(PlayerPart.BODY, _FeatureParam, this);
-                    _FeaturePartObjMap[PlayerPart.BODY] = orCreatePart;
+                    orCreatePart.OnResLoaded(PlayerPart.body, _FeatureParam, this);
+                    _FeaturePartObjMap[PlayerPart.body] = orCreatePart;
                     break;
                 }
-            case PlayerPart.WEAPON:
+            case PlayerPart.right_weapon:
                 {
-                    ResetFeaturePart(PlayerPart.WEAPON);
+                    ResetFeaturePart(PlayerPart.right_weapon);
                     if (asset.weapon.Count == 0)
                     {
-                        _FeaturePartObjMap[PlayerPart.WEAPON] = ((BodyAnimator)_FeaturePartObjMap[PlayerPart.BODY]).GetWeaponAnimator();
+                        _FeaturePartObjMap[PlayerPart.right_weapon] = ((BodyAnimator)_FeaturePartObjMap[PlayerPart.body]).GetWeaponAnimator();
                     }
                     else
                     {
                         WeaponAnimator orCreatePart2 = slot.GetOrCreatePart<WeaponAnimator>(NpcAnimator.Use(asset.weapon, m_SpeStateTypeDict));
-                        if (((BodyAnimator)_FeaturePartObjMap[PlayerPart.BODY]).WeaponPosType == 0)
+                        if (((BodyAnimator)_FeaturePartObjMap[PlayerPart.body]).WeaponPosType == 0)
                         {
                             gameObject2 = this.slot.Main;
                         }
@@ -1727,57 +1727,57 @@ public class Npc : MonoBehaviour
                                 }
                             }
                         }
-                        orCreatePart2.OnResLoaded(PlayerPart.WEAPON, _FeatureParam, this, gameObject2.transform);
-                        _FeaturePartObjMap[PlayerPart.WEAPON] = orCreatePart2;
+                        orCreatePart2.OnResLoaded(PlayerPart.right_weapon, _FeatureParam, this, gameObject2.transform);
+                        _FeaturePartObjMap[PlayerPart.right_weapon] = orCreatePart2;
                         if (asset.Part(5) == null)
                         {
-                            _FeaturePartObjMap[PlayerPart.WEAPON].transform.localPosition = Vector3.zero;
+                            _FeaturePartObjMap[PlayerPart.right_weapon].transform.localPosition = Vector3.zero;
                         }
                     }
                     break;
                 }
-            case PlayerPart.MANTLE:
+            case PlayerPart.mantle:
                 {
-                    ResetFeaturePart(PlayerPart.MANTLE);
+                    ResetFeaturePart(PlayerPart.mantle);
                     MantleAnimator orCreatePart3 = slot.GetOrCreatePart<MantleAnimator>(NpcAnimator.Use(asset.mantle, m_SpeStateTypeDict));
-                    if (((BodyAnimator)_FeaturePartObjMap[PlayerPart.BODY]).MantlePosType == 0)
+                    if (((BodyAnimator)_FeaturePartObjMap[PlayerPart.body]).MantlePosType == 0)
                     {
-                        orCreatePart3.OnResLoaded(PlayerPart.MANTLE, _FeatureParam, this, slot.Main.transform);
+                        orCreatePart3.OnResLoaded(PlayerPart.mantle, _FeatureParam, this, slot.Main.transform);
                     }
                     else
                     {
                         if (asset.Part(1) == null)
                         {
-                            orCreatePart3.OnResLoaded(PlayerPart.MANTLE, _FeatureParam, this);
+                            orCreatePart3.OnResLoaded(PlayerPart.mantle, _FeatureParam, this);
                         }
                         else
                         {
-                            orCreatePart3.OnResLoaded(PlayerPart.MANTLE, _FeatureParam, this, asset.Part(1).transform);
+                            orCreatePart3.OnResLoaded(PlayerPart.mantle, _FeatureParam, this, asset.Part(1).transform);
                         }
                     }
-                    _FeaturePartObjMap[PlayerPart.MANTLE] = orCreatePart3;
+                    _FeaturePartObjMap[PlayerPart.mantle] = orCreatePart3;
                     break;
                 }
-            case PlayerPart.HORSE:
+            case PlayerPart.horse_middle:
                 {
-                    ResetFeaturePart(PlayerPart.HORSE);
+                    ResetFeaturePart(PlayerPart.horse_middle);
                     RideAnimator orCreatePart4 = slot.GetOrCreatePart<RideAnimator>(NpcAnimator.Use(asset.rider, m_SpeStateTypeDict));
-                    orCreatePart4.OnResLoaded(PlayerPart.HORSE, _FeatureParam, this);
-                    _FeaturePartObjMap[PlayerPart.HORSE] = orCreatePart4;
+                    orCreatePart4.OnResLoaded(PlayerPart.horse_middle, _FeatureParam, this);
+                    _FeaturePartObjMap[PlayerPart.horse_middle] = orCreatePart4;
                     break;
                 }
-            case PlayerPart.HEAD:
+            case PlayerPart.head:
                 {
                     HeadAnimator orCreatePart5 = slot.GetOrCreatePart<HeadAnimator>(NpcAnimator.Use(asset.head, m_SpeStateTypeDict));
-                    orCreatePart5.OnResLoaded(PlayerPart.HEAD, _FeatureParam, this, slot.Head.transform);
-                    _FeaturePartObjMap[PlayerPart.HEAD] = orCreatePart5;
+                    orCreatePart5.OnResLoaded(PlayerPart.head, _FeatureParam, this, slot.Head.transform);
+                    _FeaturePartObjMap[PlayerPart.head] = orCreatePart5;
                     break;
                 }
-            case PlayerPart.WIND:
+            case PlayerPart.left_wind:
                 {
                     WingAnimator orCreatePart6 = slot.GetOrCreatePart<WingAnimator>(NpcAnimator.Use(asset.wind, m_SpeStateTypeDict));
-                    orCreatePart6.OnResLoaded(PlayerPart.WIND, _FeatureParam, this);
-                    _FeaturePartObjMap[PlayerPart.WIND] = orCreatePart6;
+                    orCreatePart6.OnResLoaded(PlayerPart.left_wind, _FeatureParam, this);
+                    _FeaturePartObjMap[PlayerPart.left_wind] = orCreatePart6;
                     break;
                 }
         }
@@ -1817,24 +1817,24 @@ public class Npc : MonoBehaviour
     {
         switch (part)
         {
-            case PlayerPart.WEAPON:
+            case PlayerPart.right_weapon:
                 {
-                    if (_FeaturePartObjMap.ContainsKey(PlayerPart.WEAPON))
+                    if (_FeaturePartObjMap.ContainsKey(PlayerPart.right_weapon))
                     {
-                        NpcAnimator npcAnimator = _FeaturePartObjMap[PlayerPart.WEAPON];
-                        _FeaturePartObjMap.Remove(PlayerPart.WEAPON);
+                        NpcAnimator npcAnimator = _FeaturePartObjMap[PlayerPart.right_weapon];
+                        _FeaturePartObjMap.Remove(PlayerPart.right_weapon);
                         slot.ReleasePart(npcAnimator);
                     }
                     break;
                 }
-            case PlayerPart.MANTLE:
+            case PlayerPart.mantle:
                 {
-                    if (_FeaturePartObjMap.ContainsKey(PlayerPart.MANTLE))
+                    if (_FeaturePartObjMap.ContainsKey(PlayerPart.mantle))
                     {
-                        NpcAnimator npcAnimator = _FeaturePartObjMap[PlayerPart.MANTLE];
+                        NpcAnimator npcAnimator = _FeaturePartObjMap[PlayerPart.mantle];
                         npcAnimator.transform.SetParent(null);
                         slot.ReleasePart(npcAnimator);
-                        _FeaturePartObjMap.Remove(PlayerPart.MANTLE);
+                        _FeaturePartObjMap.Remove(PlayerPart.mantle);
                         return;
                     }
                     break;
@@ -1865,7 +1865,7 @@ public class Npc : MonoBehaviour
         {
             return;
         }
-        NpcAnimator part = slot.GetPart(PlayerPart.BODY);
+        NpcAnimator part = slot.GetPart(PlayerPart.body);
         if (part != null)
         {
             slot.ReleasePart(part);
@@ -2026,7 +2026,7 @@ public class Npc : MonoBehaviour
     {
         switch (eNameType)
         {
-            case NpcNameType.NAME_NORMAL:
+            case NpcNameType.emNPC_NAME_DEFAULT:
                 HeadText_SetNameColorID();
                 return true;
             case NpcNameType.NAME_WHITE:
@@ -2068,16 +2068,16 @@ public class Npc : MonoBehaviour
     {
         if (_HeadTextUI != null)
         {
-            _HeadTextUI.SetNameColorId(_NameColorID);
+            _HeadTextUI.SetNameColor(_NameColorID);
         }
-        _NameColorDynamicID = (int)m_RepData.nNameType;
+        _NameColorDynamicID = (int)m_RepData.m_byNameType;
     }
 
     private void HeadText_SetTongTitle(string szTongTitle)
     {
         if (_HeadTextUI != null)
         {
-            _HeadTextUI.UpdateGuildName(GetShowName(szTongTitle, m_nKind));
+            _HeadTextUI.SetTongTitle(GetShowName(szTongTitle, m_nKind));
         }
     }
 
@@ -2089,7 +2089,7 @@ public class Npc : MonoBehaviour
         }
         if (_HeadTextUI != null)
         {
-            _HeadTextUI.UpdateHonorTitle(szHonorTitle, szHonorColor);
+            _HeadTextUI.SetHonorTitle(szHonorTitle, szHonorColor);
         }
     }
 
@@ -2097,7 +2097,7 @@ public class Npc : MonoBehaviour
     {
         if (_HeadTextUI != null)
         {
-            _HeadTextUI.UpdateTitle(szTitle, nColorID, nGTopColorId, nGBottomColor, nOutLineColor, nTitleOutlineAlpha);
+            _HeadTextUI.SetTitle(szTitle, nColorID, nGTopColorId, nGBottomColor, nOutLineColor, nTitleOutlineAlpha);
         }
         _TitleEffectResID = m_RepData.nTitleResID;
         if (_TitleEffectResID > 0)
@@ -2141,7 +2141,7 @@ public class Npc : MonoBehaviour
     {
         if (_HeadTextUI != null)
         {
-            _HeadTextUI.UpdateName(GetShowName(szName, m_nKind));
+            _HeadTextUI.SetName(GetShowName(szName, m_nKind));
         }
     }
 
@@ -2207,7 +2207,7 @@ public class Npc : MonoBehaviour
             bRepresent = false;
             return;
         }
-        if (!HasRepresentMask(NpcRepresentMask.RepresentMask_MODEL))
+        if (!HasRepresentMask(NpcRepresentMask.Feature))
         {
             bRepresent = false;
             RemoveFlag(0);
@@ -2238,7 +2238,7 @@ public class Npc : MonoBehaviour
                 {
                     CreateArrow();
                 }
-                if (!HasRepresentMask(NpcRepresentMask.RepresentMask_BLOODBAR))
+                if (!HasRepresentMask(NpcRepresentMask.BloodBar))
                 {
                     CreateBloodBar();
                     if (m_nCurHP != m_nMaxHP)
@@ -2263,7 +2263,7 @@ public class Npc : MonoBehaviour
                     ClearBloodBar();
                     ShowFightRange(true, m_RepData.nSkillCastRange - 1 * 2 / 64f / 2f);
                 }
-                if (!HasRepresentMask(NpcRepresentMask.RepresentMask_HEADTEXT))
+                if (!HasRepresentMask(NpcRepresentMask.HeadText))
                 {
                     CreateHeadText();
                     if (m_bIsMe || m_nBloodStyle != NpcBloodStyle.NPC_BLOODBAR_NOW_NOSERIES || _HeadTextSlotPosition != Vector3.zero)
@@ -2385,7 +2385,7 @@ public class Npc : MonoBehaviour
             if (_isHideByRange)
             {
                 _isHideByRange = false;
-                if (_HeadTextUI != null && bRepresent && HasRepresentMask(NpcRepresentMask.RepresentMask_HEADTEXT))
+                if (_HeadTextUI != null && bRepresent && HasRepresentMask(NpcRepresentMask.HeadText))
                 {
                     HeadText_SetVisable(true);
                 }
@@ -2490,7 +2490,7 @@ public class Npc : MonoBehaviour
         }
         npc.ShadowAnimator = NpcAnimator.Use(gameObject, null);
         npc.ShadowAnimator.transform.SetParent(npc.slot.m_FeatureRoot.transform);
-        npc.ShadowAnimator.OnResLoaded(PlayerPart.SHADOW, default(PlayerFeatureData), npc, null);
+        npc.ShadowAnimator.OnResLoaded(PlayerPart.shadow, default(PlayerFeatureData), npc, null);
         XSingleton<XGame>.singleton.LoadingView.PreloadTaskFinish();
     }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Framework;
 using UnityEngine;
 
 
@@ -35,7 +34,7 @@ public class NpcAnimator : MonoBehaviour
     
     public void OnRecycle()
     {
-        Action = GameDefine.NpcAction.NONE;
+        Action = GameDefine.NpcAction.Count;
         Dir = -1;
         _IntervalDelta = 0;
         frame = 0;
@@ -213,7 +212,7 @@ public class NpcAnimator : MonoBehaviour
     public void ClearAsset()
     {
         Playing = false;
-        Action = GameDefine.NpcAction.NONE;
+        Action = GameDefine.NpcAction.Count;
         Dir = -1;
         Asset = null;
     }
@@ -229,7 +228,7 @@ public class NpcAnimator : MonoBehaviour
 
         Asset = asset;
         // Any new asset starts standing in logical direction 6, unforced.
-        CrossFade(GameDefine.NpcAction.Stand, 6, false);
+        CrossFade(GameDefine.NpcAction.FightStand, 6, false);
     }
 
     public void SetVisible(bool bVisible)
@@ -242,6 +241,50 @@ public class NpcAnimator : MonoBehaviour
     }
     
     public SpriteRenderer GetRenderer() { return Render; }
+
+    // Members Npc calls; their visuals (frames by direction, sorting, colours) come with the
+    // animator's own issue.
+    public NpcAnimatorData _Data = new NpcAnimatorData();
+    public GameDefine.NpcAction CurAction;
+    public void SetDir(int nLogicDir)
+    {
+        Dir = nLogicDir;
+    }
+    public void RunAnim(float fSpeed)
+    {
+        Speed = fSpeed;
+    }
+    public void LateUpdateSortingOrder()
+    {
+    }
+    public void SetOutRangeHide(bool bHide)
+    {
+    }
+    public void SetColor(Color color)
+    {
+    }
+    public static NpcAnimator Use(GameObject prefab, Dictionary<GameDefine.SpeStateType, bool> speStates)
+    {
+        if (prefab == null)
+        {
+            return null;
+        }
+        GameObject go = UnityEngine.Object.Instantiate(prefab);
+        NpcAnimator animator = go.GetComponent<NpcAnimator>();
+        return animator != null ? animator : go.AddComponent<NpcAnimator>();
+    }
+    public static NpcAnimator Use(List<GameObject> prefabs, Dictionary<GameDefine.SpeStateType, bool> speStates)
+    {
+        return Use(prefabs.Count > 0 ? prefabs[0] : null, speStates);
+    }
+    public void OnResLoaded(GameDefine.PlayerPart part, PlayerFeatureData data, Npc npc, Transform parent = null)
+    {
+        _Data.Part = part;
+        if (parent != null)
+        {
+            transform.SetParent(parent, false);
+        }
+    }
 
     void Release()
     {

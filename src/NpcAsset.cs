@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameDefine;
+using static GameDefine;
 
 /// <summary>
 /// CreateAssetMenu lets these assets be created from Unity's Create menu.
@@ -57,4 +57,44 @@ public class NpcAsset : ScriptableObject
     private int ConvertDir(int dir) { return default(int); }
     public bool GetFlipX(int dir) { return default(bool); }
     public int GetFrameCount(NpcAction action) { return default(int); }
+
+    // The part prefabs a feature's asset carries (the body at index 1).
+    public GameObject[] parts;
+    public List<GameObject> weapon = new List<GameObject>();
+    public List<GameObject> mantle = new List<GameObject>();
+    public List<GameObject> rider = new List<GameObject>();
+    public List<GameObject> head = new List<GameObject>();
+    public List<GameObject> wind = new List<GameObject>();
+    public GameObject shadow;
+    public GameObject Part(int nIndex)
+    {
+        return parts != null && nIndex >= 0 && nIndex < parts.Length ? parts[nIndex] : null;
+    }
+
+    // The frames of one action in one direction: the atlas sprites and the fps entry.
+    public class FrameData
+    {
+        public int[] AtlasIds;
+        public int FpsId;
+    }
+    public Dictionary<NpcAction, List<FrameData>> ActionDict;
+    public Sprite[] atlas;
+    public float[] fps;
+    public Sprite[] GetAtlasData(int[] atlasIds)
+    {
+        if (atlasIds == null || atlas == null)
+        {
+            return null;
+        }
+        Sprite[] frames = new Sprite[atlasIds.Length];
+        for (int i = 0; i < atlasIds.Length; i++)
+        {
+            frames[i] = atlasIds[i] >= 0 && atlasIds[i] < atlas.Length ? atlas[atlasIds[i]] : null;
+        }
+        return frames;
+    }
+    public float GetFps(int nFpsId)
+    {
+        return fps != null && nFpsId >= 0 && nFpsId < fps.Length ? fps[nFpsId] : 0f;
+    }
 }

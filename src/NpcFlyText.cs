@@ -5,8 +5,19 @@ using UnityEngine;
 using System.Text;
 
 
-public class NpcFlyText
+public class NpcFlyText : MonoBehaviour
 {
+    public float _BaseY;
+    public string m_szText;
+    public long m_nType;
+
+    // The number's float and fade come with the overhead UI's own issue.
+    public void DoFly(long nType, string szValue)
+    {
+        m_nType = nType;
+        m_szText = szValue;
+    }
+
     
     /// <summary>
     /// One builder shared by all instances; it is not thread-confined beyond the static field.

@@ -22,7 +22,8 @@ public enum NpcRepresentMask
 	Arrow = 512,
 	FightRange = 1024,
 	LockRange = 2048,
-	SkillCaster = 4096
+	SkillCaster = 4096,
+	All = 8191
 }
 public enum NpcRepresentState
 {

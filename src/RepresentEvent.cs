@@ -1,6 +1,6 @@
 using UnityEngine;
 using XLua;
-using CppApi;
+using static CppApi;
 
 [LuaCallCSharp(GenFlag.No)]
 public static class RepresentEvent
@@ -234,8 +234,7 @@ public static class RepresentEvent
 
 	private static int BubbleTalk(int nNpcID, string szContent, string szDuration)
 	{
-		// szDuration is not forwarded, so the handler receives only the content.
-		GRepresentHandler.BubbleTalk(nNpcID, szContent);
+		GRepresentHandler.BubbleTalk(nNpcID, szContent, szDuration);
 		return 0;
 	}
 
@@ -462,12 +461,12 @@ public static class RepresentEvent
 	}
 
 	/// <summary>
-	/// The NPC id is passed on as a long, but the remaining values are cast to int, which keeps
-	/// only their low 32 bits. For example, a value of 4294967301 (2^32 + 5) arrives as 5.
+	/// The NPC id and the value are passed on as longs (a value may pass 2^31); the other values
+	/// are cast to int.
 	/// </summary>
 	public static int OnFlyChar(long nNpcID, long nType, long nValue, long nParam4, long nParam5, long nParam6, long nParam7, long nParam8)
 	{
-		GRepresentHandler.OnFlyChar(nNpcID, (int)nType, (int)nValue, (int)nParam4, (int)nParam5, (int)nParam6, (int)nParam7, (int)nParam8);
+		GRepresentHandler.OnFlyChar(nNpcID, (int)nType, nValue, (int)nParam4, (int)nParam5, (int)nParam6, (int)nParam7, (int)nParam8);
 		return 0;
 	}
 

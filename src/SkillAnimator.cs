@@ -152,4 +152,24 @@ public class SkillAnimator : MonoBehaviour
     {
         
     }
+
+    // Members Npc calls; the strip's play comes with the skill animator's own issue.
+    public int nLayerIdx;
+    public GameObject _RelyObj;
+    public bool m_InitTransParent = true;
+    public bool m_InitLayer = true;
+    public Npc m_Npc;
+    public void Init(Npc npc)
+    {
+        m_Npc = npc;
+        Init();
+    }
+    public void GameObjectDestroy(GameObject owner)
+    {
+        UnityEngine.Object.Destroy(gameObject);
+    }
+    public void Destroy()
+    {
+        ClearAsset();
+    }
 }

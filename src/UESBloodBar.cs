@@ -58,4 +58,37 @@ public class UESBloodBar : MonoBehaviour
 	public Sprite[] _SeriesSprites;
 
 	private RectTransform rectTransform;
+
+	// Members Npc calls, over the bar's own setters.
+	public int m_nLevel;
+
+	public void SetLevel(int nLevel)
+	{
+		m_nLevel = nLevel;
+	}
+
+	public void SetHP(long nCurHP, long nMaxHP)
+	{
+		SetPercent(nMaxHP > 0 ? (float)nCurHP / nMaxHP : 0f);
+	}
+
+	public void SetMP(long nCurMP, long nMaxMP)
+	{
+		SetPercentMP(nMaxMP > 0 ? (float)nCurMP / nMaxMP : 0f);
+	}
+
+	public void SetSeriesIcon(int nSeries)
+	{
+		SetSeries(nSeries);
+	}
+
+	public void SetPos(Vector3 vPos)
+	{
+		UpdatePosition(vPos);
+	}
+
+	public void RemoveFromParent()
+	{
+		transform.SetParent(null);
+	}
 }

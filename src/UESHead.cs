@@ -86,4 +86,32 @@ public class UESHead : MonoBehaviour
     public void SetHonorTitle(string szHonorTitle, string szHonorColor)
     {
     }
+
+    // Members Npc calls; the head's visuals come with the overhead UI's own issue.
+    public string m_szBubbleText;
+    public float m_fBubbleHideTime;
+    public Transform TitleTransform
+    {
+        get { return _Title != null ? _Title.transform : transform; }
+    }
+    public void SetText(string szText)
+    {
+        SetName(szText);
+    }
+    public void SetNameColorDynamicId(int nColorID)
+    {
+        SetNameColor(nColorID);
+    }
+    public void UpdateTitle()
+    {
+    }
+    public void BubbleText(string szContent, int nDuration)
+    {
+        m_szBubbleText = szContent;
+        m_fBubbleHideTime = Time.time + nDuration;
+    }
+    public void SetPos(Vector3 vPos)
+    {
+        UpdatePosition(vPos);
+    }
 }

@@ -20,6 +20,21 @@ public class XPositionFrameBuffer
     private double m_lfTickCount;
     private int m_nMaxLen;
 
+    public XPositionFrameBuffer(Vector3 vPos)
+    {
+        m_fX = vPos.x;
+        m_fY = vPos.y;
+        m_fZ = vPos.z;
+    }
+
+    /// <summary>
+    /// The position reached at the latest frame.
+    /// </summary>
+    public Vector3 matrix_lastElement
+    {
+        get { return new Vector3(m_fX, m_fY, m_fZ); }
+    }
+
     public void Reset()
     {
     }

@@ -41,6 +41,11 @@ namespace UnityEngine
 			Write(LogType.Warning, message, null);
 		}
 
+		public static void LogWarningFormat(string format, params object[] args)
+		{
+			Write(LogType.Warning, string.Format(format, args), null);
+		}
+
 		public static void LogError(object message)
 		{
 			Write(LogType.Error, message, null);

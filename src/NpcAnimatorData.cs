@@ -1,0 +1,7 @@
+/// <summary>
+/// What an NPC part animator plays for: its part.
+/// </summary>
+public class NpcAnimatorData
+{
+	public GameDefine.PlayerPart Part;
+}

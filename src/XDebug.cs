@@ -1,0 +1,7 @@
+namespace CrossTown
+{
+	public class XDebug : XSingleton<XDebug>
+	{
+		public bool AllowLog;
+	}
+}

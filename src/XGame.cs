@@ -1,0 +1,7 @@
+namespace CrossTown
+{
+	public class XGame : XSingleton<XGame>
+	{
+		public LoadingView LoadingView = new LoadingView();
+	}
+}
