@@ -126,19 +126,20 @@ public enum NpcFlagType
 {
     Head = 0,
     Foot,
+    // Npc adds flags 5, 6, 19, 20 and 21 by number.
     NPC_FLAG_TEST,
     NPC_FLAG_BOSS,
     NPC_FLAG_WORLD_BOSS,
-    NPC_FLAG_FIELD_BOSS,
-    NPC_FLAG_PERSON_BOSS,
     NPC_FLAG_GIFT_BOX,
     NPC_FLAG_ELIET_BOX,
+    NPC_FLAG_FIELD_BOSS,
+    NPC_FLAG_PERSON_BOSS,
     NPC_FLAG_TITLE,
     NPC_FLAG_AI,
-    NPC_FLAG_TASK_TARGET,
     NPC_FLAG_TARO,
-    NPC_FLAG_CUPBID,
+    NPC_FLAG_CUPBID = 19,
     NPC_FLAG_CUPBE_BID,
+    NPC_FLAG_TASK_TARGET,
 };
 
 /// <summary>

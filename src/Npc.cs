@@ -629,10 +629,11 @@ public class Npc : MonoBehaviour
     public void ChangeLogicDir(int nDir)
     {
         _LogicDir = nDir;
-        _CurRepresentDir = (Direction)(1 + ((10 - nDir - 1) % 10));
+        _CurRepresentDir = (Direction)((8 - nDir) % 8);
         if (m_RepData.m_nDir != (int)_CurRepresentDir)
         {
-            m_RepData.m_nDir = (int)_CurRepresentDir;
+            // Written into the block itself, which CreatedRepDataPtr copies back.
+            unsafe { m_pointer->m_nDir = (int)_CurRepresentDir; }
             CreatedRepDataPtr();
         }
         foreach (NpcAnimator npcAnimator in _FeaturePartList)
@@ -2238,7 +2239,7 @@ public class Npc : MonoBehaviour
                 {
                     CreateArrow();
                 }
-                if (!HasRepresentMask(NpcRepresentMask.BloodBar))
+                if (HasRepresentMask(NpcRepresentMask.BloodBar))
                 {
                     CreateBloodBar();
                     if (m_nCurHP != m_nMaxHP)
@@ -2263,7 +2264,7 @@ public class Npc : MonoBehaviour
                     ClearBloodBar();
                     ShowFightRange(true, m_RepData.nSkillCastRange - 1 * 2 / 64f / 2f);
                 }
-                if (!HasRepresentMask(NpcRepresentMask.HeadText))
+                if (HasRepresentMask(NpcRepresentMask.HeadText))
                 {
                     CreateHeadText();
                     if (m_bIsMe || m_nBloodStyle != NpcBloodStyle.NPC_BLOODBAR_NOW_NOSERIES || _HeadTextSlotPosition != Vector3.zero)
@@ -2489,7 +2490,8 @@ public class Npc : MonoBehaviour
             return;
         }
         npc.ShadowAnimator = NpcAnimator.Use(gameObject, null);
-        npc.ShadowAnimator.transform.SetParent(npc.slot.m_FeatureRoot.transform);
+        // The shadow can load before any feature has made the slot.
+        npc.ShadowAnimator.transform.SetParent(npc.slot != null ? npc.slot.m_FeatureRoot.transform : npc.m_Transform);
         npc.ShadowAnimator.OnResLoaded(PlayerPart.shadow, default(PlayerFeatureData), npc, null);
         XSingleton<XGame>.singleton.LoadingView.PreloadTaskFinish();
     }
