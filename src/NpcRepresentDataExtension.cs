@@ -6,6 +6,12 @@ using UnityEngine;
 /// </summary>
 public static class NpcRepresentDataExtension
 {
+	private static readonly byte[] s_NoBytes = new byte[0];
+
+	private static readonly byte[] s_NoColorDesc = new byte[24];
+
+	private static readonly int[] s_NoFeature = new int[(int)FeatureType.FTCount];
+
 	extension(ref NpcRepresentData data)
 	{
 		public int nHitBackFlag { get { return 0; } set { } }
@@ -13,15 +19,15 @@ public static class NpcRepresentDataExtension
 
 	extension(NpcRepresentData data)
 	{
-		public byte[] nBytesFlag => new byte[13];
+		public byte[] nBytesFlag => s_NoBytes;
 		public long nRepresentFlag => 0L;
 		public long nBitFlags => 0L;
 		public long nNpcRepresentFlag => 0L;
-		public int[] nFeatureResID => new int[(int)FeatureType.FTCount];
+		public int[] nFeatureResID => s_NoFeature;
 		public int nSpecState => 0;
 		public int nActiveCast => 0;
 		public Vector3 nHNameBarSlotPos => Vector3.zero;
-		public byte[] nColorDesc => new byte[24];
+		public byte[] nColorDesc => s_NoColorDesc;
 		public long nOwnerRoleID => 0L;
 		public int nColorID => 0;
 		public int nPortraitFeatureRID => 0;
@@ -31,6 +37,6 @@ public static class NpcRepresentDataExtension
 		public int nTitleResID => 0;
 		public int nSkillRange => 0;
 		public int nSkillCastRange => 0;
-		public byte[] nShowName => new byte[0];
+		public byte[] nShowName => s_NoBytes;
 	}
 }

@@ -1,7 +1,6 @@
 // Stand-in for CppApi, the game's native core (not here): the represent part. It keeps the three represent callbacks the game sets, sends the core's events through them, owns the NpcRepresentData blocks it hands out (written by a try or a test as the core's frames) and keeps the positions the game reports back.
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using UnityEngine;
 
 public static partial class CppApi
 {
