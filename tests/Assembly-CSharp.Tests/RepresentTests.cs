@@ -79,6 +79,8 @@ public class RepresentTests
 		Assert.True(CppApi.GetNpcRepresentPos(201, out CppApi.NpcReportedPos pos));
 		Assert.Equal(192f, pos.fX);
 		Assert.Equal(320f, pos.fZ);
+		// Template 101 rides: the core gets the rider's height from the template table.
+		Assert.Equal(0.5f, pos.fY);
 
 		for (int frame = 1; frame <= 3; frame++)
 		{
