@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ZALRARIX;
 using XLua;
 using System.Collections;
+using GPMSDK;
 /// <summary>
 /// Exposes this class to Lua scripts through XLua.
 /// </summary>
@@ -15,13 +16,12 @@ public class ChannelModule : MonoBehaviour
     public static string _ChannelID;
 
     /// <summary>
-    /// Reset to false by Init and never read in the shown code.
+    /// Reset to false by Init; set by the SDK's init result. Login waits for it.
     /// </summary>
     private static bool _IsChannelInited;
 
     /// <summary>
-    /// Meant to hold the auth string from a login callback; nothing here assigns it, so it stays
-    /// null.
+    /// The auth string of the last login callback; null while logged out.
     /// </summary>
     public static string _AuthInfo;
 
@@ -38,6 +38,27 @@ public class ChannelModule : MonoBehaviour
     /// </summary>
     public static RoleInfo _RoleInfo;
 
+    /// <summary>
+    /// The adapter of the configured channel; null for a channel that has none.
+    /// </summary>
+    private static IChannelAdapter s_Adapter;
+
+    private static PayInfo s_PayInfo;
+
+    /// <summary>
+    /// Lua hears the channel's results through this global table's functions, named as the
+    /// callbacks here.
+    /// </summary>
+    public const string LuaCallbackTable = "ChannelCallback";
+
+    private static void __CallLua(string name, params object[] args)
+    {
+        if (LuaModule.luaEnv != null)
+        {
+            LuaModule.CallLuaFun(LuaModule.GetNS(LuaCallbackTable), name, args);
+        }
+    }
+
     // Use this for initialization
     public static IEnumerator Init()
     {
@@ -45,8 +66,36 @@ public class ChannelModule : MonoBehaviour
         _IsChannelLogin = false;
         /* 是否初始化 */
         _IsChannelInited = false;
-        // Returning null means a coroutine started from this has no steps, so the resets above run
-        // at once when Init is called.
+        ChannelConfigManager.Instance.Init();
+        _ChannelID = ChannelConfigManager.Instance.GetChannelId();
+        if (CallbackWrapper.Instance == null)
+        {
+            // The SDK's callbacks arrive on this object, and go on to Lua from the main thread.
+            GameObject go = new GameObject("XGSDKCallback");
+            DontDestroyOnLoad(go);
+            go.AddComponent<MainThread>();
+            go.AddComponent<CallbackWrapper>();
+        }
+        CallbackWrapper.SetCallback(new XGSDKCallbackImpl());
+        LanguageManager.Instance.Init();
+        DataReporter.Instance.ReportAppLaunch();
+        s_Adapter = ChannelAdapterManager.Instance.GetChannelAdapter(_ChannelID);
+        if (s_Adapter == null)
+        {
+            Debug.LogError("ChannelModule: no adapter for channel " + _ChannelID);
+        }
+        else
+        {
+            s_Adapter.Init();
+            // The sandbox channel has no SDK to init.
+            if (ChannelConfigManager.Instance.IsSanBoxChannel())
+            {
+                OnChannelInitResult(true);
+            }
+        }
+        Platform.Create();
+        GameConfigManager.Instance.Init();
+        // The SDK answers through its callbacks, so a coroutine started from this has no steps.
         return null;
     }
 
@@ -56,6 +105,20 @@ public class ChannelModule : MonoBehaviour
     /// <param name="result"></param>
     public static void OnChannelInitResult(bool result)
     {
+        _IsChannelInited = result;
+        if (s_Adapter != null)
+        {
+            s_Adapter.IsInitSuccess = result;
+        }
+        if (result)
+        {
+            DataReporter.Instance.ReportInitSuccess();
+        }
+        else
+        {
+            DataReporter.Instance.ReportInitFailed(ErrorCode.INIT_FAILED, ErrorCode.MSG_INIT_FAILED);
+        }
+        __CallLua("OnChannelInitResult", result);
     }
 
     /// <summary>
@@ -63,18 +126,22 @@ public class ChannelModule : MonoBehaviour
     /// </summary>
     public static void RecordStartCDN()
     {
+        DataReporter.Instance.XgTrace("xgStartCDN", null, "", "login", null);
     }
 
     public static void RecordCompleteCDN()
     {
+        DataReporter.Instance.XgTrace("xgCompleteCDN", null, "", "login", null);
     }
 
     public static void RecordStartDLC()
     {
+        DataReporter.Instance.XgTrace("xgStartDLC", null, "", "login", null);
     }
 
     public static void RecordCompleteDLC()
     {
+        DataReporter.Instance.XgTrace("xgCompleteDLC", null, "", "login", null);
     }
 
     /// <summary>
@@ -82,21 +149,43 @@ public class ChannelModule : MonoBehaviour
     /// </summary>
     public static void Login(string custom)
     {
+        DataReporter.Instance.ReportLoginBegin();
+        if (s_Adapter == null || !_IsChannelInited)
+        {
+            OnLoginFail(ErrorCode.LOGIN_FAILED_CHANNEL_INIT, ErrorCode.MSG_LOGIN_FAILED, _ChannelID);
+            return;
+        }
+        DataReporter.Instance.ReportChannelLoginBegin();
+        s_Adapter.Login(new Dictionary<string, object> { { "custom", custom } });
     }
 
     public static void Logout(string custom)
     {
+        _IsChannelLogin = false;
+        if (s_Adapter != null)
+        {
+            s_Adapter.Logout(false);
+        }
     }
 
     public static void OpenUserCenter(string customParams)
     {
+        if (s_Adapter != null)
+        {
+            s_Adapter.OpenUserCenter();
+        }
     }
 
     public static void SwitchAccount(string customParams)
     {
+        if (s_Adapter != null)
+        {
+            s_Adapter.SwitchAccount();
+        }
     }
     public static void ScanQRCode()
     {
+        KSCallbackImpl.Instance.ScanQrCodeLogin();
     }
     /// <summary>
     /// SDK相关
@@ -119,23 +208,58 @@ public class ChannelModule : MonoBehaviour
 
     public static void refreshQuestionnaireByQuestInfo()
     {
+        QuestionnaireManager.Instance.RefreshQuestionnaire(_RoleInfo, new QuestInfo());
     }
     public static void openXgQuestionnaire()
     {
+        QuestionnaireManager.Instance.OpenQuestionnaire();
     }
     /// <summary>
     /// 进入游戏
     /// </summary>
     public static void onEnterGame()
     {
+        if (s_Adapter != null && _RoleInfo != null)
+        {
+            s_Adapter.EnterGame(_RoleInfo);
+        }
     }
 
     public static void onRoleLevelup()
     {
+        if (s_Adapter != null && _RoleInfo != null)
+        {
+            s_Adapter.RoleLevelUp(_RoleInfo);
+        }
     }
 
     public static void exchangeGiftCode(string cdkey)
     {
+        GiftCodeInfo giftCodeInfo = new GiftCodeInfo();
+        giftCodeInfo.Uid = _UID;
+        giftCodeInfo.Cdkey = cdkey;
+        if (_RoleInfo != null)
+        {
+            giftCodeInfo.RoleId = _RoleInfo.roleId.ToString();
+            giftCodeInfo.ServerId = _RoleInfo.serverId.ToString();
+            giftCodeInfo.ZoneId = _RoleInfo.zoneId.ToString();
+        }
+        // The server's answer goes the SDK's way: through CallbackWrapper to the callbacks.
+        ExchangeGiftModel.Instance.ExchangeGift(giftCodeInfo, delegate (object reply)
+        {
+            Dictionary<string, object> answer = JsonParser.DecodeJsonString1(reply as string);
+            if (answer != null && answer.ContainsKey("code") && answer["code"].ToString() == "0")
+            {
+                CallbackWrapper.Instance.OnExchangeGiftCodeSuccess(null);
+            }
+            else
+            {
+                CallbackWrapper.Instance.OnExchangeGiftCodeFail(reply as string);
+            }
+        }, delegate (object error)
+        {
+            onExchangeGiftCodeFinish(ErrorCode.NET_ERROR, ErrorCode.MSG_NET_ERROR);
+        });
     }
 
     /// <summary>
@@ -188,6 +312,7 @@ public class ChannelModule : MonoBehaviour
 
     public static void onExchangeGiftCodeFinish(int code, string msg)
     {
+        __CallLua("onExchangeGiftCodeFinish", code, msg);
     }
 
     /// <summary>
@@ -197,6 +322,17 @@ public class ChannelModule : MonoBehaviour
     public static void SetRoleInfo(string uid, int roleID, int nLevel, int nServerID, int nZoneID, string szRoleName, string szServerName,
         int nSex, int nVipLevel, string szTongName)
     {
+        _UID = uid;
+        _RoleInfo = new RoleInfo();
+        _RoleInfo.roleId = roleID;
+        _RoleInfo.roleLevel = nLevel;
+        _RoleInfo.serverId = nServerID;
+        _RoleInfo.zoneId = nZoneID;
+        _RoleInfo.roleName = szRoleName;
+        _RoleInfo.serverName = szServerName;
+        _RoleInfo.roleSex = nSex;
+        _RoleInfo.roleVipLevel = nVipLevel;
+        _RoleInfo.guildName = szTongName;
     }
 
     /// <summary>
@@ -229,6 +365,39 @@ public class ChannelModule : MonoBehaviour
         int RoleVipLevel, string ServerId, string ZoneId, string PartyName, string VirtualCurrencyBalance,
         string CustomInfo, string GameTradeNo, string GameCallBackURL, string AdditionalParams)
     {
+        PayInfo payInfo = new PayInfo();
+        payInfo.uid = Uid;
+        payInfo.orderNo = GameTradeNo;
+        payInfo.amount = PayAmount;
+        payInfo.rmbRatio = ProductUnitPrice;
+        payInfo.currencyName = CurrencyName;
+        payInfo.customInfo = CustomInfo;
+        payInfo.notifyUrl = GameCallBackURL;
+        payInfo.productInfo.productId = ProductId;
+        payInfo.productInfo.productName = ProductName;
+        payInfo.productInfo.productDesc = ProductDesc;
+        payInfo.productInfo.productCount = ProductQuantity;
+        payInfo.productInfo.productPrice = TotalAmount;
+        int roleId, serverId, zoneId;
+        int.TryParse(RoleId, out roleId);
+        int.TryParse(ServerId, out serverId);
+        int.TryParse(ZoneId, out zoneId);
+        payInfo.roleInfo.roleId = roleId;
+        payInfo.roleInfo.roleName = RoleName;
+        payInfo.roleInfo.roleLevel = RoleLevel;
+        payInfo.roleInfo.roleVipLevel = RoleVipLevel;
+        payInfo.roleInfo.serverId = serverId;
+        payInfo.roleInfo.zoneId = zoneId;
+        payInfo.roleInfo.guildName = PartyName;
+        s_PayInfo = payInfo;
+        DataReporter.Instance.ReportPayBegin();
+        if (s_Adapter == null || !_IsChannelLogin)
+        {
+            OnPayFail(ErrorCode.PAY_FAILED_UID_INVALID, ErrorCode.MSG_PAY_FAILED_UID_INVALID);
+            return;
+        }
+        DataReporter.Instance.ReportChannelPayBegin();
+        s_Adapter.Pay(payInfo);
     }
 
     /// <summary> 
@@ -236,38 +405,84 @@ public class ChannelModule : MonoBehaviour
     /// </summary>
     public static void OnLoginSuccess(int code, string authInfo)
     {
+        _AuthInfo = authInfo;
+        _IsChannelLogin = true;
+        _UID = ChannelUtils.Instance.GetUidByAuthInfo(authInfo);
+        if (s_Adapter != null)
+        {
+            s_Adapter.SetLoginStatus(false);
+            s_Adapter.AuthInfo = authInfo;
+        }
+        DataReporter.Instance.ReportLoginSuccess(authInfo);
+        __CallLua("OnLoginSuccess", code, authInfo, _UID);
     }
 
     public static void OnLoginFail(int code, string msg, string channelCode)
     {
+        if (s_Adapter != null)
+        {
+            s_Adapter.SetLoginStatus(false);
+        }
+        DataReporter.Instance.ReportLoginFailed(code, msg);
+        __CallLua("OnLoginFail", code, msg, channelCode);
     }
 
     public static void OnLoginCancel(int code, string msg)
     {
+        if (s_Adapter != null)
+        {
+            s_Adapter.SetLoginStatus(false);
+        }
+        DataReporter.Instance.ReportLoginCanceled(msg);
+        __CallLua("OnLoginCancel", code, msg);
     }
 
     public static void OnLogoutFinish(int code, string msg)
     {
+        if (code == ErrorCode.SUCCESS)
+        {
+            _IsChannelLogin = false;
+            _AuthInfo = null;
+        }
+        DataReporter.Instance.ReportLogoutFinish();
+        __CallLua("OnLogoutFinish", code, msg);
     }
 
     public static void OnPaySuccess(int code, string msg)
     {
+        PayResult payResult = new PayResult();
+        payResult.Code = code;
+        payResult.Msg = msg;
+        DataReporter.Instance.ReportPaySuccess(s_PayInfo, payResult);
+        __CallLua("OnPaySuccess", code, msg);
     }
 
     public static void OnPayFail(int code, string msg)
     {
+        PayResult payResult = new PayResult();
+        payResult.Code = code;
+        payResult.Msg = msg;
+        DataReporter.Instance.ReportPayFailed(s_PayInfo, payResult);
+        __CallLua("OnPayFail", code, msg);
     }
 
     public static void OnPayCancel(int code, string msg)
     {
+        PayResult payResult = new PayResult();
+        payResult.Code = code;
+        payResult.Msg = msg;
+        DataReporter.Instance.ReportPayCancelled(s_PayInfo, payResult);
+        __CallLua("OnPayCancel", code, msg);
     }
 
     public static void OnPayOthers(int code, string msg)
     {
+        __CallLua("OnPayOthers", code, msg);
     }
 
     public static void OnPayProgress(int code, string msg)
     {
+        __CallLua("OnPayProgress", code, msg);
     }
 
     public static void DoFreshQuestionnaire(string questionnaireName)

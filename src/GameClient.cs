@@ -75,6 +75,7 @@ public class GameClient : MonoBehaviour
         {
             TimerModule.Init(),
             LuaModule.Init(),
+            ChannelModule.Init(),
         };
         for (int i = 0; i < modules.Length; i++)
         {

@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using GPMSDK;
+using Google.MiniJSON;
 using UnityEngine;
+using ZALRARIX;
 
 /// <summary>
 /// Forwards publishing SDK callbacks to Platform.Instance on the main thread; if Platform.Instance
@@ -22,10 +24,9 @@ public class XGSDKCallbackImpl : ZALRARIX.ICallback
 			}
 			else
 			{
-				// Unlike the direct path, the replayed delegate does not set XGInitialized, so
-				// that flag stays unset when init succeeds before the platform exists.
 				PersistentObjects.OnXGInitSuccess = delegate()
 				{
+					Platform.Instance.XGInitialized = true;
 					Platform.Instance.OnInitSuccess();
 				};
 			}
@@ -608,9 +609,8 @@ public class XGSDKCallbackImpl : ZALRARIX.ICallback
 		if (dictionary != null)
 		{
 			int num = 0;
-			// Indexing throws if the payload lacks "isBinded"; a value that does not parse as an
-			// int is ignored silently.
-			if (int.TryParse(dictionary["isBinded"].ToString(), out num))
+			// A payload without "isBinded", or one that does not parse as an int, is ignored.
+			if (dictionary.ContainsKey("isBinded") && dictionary["isBinded"] != null && int.TryParse(dictionary["isBinded"].ToString(), out num))
 			{
 				string channelCode = XGVSDK.GetChannelCode();
 				// Other channel codes ignore the bind state. Any value other than 1 counts as not

@@ -268,6 +268,14 @@ namespace RalmeRel
         public BrariRixAccountData()
         {
         }
+
+        /// <summary>
+        /// The account from its saved JSON; an empty account when there is none.
+        /// </summary>
+        public static BrariRixAccountData Deserialize(string json)
+        {
+            return string.IsNullOrEmpty(json) ? new BrariRixAccountData() : UnityEngine.JsonUtility.FromJson<BrariRixAccountData>(json);
+        }
     }
 
     /// <summary>

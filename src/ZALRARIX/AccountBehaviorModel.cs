@@ -12,6 +12,12 @@ namespace ZALRARIX
         public void GetAccountBehavior(string uid, MsgProcess.MsgCallBack getAccountBehaviorbackProcess,
             MsgProcess.MsgCallBack netWorkErrorProcess)
         {
+            HttpRequestParams requestParams = new HttpRequestParams();
+            requestParams.AddParam("xgAppId", ChannelConfigManager.Instance.GetXgAppId());
+            requestParams.AddParam("channelId", ChannelConfigManager.Instance.GetChannelId());
+            requestParams.AddParam("uid", uid);
+            requestParams.Sign(ChannelConfigManager.Instance.GetXgAppKey());
+            CallbackWrapper.Instance.StartCoroutine(HttpClient.Post(ServiceApi.Instance.GetAccountBehaviorUrl(), requestParams.GetRequestBody(), getAccountBehaviorbackProcess, netWorkErrorProcess));
         }
     }
 }

@@ -3,17 +3,28 @@ using System.Collections.Generic;
 namespace ZALRARIX
 {
     /// <summary>
-    /// AddCallbackParameter and AddPartnerParameter here have empty bodies, so calls store nothing
-    /// and the private dictionaries stay null; only the public string fields carry data.
+    /// The parameters are kept in the dictionaries and carried as JSON in the public string fields.
     /// </summary>
     public class AdjustAdRevenue
     {
 		public void AddCallbackParameter(string key, string value)
         {
+            if (_callbackParametersDict == null)
+            {
+                _callbackParametersDict = new Dictionary<string, string>();
+            }
+            _callbackParametersDict[key] = value;
+            CallbackParameters = LitJson.JsonMapper.ToJson(_callbackParametersDict);
         }
 
 		public void AddPartnerParameter(string key, string value)
         {
+            if (_partnerParametersDict == null)
+            {
+                _partnerParametersDict = new Dictionary<string, string>();
+            }
+            _partnerParametersDict[key] = value;
+            PartnerParameters = LitJson.JsonMapper.ToJson(_partnerParametersDict);
         }
 
         public string Source;

@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 using SYVORO;
+using Google.MiniJSON;
 
 namespace ZALRARIX
 {
@@ -30,7 +32,49 @@ namespace ZALRARIX
         /// </summary>
         public void AddXGMethodCallback(string methodName, CallXGMethodCallback callback)
         {
+            if (m_XGMethodCallbackDict == null)
+            {
+                m_XGMethodCallbackDict = new Dictionary<string, CallXGMethodCallback>();
+            }
+            m_XGMethodCallbackDict[methodName] = callback;
+        }
 
+        /// <summary>
+        /// The SDK's JSON object; null when the text is none.
+        /// </summary>
+        private static Dictionary<string, object> __Parse(string json)
+        {
+            return Json.Deserialize(json) as Dictionary<string, object>;
+        }
+
+        private static int __Int(Dictionary<string, object> dict, string key, int otherwise)
+        {
+            object value;
+            int result;
+            if (dict != null && dict.TryGetValue(key, out value) && value != null && int.TryParse(value.ToString(), out result))
+            {
+                return result;
+            }
+            return otherwise;
+        }
+
+        private static string __Str(Dictionary<string, object> dict, string key)
+        {
+            object value;
+            return dict != null && dict.TryGetValue(key, out value) && value != null ? value.ToString() : "";
+        }
+
+        private static PayResult __PayResult(string payResultJson)
+        {
+            Dictionary<string, object> dict = __Parse(payResultJson);
+            PayResult payResult = new PayResult();
+            payResult.Code = __Int(dict, "code", ErrorCode.PAY_RESULT_UNKOWN);
+            payResult.Msg = __Str(dict, "msg");
+            payResult.GameTradeNo = __Str(dict, "gameTradeNo");
+            payResult.XgTradeNo = __Str(dict, "xgTradeNo");
+            payResult.ChannelCode = __Str(dict, "channelCode");
+            payResult.ChannelMsg = __Str(dict, "channelMsg");
+            return payResult;
         }
 
         /// <summary>
@@ -46,7 +90,8 @@ namespace ZALRARIX
 
         public void OnInitFail(string initResult)
         {
-            s_callback.OnInitFail(initResult);
+            Dictionary<string, object> result = __Parse(initResult);
+            s_callback.OnInitFail(__Int(result, "code", ErrorCode.INIT_FAILED), __Str(result, "msg"), __Str(result, "channelCode"));
         }
 
         public void OnLoginSuccess(string authInfo)
@@ -56,7 +101,8 @@ namespace ZALRARIX
 
         public void OnLoginFail(string loginResult)
         {
-            s_callback.OnLoginFail(loginResult);
+            Dictionary<string, object> result = __Parse(loginResult);
+            s_callback.OnLoginFail(__Int(result, "code", ErrorCode.LOGIN_FAILED), __Str(result, "msg"), __Str(result, "channelCode"));
         }
 
         public void OnLoginCancel()
@@ -71,35 +117,33 @@ namespace ZALRARIX
 
         public void OnLogoutFail(string logoutResult)
         {
-            s_callback.OnLogoutFail(logoutResult);
+            Dictionary<string, object> result = __Parse(logoutResult);
+            s_callback.OnLogoutFail(__Int(result, "code", ErrorCode.LOGOUT_FAILED), __Str(result, "msg"));
         }
 
         public void OnPaySuccess(string payResultJson)
         {
-            s_callback.OnPaySuccess(payResultJson);
+            s_callback.OnPaySuccess(__PayResult(payResultJson));
         }
 
         public void OnPayFail(string payResultJson)
         {
-            s_callback.OnPayFail(payResultJson);
+            s_callback.OnPayFail(__PayResult(payResultJson));
         }
 
-        /// <summary>
-        /// The name differs from the handler's: this goes to OnPayCancelled.
-        /// </summary>
         public void OnPayCancel(string payResultJson)
         {
-            s_callback.OnPayCancelled(payResultJson);
+            s_callback.OnPayCancel(__PayResult(payResultJson));
         }
 
         public void OnPayOthers(string payResultJson)
         {
-            s_callback.OnPayOthers(payResultJson);
+            s_callback.OnPayOthers(__PayResult(payResultJson));
         }
 
         public void OnPayProgress(string payResultJson)
         {
-            s_callback.OnPayProgress(payResultJson);
+            s_callback.OnPayProgress(__PayResult(payResultJson));
         }
 
         public void OnExit([System.Runtime.InteropServices.OptionalAttribute()] string nullStr)
@@ -121,7 +165,8 @@ namespace ZALRARIX
 
         public void OnExchangeGiftCodeFail(string responseInfoStr)
         {
-            s_callback?.OnExchangeGiftCodeFail(responseInfoStr);
+            Dictionary<string, object> result = __Parse(responseInfoStr);
+            s_callback?.OnExchangeGiftCodeFail(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
 
         public void OnSendBindCaptchaSuccess([System.Runtime.InteropServices.OptionalAttribute()] string nullStr)
@@ -131,7 +176,8 @@ namespace ZALRARIX
 
         public void OnSendBindCaptchaFail(string responseInfoStr)
         {
-            s_callback?.OnSendBindCaptchaFail(responseInfoStr);
+            Dictionary<string, object> result = __Parse(responseInfoStr);
+            s_callback?.OnSendBindCaptchaFail(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
 
         public void OnBindMobileSuccess([System.Runtime.InteropServices.OptionalAttribute()] string nullStr)
@@ -141,7 +187,8 @@ namespace ZALRARIX
 
         public void OnBindMobileFail(string responseInfoStr)
         {
-            s_callback?.OnBindMobileFail(responseInfoStr);
+            Dictionary<string, object> result = __Parse(responseInfoStr);
+            s_callback?.OnBindMobileFail(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
 
         public void OnShareSuccess([System.Runtime.InteropServices.OptionalAttribute()] string nullStr)
@@ -157,6 +204,14 @@ namespace ZALRARIX
         //友盟统计的成功和失败的回调，无用，所以不作处理
         public void OnXGGenericCallBack(string responseInfoStr)
         {
+            Dictionary<string, object> result = __Parse(responseInfoStr);
+            string methodName = __Str(result, "methodName");
+            CallXGMethodCallback callback;
+            if (m_XGMethodCallbackDict != null && m_XGMethodCallbackDict.TryGetValue(methodName, out callback))
+            {
+                callback(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "result"), null);
+            }
+            s_callback?.OnXGGenericCallBack(__Int(result, "code", ErrorCode.OTHER_ERROR), methodName, __Str(result, "result"));
         }
 
 
@@ -172,11 +227,13 @@ namespace ZALRARIX
 
         public void OnGetBindInfoByUid(string responseInfoStr)
         {
-            s_callback?.OnGetBindInfoByUid(responseInfoStr);
+            Dictionary<string, object> result = __Parse(responseInfoStr);
+            s_callback?.OnGetBindInfoByUid(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
         public void OnGetBindInfoByMobile(string responseInfoStr)
         {
-            s_callback?.OnGetBindInfoByMobile(responseInfoStr);
+            Dictionary<string, object> result = __Parse(responseInfoStr);
+            s_callback?.OnGetBindInfoByMobile(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
 
         public void OnRequestPermissionSuccess(string permissionName)
@@ -186,16 +243,19 @@ namespace ZALRARIX
 
         public void OnRequestPermissionFail(string permissionResultJson)
         {
-            s_callback?.OnRequestPermissionFail(permissionResultJson);
+            Dictionary<string, object> result = __Parse(permissionResultJson);
+            s_callback?.OnRequestPermissionFail(__Int(result, "code", ErrorCode.REQUEST_PERMISSION_FAIL), __Str(result, "permissionName"));
         }
 
         public void OnAnnounceResult(string announceResult)
         {
-            s_callback?.OnAnnounceResult(announceResult);
+            Dictionary<string, object> result = __Parse(announceResult);
+            s_callback?.OnAnnounceResult(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"), result != null && result.ContainsKey("result") ? result["result"] as Dictionary<string, object> : null);
         }
         public void OnProductsInfo(string productsInfo)
         {
-            s_callback?.OnProductsInfo(productsInfo);
+            ProductInfosData data = JsonUtility.FromJson<ProductInfosData>(productsInfo);
+            s_callback?.OnProductsInfo(data.code, data.msg, data.jsonParams == null ? new List<ProductInfo>() : new List<ProductInfo>(data.jsonParams));
         }
         /// <summary>
         /// Takes no parameter, unlike most callbacks here, so the native side must call it with no
@@ -213,7 +273,7 @@ namespace ZALRARIX
 
         public void OnHeadsetAvailable(string result)
         {
-            s_callback?.OnHeadsetAvailable(result);
+            s_callback?.OnHeadsetAvailable(result == "true" || result == "1");
         }
         /// <summary>
         /// 登录奖励检测失败回调
@@ -221,7 +281,8 @@ namespace ZALRARIX
         /// <param name="resultJson">{"action":整型,"msg":"字符串","code":整型}</param>
         public void OnGetAccountBehaviorFail(string resultJson)
         {
-            s_callback?.OnGetAccountBehaviorFail(resultJson);
+            Dictionary<string, object> result = __Parse(resultJson);
+            s_callback?.OnGetAccountBehaviorFail(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }          
         /// <summary>
         /// 登录奖励检测成功回调
@@ -238,39 +299,52 @@ namespace ZALRARIX
         }
         public void OnGetAccountInfoFail(string jsonStr)
         {
-            s_callback?.OnGetAccountInfoFail(jsonStr);
+            Dictionary<string, object> result = __Parse(jsonStr);
+            s_callback?.OnGetAccountInfoFail(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
 
 
         public void OnBindAccountSuccess(string jsonStr)
         {
-            s_callback?.OnBindAccountSuccess(jsonStr);
+            s_callback?.OnBindAccountSuccess();
         }
 
         public void OnBindAccountFail(string jsonStr)
         {
-            s_callback?.OnBindAccountFail(jsonStr);
+            Dictionary<string, object> result = __Parse(jsonStr);
+            s_callback?.OnBindAccountFail(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
 
         public void OnUnbindAccountSuccess(string jsonStr)
         {
-            s_callback?.OnUnbindAccountSuccess(jsonStr);
+            s_callback?.OnUnbindAccountSuccess();
         }
 
         public void OnUnbindAccountFail(string jsonStr)
         {
-            s_callback?.OnUnbindAccountFail(jsonStr);
+            Dictionary<string, object> result = __Parse(jsonStr);
+            s_callback?.OnUnbindAccountFail(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
 
 
         public void OnGetIPRegionSuccess(string jsonStr)
         {
-            s_callback?.OnGetIPRegionSuccess(jsonStr);
+            Dictionary<string, string> region = new Dictionary<string, string>();
+            Dictionary<string, object> result = __Parse(jsonStr);
+            if (result != null)
+            {
+                foreach (KeyValuePair<string, object> kv in result)
+                {
+                    region[kv.Key] = kv.Value == null ? "" : kv.Value.ToString();
+                }
+            }
+            s_callback?.OnGetIPRegionSuccess(region);
         }
 
         public void OnGetIPRegionFail(string jsonStr)
         {
-            s_callback?.OnGetIPRegionFail(jsonStr);
+            Dictionary<string, object> result = __Parse(jsonStr);
+            s_callback?.OnGetIPRegionFail(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
 
 

@@ -28,6 +28,13 @@ namespace ZALRARIX
 
         internal void Init()
         {
+            // The config resource: the setting XG_CHANNEL_CONFIG, else the one that ships.
+            m_sdkConfigProperties = System.Environment.GetEnvironmentVariable("XG_CHANNEL_CONFIG");
+            if (string.IsNullOrEmpty(m_sdkConfigProperties))
+            {
+                m_sdkConfigProperties = "XGSDK/ChannelConfig";
+            }
+            __Load(m_sdkConfigProperties);
         }
 
         /// <summary>
@@ -35,51 +42,60 @@ namespace ZALRARIX
         /// </summary>
         internal void SetConfigProperties(Dictionary<string, object> properties)
         {
+            Dictionary<string, string> config = new Dictionary<string, string>();
+            if (properties != null)
+            {
+                foreach (KeyValuePair<string, object> kv in properties)
+                {
+                    config[kv.Key] = kv.Value == null ? null : kv.Value.ToString();
+                }
+            }
+            ChannelConfigDictionary = config;
         }
 
         internal string GetChannelId()
         {
-            return null;
+            return Get("channelId");
         }
 
         internal string GetPayChannelId()
         {
-            return null;
+            return Get("payChannelId");
         }
 
         internal string GetCpsChannelId()
         {
-            return null;
+            return Get("cpsChannelId");
         }
 
         internal string GetXgAppId()
         {
-            return null;
+            return Get("XgAppId");
         }
 
         internal string GetXgAppKey()
         {
-            return null;
+            return Get("XgAppKey");
         }
 
         internal string GetXgPlanId()
         {
-            return null;
+            return Get("XgPlanId");
         }
 
         internal string GetProductId()
         {
-            return null;
+            return Get("productId");
         }
 
         internal string GetXgAuthUrl()
         {
-            return null;
+            return ServiceSettings.BaseUrl + "auth";
         }
 
         internal string GetXgActivityUrl()
         {
-            return null;
+            return ServiceSettings.BaseUrl + "activity";
         }
 
         /// <summary>
@@ -87,39 +103,36 @@ namespace ZALRARIX
         /// </summary>
         public object GetXgRechargeUrl()
         {
-            return null;
+            return ServiceSettings.BaseUrl + "recharge";
         }
         
-        /// <summary>
-        /// As shown, this always returns false.
-        /// </summary>
         internal bool IsSanBoxChannel()
         {
-            return false;
+            return GetChannelId() == SandBoxParamsData.XGTestChannelId;
         }
 
         internal void Set(string key, string value)
         {
+            m_ChannelConfigDictionary[key] = value;
         }
 
         /// <summary>
-        /// As shown, this returns null for any key, including keys that were passed to Set.
+        /// Null for a key the config lacks.
         /// </summary>
         internal string Get(string key)
         {
-            return null;
+            string value;
+            return m_ChannelConfigDictionary != null && m_ChannelConfigDictionary.TryGetValue(key, out value) ? value : null;
         }
 
-        /// <summary>
-        /// As shown, this always returns false, so a ContainsKey check before Get never passes.
-        /// </summary>
         internal bool ContainsKey(string key)
         {
-            return false;
+            return m_ChannelConfigDictionary != null && m_ChannelConfigDictionary.ContainsKey(key);
         }
 
         internal void Remove(string key)
         {
+            m_ChannelConfigDictionary?.Remove(key);
         }
 
         /// <summary>
@@ -127,10 +140,19 @@ namespace ZALRARIX
         /// </summary>
         private void __FindSdkConfigPropertiess<T>(T model)
         {
+            SetConfigProperties(model as Dictionary<string, object>);
         }
 
         private void __Load(string filePath)
         {
+            TextAsset config = Resources.Load<TextAsset>(filePath);
+            if (config == null)
+            {
+                XGLog.Error("channel config not found: " + filePath);
+                __FindSdkConfigPropertiess(new Dictionary<string, object>());
+                return;
+            }
+            __FindSdkConfigPropertiess(Google.MiniJSON.Json.Deserialize(config.text));
         }
     }
 }

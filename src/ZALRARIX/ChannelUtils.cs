@@ -29,7 +29,9 @@ namespace ZALRARIX
 
             // The result is the mapped channel name and user id joined by '|'. A missing key
             // leaves its part empty.
-            return XGConfig.CHANNEL_NAMES[channelCode] + "|" + user_bind_uid;
+            string channelName;
+            XGConfig.CHANNEL_NAMES.TryGetValue(channelCode, out channelName);
+            return channelName + "|" + user_bind_uid;
         }
     }
 }

@@ -1,11 +1,44 @@
 namespace ZALRARIX
 {
     /// <summary>
-    /// Compare GetCode with CODE_SUCCESS to decide success; CODE_SUCCESS has no initializer here,
-    /// so it stays null until assigned.
+    /// Compare GetCode with CODE_SUCCESS to decide success; state says the same for the adapters.
     /// </summary>
     public class CreateOrderResponse
     {
+        public enum CreateOrderState
+        {
+            SUCCEED,
+            ORDER_REPEATED,
+            FAILED,
+        }
+
+        public CreateOrderState state
+        {
+            get
+            {
+                if (m_Code == CODE_SUCCESS)
+                {
+                    return CreateOrderState.SUCCEED;
+                }
+                return m_Code == CODE_ORDER_REPEATED ? CreateOrderState.ORDER_REPEATED : CreateOrderState.FAILED;
+            }
+        }
+
+        public string tradeNo
+        {
+            get { return m_Data == null ? null : m_Data.GetTradeNo(); }
+        }
+
+        /// <summary>
+        /// The cashier page of the order: the token URL the server gave.
+        /// </summary>
+        public string cashierUrl
+        {
+            get { return m_Data == null ? null : m_Data.GetTokenUrl(); }
+        }
+
+        public static string CODE_ORDER_REPEATED = "40005";
+
 		public string GetCode()
         {
             return this.m_Code;
@@ -39,7 +72,7 @@ namespace ZALRARIX
             this.m_Data = data;
         }
 
-		public static string CODE_SUCCESS;
+		public static string CODE_SUCCESS = "0";
 
         private string m_Code;
 

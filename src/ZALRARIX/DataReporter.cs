@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using LitJson;
 using SYVORO;
 using UnityEngine;
 using ZALRARIX;
@@ -24,7 +25,7 @@ namespace ZALRARIX
 
         private const String ENCRYPT_KEY = "YOUR_ENCRYPT_KEY";
 
-        private const String XG_TEST_TRACE_URL = "http://203.0.113.35:18099/data/report";
+        private static String XG_TEST_TRACE_URL { get { return ServiceSettings.BaseUrl + "data/report"; } }
         /// <summary>
         /// 失败
         /// </summary>
@@ -102,24 +103,49 @@ namespace ZALRARIX
 
         private void __PutCommonAttributes(Dictionary<string, object> msg)
         {
-            return;
+            // What the event itself carries (a failure's channel code) is kept.
+            Dictionary<string, object> common = new Dictionary<string, object>
+            {
+                { USER_ID, uid },
+                { CHANNELS_ID, ChannelConfigManager.Instance.GetChannelId() },
+                { XG_APPID, ChannelConfigManager.Instance.GetXgAppId() },
+                { DEVICE_ID, ChannelModule.GetDeviceId() },
+                { SDK_VERSION, ChannelConfigManager.Instance.Get(CONFIG_SDK_VERSION) },
+            };
+            foreach (KeyValuePair<string, object> kv in common)
+            {
+                if (!msg.ContainsKey(kv.Key))
+                {
+                    __AddAttributes(msg, kv.Key, kv.Value);
+                }
+            }
         }
 
         private void __PostXGTrace(Dictionary<string, object> msg)
         {
+            // The monitor path of the channel config, under the services' base URL.
+            string monitorPath = ChannelConfigManager.Instance.Get(CONFIG_XG_MONITOR_URL);
+            reportUrl = string.IsNullOrEmpty(monitorPath) ? XG_TEST_TRACE_URL : ServiceSettings.BaseUrl + monitorPath;
 #if SYVORO_TEST_TRACE
 
             reportUrl = XG_TEST_TRACE_URL;
 
 #endif
+            if (CallbackWrapper.Instance == null)
+            {
+                return;
+            }
+            CallbackWrapper.Instance.StartCoroutine(HttpClient.ReportPost(reportUrl, JsonMapper.ToJson(msg), __PostXgTraceSuccess, __PostXgTraceFail));
         }
 
         private void __PostXgTraceFail(object result)
         {
+            XGLog.Warning("trace report failed: " + result);
         }
 
         private void __PostXgTraceSuccess(object result)
         {
+            XGLog.Info("trace reported: " + result);
         }
 
 
@@ -200,7 +226,9 @@ namespace ZALRARIX
             String action = ACTION_CHANNEL_LOGIN_RESULT;
             String result = RESULT_SUCCESS;
 
-            InitChannelResult channelAuthInfoObj = JsonMapper.ToObject<InitChannelResult>(authInfo);
+            // The auth info is Base64 of its JSON, as ChannelUtils reads it.
+            InitChannelResult channelAuthInfoObj = JsonMapper.ToObject<InitChannelResult>(Base64Utils.Instance.Decode(authInfo));
+            uid = channelAuthInfoObj.user_id;
             String remark = "" + channelAuthInfoObj.expire_time;
 
             String data_type = DATA_TYPE_LOGIN;
@@ -289,6 +317,7 @@ namespace ZALRARIX
         /// <param name="payResult"></param>
         public void ReportPaySuccess(PayInfo payInfo, PayResult payResult)
         {
+            __ReportPayResult(RESULT_SUCCESS, payInfo, payResult);
         }
 
         /// <summary>
@@ -298,6 +327,7 @@ namespace ZALRARIX
         /// <param name="payResult"></param>
         public void ReportPayFailed(PayInfo payInfo, PayResult payResult)
         {
+            __ReportPayResult(RESULT_FAILURE, payInfo, payResult);
         }
 
         /// <summary>
@@ -307,6 +337,16 @@ namespace ZALRARIX
         /// <param name="payResult"></param>
         public void ReportPayCancelled(PayInfo payInfo, PayResult payResult)
         {
+            __ReportPayResult(RESULT_CANCELLED, payInfo, payResult);
+        }
+
+        private void __ReportPayResult(String result, PayInfo payInfo, PayResult payResult)
+        {
+            Dictionary<string, object> kv = new Dictionary<string, object>();
+            kv.Add("game_trade_no", payInfo == null ? "" : payInfo.orderNo);
+            kv.Add("amount", payInfo == null ? 0 : payInfo.amount);
+            kv.Add("code", payResult == null ? 0 : payResult.Code);
+            XgTrace(ACTION_CHANNEL_PAY_RESULT, result, payResult == null ? "" : payResult.Msg, DATA_TYPE_RECHARGE, kv);
         }
 
         private void __AddAttributes(Dictionary<string, object> msg, String key, object value)

@@ -24,29 +24,30 @@ namespace ZALRARIX
 
         public void Init()
         {
+            gameConfig = new GameConfig();
+            presenter = new GmaeConfigPresenter();
+            presenter.GetGameConfig();
         }
 
         public string GetAppName()
         {
-            return null;
+            return gameConfig == null ? null : gameConfig.appName;
         }
 
         public string GetAppDownloadUrl()
         {
-            return null;
+            return gameConfig == null ? null : gameConfig.appDownLoadUrl;
         }
 
         public List<string> GetLoginType()
         {
-            return null;
+            return gameConfig == null ? null : gameConfig.loginType;
         }
 
-        /// <summary>
-        /// As shown, QR login is always reported off, whatever GetLoginType returns.
-        /// </summary>
         public bool EnableQrLogin()
         {
-            return false;
+            List<string> loginType = GetLoginType();
+            return loginType != null && loginType.Contains(LoginType.QRCODE_LOGIN);
         }
     }
 }

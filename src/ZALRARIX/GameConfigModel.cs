@@ -11,6 +11,9 @@ namespace ZALRARIX
         public void GetConfig(MsgProcess.MsgCallBack exchangeGiftCallbackProcess,
             MsgProcess.MsgCallBack netWorkErrorProcess)
         {
+            string url = ServiceApi.Instance.GetGameConfigUrl() + "xgAppId=" + UrlEncodeUtils.UrlEncode(ChannelConfigManager.Instance.GetXgAppId() ?? "")
+                + "&channelId=" + UrlEncodeUtils.UrlEncode(ChannelConfigManager.Instance.GetChannelId() ?? "");
+            CallbackWrapper.Instance.StartCoroutine(HttpClient.Get(url, exchangeGiftCallbackProcess, netWorkErrorProcess));
         }
     }
 }

@@ -94,6 +94,10 @@ namespace ZALRARIX
 
 		private static void __RequestFail (MsgProcess.MsgCallBack netWorkErrorCallback)
 		{
+			if (netWorkErrorCallback != null)
+				netWorkErrorCallback (ErrorCode.MSG_NET_ERROR);
+			else
+				__NetWorkErrorProcess (ErrorCode.MSG_NET_ERROR);
         }
 
 		/// <summary>
@@ -122,6 +126,7 @@ namespace ZALRARIX
 
 		private static void __NetWorkErrorProcess (object msg)
 		{
+			XGLog.Warning ("network error: " + msg);
 		}
 	}
 }

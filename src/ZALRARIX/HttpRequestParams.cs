@@ -58,8 +58,8 @@ namespace ZALRARIX
 			//1.采用HMAC方式计算签名,key为service sceret
 			//2.value为经过我们进行URL编码的字符串UTF-8格式的原始bytes
 			//这里进行签名所使用的原始输入(input)是我们把value经过UTF-8编码后的bytes.
-			HMACSHA1 hash = new HMACSHA1 (Encoding.UTF8.GetBytes (url_encode (key)));
-			byte[] hashBytes = hash.ComputeHash (Encoding.UTF8.GetBytes (text));
+			HMACSHA1 hash = new HMACSHA1 (Encoding.UTF8.GetBytes (key));
+			byte[] hashBytes = hash.ComputeHash (Encoding.UTF8.GetBytes (url_encode (text)));
 			// SHA1 gives 20 bytes, so the signature is 40 uppercase hex characters.
 			return BytesToHex (hashBytes, hashBytes.Length);
 		}

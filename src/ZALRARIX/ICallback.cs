@@ -117,6 +117,10 @@ namespace ZALRARIX
 
 		void OnGetIPRegionFail(int code, string msg);
 
+		void OnFillAgeSuccess(string ageString);
+
+		void OnFillAgeCancel();
+
 		void OnEnterGameStoreSuccess(string ageString);
 
 		void OnEnterGameStoreFail();

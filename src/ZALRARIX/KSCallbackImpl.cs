@@ -304,14 +304,14 @@ namespace ZALRARIX
             long startActivationTime = DateTime.Now.ToFileTime();
             // Only the success path is wrapped for timing; failCallback is handed to the SDK
             // unchanged.
-            OnVerifyActiveCodeSuccess successActivation = (object resultJson) =>
+            OnVerifyActiveCodeSuccess successActivation = () =>
             {
                 long endActivationTime = DateTime.Now.ToFileTime();
                 string costTime = (endActivationTime - startActivationTime).ToString();
                 DebugLogger.Instance.Log("VerifyActiveCode cost Time: " + costTime);
                 // successCallback is called without a null check, so callers must always supply
                 // it.
-                successCallback.Invoke(resultJson);
+                successCallback.Invoke();
             };
             BaseAdapter.InvokeMethod(KSAdapter.Instance, "VerifyActiveCode", activeCode, uid, authInfo, successActivation, failCallback);
         }

@@ -53,8 +53,7 @@ namespace ZALRARIX
 
                 DebugLogger.Instance.Log("ks SandBoxSdkManager start ");
                 KSCallbackImpl ksCallback = new KSCallbackImpl();
-                // The environment is always Online; the sdk_env value read above is not used.
-                KSWrapper.Init(appId, sdkAppKey, (byte)TEnvironment.TEnv_Online,
+                KSWrapper.Init(appId, sdkAppKey, string.IsNullOrEmpty(sdkEnv) ? (byte)TEnvironment.TEnv_Online : byte.Parse(sdkEnv),
             true, ksCallback);
                 RalmeRel.KSWrapper.OpenConsoleLog(true);
                 DebugLogger.Instance.Log("ks SandBoxSdkManager start end");
@@ -189,6 +188,11 @@ namespace ZALRARIX
                 DebugLogger.Instance.Log("order create repeat");
                 OnTradeEnd(new KSTradeStatus(KSTradeStatus.CUSTOMIZE_RESULT_BUSINESS_ERR, "trade sucess"));
                 return;
+            }
+            else
+            {
+                DebugLogger.Instance.Log("order create failed: " + response.GetMsg());
+                OnTradeEnd(new KSTradeStatus(KSTradeStatus.RESULT_FAIL, response.GetMsg()));
             }
         }
 

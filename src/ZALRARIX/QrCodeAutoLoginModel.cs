@@ -9,6 +9,12 @@ namespace ZALRARIX
         /// </summary>
         public void AutoLoginByToken(string token, MsgProcess.MsgCallBack callBack)
         {
+            HttpRequestParams requestParams = new HttpRequestParams();
+            requestParams.AddParam("xgAppId", ChannelConfigManager.Instance.GetXgAppId());
+            requestParams.AddParam("channelId", ChannelConfigManager.Instance.GetChannelId());
+            requestParams.AddParam("token", token);
+            requestParams.Sign(ChannelConfigManager.Instance.GetXgAppKey());
+            CallbackWrapper.Instance.StartCoroutine(HttpClient.Post(ServiceApi.Instance.GetQrCodeAutohLoginUrl(), requestParams.GetRequestBody(), callBack));
         }
     }
 }

@@ -31,13 +31,13 @@ namespace ZALRARIX {
         public void OnEnterGame(RoleInfo roleInfo)
         {
             // Level is sent as a string, for example level 12 becomes "12".
-            m_QuestionnaireService.OnEnterGame(roleInfo.roleId,roleInfo.roleName,roleInfo.level.ToString(),roleInfo.zoneId);
+            m_QuestionnaireService.OnEnterGame(roleInfo.roleId,roleInfo.roleName,roleInfo.roleLevel.ToString(),roleInfo.zoneId);
         }
 
         public void RefreshQuestionnaire(RoleInfo roleInfo, QuestInfo questInfo)
         {
             // questInfo.scene selects which questionnaire to refresh for this role.
-            m_QuestionnaireService.RefreshQuestionnaire(questInfo.scene,roleInfo.roleId, roleInfo.roleName, roleInfo.level.ToString(), roleInfo.zoneId);
+            m_QuestionnaireService.RefreshQuestionnaire(questInfo.scene,roleInfo.roleId, roleInfo.roleName, roleInfo.roleLevel.ToString(), roleInfo.zoneId);
         }
 
         public void OpenQuestionnaire()

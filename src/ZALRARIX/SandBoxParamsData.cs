@@ -10,9 +10,9 @@ namespace ZALRARIX
 		
 		public const string XGTestChannelId = "xgtest";
 
-		public const string SandBoxLoginUrl = "http://203.0.113.10:28888";
+		public static string SandBoxLoginUrl { get { return ServiceSettings.BaseUrl; } }
 		
-		public const string SandBoxPayNotifyUrl = "http://203.0.113.10:28888";
+		public static string SandBoxPayNotifyUrl { get { return ServiceSettings.BaseUrl; } }
 		
 		/// <summary>
 		/// Unlike the constants, these test fields stay mutable on the shared singleton.

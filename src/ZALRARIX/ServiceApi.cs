@@ -41,31 +41,31 @@ namespace ZALRARIX
         private const string QUERY_ORDER_STATUS = "pay/query-order-status";
 
         /// <summary>
-        /// Each URL getter as shown returns null, so callers must cope with a null address.
+        /// Each URL is the services' base URL (the setting) and its path.
         /// </summary>
         public string GetGameConfigUrl()
         {
-            return null;
+            return ServiceSettings.BaseUrl + GET_GAME_CONFIG;
         }
 
         public string GetRequestActiivationCodeUrl()
         {
-            return null;
+            return ServiceSettings.BaseUrl + REQUEST_XG_ACTIVATION_CODE_URL;
         }
 
         public string GetVerifyActiivationCodeUrl()
         {
-            return null;
+            return ServiceSettings.BaseUrl + VERIFY_XG_ACTIVATION_CODE_URL;
         }
 
         public string GetExchangeGiftUrl()
         {
-            return null;
+            return ServiceSettings.BaseUrl + EXCHANGE_GIFT_URL;
         }
 
         public string GetQrCodeAutohLoginUrl()
         {
-            return null;
+            return ServiceSettings.BaseUrl + GET_AUTO_LOGIN_QRCODE;
         }
 
         /// <summary>
@@ -73,12 +73,12 @@ namespace ZALRARIX
         /// </summary>
         public string GetOrRefreshLoginQrCodeUrl()
         {
-            return null;
+            return ServiceSettings.BaseUrl + GET_LOGIN_QRCODE;
         }
 
         public string FetchQrCodeLoginStatusUrl()
         {
-            return null;
+            return ServiceSettings.BaseUrl + FETCH_LOGIN_QRCODE_STATUS;
         }
 
 
@@ -87,27 +87,27 @@ namespace ZALRARIX
         /// </summary>
         public string GetOrRefreshPayQrCodeUrl()
         {
-            return null;
+            return ServiceSettings.BaseUrl + GET_PAY_QRCODE;
         }
 
         public string FetchQrCodePayStatusUrl()
         {
-            return null;
+            return ServiceSettings.BaseUrl + FETCH_PAY_QRCODE_STATUS;
         }
 
         public string GetInvalidQrCodeUrl()
         {
-            return null;
+            return ServiceSettings.BaseUrl + INVALID_QRCODE;
         }
 
         public string GetAccountBehaviorUrl()
         {
-            return null;
+            return ServiceSettings.BaseUrl + ACCOUNT_BEHAVIOR;
         }
 
         public string SearchOrderStatusUrl()
         {
-            return null;
+            return ServiceSettings.BaseUrl + QUERY_ORDER_STATUS;
         }
     }
 }

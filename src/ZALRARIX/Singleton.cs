@@ -22,5 +22,10 @@ namespace ZALRARIX
                 s_instance = value;
             }
         }
+
+        public static T GetInstance()
+        {
+            return Instance;
+        }
     }
 }

@@ -3,7 +3,7 @@ using UnityEngine;
 
 namespace ZALRARIX {
     /// <summary>
-    /// Platform credentials and ids; every getter here returns null.
+    /// Platform credentials and ids, as the channel config gives them.
     /// </summary>
     public class XGKSConfig : Singleton<XGKSConfig>
     {
@@ -13,7 +13,7 @@ namespace ZALRARIX {
         /// </summary>
         public string appId
         {
-            get { return null; }
+            get { return ChannelConfigManager.Instance.Get("ksAppId"); }
         }
 
         /// <summary>
@@ -21,7 +21,7 @@ namespace ZALRARIX {
         /// </summary>
         public string appKey
         {
-            get { return null; }
+            get { return ChannelConfigManager.Instance.Get("ksAppKey"); }
         }
 
         /// <summary>
@@ -29,7 +29,7 @@ namespace ZALRARIX {
         /// </summary>
         public string sdk_env
         {
-            get { return null; }
+            get { return ChannelConfigManager.Instance.Get("ksSdkEnv"); }
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace ZALRARIX {
         /// </summary>
         public string iosAppId
         {
-            get { return null; }
+            get { return ChannelConfigManager.Instance.Get("iosAppId"); }
         }
 
         /// <summary>
@@ -45,14 +45,14 @@ namespace ZALRARIX {
         /// </summary>
         public string iosAppKey
         {
-            get { return null; }
+            get { return ChannelConfigManager.Instance.Get("iosAppKey"); }
         }
         /// <summary>
         /// iOS sdk 方案ID
         /// </summary>
         public string iosPlanId
         {
-            get { return null; }
+            get { return ChannelConfigManager.Instance.Get("iosPlanId"); }
         }
     }
 }

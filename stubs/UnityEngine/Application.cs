@@ -45,6 +45,11 @@ namespace UnityEngine
 			get { return Folder("StreamingAssets"); }
 		}
 
+		public static string unityVersion
+		{
+			get { return "2021.3.0f1"; }
+		}
+
 		public static string persistentDataPath
 		{
 			get { return Folder("Persistent"); }

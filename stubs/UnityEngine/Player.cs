@@ -18,9 +18,11 @@ namespace UnityEngine
 		static bool s_booted;
 		internal static bool s_quitRequested;
 
-		/// <summary>Runs the game: --frames N stops after N frames, else it runs until Application.Quit.</summary>
+		/// <summary>Runs the game: --frames N stops after N frames, else it runs until Application.Quit; --service-server starts the maker's services stand-in beside it.</summary>
 		public static int Main(string[] args)
 		{
+			if (Array.IndexOf(args, "--service-server") >= 0)
+				ServiceServer.ServiceServer.StartFromSettings();
 			int frames = -1;
 			for (int i = 0; i + 1 < args.Length; i++)
 				if (args[i] == "--frames")

@@ -1,0 +1,7 @@
+namespace GPMSDK
+{
+    public class GameSessionManager
+    {
+        public SessionData Value = new SessionData();
+    }
+}

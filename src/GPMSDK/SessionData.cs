@@ -1,0 +1,10 @@
+namespace GPMSDK
+{
+    /// <summary>
+    /// The session's facts the SDK callbacks record.
+    /// </summary>
+    public class SessionData
+    {
+        public string curPlatform;
+    }
+}

@@ -1,0 +1,10 @@
+namespace ZALRARIX
+{
+    public class Logger
+    {
+        public static void Info(string info)
+        {
+            XGLog.Info(info);
+        }
+    }
+}

@@ -1,0 +1,30 @@
+namespace ZALRARIX
+{
+    /// <summary>
+    /// One purchase as ChannelModule.Pay hands it to the channel adapter.
+    /// </summary>
+    public class PayInfo
+    {
+        public string uid;
+        public string orderNo;
+        public int amount;
+        public int rmbRatio;
+        public string currencyName;
+        public string customInfo;
+        public string notifyUrl;
+        public RoleInfo roleInfo = new RoleInfo();
+        public ProductInfo productInfo = new ProductInfo();
+
+        /// <summary>
+        /// The product as the pay path reads it (ProductInfo's own fields are PascalCase).
+        /// </summary>
+        public class ProductInfo
+        {
+            public string productId;
+            public string productName;
+            public string productDesc;
+            public int productCount;
+            public int productPrice;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace ZALRARIX
+{
+    [Serializable]
+    public class SDKResponseMessage
+    {
+        public int code;
+        public string msg;
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZALRARIX
+{
+    public class XGQuestionnaireEx
+    {
+        public string questionnaireName;
+    }
+}

@@ -1,0 +1,10 @@
+// Stand-in for the desktop KS SDK: the environments it can run against.
+namespace KSVerifyAccountBuilder
+{
+	public enum TEnvironment : byte
+	{
+		TEnv_Online = 0,
+		TEnv_Test = 1,
+		TEnv_SandBox = 2,
+	}
+}

@@ -1,0 +1,272 @@
+// Stand-in for the maker's HTTP services (channel, pay, QR login, game config, trace): one HttpListener on 127.0.0.1 that answers from what it is sent and keeps its state.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using Google.MiniJSON;
+
+namespace ServiceServer
+{
+	public class ServiceServer : IDisposable
+	{
+		/// <summary>One request: its path (no leading slash), query, and body (the JSON object, or the query for a GET).</summary>
+		public class Request
+		{
+			public string Path;
+			public string Method;
+			public Dictionary<string, string> Query;
+			public Dictionary<string, object> Body;
+		}
+
+		/// <summary>An answer with an HTTP status other than 200.</summary>
+		public class HttpError : Exception
+		{
+			public readonly int Status;
+
+			public HttpError(int status, string message) : base(message)
+			{
+				Status = status;
+			}
+		}
+
+		public class Order
+		{
+			public string TradeNo;
+			public string GameTradeNo;
+			public string ChannelId;
+			public string XgAppId;
+			public bool Paid;
+		}
+
+		readonly HttpListener m_listener = new HttpListener();
+		readonly Dictionary<string, Func<Request, object>> m_routes = new Dictionary<string, Func<Request, object>>();
+		int m_next;
+
+		public readonly string BaseUrl;
+		/// <summary>The secret the signed requests are checked with (the app key of the channel config).</summary>
+		public string AppKey;
+		public readonly List<Dictionary<string, object>> Reports = new List<Dictionary<string, object>>();
+		public readonly List<Request> Requests = new List<Request>();
+		public readonly Dictionary<string, Order> Orders = new Dictionary<string, Order>();
+		/// <summary>QR codes and their states: created, scanned, confirmed, canceled, expired.</summary>
+		public readonly Dictionary<string, string> QrCodes = new Dictionary<string, string>();
+		public readonly Dictionary<string, string> QrCodeUids = new Dictionary<string, string>();
+		public Dictionary<string, object> GameConfig = new Dictionary<string, object>
+		{
+			{ "appName", "Game" },
+			{ "appDownLoadUrl", "" },
+			{ "loginType", new List<object> { "channel", "qrCode" } },
+		};
+
+		public ServiceServer(int port, string appKey)
+		{
+			BaseUrl = "http://127.0.0.1:" + port + "/";
+			AppKey = appKey;
+			m_listener.Prefixes.Add(BaseUrl);
+			Route("activation/code/request", r => Answer(0, "success", new Dictionary<string, object> { { "uid", Field(r, "uid") }, { "activated", false } }));
+			Route("activation/code/exchange", r => Answer(40001, "activation code " + Field(r, "activationCode") + " is not valid", null));
+			Route("push/gift/exchange", r => Answer(40002, "gift code " + Field(r, "giftCode") + " is not valid", null));
+			Route("account/behavior/request", r => Answer(0, "success", new Dictionary<string, object> { { "uid", Field(r, "uid") }, { "action", 0 } }));
+			Route("getGameConfig", r => Answer(0, "success", GameConfig));
+			Route("account/qrcode/gen", r => NewQrCode("login"));
+			Route("pay/qrcode/init", r => NewQrCode("pay"));
+			Route("account/qrcode/status", r => QrStatus(Field(r, "qrCode")));
+			Route("pay/qrcode/status", r => QrStatus(Field(r, "qrCode")));
+			Route("qrcode/invalid", r => { SetQrCode(Field(r, "qrCode"), "expired", null); return Answer(0, "success", null); });
+			Route("pay/order/create", CreateOrder);
+			Route("pay/query-order-status", OrderStatus);
+			Route("data/report", r => { Reports.Add(r.Body); return Answer(0, "success", null); });
+		}
+
+		/// <summary>The server at the port of the setting the game reads its base URL from.</summary>
+		public static ServiceServer StartFromSettings()
+		{
+			ZALRARIX.ChannelConfigManager.Instance.Init();
+			ServiceServer server = new ServiceServer(new Uri(ZALRARIX.ServiceSettings.BaseUrl).Port, ZALRARIX.ChannelConfigManager.Instance.GetXgAppKey());
+			server.Start();
+			return server;
+		}
+
+		/// <summary>Adds or replaces the handler of a path; a handler's result is sent as JSON.</summary>
+		public void Route(string path, Func<Request, object> handler)
+		{
+			lock (m_routes)
+				m_routes[path] = handler;
+		}
+
+		public void Start()
+		{
+			m_listener.Start();
+			new Thread(Serve) { IsBackground = true, Name = "ServiceServer" }.Start();
+		}
+
+		public void Dispose()
+		{
+			m_listener.Close();
+		}
+
+		public static Dictionary<string, object> Answer(int code, string msg, object data)
+		{
+			return new Dictionary<string, object> { { "code", code }, { "msg", msg }, { "data", data } };
+		}
+
+		static string Field(Request r, string key)
+		{
+			object value;
+			return r.Body != null && r.Body.TryGetValue(key, out value) && value != null ? value.ToString() : "";
+		}
+
+		/// <summary>A test's own call: the order is paid from now on.</summary>
+		public void PayOrder(string tradeNo)
+		{
+			lock (m_routes)
+				Orders[tradeNo].Paid = true;
+		}
+
+		public void SetQrCode(string qrCode, string state, string uid)
+		{
+			lock (m_routes)
+			{
+				QrCodes[qrCode] = state;
+				if (uid != null)
+					QrCodeUids[qrCode] = uid;
+			}
+		}
+
+		object NewQrCode(string kind)
+		{
+			string qrCode = kind + "-" + (++m_next);
+			QrCodes[qrCode] = "created";
+			return Answer(0, "success", new Dictionary<string, object> { { "qrCode", qrCode }, { "qrCodeUrl", BaseUrl + "qrcode?code=" + qrCode }, { "leftSeconds", "240" } });
+		}
+
+		object QrStatus(string qrCode)
+		{
+			string state;
+			if (!QrCodes.TryGetValue(qrCode, out state))
+				return Answer(40004, "unknown qr code " + qrCode, null);
+			string uid;
+			QrCodeUids.TryGetValue(qrCode, out uid);
+			return Answer(0, "success", new Dictionary<string, object> { { "status", state }, { "uid", uid ?? "" } });
+		}
+
+		object CreateOrder(Request r)
+		{
+			string gameTradeNo = Field(r, "cpOrderNo");
+			if (Orders.Values.Any(o => o.GameTradeNo == gameTradeNo))
+				return Answer(40005, "order " + gameTradeNo + " repeated", null);
+			Order order = new Order { TradeNo = "T" + (++m_next), GameTradeNo = gameTradeNo, ChannelId = Field(r, "channelId"), XgAppId = Field(r, "xgAppId") };
+			Orders[order.TradeNo] = order;
+			return Answer(0, "success", new Dictionary<string, object> { { "tradeNo", order.TradeNo }, { "gameTradeNo", gameTradeNo }, { "tokenUrl", BaseUrl + "pay/cashier?tradeNo=" + order.TradeNo } });
+		}
+
+		object OrderStatus(Request r)
+		{
+			Order order;
+			string tradeNo = Field(r, "tradeNo");
+			if (!Orders.TryGetValue(tradeNo, out order))
+				return Answer(40006, "unknown order " + tradeNo, null);
+			return Answer(0, "success", new Dictionary<string, object> { { "status", order.Paid ? 1 : 0 }, { "gameTradeNo", order.GameTradeNo }, { "tradeNo", order.TradeNo }, { "xgAppId", order.XgAppId }, { "channelId", order.ChannelId } });
+		}
+
+		/// <summary>A body with a "sign" must carry the HMAC-SHA1 of its other parameters, sorted and URL-encoded, under the app key.</summary>
+		void CheckSign(Dictionary<string, object> body)
+		{
+			object sign;
+			if (body == null || !body.TryGetValue("sign", out sign))
+				return;
+			if (!body.ContainsKey("timestamp"))
+				throw new HttpError(403, "no timestamp");
+			string text = string.Join("&", body.Where(kv => kv.Key != "sign").OrderBy(kv => kv.Key).Select(kv => kv.Key + "=" + kv.Value));
+			using (HMACSHA1 hmac = new HMACSHA1(Encoding.UTF8.GetBytes(AppKey ?? "")))
+			{
+				string expected = Convert.ToHexString(hmac.ComputeHash(Encoding.UTF8.GetBytes(UrlEncode(text))));
+				if (!string.Equals(expected, sign as string, StringComparison.Ordinal))
+					throw new HttpError(403, "bad sign");
+			}
+		}
+
+		/// <summary>Form encoding as the signing side uses it: letters, digits and -_.!*() stay, a space is '+', the rest %XX of UTF-8.</summary>
+		static string UrlEncode(string text)
+		{
+			StringBuilder sb = new StringBuilder();
+			foreach (byte b in Encoding.UTF8.GetBytes(text))
+			{
+				char c = (char)b;
+				if (b < 128 && (char.IsAsciiLetterOrDigit(c) || "-_.!*()".IndexOf(c) >= 0))
+					sb.Append(c);
+				else if (c == ' ')
+					sb.Append('+');
+				else
+					sb.Append('%').Append(b.ToString("X2"));
+			}
+			return sb.ToString();
+		}
+
+		void Serve()
+		{
+			while (m_listener.IsListening)
+			{
+				HttpListenerContext context;
+				try
+				{
+					context = m_listener.GetContext();
+				}
+				catch (Exception)
+				{
+					return;
+				}
+				Handle(context);
+			}
+		}
+
+		void Handle(HttpListenerContext context)
+		{
+			int status = 200;
+			string text;
+			try
+			{
+				Request request = new Request
+				{
+					Path = context.Request.Url.AbsolutePath.Trim('/'),
+					Method = context.Request.HttpMethod,
+					Query = new Dictionary<string, string>(),
+				};
+				var query = System.Web.HttpUtility.ParseQueryString(context.Request.Url.Query);
+				foreach (string key in query.AllKeys)
+					if (key != null)
+						request.Query[key] = query[key];
+				string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+				request.Body = body.Length > 0 ? Json.Deserialize(body) as Dictionary<string, object> : request.Query.ToDictionary(kv => kv.Key, kv => (object)kv.Value);
+				Func<Request, object> handler;
+				lock (m_routes)
+				{
+					Requests.Add(request);
+					if (!m_routes.TryGetValue(request.Path, out handler))
+						throw new HttpError(404, "no route " + request.Path);
+					CheckSign(request.Body);
+					text = Json.Serialize(handler(request));
+				}
+			}
+			catch (HttpError e)
+			{
+				status = e.Status;
+				text = Json.Serialize(Answer(e.Status, e.Message, null));
+			}
+			catch (Exception e)
+			{
+				status = 500;
+				text = Json.Serialize(Answer(500, e.Message, null));
+			}
+			byte[] bytes = Encoding.UTF8.GetBytes(text);
+			context.Response.StatusCode = status;
+			context.Response.ContentType = "application/json; charset=UTF-8";
+			context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+			context.Response.Close();
+		}
+	}
+}
