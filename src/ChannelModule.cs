@@ -87,8 +87,8 @@ public class ChannelModule : MonoBehaviour
         else
         {
             s_Adapter.Init();
-            // The sandbox channel has no SDK to init.
-            if (ChannelConfigManager.Instance.IsSanBoxChannel())
+            // The sandbox channel has no SDK to init; an SDK already inited does not answer again.
+            if (ChannelConfigManager.Instance.IsSanBoxChannel() || s_Adapter.IsInit)
             {
                 OnChannelInitResult(true);
             }

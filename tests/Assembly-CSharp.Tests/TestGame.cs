@@ -15,12 +15,20 @@ public static class TestGame
 
 	static bool s_booted;
 
+	/// <summary>The maker's services stand-in, on a free port that the setting XG_SERVICE_URL gives the game.</summary>
+	public static ServiceServer.ServiceServer Server { get; private set; }
+
 	public static void Boot()
 	{
 		if (s_booted)
 			return;
 		s_booted = true;
 		Environment.SetEnvironmentVariable("UNITY_DATA_PATH", DataPath);
+		var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+		probe.Start();
+		Environment.SetEnvironmentVariable("XG_SERVICE_URL", "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/");
+		probe.Stop();
+		Server = ServiceServer.ServiceServer.StartFromSettings();
 		// The Lua tests' scripts must be in the scripts folder before the game starts Lua and runs the entry script.
 		Directory.CreateDirectory(LuaModule.ScriptsPath);
 		foreach (string file in Directory.GetFiles(Path.Combine(AppContext.BaseDirectory, "Lua")))
