@@ -24,9 +24,10 @@ public class XGSDKCallbackImpl : ZALRARIX.ICallback
 			}
 			else
 			{
+				// Unlike the direct path, the replayed delegate does not set XGInitialized, so
+				// that flag stays unset when init succeeds before the platform exists.
 				PersistentObjects.OnXGInitSuccess = delegate()
 				{
-					Platform.Instance.XGInitialized = true;
 					Platform.Instance.OnInitSuccess();
 				};
 			}

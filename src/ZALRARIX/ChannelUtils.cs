@@ -29,9 +29,7 @@ namespace ZALRARIX
 
             // The result is the mapped channel name and user id joined by '|'. A missing key
             // leaves its part empty.
-            string channelName;
-            XGConfig.CHANNEL_NAMES.TryGetValue(channelCode, out channelName);
-            return channelName + "|" + user_bind_uid;
+            return XGConfig.CHANNEL_NAMES[channelCode] + "|" + user_bind_uid;
         }
     }
 }

@@ -385,6 +385,7 @@ namespace ZALRARIX
         /// <param name="dict"></param>
         public void ReporteXGEvent(string action, string result, string remark, string data_type, Dictionary<string, object> dict)
         {
+            DataReporter.Instance.XgTrace(action, result, remark, data_type, dict);
         }
 
         /// <summary>
