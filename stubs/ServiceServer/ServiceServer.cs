@@ -157,6 +157,8 @@ namespace ServiceServer
 		object CreateOrder(Request r)
 		{
 			string gameTradeNo = Field(r, "cpOrderNo");
+			if (gameTradeNo.Length == 0)
+				return Answer(40007, "no game order number", null);
 			if (Orders.Values.Any(o => o.GameTradeNo == gameTradeNo))
 				return Answer(40005, "order " + gameTradeNo + " repeated", null);
 			Order order = new Order { TradeNo = "T" + (++m_next), GameTradeNo = gameTradeNo, ChannelId = Field(r, "channelId"), XgAppId = Field(r, "xgAppId") };

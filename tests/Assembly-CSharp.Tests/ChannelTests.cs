@@ -96,9 +96,13 @@ public class ChannelTests
 		Assert.Equal("1001", order.XgAppId);
 		Assert.Contains(TestGame.Server.Requests.ToArray(), r => r.Path == "pay/query-order-status" && r.Query["tradeNo"] == order.TradeNo);
 
-		// The same game order again is refused by the server, and the pay ends as failed.
+		// The same game order again is refused by the server, and the pay ends as failed; so does an
+		// order the server fails to create.
 		mark = Mark();
 		Lua("Channel.Pay('" + gameTradeNo + "')");
+		Assert.Equal(new object[] { 20000L, "pay failed" }, WaitFor("OnPayFail", mark));
+		mark = Mark();
+		Lua("Channel.Pay('')");
 		Assert.Equal(new object[] { 20000L, "pay failed" }, WaitFor("OnPayFail", mark));
 	}
 
