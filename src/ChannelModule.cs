@@ -126,22 +126,18 @@ public class ChannelModule : MonoBehaviour
     /// </summary>
     public static void RecordStartCDN()
     {
-        DataReporter.Instance.XgTrace("xgStartCDN", null, "", "login", null);
     }
 
     public static void RecordCompleteCDN()
     {
-        DataReporter.Instance.XgTrace("xgCompleteCDN", null, "", "login", null);
     }
 
     public static void RecordStartDLC()
     {
-        DataReporter.Instance.XgTrace("xgStartDLC", null, "", "login", null);
     }
 
     public static void RecordCompleteDLC()
     {
-        DataReporter.Instance.XgTrace("xgCompleteDLC", null, "", "login", null);
     }
 
     /// <summary>

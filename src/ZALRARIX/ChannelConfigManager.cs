@@ -113,7 +113,10 @@ namespace ZALRARIX
 
         internal void Set(string key, string value)
         {
-            m_ChannelConfigDictionary[key] = value;
+            if (m_ChannelConfigDictionary != null)
+            {
+                m_ChannelConfigDictionary[key] = value;
+            }
         }
 
         /// <summary>

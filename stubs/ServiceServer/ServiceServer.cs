@@ -49,18 +49,42 @@ namespace ServiceServer
 		public readonly string BaseUrl;
 		/// <summary>The secret the signed requests are checked with (the app key of the channel config).</summary>
 		public string AppKey;
-		public readonly List<Dictionary<string, object>> Reports = new List<Dictionary<string, object>>();
-		public readonly List<Request> Requests = new List<Request>();
-		public readonly Dictionary<string, Order> Orders = new Dictionary<string, Order>();
+		readonly List<Dictionary<string, object>> m_reports = new List<Dictionary<string, object>>();
+		readonly List<Request> m_requests = new List<Request>();
+		readonly Dictionary<string, Order> m_orders = new Dictionary<string, Order>();
 		/// <summary>QR codes and their states: created, scanned, confirmed, canceled, expired.</summary>
-		public readonly Dictionary<string, string> QrCodes = new Dictionary<string, string>();
-		public readonly Dictionary<string, string> QrCodeUids = new Dictionary<string, string>();
+		readonly Dictionary<string, string> m_qrCodes = new Dictionary<string, string>();
+		readonly Dictionary<string, string> m_qrCodeUids = new Dictionary<string, string>();
 		public Dictionary<string, object> GameConfig = new Dictionary<string, object>
 		{
 			{ "appName", "Game" },
 			{ "appDownLoadUrl", "" },
 			{ "loginType", new List<object> { "channel", "qrCode" } },
 		};
+
+		/// <summary>What the server has been sent so far (copies: the server's thread keeps adding).</summary>
+		public Request[] Requests
+		{
+			get { lock (m_routes) return m_requests.ToArray(); }
+		}
+
+		/// <summary>The trace reports posted so far.</summary>
+		public Dictionary<string, object>[] Reports
+		{
+			get { lock (m_routes) return m_reports.ToArray(); }
+		}
+
+		public Order[] Orders
+		{
+			get { lock (m_routes) return m_orders.Values.ToArray(); }
+		}
+
+		public string QrCodeState(string qrCode)
+		{
+			string state;
+			lock (m_routes)
+				return m_qrCodes.TryGetValue(qrCode, out state) ? state : null;
+		}
 
 		public ServiceServer(int port, string appKey)
 		{
@@ -79,7 +103,7 @@ namespace ServiceServer
 			Route("qrcode/invalid", r => { SetQrCode(Field(r, "qrCode"), "expired", null); return Answer(0, "success", null); });
 			Route("pay/order/create", CreateOrder);
 			Route("pay/query-order-status", OrderStatus);
-			Route("data/report", r => { Reports.Add(r.Body); return Answer(0, "success", null); });
+			Route("data/report", r => { m_reports.Add(r.Body); return Answer(0, "success", null); });
 		}
 
 		/// <summary>The server at the port of the setting the game reads its base URL from.</summary>
@@ -124,33 +148,33 @@ namespace ServiceServer
 		public void PayOrder(string tradeNo)
 		{
 			lock (m_routes)
-				Orders[tradeNo].Paid = true;
+				m_orders[tradeNo].Paid = true;
 		}
 
 		public void SetQrCode(string qrCode, string state, string uid)
 		{
 			lock (m_routes)
 			{
-				QrCodes[qrCode] = state;
+				m_qrCodes[qrCode] = state;
 				if (uid != null)
-					QrCodeUids[qrCode] = uid;
+					m_qrCodeUids[qrCode] = uid;
 			}
 		}
 
 		object NewQrCode(string kind)
 		{
 			string qrCode = kind + "-" + (++m_next);
-			QrCodes[qrCode] = "created";
+			m_qrCodes[qrCode] = "created";
 			return Answer(0, "success", new Dictionary<string, object> { { "qrCode", qrCode }, { "qrCodeUrl", BaseUrl + "qrcode?code=" + qrCode }, { "leftSeconds", "240" } });
 		}
 
 		object QrStatus(string qrCode)
 		{
 			string state;
-			if (!QrCodes.TryGetValue(qrCode, out state))
+			if (!m_qrCodes.TryGetValue(qrCode, out state))
 				return Answer(40004, "unknown qr code " + qrCode, null);
 			string uid;
-			QrCodeUids.TryGetValue(qrCode, out uid);
+			m_qrCodeUids.TryGetValue(qrCode, out uid);
 			return Answer(0, "success", new Dictionary<string, object> { { "status", state }, { "uid", uid ?? "" } });
 		}
 
@@ -159,10 +183,10 @@ namespace ServiceServer
 			string gameTradeNo = Field(r, "cpOrderNo");
 			if (gameTradeNo.Length == 0)
 				return Answer(40007, "no game order number", null);
-			if (Orders.Values.Any(o => o.GameTradeNo == gameTradeNo))
+			if (m_orders.Values.Any(o => o.GameTradeNo == gameTradeNo))
 				return Answer(40005, "order " + gameTradeNo + " repeated", null);
 			Order order = new Order { TradeNo = "T" + (++m_next), GameTradeNo = gameTradeNo, ChannelId = Field(r, "channelId"), XgAppId = Field(r, "xgAppId") };
-			Orders[order.TradeNo] = order;
+			m_orders[order.TradeNo] = order;
 			return Answer(0, "success", new Dictionary<string, object> { { "tradeNo", order.TradeNo }, { "gameTradeNo", gameTradeNo }, { "tokenUrl", BaseUrl + "pay/cashier?tradeNo=" + order.TradeNo } });
 		}
 
@@ -170,7 +194,7 @@ namespace ServiceServer
 		{
 			Order order;
 			string tradeNo = Field(r, "tradeNo");
-			if (!Orders.TryGetValue(tradeNo, out order))
+			if (!m_orders.TryGetValue(tradeNo, out order))
 				return Answer(40006, "unknown order " + tradeNo, null);
 			return Answer(0, "success", new Dictionary<string, object> { { "status", order.Paid ? 1 : 0 }, { "gameTradeNo", order.GameTradeNo }, { "tradeNo", order.TradeNo }, { "xgAppId", order.XgAppId }, { "channelId", order.ChannelId } });
 		}
@@ -247,7 +271,7 @@ namespace ServiceServer
 				Func<Request, object> handler;
 				lock (m_routes)
 				{
-					Requests.Add(request);
+					m_requests.Add(request);
 					if (!m_routes.TryGetValue(request.Path, out handler))
 						throw new HttpError(404, "no route " + request.Path);
 					CheckSign(request.Body);

@@ -91,10 +91,10 @@ public class ChannelTests
 		long mark = Mark();
 		Lua("Channel.Pay('" + gameTradeNo + "')");
 		Assert.Equal(new object[] { 20010L, "pay cancel" }, WaitFor("OnPayCancel", mark));
-		ServiceServer.ServiceServer.Order order = TestGame.Server.Orders.Values.Single(o => o.GameTradeNo == gameTradeNo);
+		ServiceServer.ServiceServer.Order order = TestGame.Server.Orders.Single(o => o.GameTradeNo == gameTradeNo);
 		Assert.False(order.Paid);
 		Assert.Equal("1001", order.XgAppId);
-		Assert.Contains(TestGame.Server.Requests.ToArray(), r => r.Path == "pay/query-order-status" && r.Query["tradeNo"] == order.TradeNo);
+		Assert.Contains(TestGame.Server.Requests, r => r.Path == "pay/query-order-status" && r.Query["tradeNo"] == order.TradeNo);
 
 		// The same game order again is refused by the server, and the pay ends as failed; so does an
 		// order the server fails to create.
@@ -155,7 +155,7 @@ public class ChannelTests
 	[Fact]
 	public void InitLoginAndPayStepsAreTraced()
 	{
-		int before = TestGame.Server.Reports.Count;
+		int before = TestGame.Server.Reports.Length;
 		string uid = LogIn();
 		long mark = Mark();
 		Lua("Channel.Pay('G" + Guid.NewGuid().ToString("N") + "')");
