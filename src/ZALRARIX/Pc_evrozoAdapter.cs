@@ -53,7 +53,8 @@ namespace ZALRARIX
 
                 DebugLogger.Instance.Log("ks SandBoxSdkManager start ");
                 KSCallbackImpl ksCallback = new KSCallbackImpl();
-                KSWrapper.Init(appId, sdkAppKey, string.IsNullOrEmpty(sdkEnv) ? (byte)TEnvironment.TEnv_Online : byte.Parse(sdkEnv),
+                // The environment is always Online; the sdk_env value read above is not used.
+                KSWrapper.Init(appId, sdkAppKey, (byte)TEnvironment.TEnv_Online,
             true, ksCallback);
                 RalmeRel.KSWrapper.OpenConsoleLog(true);
                 DebugLogger.Instance.Log("ks SandBoxSdkManager start end");
