@@ -87,6 +87,7 @@ public class GameClient : MonoBehaviour
             VoiceModule.Init(),
             QualityModule.Init(),
             SceneModule.Init(),
+            ChannelModule.Init(),
         };
         for (int i = 0; i < modules.Length; i++)
         {

@@ -190,6 +190,11 @@ namespace ZALRARIX
                 OnTradeEnd(new KSTradeStatus(KSTradeStatus.CUSTOMIZE_RESULT_BUSINESS_ERR, "trade sucess"));
                 return;
             }
+            else
+            {
+                DebugLogger.Instance.Log("order create failed: " + response.GetMsg());
+                OnTradeEnd(new KSTradeStatus(KSTradeStatus.RESULT_FAIL, response.GetMsg()));
+            }
         }
 
         // 验证扫码登录后的uuid

@@ -1,70 +1,56 @@
-// Stand-in for the Unity engine (headless): JsonUtility.ToJson, an object's public fields as JSON.
+// Stand-in for Unity's JsonUtility: the fields Unity serializes (public ones and [SerializeField] private ones), no properties, no dictionaries.
 using System;
-using System.Collections;
-using System.Globalization;
+using System.Collections.Generic;
 using System.Reflection;
-using System.Text;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Serialization;
 
 namespace UnityEngine
 {
 	public static class JsonUtility
 	{
-		public static string ToJson(object obj)
+		class FieldsResolver : DefaultContractResolver
 		{
-			StringBuilder sb = new StringBuilder();
-			Write(sb, obj);
-			return sb.ToString();
+			protected override List<MemberInfo> GetSerializableMembers(Type objectType)
+			{
+				List<MemberInfo> members = new List<MemberInfo>();
+				for (Type type = objectType; type != null && type != typeof(object); type = type.BaseType)
+					foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						if (!field.IsNotSerialized && (field.IsPublic || field.IsDefined(typeof(SerializeField), false))
+							&& !(field.FieldType.IsGenericType && field.FieldType.GetGenericTypeDefinition() == typeof(Dictionary<,>)))
+							members.Add(field);
+				return members;
+			}
+
+			protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
+			{
+				JsonProperty property = base.CreateProperty(member, memberSerialization);
+				property.Readable = property.Writable = true;
+				return property;
+			}
 		}
 
-		static void Write(StringBuilder sb, object value)
+		static readonly JsonSerializerSettings s_Settings = new JsonSerializerSettings
 		{
-			switch (value)
-			{
-				case null:
-					sb.Append("null");
-					return;
-				case string s:
-					sb.Append('"');
-					foreach (char c in s)
-					{
-						if (c == '"' || c == '\\')
-							sb.Append('\\').Append(c);
-						else if (c < ' ')
-							sb.Append("\\u").Append(((int)c).ToString("x4"));
-						else
-							sb.Append(c);
-					}
-					sb.Append('"');
-					return;
-				case bool b:
-					sb.Append(b ? "true" : "false");
-					return;
-				case IFormattable number when value.GetType().IsPrimitive:
-					sb.Append(number.ToString(null, CultureInfo.InvariantCulture));
-					return;
-				case IList list:
-					sb.Append('[');
-					for (int i = 0; i < list.Count; i++)
-					{
-						if (i > 0)
-							sb.Append(',');
-						Write(sb, list[i]);
-					}
-					sb.Append(']');
-					return;
-			}
-			sb.Append('{');
-			bool first = true;
-			foreach (FieldInfo field in value.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
-			{
-				if (!first)
-					sb.Append(',');
-				first = false;
-				Write(sb, field.Name);
-				sb.Append(':');
-				Write(sb, field.GetValue(value));
-			}
-			sb.Append('}');
+			ContractResolver = new FieldsResolver(),
+			ReferenceLoopHandling = ReferenceLoopHandling.Ignore,
+		};
+
+		public static string ToJson(object obj)
+		{
+			if (obj == null)
+				return "";
+			if (obj is ISerializationCallbackReceiver receiver)
+				receiver.OnBeforeSerialize();
+			return JsonConvert.SerializeObject(obj, s_Settings);
+		}
+
+		public static T FromJson<T>(string json)
+		{
+			T obj = JsonConvert.DeserializeObject<T>(json, s_Settings);
+			if (obj is ISerializationCallbackReceiver receiver)
+				receiver.OnAfterDeserialize();
+			return obj;
 		}
 	}
 }
