@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using MessageHandle;
 using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.UI;

@@ -6,5 +6,10 @@ namespace ZALRARIX
         {
             XGLog.Info(info);
         }
+
+        public static void Debug(string info)
+        {
+            XGLog.Info(info);
+        }
     }
 }

@@ -32,6 +32,8 @@ namespace ZALRARIX
 
         public void ClearAuthInfo()
         {
+            authInfo = null;
+            loginTime = 0;
         }
     }
 }

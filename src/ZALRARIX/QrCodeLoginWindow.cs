@@ -63,11 +63,12 @@ namespace ZALRARIX
 
         public override void OnInit()
         {
+            qrCodeLoginPresenter.View = this;
             AttachRootToViewer();
             closeButton.onClick.AddListener(() =>
             {
                 AudioManager.PlayClickButtonAudio();
-                Viewer.CloseAllView();
+                WinManager.Instance.CloseAllUI("QrCodeLoginWindow");
             });
             switchAccountButton.onClick.AddListener(OnClickSwitchAccountButton);
             refreashButton.onClick.AddListener(OnClickRefreshButton);
@@ -81,6 +82,7 @@ namespace ZALRARIX
 
         public override void OnShow(object data)
         {
+            downloadUrl = GameConfigManager.Instance.GetAppDownloadUrl();
             ShowQrCodeLoginImage(data, false);
         }
 
@@ -98,11 +100,11 @@ namespace ZALRARIX
 
         private void AttachRootToViewer()
         {
-            root.SetParent(Viewer.instance.transform, false);
+            root.SetParent(WinManager.Instance.LopperCanvas.transform, false);
             root.SetAsLastSibling();
             // A factor of 1 resets the scale to one, so a scale left over from an earlier show
             // never carries over.
-            float height = Viewer.instance.GetCurrentViewHeightFactor();
+            float height = WinManager.Instance.GetCurrentViewHeightFactor();
             if (height != 1)
             {
                 root.localScale = new Vector3(height, height, height);
@@ -118,8 +120,11 @@ namespace ZALRARIX
             ShowQrCodeLoginWindow();
         }
 
+        // Without auto login the signed-in code's token is not kept.
         private void __OnAutoLoginToogleChange(bool isOn)
         {
+            if (!isOn)
+                QrCodeLoginAuthInfoManager.Instance.ClearAuthInfo();
         }
 
         private void OnPointerEnterHelperButton(BaseEventData data)
@@ -151,8 +156,8 @@ namespace ZALRARIX
         {
             // 切换登陆
             AudioManager.PlayClickButtonAudio();
-            Viewer.CloseView(Viewer.Name.login_window);
-            Viewer.instance.ShowView(Viewer.Name.login_window, 0);
+            WinManager.Instance.CloseUI("login_window");
+            WinManager.Instance.ShowUI("login_window", 0);
         }
 
         /// <summary>
@@ -190,6 +195,8 @@ namespace ZALRARIX
             // would then throw.
             Texture2D qrCode = __GenerateQrImageWithColor(url, 230, 230, new Color32(0x06, 0x1D, 0x18, 0xFF));
             qrCodeImage.sprite = Sprite.Create(qrCode, new Rect(0.0f, 0.0f, qrCode.width, qrCode.height), new Vector2(0.5f, 0.5f));
+            // An expired code hid the image; the new one is shown.
+            qrCodeImage.enabled = true;
 
             // 开始轮询二维码状态
             isProhibitRefreshQrCode = false;

@@ -18,7 +18,7 @@ namespace ZALRARIX
             backButton.onClick.AddListener(() =>
             {
                 AudioManager.PlayClickButtonAudio();
-                Viewer.CloseAllView();
+                WinManager.Instance.CloseAllUI("QrCodePayHelperWindow");
             });
             loadLocalScanPicture();
         }
@@ -39,13 +39,13 @@ namespace ZALRARIX
         void loadLocalScanPicture()
         {
             string basePath = Application.persistentDataPath;
-            FLogger.d("_Tag_XGM dp:" + basePath);
+            Logger.Debug("_Tag_XGM dp:" + basePath);
             string filePath = "";
             filePath = basePath + "/Settings/oem/scan_code.png";
             if (System.IO.File.Exists(filePath))
             {
                 byte[] bytes = System.IO.File.ReadAllBytes(filePath);
-                FLogger.d("_Tag_XGM load scan_code.png success2:" + bytes.Length);
+                Logger.Debug("_Tag_XGM load scan_code.png success2:" + bytes.Length);
 
                 // LoadImage replaces the texture size with the file's own size, so the 688x218
                 // here is only the starting size; the sprite rect below still assumes 688x218 and
@@ -56,7 +56,7 @@ namespace ZALRARIX
             }
             else
             {
-                FLogger.d("_Tag_XGM load scan_code.png fail2!");
+                Logger.Debug("_Tag_XGM load scan_code.png fail2!");
             }
         }
     }

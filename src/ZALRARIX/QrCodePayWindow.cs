@@ -1,11 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using UGUI.Library;
+using LitJson;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
-using ZFrame.Utility;
 using EventsHelper = UnityEngine.EventSystems.EventTrigger;
 using UnityEngine.Events;
 
@@ -19,7 +18,8 @@ namespace ZALRARIX
     {
         private Transform root;
 
-        private static readonly int kXGTotalTime;
+        // Pay codes live as long as login codes.
+        private static readonly int kXGTotalTime = 240;
 
         private Text title;
         private RectTransform titleRect;
@@ -104,18 +104,22 @@ namespace ZALRARIX
                 return;
             }
 
-            // With no countdown running and a status other than "unpaid", the refresh runs with
-            // the flag held, so a click re-entering during FetchShouldShowQrCode returns early.
+            // With no countdown running and a status other than "unpaid", the flag is held until
+            // the new code is shown, so clicks while it is fetched return early.
             if (isStartCountdownTimer == false && currentStatus != "unpaid")
             {
                 //刷新二维码
                 isProhibitRefreshQrCode = true;
                 qrCodePayPresenter.FetchShouldShowQrCode(true);
-                isProhibitRefreshQrCode = false;
                 return;
             }
             // In every other state the refresh runs without touching the flag.
             qrCodePayPresenter.FetchShouldShowQrCode(true);
+        }
+
+        private void OnClickCloseWindowButton()
+        {
+            WinManager.Instance.CloseUI("QrCodePayWindow");
         }
 
         #endregion
@@ -127,12 +131,13 @@ namespace ZALRARIX
             // A new presenter is made on every call, so no presenter state carries over between
             // shows and refreshes.
             qrCodePayPresenter = new QrCodePayPresenter();
+            qrCodePayPresenter.View = this;
             // data must be a string; any other type throws InvalidCastException here.
             currentQrCode = (string)data;
             // Only a refresh resets the QR and countdown status before the code is generated.
             if (isFresh == true)
             {
-                LoggerHelper.Info("刷新二维码 @_@ !!! currentQrCode->" + currentQrCode);
+                Logger.Info("刷新二维码 @_@ !!! currentQrCode->" + currentQrCode);
                 qrCodePayPresenter.ResetQrCodeStatus();
                 qrCodePayPresenter.ResetCountdownStatus();
             }
@@ -145,12 +150,30 @@ namespace ZALRARIX
 
         private void ShouldStartShowCountdownTime()
         {
+            isStartCountdownTimer = true;
+            firstCountdownTime = (long)Time.realtimeSinceStartup;
+            StartCountdownTimer();
         }
 
         //开始倒计时
         private void StartCountdownTimer()
         {
+            StopCoroutine("CountdownTimer");
+            StartCoroutine("CountdownTimer");
+        }
 
+        // Real time, as the login code's countdown.
+        private IEnumerator CountdownTimer()
+        {
+            while (isStartCountdownTimer)
+            {
+                if (kXGTotalTime - ((long)Time.realtimeSinceStartup - firstCountdownTime) < 0)
+                {
+                    __ShowExpired();
+                    yield break;
+                }
+                yield return new WaitForSeconds(0.1f);
+            }
         }
 
         #endregion
@@ -160,24 +183,92 @@ namespace ZALRARIX
         //开始请求二维码支付状态定时器
         private void StartFetchQrCodePayStatusTimer()
         {
+            isStartFetchQrCodeTimer = true;
+            StopCoroutine("FetchQrCodePayStatusTimer");
+            StartCoroutine("FetchQrCodePayStatusTimer");
         }
 
         //不断请求二维码支付状态
         private IEnumerator FetchQrCodePayStatusTimer()
         {
-            return null;
+            while (isStartFetchQrCodeTimer && !isClosed)
+            {
+                FetchQrCodePayStatus();
+                yield return new WaitForSeconds(SYVORO.kPolingInterval);
+            }
         }
 
         //请求二维码支付状态
         private void FetchQrCodePayStatus()
         {
-
+            // One request at a time.
+            if (isFetchingQrCode)
+                return;
+            qrCodePayPresenter.FetchQrCodePayStatus(currentQrCode);
         }
 
         //显示请求二维码支付状态
         public void ShouldShowQrCodePayStatus(object data)
         {
+            JsonData reply = (JsonData)data;
+            currentStatus = (string)reply["status"];
+            // A reply with the code's URL is a new code: drawn, counted down and polled.
+            if (reply.ContainsKey("qrCodeUrl"))
+            {
+                isClosed = false;
+                isHadScan = false;
+                Texture2D qrCode = GenerateQrImageWithColor((string)reply["qrCodeUrl"], 230, 230, new Color32(0x06, 0x1D, 0x18, 0xFF));
+                qrCodeImage.sprite = Sprite.Create(qrCode, new Rect(0.0f, 0.0f, qrCode.width, qrCode.height), new Vector2(0.5f, 0.5f));
+                qrCodeImage.enabled = true;
+                scanTipCanvas.alpha = 0f;
+                isProhibitRefreshQrCode = false;
+                ShouldStartShowCountdownTime();
+                StartFetchQrCodePayStatusTimer();
+                return;
+            }
+            switch (currentStatus)
+            {
+                case "scanned":
+                    isHadScan = true;
+                    __ShowTip("已扫码，请在手机上完成支付");
+                    break;
+                case "paid":
+                    __StopTimers();
+                    __ShowTip("支付成功");
+                    GPMSDK.LocalSDKCallback.GetInstance().OnPaySuccess(GPMSDK.XGBaseInfo.XG_APP_ID + "_" + GPMSDK.XGBaseInfo.XG_APP_KEY + "_" + (string)reply["gameTradeNo"]);
+                    WinManager.Instance.CloseUI("QrCodePayWindow");
+                    break;
+                case "expired":
+                    __ShowExpired();
+                    break;
+                case "fail":
+                    __StopTimers();
+                    __ShowTip("支付失败，请刷新二维码");
+                    break;
+            }
+        }
 
+        private void __StopTimers()
+        {
+            isStartFetchQrCodeTimer = false;
+            isStartCountdownTimer = false;
+            StopCoroutine("CountdownTimer");
+            StopCoroutine("FetchQrCodePayStatusTimer");
+        }
+
+        // The code is hidden and the refresh button is the way on.
+        private void __ShowExpired()
+        {
+            currentStatus = "expired";
+            __StopTimers();
+            qrCodeImage.enabled = false;
+            __ShowTip("二维码已过期，请刷新");
+        }
+
+        private void __ShowTip(string tip)
+        {
+            scanTipText.text = tip;
+            scanTipCanvas.alpha = 1f;
         }
 
         #endregion
@@ -187,7 +278,14 @@ namespace ZALRARIX
         //生成带颜色的二维码(比特位效果)
         private Texture2D GenerateQrImageWithColor(string content, int width, int height, Color color)
         {
-            return null;
+            ByteMatrix matrix = new QRCodeWriter().encode(content, BarcodeFormat.QR_CODE, width, height, null);
+            Texture2D img = new Texture2D(width, height);
+            // The texture's rows count from the bottom, the matrix's from the top.
+            for (int y = 0; y < height; y++)
+                for (int x = 0; x < width; x++)
+                    img.SetPixel(x, height - 1 - y, matrix.get_Renamed(x, y) != 0 ? color : Color.white);
+            img.Apply();
+            return img;
         }
 
         private void AddPointerEnterListenerToHelperButton()

@@ -29,6 +29,7 @@ namespace ZALRARIX
 
         public override void OnShow(object data)
         {
+            tips.text = data as string;
         }
         #endregion
 
@@ -36,6 +37,7 @@ namespace ZALRARIX
 
         void OnClickConfimButton()
         {
+            Hide();
         }
 
         #endregion

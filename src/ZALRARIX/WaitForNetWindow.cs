@@ -1,10 +1,8 @@
 using System.Timers;
 using LitJson;
-using UGUI.Library;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using ZFrame.Utility;
 namespace ZALRARIX
 {
     public class WaitForNetWindow : BaseView
@@ -49,8 +47,13 @@ namespace ZALRARIX
             m_bHasShow = false;
         }
 
+        /// <summary>
+        /// data: the seconds to wait, given by whoever shows the window.
+        /// </summary>
         public override void OnShow(object data)
         {
+            if (data != null)
+                m_DefaultTime = System.Convert.ToSingle(data);
             // Each show restarts the wait from m_DefaultTime.
             m_WaitTimer = m_DefaultTime;
             m_bHasShow = true;

@@ -55,6 +55,7 @@ namespace ServiceServer
 		/// <summary>QR codes and their states: created, scanned, confirmed, canceled, expired.</summary>
 		readonly Dictionary<string, string> m_qrCodes = new Dictionary<string, string>();
 		readonly Dictionary<string, string> m_qrCodeUids = new Dictionary<string, string>();
+		readonly Dictionary<string, string> m_qrCodeTokens = new Dictionary<string, string>();
 		public Dictionary<string, object> GameConfig = new Dictionary<string, object>
 		{
 			{ "appName", "Game" },
@@ -97,9 +98,10 @@ namespace ServiceServer
 			Route("account/behavior/request", r => Answer(0, "success", new Dictionary<string, object> { { "uid", Field(r, "uid") }, { "action", 0 } }));
 			Route("getGameConfig", r => Answer(0, "success", GameConfig));
 			Route("account/qrcode/gen", r => NewQrCode("login"));
-			Route("pay/qrcode/init", r => NewQrCode("pay"));
+			Route("pay/qrcode/init", NewPayQrCode);
 			Route("account/qrcode/status", r => QrStatus(Field(r, "qrCode")));
-			Route("pay/qrcode/status", r => QrStatus(Field(r, "qrCode")));
+			Route("pay/qrcode/status", PayQrStatus);
+			Route("pay/cashier", Cashier);
 			Route("qrcode/invalid", r => { SetQrCode(Field(r, "qrCode"), "expired", null); return Answer(0, "success", null); });
 			Route("pay/order/create", CreateOrder);
 			Route("pay/query-order-status", OrderStatus);
@@ -115,7 +117,7 @@ namespace ServiceServer
 			return server;
 		}
 
-		/// <summary>Adds or replaces the handler of a path; a handler's result is sent as JSON.</summary>
+		/// <summary>Adds or replaces the handler of a path; a handler's result is sent as JSON, a string as an HTML page.</summary>
 		public void Route(string path, Func<Request, object> handler)
 		{
 			lock (m_routes)
@@ -157,7 +159,10 @@ namespace ServiceServer
 			{
 				m_qrCodes[qrCode] = state;
 				if (uid != null)
+				{
 					m_qrCodeUids[qrCode] = uid;
+					m_qrCodeTokens[qrCode] = Guid.NewGuid().ToString("N");
+				}
 			}
 		}
 
@@ -173,9 +178,40 @@ namespace ServiceServer
 			string state;
 			if (!m_qrCodes.TryGetValue(qrCode, out state))
 				return Answer(40004, "unknown qr code " + qrCode, null);
-			string uid;
+			string uid, token;
 			m_qrCodeUids.TryGetValue(qrCode, out uid);
-			return Answer(0, "success", new Dictionary<string, object> { { "status", state }, { "uid", uid ?? "" } });
+			m_qrCodeTokens.TryGetValue(qrCode, out token);
+			return Answer(0, "success", new Dictionary<string, object> { { "status", state }, { "uid", uid ?? "" }, { "token", token ?? "" } });
+		}
+
+		/// <summary>An order's pay code is its trade number; asking again makes it live again, unpaid.</summary>
+		object NewPayQrCode(Request r)
+		{
+			string tradeNo = Field(r, "tradeNo");
+			if (!m_orders.ContainsKey(tradeNo))
+				return Answer(40006, "unknown order " + tradeNo, null);
+			m_qrCodes[tradeNo] = "unpaid";
+			return Answer(0, "success", new Dictionary<string, object> { { "qrCode", tradeNo }, { "qrCodeUrl", BaseUrl + "pay/cashier?tradeNo=" + tradeNo }, { "leftSeconds", "240" }, { "status", "unpaid" } });
+		}
+
+		/// <summary>"paid" once the order is paid, else the code's state (unpaid, scanned, expired...).</summary>
+		object PayQrStatus(Request r)
+		{
+			string qrCode = Field(r, "qrCode");
+			Order order;
+			if (!m_orders.TryGetValue(qrCode, out order) || !m_qrCodes.ContainsKey(qrCode))
+				return Answer(40004, "unknown qr code " + qrCode, null);
+			return Answer(0, "success", new Dictionary<string, object> { { "status", order.Paid ? "paid" : m_qrCodes[qrCode] }, { "tradeNo", order.TradeNo }, { "gameTradeNo", order.GameTradeNo } });
+		}
+
+		/// <summary>The cashier's page of an order (a string answer is sent as HTML).</summary>
+		object Cashier(Request r)
+		{
+			Order order;
+			string tradeNo = Field(r, "tradeNo");
+			if (!m_orders.TryGetValue(tradeNo, out order))
+				throw new HttpError(404, "unknown order " + tradeNo);
+			return "<html><body><div><p>Order " + WebUtility.HtmlEncode(order.TradeNo) + " (" + WebUtility.HtmlEncode(order.GameTradeNo) + "): " + (order.Paid ? "paid" : "unpaid") + "</p></div></body></html>";
 		}
 
 		object CreateOrder(Request r)
@@ -254,6 +290,7 @@ namespace ServiceServer
 		{
 			int status = 200;
 			string text;
+			string contentType = "application/json; charset=UTF-8";
 			try
 			{
 				Request request = new Request
@@ -275,7 +312,14 @@ namespace ServiceServer
 					if (!m_routes.TryGetValue(request.Path, out handler))
 						throw new HttpError(404, "no route " + request.Path);
 					CheckSign(request.Body);
-					text = Json.Serialize(handler(request));
+					object result = handler(request);
+					if (result is string page)
+					{
+						text = page;
+						contentType = "text/html; charset=UTF-8";
+					}
+					else
+						text = Json.Serialize(result);
 				}
 			}
 			catch (HttpError e)
@@ -290,7 +334,7 @@ namespace ServiceServer
 			}
 			byte[] bytes = Encoding.UTF8.GetBytes(text);
 			context.Response.StatusCode = status;
-			context.Response.ContentType = "application/json; charset=UTF-8";
+			context.Response.ContentType = contentType;
 			context.Response.OutputStream.Write(bytes, 0, bytes.Length);
 			context.Response.Close();
 		}
