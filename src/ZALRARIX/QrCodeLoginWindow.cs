@@ -83,6 +83,8 @@ namespace ZALRARIX
         public override void OnShow(object data)
         {
             downloadUrl = GameConfigManager.Instance.GetAppDownloadUrl();
+            // The root sits on the canvas beside the window, so it shows and hides with it.
+            root.gameObject.SetActive(true);
             ShowQrCodeLoginImage(data, false);
         }
 
@@ -96,6 +98,7 @@ namespace ZALRARIX
             isStartCountdownTimer = false;
             StopCoroutine("CountdownTimer");
             StopCoroutine("FetchQrCodeLoginStatusTimer");
+            root.gameObject.SetActive(false);
         }
 
         private void AttachRootToViewer()

@@ -185,7 +185,7 @@ public class ChannelWindowTests
 	}
 
 	[Fact]
-	public void WaitWindowTimesOutAfterItsTimeAndTheToastShowsAndGoes()
+	public void WaitWindowTimesOutAfterItsTimeTheToastShowsAndGoesATipStaysUntilConfirmed()
 	{
 		Lua("ChannelWindows.Show('WaitForNetWindow', 1)");
 		Player.RunFrames(2);
@@ -201,5 +201,15 @@ public class ChannelWindowTests
 		Player.RunFrames(60);
 		Assert.True(Shown("ToastPanel"));
 		Assert.True(Player.RunUntil(() => !Shown("ToastPanel"), 30), "the toast did not go");
+
+		// A tip stays until confirmed.
+		Lua("CS.ZALRARIX.WinManager.Instance:ShowTips('Order received')");
+		Player.RunFrames(2);
+		ZALRARIX.TipsWindow tips = Window("TipsWindow").GetComponent<ZALRARIX.TipsWindow>();
+		Assert.True(Shown("TipsWindow"));
+		Assert.Equal("Order received", Field<Text>(tips, "tips").text);
+		Click(Field<Button>(tips, "m_ConfirmButton"));
+		Player.RunFrames(2);
+		Assert.False(Shown("TipsWindow"));
 	}
 }
