@@ -49,87 +49,93 @@ namespace RalmeRel
 			return result;
 		}
 
+		/// <summary>The passport's paths on the maker's services, whose address is the setting XG_SERVICE_URL.</summary>
+		private static string PassportUrl(string path)
+		{
+			return ZALRARIX.ServiceSettings.BaseUrl + "passport/" + path;
+		}
+
 		private static Dictionary<int, string> s_ServerUrls = new Dictionary<int, string>
 		{
 			{
 				0,
-				""
+				BaseRequestUrl.PassportUrl("login")
 			},
 			{
 				1,
-				""
+				BaseRequestUrl.PassportUrl("register")
 			},
 			{
 				2,
-				""
+				BaseRequestUrl.PassportUrl("sendMsg")
 			},
 			{
 				3,
-				""
+				BaseRequestUrl.PassportUrl("isExitPassport")
 			},
 			{
 				4,
-				""
+				BaseRequestUrl.PassportUrl("autoLogin")
 			},
 			{
 				5,
-				""
+				BaseRequestUrl.PassportUrl("verifyCardId")
 			},
 			{
 				6,
-				""
+				BaseRequestUrl.PassportUrl("createOrder")
 			},
 			{
 				7,
-				""
+				BaseRequestUrl.PassportUrl("forgetPassword")
 			},
 			{
 				8,
-				""
+				BaseRequestUrl.PassportUrl("changePassword")
 			},
 			{
 				9,
-				""
+				BaseRequestUrl.PassportUrl("createQrCode")
 			},
 			{
 				10,
-				""
+				BaseRequestUrl.PassportUrl("bindPhone")
 			},
 			{
 				11,
-				""
+				BaseRequestUrl.PassportUrl("jx3Login")
 			},
 			{
 				12,
-				""
+				BaseRequestUrl.PassportUrl("bindExistAccount")
 			},
 			{
 				13,
-				""
+				BaseRequestUrl.PassportUrl("config")
 			},
 			{
 				14,
-				""
+				BaseRequestUrl.PassportUrl("sendSmsCapture")
 			},
 			{
 				15,
-				""
+				BaseRequestUrl.PassportUrl("smsLogin")
 			},
 			{
 				16,
-				""
+				BaseRequestUrl.PassportUrl("updateCaptcha")
 			},
 			{
 				17,
-				""
+				BaseRequestUrl.PassportUrl("getPlayerState")
 			},
 			{
 				18,
-				""
+				BaseRequestUrl.PassportUrl("gameLoginLogout")
 			},
 			{
 				19,
-				""
+				BaseRequestUrl.PassportUrl("ssgTokenLogin")
 			}
 		};
 

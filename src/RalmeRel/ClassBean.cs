@@ -8,6 +8,12 @@ namespace RalmeRel
     /// </summary>
     public class ChangePasswordBean
     {
+        public string oldPassword;
+
+        public string newPassword;
+
+        public string captcha;
+
         private string m_PassportId;
         private string m_NewPassword;
         private string m_Phone;
@@ -67,6 +73,7 @@ namespace RalmeRel
 
         public void setAllIsNum(string str)
         {
+            allIsNumber = !string.IsNullOrEmpty(str) && System.Linq.Enumerable.All(str, char.IsDigit);
         }
 
         /// <summary>
@@ -80,6 +87,8 @@ namespace RalmeRel
 
     public class CreateQrCodeOrderResponse : BaseResponse
     {
+        public string failedReason;
+
         public string qrCode;
         public string orderId;
         public string tradeNo;
@@ -94,6 +103,10 @@ namespace RalmeRel
 
     public class ForgotPasswordBean
     {
+        public string phone;
+
+        public string captcha;
+
         private string m_Passport;
 
         public void SetPassport(string passport)
@@ -113,6 +126,20 @@ namespace RalmeRel
     /// </summary>
     public class GetCaptchaBean
     {
+        public string type;
+
+        public string phone;
+
+        public string countryCode;
+
+        public string currPageType;
+
+        public string prePageType;
+
+        public string clickPos;
+
+        public string requestPageType;
+
         private string m_PassportId;
         private string m_Phone;
         private string m_PhoneCountryCode;
@@ -183,6 +210,32 @@ namespace RalmeRel
     /// </summary>
     public class Jx3LoginBean
     {
+        public string clientVersion;
+
+        public string fromid;
+
+        public string userName;
+
+        public string userPassword;
+
+        public string deviceId;
+
+        public string appVersion;
+
+        public string deviceModel;
+
+        public string channelCode;
+
+        public string loginSequenceId;
+
+        public string openId;
+
+        public string currPageType;
+
+        public string prePageType;
+
+        public string lastPageType;
+
         public string m_CustomParams;
 
         public void SetCustomParams(string customParams)
@@ -253,16 +306,20 @@ namespace RalmeRel
 
         public void ClearAccountData()
         {
+            BrariRixAccountData empty = new BrariRixAccountData();
+            foreach (System.Reflection.FieldInfo field in typeof(BrariRixAccountData).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public))
+                field.SetValue(this, field.GetValue(empty));
         }
 
         public string GetAccountDataJsonString()
         {
-            return null;
+            return UnityEngine.JsonUtility.ToJson(this);
         }
 
         public bool IsAdults()
         {
-            return false;
+            // The real-name check's answer: "ADULT", "MINOR", or none yet.
+            return certification == "ADULT";
         }
 
         public BrariRixAccountData()
@@ -408,7 +465,15 @@ namespace RalmeRel
 
         public string GetDeviceId()
         {
-            return null;
+            // Made once per install and kept in the player's prefs.
+            string id = UnityEngine.PlayerPrefs.GetString("KSDeviceId", "");
+            if (id.Length == 0)
+            {
+                id = System.Guid.NewGuid().ToString("N");
+                UnityEngine.PlayerPrefs.SetString("KSDeviceId", id);
+                UnityEngine.PlayerPrefs.Save();
+            }
+            return id;
         }
     }
 }

@@ -3,6 +3,7 @@ using System.IO;
 using System.Net;
 using System.Text;
 using UnityEngine;
+using RalmeRel.Utils;
 
 namespace RalmeRel
 {
@@ -478,21 +479,23 @@ namespace RalmeRel
 
 		private string __GetSign(string methodType, string strSign)
 		{
+			// The parameters and the timestamp are signed; the caller appends the parameters after the sign.
+			string timestamp = "&timestamp=" + StringUtil.DateTimeToTimeStamp();
 			bool isEmptyOrWhiteSpace = string.IsNullOrWhiteSpace(strSign);
-			if (isEmptyOrWhiteSpace)
+			if (!isEmptyOrWhiteSpace)
 			{
-				strSign = strSign + "&timestamp=" + StringUtil.DateTimeToTimeStamp();
+				strSign = strSign + timestamp;
 			}
 			else
 			{
-				strSign = "&timestamp=" + StringUtil.DateTimeToTimeStamp();
+				strSign = timestamp;
 			}
 			Console.WriteLine("sssdt " + strSign);
 			char[] array = strSign.ToCharArray();
 			Array.Sort<char>(array);
 			string result = new string(MD5.md5(methodType + new string(array) + "<SIGN_SALT>", Encoding.UTF8).ToCharArray());
 			BaseData.sign = result;
-			return "sign=" + result + strSign;
+			return "sign=" + result + timestamp;
 		}
 
 		private void __AddCommonParams(RequestParams paramsString)

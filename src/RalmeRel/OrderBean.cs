@@ -7,6 +7,30 @@ namespace RalmeRel;
 /// </summary>
 public class OrderBean
 {
+	public string deviceId;
+
+	public string price;
+
+	public string backurl;
+
+	public string orderType;
+
+	public string orderTraceNo;
+
+	public string loginToken;
+
+	public string currPageType;
+
+	public string prePageType;
+
+	public string payChannel;
+
+	public string orderNumber;
+
+	public string product_id;
+
+	public string product_no;
+
 	private string m_ChannelId;
 
 	private string m_PassportId;

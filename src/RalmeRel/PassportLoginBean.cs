@@ -6,6 +6,62 @@ namespace RalmeRel;
 /// </summary>
 public class PassportLoginBean
 {
+	public string clientVersion;
+
+	public string fromid;
+
+	public string deviceId;
+
+	public string appVersion;
+
+	public string deviceModel;
+
+	public string loginSequenceId;
+
+	public string openId;
+
+	public string currPageType;
+
+	public string prePageType;
+
+	public string platformType;
+
+	public string channelCode;
+
+	public string lastPageType;
+
+	public string userName;
+
+	public string userPassword;
+
+	public string captchaCode;
+
+	public string channelImei;
+
+	public string loginReasonMemo;
+
+	public string authTime;
+
+	public string loginScene;
+
+	public int loginType;
+
+	public int isWeiguan;
+
+	public int isEditName;
+
+	public int isEditIDNumber;
+
+	public int loginSwitch;
+
+	public int loginReason;
+
+	public int isAuth;
+
+	public int similarLoginType;
+
+	public int errorCode;
+
 	public string m_Account;
 
 	public string m_Password;

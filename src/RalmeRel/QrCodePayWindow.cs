@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using DG.Tweening;
-using IopLib.Passport;
 using LitJson;
 using UnityEngine;
 using UnityEngine.Events;
@@ -72,6 +71,12 @@ namespace RalmeRel
 
 		private CreateQrCodeOrderResponse _qrCodeOrderResponse;
 
+		/// <summary>The one status poller, kept so that it can be stopped.</summary>
+		private Coroutine _pollCoroutine;
+
+		/// <summary>The shown code's lifetime in CountDownManager; the poller runs while it counts.</summary>
+		private const string QR_CODE_COUNTDOWN = "QrCodePay";
+
 		/// <summary>
 		/// Runs every frame. StartFetchQrCodePayStatusTimer starts a coroutine only when
 		/// _isStartFetchQrCodeTimer is set, and it clears the flag, so each arming starts one
@@ -136,7 +141,6 @@ namespace RalmeRel
 			{
 				if (text == "2")
 				{
-					base.StartCoroutine(this.FetchQrCodePayStatusTimer());
 					if (!flag)
 					{
 						this.__ShowXGPayQrCode((string)dictionary["qrCodeContent"]);
@@ -160,17 +164,39 @@ namespace RalmeRel
 
 		public override void OnClose()
 		{
-			this.StopCoroutine(this.FetchQrCodePayStatusTimer());
+			this.StopCoroutine(this._pollCoroutine);
 			this.CancelInvoke();
+			CountDownManager.Instance().RemoveCountDown(QR_CODE_COUNTDOWN);
 		}
 
 		private void __SearchOrderStatus()
 		{
+			// With order search on, an order still being paid is looked up every limitTime seconds.
+			if (!this._enableSearchOrder || this._qrCodeOrderResponse == null || this._CurrentStatus == "SUCC" || this._mSearchOrderLimitTime <= 0)
+			{
+				return;
+			}
+			this._mSearchOrderCdTimer += Time.deltaTime;
+			if (this._mSearchOrderCdTimer < (float)this._mSearchOrderLimitTime)
+			{
+				return;
+			}
+			this._mSearchOrderCdTimer = 0f;
+			PassportSDK.Callback.SearchXGOrderStatus(this._qrCodeOrderResponse.tradeNo, delegate(object msg)
+			{
+				Dictionary<string, object> order = Google.MiniJSON.Json.Deserialize((string)msg) as Dictionary<string, object>;
+				if (order != null && Convert.ToInt32(order["status"]) == 1 && this._CurrentStatus != "SUCC")
+				{
+					this.OnQrCodePaySuccess(msg);
+				}
+			}, delegate(object msg)
+			{
+			});
 		}
 
 		private void __OnClickCloseButton()
 		{
-			this.StopCoroutine(this.FetchQrCodePayStatusTimer());
+			this.StopCoroutine(this._pollCoroutine);
 			this.CancelInvoke();
 			PassportNotify.OnPayCancel();
 			PassportSDK.HideCurrentView(null);
@@ -178,7 +204,7 @@ namespace RalmeRel
 
 		private void __OnClickPayFinishButton()
 		{
-			this.StopCoroutine(this.FetchQrCodePayStatusTimer());
+			this.StopCoroutine(this._pollCoroutine);
 			this.CancelInvoke();
 		}
 
@@ -204,6 +230,7 @@ namespace RalmeRel
 			this.qrCodeImage.sprite = Sprite.Create(generateQRCode(data, 250, 250), new Rect(0f, 0f, 250f, 250f), Vector2.zero);
 			// Kept so the refresh button can redraw the same content.
 			this._currentQrCode = data;
+			CountDownManager.Instance().AddCountDown(QR_CODE_COUNTDOWN, 240f, this.OnQrCodeExpired);
 			this.loadingWindow.Hide();
 		}
 
@@ -212,7 +239,7 @@ namespace RalmeRel
 			if (this._isStartFetchQrCodeTimer)
 			{
 				this._isStartFetchQrCodeTimer = false;
-				base.StartCoroutine(this.FetchQrCodePayStatusTimer());
+				this._pollCoroutine = base.StartCoroutine(this.FetchQrCodePayStatusTimer());
 			}
 		}
 
@@ -240,7 +267,7 @@ namespace RalmeRel
 				return;
 			}
 			this._isFetchingQrCode = true;
-			PassportNetController.GetInstance().GetQRCodeOrderStatus("", delegate(object resultJson)
+			PassportNetController.GetInstance().GetQRCodeOrderStatus(this._currentQrCode, delegate(object resultJson)
 			{
 				this._isFetchingQrCode = false;
 				// Assumes the success payload is a JSON string. A non-string payload throws on the
@@ -255,6 +282,22 @@ namespace RalmeRel
 
 		private void ShouldShowQrCodePayStatus(QrCodeStatusResponse statusResponse)
 		{
+			if (statusResponse.data == null || statusResponse.data.status == this._CurrentStatus)
+			{
+				return;
+			}
+			switch (statusResponse.data.status)
+			{
+			case "SUCC":
+				this.OnQrCodePaySuccess(statusResponse);
+				break;
+			case "USER_PAYING":
+				this.OnQrCodeScanned(statusResponse);
+				break;
+			case "XG_CODE_NO_EXIST":
+				this.OnQrCodeExpired();
+				break;
+			}
 		}
 
 		/// <summary>
@@ -274,13 +317,15 @@ namespace RalmeRel
 			qrCodeEncodingOptions.ErrorCorrection = ErrorCorrectionLevel.Q;
 			Color color2 = color;
 			Color32 c = color2;
-			return qrcodeWriter.Write(content, qrCodeEncodingOptions).ToTexture2D(c, color2);
+			return qrcodeWriter.Write(content, qrCodeEncodingOptions).ToTexture2D(c, Color.white);
 		}
 
 		private void __ShowKSPayQrCode(CreateQrCodeOrderResponse response)
 		{
 			this._qrCodeOrderResponse = response;
-			this.qrCodeImage.sprite = Sprite.Create(this.GenerateQrImageWithColor(response.codeUrl, 500, 500, new Color32(88, 84, 185, byte.MaxValue)), new Rect(0f, 0f, 250f, 250f), Vector2.zero);
+			this._currentQrCode = response.qrCode;
+			CountDownManager.Instance().AddCountDown(QR_CODE_COUNTDOWN, 240f, this.OnQrCodeExpired);
+			this.qrCodeImage.sprite = Sprite.Create(this.GenerateQrImageWithColor(response.qrCode, 500, 500, new Color32(88, 84, 185, byte.MaxValue)), new Rect(0f, 0f, 500f, 500f), Vector2.zero);
 			this.loadingWindow.Hide();
 		}
 
@@ -306,7 +351,7 @@ namespace RalmeRel
 			// only way to continue.
 			this._CurrentStatus = "XG_CODE_NO_EXIST";
 			this.CancelInvoke();
-			this.StopCoroutine(this.FetchQrCodePayStatusTimer());
+			this.StopCoroutine(this._pollCoroutine);
 			this.ScanTipCanvas.gameObject.SetActive(true);
 			this.ScanTipCanvas.alpha = 0f;
 			this.scanTipImage.gameObject.SetActive(false);
@@ -318,7 +363,7 @@ namespace RalmeRel
 		private void OnQrCodePaySuccess(object resultJson)
 		{
 			this.CancelInvoke();
-			this.StopCoroutine(this.FetchQrCodePayStatusTimer());
+			this.StopCoroutine(this._pollCoroutine);
 			this._CurrentStatus = "SUCC";
 			this.ScanTipCanvas.gameObject.SetActive(true);
 			this.ScanTipCanvas.alpha = 0f;
@@ -345,7 +390,7 @@ namespace RalmeRel
 		private void OnQrCodeScanned(object resultJson)
 		{
 			this.CancelInvoke();
-			this.StopCoroutine(this.FetchQrCodePayStatusTimer());
+			this.StopCoroutine(this._pollCoroutine);
 			// Polling stops once scanned, so the screen stays on "paying" with no further status
 			// updates from this loop.
 			this._CurrentStatus = "USER_PAYING";

@@ -6,6 +6,42 @@ namespace RalmeRel;
 /// </summary>
 public class RegisterBean
 {
+	public string type;
+
+	public string phone;
+
+	public string countryCode;
+
+	public string currPageType;
+
+	public string prePageType;
+
+	public string clickPos;
+
+	public string requestPageType;
+
+	public string userName;
+
+	public string password;
+
+	public string captcha;
+
+	public string session;
+
+	public string isEditName;
+
+	public string isEditIDNumber;
+
+	public string agreeAgreement;
+
+	public string loginSwitchType;
+
+	public string lastPageType;
+
+	public string loginScene;
+
+	public int isAuth;
+
 	private string m_Password;
 
 	private string m_Email;

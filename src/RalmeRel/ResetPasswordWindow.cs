@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using IopLib.Passport;
 using LitJson;
 using UnityEngine;
 using UnityEngine.Events;
@@ -89,6 +88,8 @@ namespace RalmeRel
 
 		public override void OnInit()
 		{
+			this.m_controller = new ReSetPasswordController(this);
+			this.m_DefaultTime = 60;
 			this.m_CloseButton.onClick.AddListener(new UnityAction(this.OnClickCloseButton));
 			this.m_ReturnButton.onClick.AddListener(new UnityAction(this.OnClickReturnButton));
 			this.m_ConfirmButton.onClick.AddListener(new UnityAction(this.OnClickConfirmButton));
@@ -140,8 +141,8 @@ namespace RalmeRel
 			this.m_CaptchaTipsText.gameObject.SetActive(true);
 			this.passwordSeeable = false;
 			this.m_PasswordInputField.contentType = InputField.ContentType.Password;
-			// Only seeds the timer. The countdown itself runs only while m_bIsInCd is true.
-			this.m_CdTimer = (float)this.m_DefaultTime;
+			// Only seeds the time shown. The countdown itself runs only while m_bIsInCd is true.
+			this.m_CdTime = this.m_DefaultTime;
 		}
 
 		public void ReSetTimer()
@@ -298,12 +299,14 @@ namespace RalmeRel
 
 		public void SendForGetPasswordSuccess()
 		{
+			this.m_TimerTipText.gameObject.SetActive(true);
+			this.m_ResendButton.gameObject.SetActive(false);
 		}
 
 		public void SendForGetPasswordFail(int code, string msg)
 		{
 			this.m_CaptchaTipsText.gameObject.SetActive(true);
-			this.m_CaptchaTipsText.text = MultiLanguageMgr.GetUGUIString(31000251);
+			this.m_CaptchaTipsText.text = MultiLanguageMgr.GetUGUIString(31000249);
 		}
 
 		private void OnCloseCallback()

@@ -1,5 +1,4 @@
 using System;
-using IopLib.Passport;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -14,11 +13,13 @@ namespace RalmeRel
 		public override void OnInit()
 		{
 			MonoBehaviour.print("OnInit!");
+			this.payController = new PayController(this);
 		}
 
 		public override void OnShow(object data)
 		{
 			MonoBehaviour.print("OnShow!");
+			this.RefreshPayUI(data as OrderBean);
 		}
 
 		public override void OnClose()
@@ -71,14 +72,19 @@ namespace RalmeRel
 
 		public void CreateQrOrderFail(CreateQrCodeOrderResponse response)
 		{
+			PassportSDK.ShowToast(response.msg);
+			PassportNotify.OnPayFinish(new System.Collections.Generic.Dictionary<string, object> { { "resultCode", 0 } });
+			PassportSDK.HideCurrentView(null);
 		}
 
 		public void ConfirmSandboxOrder()
 		{
+			this.OnClickConfirmBtn();
 		}
 
 		public void RefreshPayUI(OrderBean orderBean)
 		{
+			this.bean = orderBean;
 		}
 	}
 }

@@ -12,10 +12,12 @@ namespace RalmeRel
 	{
 		private void Start()
 		{
+			DontDestroyOnLoad(base.gameObject);
 		}
 
 		private void Update()
 		{
+			CountDownManager.Instance().Update(Time.deltaTime);
 		}
 
 	}

@@ -59,7 +59,11 @@ namespace RalmeRel
 		{
 			get
 			{
-				return null;
+				if (m_controller == null)
+				{
+					m_controller = new AutoLoginController(this);
+				}
+				return m_controller;
 			}
 		}
 
@@ -69,6 +73,13 @@ namespace RalmeRel
 
 		public override void OnInit()
 		{
+			m_CloseButton.onClick.AddListener(OnClickCloseButton);
+			m_BackButton.onClick.AddListener(OnClickCloseButton);
+			m_ConfirmButton.onClick.AddListener(OnClickConfirmButton);
+			m_AccountManagerButton.onClick.AddListener(OnClickAccountManagerButton);
+			m_OtherAccountButton.onClick.AddListener(OnClickOtherButton);
+			cancelDelButton.onClick.AddListener(CancelDelete);
+			confirmDelButton.onClick.AddListener(DeleteAccount);
 		}
 
 		public override void OnClose()
@@ -77,38 +88,64 @@ namespace RalmeRel
 
 		public override void OnShow(object data)
 		{
+			// The saved accounts, the latest login first (and chosen).
+			accountDatas = UserAccountDB.Instance.GetAccountList();
+			m_AccountDropDown.ClearOptions();
+			m_AccountDropDown.AddOptions(new List<string>(accountDatas.Keys));
+			m_AccountDropDown.value = 0;
+			confirmDeleteDialog.gameObject.SetActive(false);
+			titleText.text = MultiLanguageMgr.GetUGUIString(31000261);
 		}
 
 		private void OnClickConfirmButton()
 		{
+			if (m_AccountDropDown.options.Count == 0)
+			{
+				return;
+			}
+			Controller.AutoLogin(accountDatas[m_AccountDropDown.options[m_AccountDropDown.value].text].token);
 		}
 
 		private void OnClickCloseButton()
 		{
+			m_view.VctrlComp.HideView();
+			PassportNotify.OnLoginCancel();
 		}
 
 		private void OnClickOtherButton()
 		{
+			SmsLoginWindow.isSwitchAccount = true;
+			m_view.VctrlComp.HideView();
+			PassportNotify.OnLoginCancel();
 		}
 
 		private void OnClickAccountManagerButton()
 		{
+			confirmDeleteDialog.gameObject.SetActive(m_AccountDropDown.options.Count > 0);
 		}
 
 		public void DeleteAccount()
 		{
+			UserAccountDB.Instance.RemoveAccountData(m_AccountDropDown.options[m_AccountDropDown.value].text);
+			OnShow(null);
 		}
 
 		public void CancelDelete()
 		{
+			confirmDeleteDialog.gameObject.SetActive(false);
 		}
 
 		public void AutoLoginSuccess(string resultJson)
 		{
+			BrariRixAccountData data = BrariRixAccountData.Deserialize(resultJson);
+			UserInfo.Instance().SetLogin(data, data.token);
+			m_view.VctrlComp.HideView();
+			PassportNotify.OnLoginSuccess(data);
 		}
 
 		public void AutoLoginFail(string errorMsg)
 		{
+			PassportSDK.ShowToast(errorMsg);
 		}
 	}
 }

@@ -8,6 +8,10 @@ namespace RalmeRel;
 [Token(Token = "0x200040B")]
 public class VerifyNameData
 {
+    public string realName;
+
+    public string idCardNumber;
+
     [Token(Token = "0x40010B9")]
     [FieldOffset(Offset = "0x10")]
     public bool canGoBack;

@@ -4,6 +4,7 @@ using UnityEngine;
 using UnityEngine.Events;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
+using RalmeRel.Utils;
 
 namespace RalmeRel
 {
@@ -26,6 +27,8 @@ namespace RalmeRel
 
 		public override void OnInit()
 		{
+			this.m_controller = new VerityNameController(this);
+			this.verifyNameData = new VerifyNameData();
 			this.m_Root.localPosition = new Vector3(-Screen.currentResolution.width, 0f, 0f);
 			this.m_NameInpuField.onValueChanged.AddListener(new UnityAction<string>(this.__OnNameValueChange));
 			this.m_IDNumberInpuField.onValueChanged.AddListener(new UnityAction<string>(this.__OnIDNumberValueChange));

@@ -5,6 +5,32 @@ namespace RalmeRel;
 /// </summary>
 public class VerityNameBean
 {
+	public int clientVersion;
+
+	public string fromid;
+
+	public string deviceId;
+
+	public string loginSequenceId;
+
+	public string channelCode;
+
+	public string passportId;
+
+	public string userName;
+
+	public string identityId;
+
+	public string currPageType;
+
+	public string prePageType;
+
+	public string lastPageType;
+
+	public string loginToken;
+
+	public long loadingTime;
+
 	private string m_Name;
 
 	private string m_CardID;

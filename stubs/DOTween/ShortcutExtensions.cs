@@ -30,6 +30,20 @@ namespace DG.Tweening
 			}));
 		}
 
+		public static Tweener DOScale(this Transform target, float endValue, float duration)
+		{
+			return target.DOScale(new Vector3(endValue, endValue, endValue), duration);
+		}
+
+		public static Tweener DOFade(this CanvasGroup target, float endValue, float duration)
+		{
+			return DOTween.Add(new Tweener(target, duration, () =>
+			{
+				float start = target.alpha;
+				return t => target.alpha = start + (endValue - start) * t;
+			}));
+		}
+
 		public static Tweener DOColor(this Graphic target, Color endValue, float duration)
 		{
 			return DOTween.Add(new Tweener(target, duration, () =>

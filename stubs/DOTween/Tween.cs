@@ -5,6 +5,8 @@ namespace DG.Tweening
 	{
 		internal float m_elapsed;
 		internal bool m_started;
+		internal float m_delay;
+		internal TweenCallback m_onComplete;
 
 		/// <summary>What DOKill finds it by: the component or object it changes.</summary>
 		public object target { get; internal set; }
@@ -19,18 +21,23 @@ namespace DG.Tweening
 		/// <summary>Sets the values at this point of the tween, 0 to 1 after easing.</summary>
 		internal abstract void Apply(float t);
 
-		/// <summary>Moves the tween on; true once it has ended.</summary>
+		/// <summary>Moves the tween on, after its delay; true once it has ended.</summary>
 		internal bool Step(float deltaTime)
 		{
+			m_elapsed += deltaTime;
+			float time = m_elapsed - m_delay;
+			if (time < 0f)
+				return false;
 			if (!m_started)
 			{
 				m_started = true;
 				Startup();
 			}
-			m_elapsed += deltaTime;
-			float t = duration <= 0f ? 1f : UnityEngine.Mathf.Clamp01(m_elapsed / duration);
+			float t = duration <= 0f ? 1f : UnityEngine.Mathf.Clamp01(time / duration);
 			// DOTween's default ease, OutQuad.
 			Apply(t * (2f - t));
+			if (t >= 1f && m_onComplete != null)
+				m_onComplete();
 			return t >= 1f;
 		}
 

@@ -11,7 +11,7 @@ namespace RalmeRel
 	{
 		public static readonly KSAdapter Instance = new KSAdapter();
 
-		static readonly HttpClient s_Client = new HttpClient();
+		static readonly System.Net.Http.HttpClient s_Client = new System.Net.Http.HttpClient();
 		readonly Dictionary<string, string> m_config = new Dictionary<string, string>();
 
 		/// <summary>A GET or POST to the server, answered on the main thread (null reply on a network error).</summary>

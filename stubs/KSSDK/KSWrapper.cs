@@ -13,6 +13,7 @@ namespace RalmeRel
 		{
 			s_callback = callback;
 			s_appId = appId;
+			PassportSDK.Init(appId, callback);
 			if (string.IsNullOrEmpty(appId) || string.IsNullOrEmpty(appKey))
 				callback.OnInitFail(1, "no app id or key");
 			else

@@ -20,6 +20,8 @@ namespace ServiceServer
 			public string Method;
 			public Dictionary<string, string> Query;
 			public Dictionary<string, object> Body;
+			/// <summary>The query as sent, still escaped (what a query's sign covers).</summary>
+			public string RawQuery;
 		}
 
 		/// <summary>An answer with an HTTP status other than 200.</summary>
@@ -104,6 +106,7 @@ namespace ServiceServer
 			Route("pay/order/create", CreateOrder);
 			Route("pay/query-order-status", OrderStatus);
 			Route("data/report", r => { m_reports.Add(r.Body); return Answer(0, "success", null); });
+			PassportRoutes.Add(this);
 		}
 
 		/// <summary>The server at the port of the setting the game reads its base URL from.</summary>
@@ -176,6 +179,16 @@ namespace ServiceServer
 			string uid;
 			m_qrCodeUids.TryGetValue(qrCode, out uid);
 			return Answer(0, "success", new Dictionary<string, object> { { "status", state }, { "uid", uid ?? "" } });
+		}
+
+		/// <summary>A new unpaid order for a game order number; null when the number was used already.</summary>
+		public Order AddOrder(string gameTradeNo, string channelId)
+		{
+			if (m_orders.Values.Any(o => o.GameTradeNo == gameTradeNo))
+				return null;
+			Order order = new Order { TradeNo = "T" + (++m_next), GameTradeNo = gameTradeNo, ChannelId = channelId };
+			m_orders[order.TradeNo] = order;
+			return order;
 		}
 
 		object CreateOrder(Request r)
@@ -261,6 +274,7 @@ namespace ServiceServer
 					Path = context.Request.Url.AbsolutePath.Trim('/'),
 					Method = context.Request.HttpMethod,
 					Query = new Dictionary<string, string>(),
+					RawQuery = context.Request.RawUrl.Contains('?') ? context.Request.RawUrl.Substring(context.Request.RawUrl.IndexOf('?') + 1) : "",
 				};
 				var query = System.Web.HttpUtility.ParseQueryString(context.Request.Url.Query);
 				foreach (string key in query.AllKeys)
@@ -274,7 +288,11 @@ namespace ServiceServer
 					m_requests.Add(request);
 					if (!m_routes.TryGetValue(request.Path, out handler))
 						throw new HttpError(404, "no route " + request.Path);
-					CheckSign(request.Body);
+					// The passport's queries carry a sign of their own kind.
+					if (request.Path.StartsWith("passport/"))
+						PassportRoutes.CheckSign(request);
+					else
+						CheckSign(request.Body);
 					text = Json.Serialize(handler(request));
 				}
 			}

@@ -16,6 +16,14 @@ namespace UnityEngine
 		}
 	}
 
+	[AttributeUsage(AttributeTargets.Field, AllowMultiple = true)]
+	public class SpaceAttribute : Attribute
+	{
+		public SpaceAttribute(float height)
+		{
+		}
+	}
+
 	[AttributeUsage(AttributeTargets.Field)]
 	public sealed class RangeAttribute : Attribute
 	{

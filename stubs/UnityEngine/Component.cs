@@ -221,6 +221,18 @@ namespace UnityEngine
 				StartCoroutine(InvokeRoutine(method, time, repeatRate), "invoke:" + methodName);
 		}
 
+		public void CancelInvoke()
+		{
+			foreach (Coroutine co in m_coroutines.ToArray())
+				if (co.m_methodName != null && co.m_methodName.StartsWith("invoke:"))
+					co.Stop();
+		}
+
+		public static void print(object message)
+		{
+			Debug.Log(message);
+		}
+
 		IEnumerator InvokeRoutine(MethodInfo method, float time, float repeatRate)
 		{
 			yield return new WaitForSeconds(time);

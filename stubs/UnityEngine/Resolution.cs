@@ -3,5 +3,7 @@ namespace UnityEngine
 {
 	public struct Resolution
 	{
+		public int width;
+		public int height;
 	}
 }

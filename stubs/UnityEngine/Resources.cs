@@ -124,7 +124,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One asset per file and type, as the engine keeps it: a text file gives a TextAsset, a .prefab
-		/// (one component type name a line) a GameObject template, and any other file, art the project
+		/// (one component type name a line, "child/path: Type" for a child's) a GameObject template, and any other file, art the project
 		/// doesn't ship, a blank placeholder of the type asked for.
 		/// </summary>
 		internal static Object LoadFile(string file, Type type)
@@ -143,9 +143,26 @@ namespace UnityEngine
 				GameObject prefab = GameObject.CreateAsset(name);
 				foreach (string line in File.ReadAllLines(file))
 				{
+					// "child/path: Type" puts the component on a child object, made on first mention.
 					string typeName = line.Trim();
+					GameObject target = prefab;
+					int colon = typeName.IndexOf(':');
+					if (colon >= 0)
+					{
+						foreach (string part in typeName.Substring(0, colon).Trim().Split('/'))
+						{
+							Transform child = target.transform.Find(part);
+							if (child == null)
+							{
+								child = GameObject.CreateAsset(part).transform;
+								child.SetParent(target.transform, false);
+							}
+							target = child.gameObject;
+						}
+						typeName = typeName.Substring(colon + 1).Trim();
+					}
 					if (typeName.Length > 0)
-						prefab.AddComponent(typeof(Object).Assembly.GetType(typeName, true));
+						target.AddComponent(typeof(Object).Assembly.GetType(typeName, true));
 				}
 				asset = prefab;
 			}

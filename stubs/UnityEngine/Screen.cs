@@ -15,6 +15,11 @@ namespace UnityEngine
 
 		public static bool fullScreen { get; set; }
 
+		public static Resolution currentResolution
+		{
+			get { return new Resolution { width = width, height = height }; }
+		}
+
 		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
 
 		/// <summary>Set by a try or a test, as a device reports its turn.</summary>

@@ -10,5 +10,12 @@ namespace UnityEngine
 		public Vector2 pivot { get; set; }
 
 		public Rect textureRect { get; set; }
+		public Texture2D texture { get; private set; }
+		public Rect rect { get; private set; }
+
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
+		{
+			return new Sprite { texture = texture, rect = rect, textureRect = rect, pivot = pivot };
+		}
 	}
 }

@@ -1,10 +1,28 @@
-using InspectorPlus;
+using System;
 using UnityEngine;
 using UnityEngine.UI;
 namespace RalmeRel.Utils
 {
     public class StringUtil
     {
+        public static bool isEmpty(string str)
+        {
+            return string.IsNullOrEmpty(str);
+        }
+        /// <summary>
+        /// Seconds since 1970 (UTC), as the queries' timestamp.
+        /// </summary>
+        public static string DateTimeToTimeStamp()
+        {
+            return DateTimeOffset.UtcNow.ToUnixTimeSeconds().ToString();
+        }
+        /// <summary>
+        /// A query value escaped as in a URL (RFC 3986), so the text signed is the text sent.
+        /// </summary>
+        public static string urlStrEncode(string str)
+        {
+            return Uri.EscapeDataString(str);
+        }
         private static bool IsAccountRegular(string str)
         {
             return default(bool);

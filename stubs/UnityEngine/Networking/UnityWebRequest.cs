@@ -30,6 +30,12 @@ namespace UnityEngine.Networking
 
 		public DownloadHandler downloadHandler { get; set; }
 
+		/// <summary>Seconds before the call is given up; 0 for none.</summary>
+		public int timeout { get; set; }
+
+		/// <summary>The host could not be reached or answered nothing in time (an HTTP error status is not one).</summary>
+		public bool isNetworkError { get; private set; }
+
 		public static UnityWebRequest Get(string uri)
 		{
 			UnityWebRequest www = new UnityWebRequest(uri, "GET");
@@ -59,7 +65,8 @@ namespace UnityEngine.Networking
 						content.Headers.TryAddWithoutValidation(header.Key, header.Value);
 				m_request.Content = content;
 			}
-			s_Client.SendAsync(m_request).ContinueWith(task =>
+			System.Threading.CancellationTokenSource cancel = timeout > 0 ? new System.Threading.CancellationTokenSource(TimeSpan.FromSeconds(timeout)) : new System.Threading.CancellationTokenSource();
+			s_Client.SendAsync(m_request, cancel.Token).ContinueWith(task =>
 			{
 				try
 				{
@@ -74,6 +81,7 @@ namespace UnityEngine.Networking
 				catch (Exception e)
 				{
 					error = "Cannot connect to destination host: " + (e.InnerException ?? e).Message;
+					isNetworkError = true;
 				}
 				op.Complete();
 			});

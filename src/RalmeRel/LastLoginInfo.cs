@@ -1,0 +1,7 @@
+namespace RalmeRel
+{
+	public class LastLoginInfo
+	{
+		public string account;
+	}
+}

@@ -1,0 +1,7 @@
+namespace RalmeRel
+{
+	public class PayRetMsg
+	{
+		public string ProductID;
+	}
+}

@@ -1,0 +1,9 @@
+namespace RalmeRel
+{
+	public class PlatformLoginArgs
+	{
+		public string openId;
+
+		public string deviceId;
+	}
+}

@@ -1,0 +1,34 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace RalmeRel
+{
+	/// <summary>The passport's page and anti-addiction reports, kept in order and logged.</summary>
+	public class StatReportMgr
+	{
+		public static readonly StatReportMgr Instance = new StatReportMgr();
+
+		public readonly List<object> Reports = new List<object>();
+
+		void Report(object bean)
+		{
+			Reports.Add(bean);
+			Debug.Log("StatReport " + bean.GetType().Name + " " + JsonUtility.ToJson(bean));
+		}
+
+		public void ReportLowAge(LowAgeBean bean)
+		{
+			Report(bean);
+		}
+
+		public void ReportFullAge(FullAgeBean bean)
+		{
+			Report(bean);
+		}
+
+		public void ReportAntiAddiction(ReportAntiAddictionBean bean)
+		{
+			Report(bean);
+		}
+	}
+}

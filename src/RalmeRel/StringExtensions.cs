@@ -1,0 +1,10 @@
+namespace RalmeRel
+{
+	public static class StringExtensions
+	{
+		public static bool IsNullOrEmpty(this string text)
+		{
+			return string.IsNullOrEmpty(text);
+		}
+	}
+}
