@@ -177,6 +177,7 @@ namespace RalmeRel
 			// The login token is the session (hex).
 			UserInfo.Instance().SetLogin(data, data.token);
 			isSwitchAccount = false;
+			__ResetCountDown();
 			m_view.VctrlComp.HideView();
 			PassportNotify.OnLoginSuccess(data);
 		}

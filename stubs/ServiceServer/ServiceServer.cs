@@ -286,12 +286,12 @@ namespace ServiceServer
 				lock (m_routes)
 				{
 					m_requests.Add(request);
-					if (!m_routes.TryGetValue(request.Path, out handler))
-						throw new HttpError(404, "no route " + request.Path);
-					// The passport's queries carry a sign of their own kind.
+					// The passport's queries carry a sign of their own kind, checked whatever the path.
 					if (request.Path.StartsWith("passport/"))
 						PassportRoutes.CheckSign(request);
-					else
+					if (!m_routes.TryGetValue(request.Path, out handler))
+						throw new HttpError(404, "no route " + request.Path);
+					if (!request.Path.StartsWith("passport/"))
 						CheckSign(request.Body);
 					text = Json.Serialize(handler(request));
 				}
