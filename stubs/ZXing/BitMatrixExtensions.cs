@@ -14,12 +14,10 @@ namespace ZXing
 		public static Texture2D ToTexture2D(this BitMatrix matrix, Color32 foreground, Color background)
 		{
 			Texture2D texture = new Texture2D(matrix.Width, matrix.Height);
-			Color32[] pixels = new Color32[matrix.Width * matrix.Height];
-			Color32 back = background;
+			// The matrix's rows run from the top, the texture's from the bottom.
 			for (int y = 0; y < matrix.Height; y++)
 				for (int x = 0; x < matrix.Width; x++)
-					pixels[y * matrix.Width + x] = matrix[x, y] ? foreground : back;
-			texture.SetPixels32(pixels);
+					texture.SetPixel(x, matrix.Height - 1 - y, matrix[x, y] ? (Color)foreground : background);
 			texture.Apply();
 			return texture;
 		}

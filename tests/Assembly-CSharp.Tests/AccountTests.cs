@@ -148,6 +148,11 @@ public class AccountTests
 		Assert.Equal(1, PassportNetController.Code(replies[1]));
 		Assert.Equal("13800000000", PassportNetController.Account(replies[1]).passportId);
 		Assert.Equal(40120, PassportNetController.Code(replies[7]));
+		// A request that reaches no server goes to UIManager's network error.
+		string errors = GlobalData.saveErrLogData;
+		UIManager.view.Host.StartCoroutine(HttpClient.GetUrl("http://127.0.0.1:1/passport/login", msg => { }));
+		WaitUntil(() => GlobalData.saveErrLogData != errors, "the network error was not reported");
+		Assert.StartsWith("Network error (4004)", UIManager.view.LastNotice);
 	}
 
 	[Fact]
@@ -261,7 +266,10 @@ public class AccountTests
 		Sprite sprite = Field<Image>(window, "qrCodeImage").sprite;
 		Assert.Equal(500, sprite.texture.width);
 		Assert.Equal(new Rect(0f, 0f, 500f, 500f), sprite.rect);
-		Color32[] pixels = sprite.texture.GetPixels32();
+		List<Color32> pixels = new List<Color32>();
+		for (int y = 0; y < 500; y += 5)
+			for (int x = 0; x < 500; x += 5)
+				pixels.Add(sprite.texture.GetPixel(x, y));
 		Assert.Contains(pixels, p => p.r == 88 && p.g == 84 && p.b == 185);
 		Assert.Contains(pixels, p => p.r == 255 && p.g == 255 && p.b == 255);
 		// Polled and searched for some seconds, the unpaid order doesn't complete.
