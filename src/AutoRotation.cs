@@ -10,6 +10,9 @@ public class AutoRotation : MonoBehaviour
 
     private void Update()
     {
-        
+        if (running)
+        {
+            transform.localEulerAngles += EulerAngleSpeed * Time.deltaTime;
+        }
     }
 }

@@ -12,13 +12,17 @@ public class DelayActiveGO : MonoBehaviour
 
 	private void OnEnable()
 	{
+		GO.SetActive(false);
+		Invoke("ActivateGO", Delay);
 	}
 
 	private void ActivateGO()
 	{
+		GO.SetActive(true);
 	}
 
 	private void OnDisable()
 	{
+		CancelInvoke("ActivateGO");
 	}
 }

@@ -325,12 +325,6 @@ public class UIBubbleText : MonoBehaviour
 
 	public float _BubbleHideTime;
 }
-public class UIButtonSound : MonoBehaviour
-{
-	public int ClickID;
-
-	public int LongPressEndID;
-}
 public class UISortingsOrderTemplate
 {
 	public readonly string m_szUIName;

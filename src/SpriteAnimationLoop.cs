@@ -15,6 +15,7 @@ public class SpriteAnimationLoop : MonoBehaviour
 
 	private void Awake()
 	{
+		_Render = GetComponent<SpriteRenderer>();
 	}
 
 	/// <summary>
@@ -22,5 +23,12 @@ public class SpriteAnimationLoop : MonoBehaviour
 	/// </summary>
 	private void FixedUpdate()
 	{
+		_IntervalDelta += Time.deltaTime;
+		if (_IntervalDelta > _Interval)
+		{
+			_IntervalDelta -= _Interval;
+			_Render.sprite = _Sprites[_NextFrameIndex];
+			_NextFrameIndex = (_NextFrameIndex + 1) % _Sprites.Count;
+		}
 	}
 }

@@ -7,5 +7,7 @@ public class UICenterMsgAnimator : MonoBehaviour
     /// </summary>
     private void Start()
     {
+        // The message's clip plays once it shows.
+        GetComponent<Animation>().Play();
     }
 }

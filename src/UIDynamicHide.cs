@@ -81,12 +81,24 @@ public class UIDynamicHide : MonoBehaviour
 	[Address(RVA = "0x6F9BB0", Offset = "0x6F89B0", VA = "0x1806F9BB0")]
 	private void Awake()
 	{
+		m_nDir = new int[][] { new int[] { 0, 1 }, new int[] { 0, -1 }, new int[] { -1, 0 }, new int[] { 1, 0 } };
+		_hideSound = m_btnHide.GetComponent<UIButtonSound>();
+		_showSound = m_btnShow.GetComponent<UIButtonSound>();
 	}
 
 	[Token(Token = "0x6000CB2")]
 	[Address(RVA = "0x6FA180", Offset = "0x6F8F80", VA = "0x1806FA180")]
 	private void Start()
 	{
+		// The frame hides by sliding its own size along m_dir.
+		m_OriginPos = rootFrame.localPosition;
+		Vector2 size = rootFrame.rect.size;
+		m_TargetPos = m_OriginPos + new Vector3(m_nDir[(int)m_dir][0] * size.x, m_nDir[(int)m_dir][1] * size.y, 0f);
+		m_btnHide.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(HideObject);
+		m_btnShow.GetComponent<UnityEngine.UI.Button>().onClick.AddListener(ShowObject);
+		m_btnHide.SetActive(m_OpenByDefault);
+		m_btnShow.SetActive(!m_OpenByDefault);
+		rootFrame.localPosition = m_OpenByDefault ? m_OriginPos : m_TargetPos;
 	}
 
 	/// <summary>
@@ -96,17 +108,39 @@ public class UIDynamicHide : MonoBehaviour
 	[Address(RVA = "0x6FA3E0", Offset = "0x6F91E0", VA = "0x1806FA3E0")]
 	private void Update()
 	{
+		if (!m_bMoving)
+		{
+			return;
+		}
+		// Shown is where the hide button is.
+		Vector3 to = (m_btnHide.activeSelf ? m_OriginPos : m_TargetPos) - rootFrame.localPosition;
+		float step = m_fSpeed * Time.deltaTime;
+		if (to.magnitude <= step)
+		{
+			rootFrame.localPosition += to;
+			m_bMoving = false;
+		}
+		else
+		{
+			rootFrame.localPosition += to.normalized * step;
+		}
 	}
 
 	[Token(Token = "0x6000CB4")]
 	[Address(RVA = "0x6F9C20", Offset = "0x6F8A20", VA = "0x1806F9C20")]
 	public void HideObject()
 	{
+		m_btnHide.SetActive(false);
+		m_btnShow.SetActive(true);
+		m_bMoving = true;
 	}
 
 	[Token(Token = "0x6000CB5")]
 	[Address(RVA = "0x6F9FB0", Offset = "0x6F8DB0", VA = "0x1806F9FB0")]
 	public void ShowObject()
 	{
+		m_btnShow.SetActive(false);
+		m_btnHide.SetActive(true);
+		m_bMoving = true;
 	}
 }

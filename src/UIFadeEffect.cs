@@ -13,6 +13,11 @@ public class UIFadeEffect : MonoBehaviour
 	[Address(RVA = "0x6FB3A0", Offset = "0x6FA1A0", VA = "0x1806FB3A0")]
 	public static IEnumerator FadeCanvas(CanvasGroup canvas, float startAlpha, float endAlpha, float duration)
 	{
-		return null;
+		for (float time = 0f; time < duration; time += Time.deltaTime)
+		{
+			canvas.alpha = startAlpha + (endAlpha - startAlpha) * (time / duration);
+			yield return null;
+		}
+		canvas.alpha = endAlpha;
 	}
 }

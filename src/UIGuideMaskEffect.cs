@@ -35,7 +35,8 @@ public class UIGuideMaskEffect : MonoBehaviour
         // The speed is fixed from the Awake frame's deltaTime and added once per frame. With a
         // deltaTime of 0.02, 2 * 0.02 * 0.25 * 0.31 gives 0.0031 per frame.
         m_fScaleSpeed = 2 * Time.deltaTime * animationSpeed * targetScale.x;//缩放速度
-        this.transform.localScale = targetScale;
+        // The grow starts from the smallest scale and ends at targetScale.
+        this.transform.localScale = new Vector3(m_MinScale, m_MinScale, 1);
     }
     
     void OnEnable()

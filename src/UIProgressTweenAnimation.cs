@@ -1,3 +1,4 @@
+using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -12,13 +13,17 @@ public class UIProgressTweenAnimation : MonoBehaviour
 
     private void PlayerAnim()
     {
-
+        bIsDone = false;
+        image.DOKill();
+        image.fillAmount = 0f;
+        DOTween.To(() => image.fillAmount, x => image.fillAmount = x, endValue, duration).SetDelay(delay).SetEase(fillCurv)
+            .SetTarget(image).OnComplete(() => bIsDone = true);
     }
 
     public bool IsDone()
     {
 
-        return false;
+        return bIsDone;
     }
 
     /// <summary>
@@ -26,6 +31,6 @@ public class UIProgressTweenAnimation : MonoBehaviour
     /// </summary>
     private void OnEnable()
     {
-      
+        PlayerAnim();
     }
 }

@@ -8,13 +8,24 @@ public class UIRedbagAnim_Send : MonoBehaviour
 {
     public void DoSend(LuaFunction func, LuaTable obj)
     {
-  
+        onSendCallback = func;
+        luaSelf = obj;
+        animator.Play("Send", 0, 0f);
     }
 
 
+    /// <summary>
+    /// The send clip's animation event at its end.
+    /// </summary>
     public void OnSendAnimationCompleted()
     {
-
+        LuaFunction callback = onSendCallback;
+        onSendCallback = null;
+        if (callback != null)
+        {
+            callback.Call(luaSelf);
+        }
+        luaSelf = null;
     }
 
     public Animator animator;

@@ -1,14 +1,27 @@
 using System;
+using DG.Tweening;
 using UnityEngine;
 
 public class UIShakeEffect : MonoBehaviour
 {
 	private void OnEnable()
 	{
+		if (autoPlay)
+		{
+			Invoke("Shake", autoPlayDelay);
+		}
 	}
 
 	public void Shake()
 	{
+		// A shake still running ends at rest before the next one starts.
+		if (tweener != null)
+		{
+			tweener.Kill(true);
+		}
+		// Played on its own, it shakes until the object is disabled, and comes to rest then.
+		tweener = target.transform.DOShakePosition(durationTime, strength, vibrato, randomness).SetLoops(autoPlay ? -1 : 1)
+			.SetLink(gameObject, LinkBehaviour.CompleteAndKillOnDisable);
 	}
 
 	/// <summary>

@@ -20,5 +20,19 @@ public class UITweenRollNumber : MonoBehaviour
 	/// </summary>
 	public void Play(long start, long end, LuaFunction onFinish = null)
 	{
+		this.start = start;
+		this.end = end;
+		this.DOKill();
+		textValue.text = start.ToString();
+		// The tween runs a fraction from 0 to 1, so numbers past a float's precision still end exactly on end.
+		DOTween.To(() => 0f, t => textValue.text = (start + (long)((end - start) * (double)t)).ToString(), 1f, animationTime)
+			.SetEase(curv).SetTarget(this).OnComplete(() =>
+			{
+				textValue.text = end.ToString();
+				if (onFinish != null)
+				{
+					onFinish.Call();
+				}
+			});
 	}
 }

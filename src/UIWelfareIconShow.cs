@@ -6,6 +6,7 @@ public class UIWelfareIconShow : MonoBehaviour
 
 	private void Start()
 	{
+		Update();
 	}
 
 	/// <summary>
@@ -13,5 +14,11 @@ public class UIWelfareIconShow : MonoBehaviour
 	/// </summary>
 	private void Update()
 	{
+		// The icon, the first child, shows while isShowIcon is set.
+		GameObject icon = transform.GetChild(0).gameObject;
+		if (icon.activeSelf != isShowIcon)
+		{
+			icon.SetActive(isShowIcon);
+		}
 	}
 }

@@ -30,6 +30,54 @@ namespace DG.Tweening
 			}));
 		}
 
+		public static Tweener DOMove(this Transform target, Vector3 endValue, float duration)
+		{
+			return DOTween.Add(new Tweener(target, duration, () =>
+			{
+				Vector3 start = target.position;
+				return t => target.position = Lerp(start, endValue, t);
+			}));
+		}
+
+		public static Tweener DOLocalMove(this Transform target, Vector3 endValue, float duration)
+		{
+			return DOTween.Add(new Tweener(target, duration, () =>
+			{
+				Vector3 start = target.localPosition;
+				return t => target.localPosition = Lerp(start, endValue, t);
+			}));
+		}
+
+		public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration)
+		{
+			return DOTween.Add(new Tweener(target, duration, () =>
+			{
+				Vector3 start = target.localEulerAngles;
+				return t => target.localEulerAngles = Lerp(start, endValue, t);
+			}));
+		}
+
+		/// <summary>Moves the target vibrato times to random offsets of up to strength (shrinking as it goes), then back where it was.</summary>
+		public static Tweener DOShakePosition(this Transform target, float duration, float strength, int vibrato, float randomness)
+		{
+			return DOTween.Add(new Tweener(target, duration, () =>
+			{
+				Vector3 start = target.localPosition;
+				int shake = -1;
+				Vector3 offset = Vector3.zero;
+				return t =>
+				{
+					if ((int)(t * vibrato) != shake)
+					{
+						shake = (int)(t * vibrato);
+						float angle = Random.Range(0f, 360f) * Mathf.Deg2Rad;
+						offset = new Vector3(Mathf.Cos(angle), Mathf.Sin(angle), 0f) * strength * (1f - t);
+					}
+					target.localPosition = t >= 1f ? start : start + offset;
+				};
+			}));
+		}
+
 		public static Tweener DOColor(this Graphic target, Color endValue, float duration)
 		{
 			return DOTween.Add(new Tweener(target, duration, () =>

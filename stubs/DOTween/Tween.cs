@@ -1,10 +1,18 @@
 // Stand-in for DOTween (not served): Tween, the base of a tween that DOTween steps each frame from its start to its end.
+using UnityEngine;
+
 namespace DG.Tweening
 {
 	public abstract class Tween
 	{
 		internal float m_elapsed;
 		internal bool m_started;
+		internal float m_delay;
+		internal AnimationCurve m_curve;
+		internal int m_loops = 1;
+		internal TweenCallback m_onComplete;
+		internal GameObject m_link;
+		internal LinkBehaviour m_linkBehaviour;
 
 		/// <summary>What DOKill finds it by: the component or object it changes.</summary>
 		public object target { get; internal set; }
@@ -19,19 +27,26 @@ namespace DG.Tweening
 		/// <summary>Sets the values at this point of the tween, 0 to 1 after easing.</summary>
 		internal abstract void Apply(float t);
 
-		/// <summary>Moves the tween on; true once it has ended.</summary>
-		internal bool Step(float deltaTime)
+		/// <summary>Moves the tween on, after its delay and loop by loop (-1 loops for ever); true once it has ended.</summary>
+		internal virtual bool Step(float deltaTime)
 		{
+			m_elapsed += deltaTime;
+			float time = m_elapsed - m_delay;
+			if (time < 0f)
+				return false;
 			if (!m_started)
 			{
 				m_started = true;
 				Startup();
 			}
-			m_elapsed += deltaTime;
-			float t = duration <= 0f ? 1f : UnityEngine.Mathf.Clamp01(m_elapsed / duration);
-			// DOTween's default ease, OutQuad.
-			Apply(t * (2f - t));
-			return t >= 1f;
+			int loop = duration <= 0f ? 0 : (int)(time / duration);
+			bool done = duration <= 0f || (m_loops >= 0 && loop >= m_loops);
+			float t = done ? 1f : time / duration - loop;
+			// An AnimationCurve ease, else DOTween's default ease, OutQuad.
+			Apply(m_curve != null ? m_curve.Evaluate(t) : t * (2f - t));
+			if (done && m_onComplete != null)
+				m_onComplete();
+			return done;
 		}
 
 		public void Kill(bool complete = false)

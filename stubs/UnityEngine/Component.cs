@@ -221,6 +221,11 @@ namespace UnityEngine
 				StartCoroutine(InvokeRoutine(method, time, repeatRate), "invoke:" + methodName);
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			StopCoroutine("invoke:" + methodName);
+		}
+
 		IEnumerator InvokeRoutine(MethodInfo method, float time, float repeatRate)
 		{
 			yield return new WaitForSeconds(time);

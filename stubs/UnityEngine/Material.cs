@@ -11,6 +11,10 @@ namespace UnityEngine
 
 		public Shader shader { get; set; }
 
+		public Vector2 mainTextureOffset { get; set; }
+
+		public Vector2 mainTextureScale { get; set; } = Vector2.one;
+
 		internal Material()
 		{
 		}
@@ -25,6 +29,8 @@ namespace UnityEngine
 		{
 			name = source.name;
 			shader = source.shader;
+			mainTextureOffset = source.mainTextureOffset;
+			mainTextureScale = source.mainTextureScale;
 			m_floats = new Dictionary<int, float>(source.m_floats);
 			m_ints = new Dictionary<int, int>(source.m_ints);
 			m_keywords = new HashSet<string>(source.m_keywords);

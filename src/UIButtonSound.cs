@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class UIButtonSound : MonoBehaviour
+{
+	public int ClickID;
+
+	public int LongPressEndID;
+}

@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// UI part 2: tween sequences, reveals, value and loop animations and the slide-out panel, played
+/// frame by frame by the player loop (30 frames a second). The UI of each job is built by
+/// Lua/UIAnimation.lua.
+/// </summary>
+public class UIAnimationTests : IDisposable
+{
+	public UIAnimationTests()
+	{
+		TestGame.Boot();
+		LuaModule.luaEnv.DoString("require 'UIAnimation'");
+	}
+
+	public void Dispose()
+	{
+		Input.SetMouse(Vector3.zero, false);
+		LuaModule.luaEnv.DoString("UIA.Destroy()");
+		Player.RunFrames(2);
+	}
+
+	static object[] Lua(string chunk)
+	{
+		return LuaModule.luaEnv.DoString(chunk);
+	}
+
+	/// <summary>Sets a serialized field, as the Inspector does.</summary>
+	static void Serialized(object component, string field, object value)
+	{
+		component.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(component, value);
+	}
+
+	static void Click(Vector2 point)
+	{
+		Input.SetMouse(point, true);
+		Player.Frame();
+		Input.SetMouse(point, false);
+		Player.Frame();
+	}
+
+	[Fact]
+	public void SequencePlaysItsStepsInOrderAndEndsAsSet()
+	{
+		object[] made = Lua("return UIA.Sequence()");
+		Transform a = ((GameObject)made[0]).transform, b = ((GameObject)made[1]).transform;
+
+		Player.RunFrames(9);
+		// The move and the joined scale run together.
+		Assert.InRange(a.localPosition.x, 20f, 95f);
+		Assert.Equal(a.localPosition.x / 100f, a.localScale.x - 1f, 3);
+		Assert.Equal(0f, a.localPosition.y);
+		Player.RunFrames(12);
+		// In the interval: the first steps are done, the last not begun.
+		Assert.Equal(new Vector3(100f, 0f, 0f), a.localPosition);
+		Assert.Equal(2f, a.localScale.x);
+		Assert.True(a.gameObject.activeSelf);
+		Player.RunFrames(15);
+		Assert.InRange(a.localPosition.y, 1f, 99f);
+		Player.RunFrames(10);
+		Assert.Equal(new Vector3(100f, 100f, 0f), a.localPosition);
+		Assert.False(a.gameObject.activeSelf);
+
+		// B rose after its delay and came back where it started when its sequence ended.
+		Assert.Equal(Vector3.zero, b.localPosition);
+	}
+
+	[Fact]
+	public void ItemsAppearInTurnAndAwardsFlyToTheirTarget()
+	{
+		object[] grid = Lua("return UIA.Grid()");
+		GameObject gridGo = (GameObject)grid[0];
+		Transform[] slots = { (Transform)grid[1], (Transform)grid[2], (Transform)grid[3] };
+		Func<string> shown = () => string.Join(",", Array.ConvertAll(slots, s => s.localScale.x.ToString()));
+		Assert.Equal("0,0,0", shown());
+		Player.RunFrames(8);
+		Assert.Equal("1,0,0", shown());
+		Player.RunFrames(3);
+		Assert.Equal("1,1,0", shown());
+		Player.RunFrames(3);
+		Assert.Equal("1,1,1", shown());
+		Assert.True(gridGo.activeSelf);
+		Player.RunFrames(3);
+		Assert.False(gridGo.activeSelf);
+		Lua("UIA.Destroy()");
+
+		object[] items = Lua("return UIA.ScrollView()");
+		Transform first = ((GameObject)items[0]).transform, last = ((GameObject)items[2]).transform;
+		Assert.Equal(new Vector3(-100f, 50f, 0f), first.localPosition);
+		Assert.Equal(0f, first.GetComponent<CanvasGroup>().alpha);
+		Player.RunFrames(13);
+		// The first is in place while the last waits its turn.
+		Assert.Equal(new Vector3(0f, 50f, 0f), first.localPosition);
+		Assert.Equal(1f, first.GetComponent<CanvasGroup>().alpha);
+		Assert.Equal(new Vector3(-100f, -50f, 0f), last.localPosition);
+		Assert.Equal(0f, last.GetComponent<CanvasGroup>().alpha);
+		Player.RunFrames(13);
+		Assert.Equal(new Vector3(0f, -50f, 0f), last.localPosition);
+		Assert.Equal(1f, last.GetComponent<CanvasGroup>().alpha);
+		Lua("UIA.Destroy()");
+
+		object[] fly = Lua("return UIA.AwardFly()");
+		UIAwardTipsFly tips = (UIAwardTipsFly)fly[0];
+		Transform bag = (Transform)fly[1];
+		Serialized(tips, "endPos", bag);
+		Serialized(tips, "endScale", 0.5f);
+		Serialized(tips, "stayTime", 0.2f);
+		Serialized(tips, "gapMoveTime", 0.3f);
+		Serialized(tips, "totalTime", 0.5f);
+		Lua("UIA.Fly()");
+		Transform award = tips.transform.GetChild(0), second = tips.transform.GetChild(1);
+		Player.Frame();
+		Vector3 secondStart = second.position;
+		Player.RunFrames(11);
+		// After the stay, the first award is on its way; the second leaves a gap later.
+		Assert.NotEqual(bag.position, award.position);
+		Assert.Equal(secondStart, second.position);
+		Player.RunFrames(12);
+		Assert.Equal(bag.position, award.position);
+		Assert.Equal(new Vector3(0.5f, 0.5f, 1f), award.localScale);
+		Assert.NotEqual(bag.position, second.position);
+		Assert.False((bool)Lua("return UIA.flown")[0]);
+		Player.RunFrames(10);
+		Assert.Equal(bag.position, second.position);
+		Assert.True((bool)Lua("return UIA.flown")[0]);
+	}
+
+	[Fact]
+	public void NumberAndFillReachTheirTargetsAndTheDialFollows()
+	{
+		object[] made = Lua("return UIA.Values()");
+		Text number = (Text)made[0];
+		UIProgressTweenAnimation progress = (UIProgressTweenAnimation)made[1];
+		Transform dial = (Transform)made[2];
+		Image bar = progress.image;
+
+		Assert.Equal("0", number.text);
+		Player.RunFrames(15);
+		long half = long.Parse(number.text);
+		Assert.InRange(half, 1000000000L, 9999999999L);
+		// The fill waits its delay, then grows; the dial has turned with it.
+		Assert.False(progress.IsDone());
+		Assert.InRange(bar.fillAmount, 0.1f, 0.74f);
+		Assert.Equal(360f - 360f * bar.fillAmount, dial.localEulerAngles.z, 1);
+		Player.RunFrames(10);
+		Assert.True(progress.IsDone());
+		Assert.Equal(0.75f, bar.fillAmount);
+		Assert.Equal(90f, dial.localEulerAngles.z, 1);
+		Assert.False((bool)Lua("return UIA.rolled")[0]);
+		Player.RunFrames(6);
+		Assert.Equal("10000000000", number.text);
+		Assert.True((bool)Lua("return UIA.rolled")[0]);
+	}
+}
