@@ -156,4 +156,86 @@ public class UIAnimationTests : IDisposable
 		Assert.Equal("10000000000", number.text);
 		Assert.True((bool)Lua("return UIA.rolled")[0]);
 	}
+
+	[Fact]
+	public void LoopsAdvanceWithTimeAndStopWhenDisabled()
+	{
+		object[] made = Lua("return UIA.Loops()");
+		AutoRotation wheel = (AutoRotation)made[0];
+		UIShakeEffect shake = (UIShakeEffect)made[1];
+		Transform icon = (Transform)made[2];
+		CanvasGroup group = (CanvasGroup)made[3];
+		Image sheet = (Image)made[4];
+		Material shared = sheet.material;
+		SpriteAnimationLoop frames = (SpriteAnimationLoop)made[5];
+		Sprite[] sprites = { new Sprite(), new Sprite(), new Sprite() };
+		frames._Sprites = new List<Sprite>(sprites);
+		frames.gameObject.SetActive(true);
+		SpriteRenderer render = frames.GetComponent<SpriteRenderer>();
+		Vector3 rest = icon.localPosition;
+
+		Player.Frame();
+		// The sheet's own copy of the material shows a quarter of the texture, the top left frame first.
+		Assert.NotSame(shared, sheet.material);
+		Assert.Equal(new Vector2(0.5f, 0.5f), sheet.material.mainTextureScale);
+		Player.RunFrames(14);
+		Assert.Equal(45f, wheel.transform.localEulerAngles.z, 1);
+		Assert.NotEqual(rest, icon.localPosition);
+		Assert.Equal(0.5f, group.alpha, 1);
+		// 0.5s at 5 frames a second: the third frame, bottom left.
+		Assert.Equal(new Vector2(0f, 0f), sheet.material.mainTextureOffset);
+		// A sprite every 0.2s, from the first; after the third, the first again.
+		Assert.Same(sprites[1], render.sprite);
+		Player.RunFrames(5);
+		Assert.Same(sprites[2], render.sprite);
+		Player.RunFrames(7);
+		Assert.Same(sprites[0], render.sprite);
+
+		wheel.gameObject.SetActive(false);
+		shake.gameObject.SetActive(false);
+		group.gameObject.SetActive(false);
+		sheet.gameObject.SetActive(false);
+		frames.gameObject.SetActive(false);
+		Vector3 angles = wheel.transform.localEulerAngles;
+		Vector2 offset = sheet.material.mainTextureOffset;
+		float alpha = group.alpha;
+		Player.Frame();
+		// The shake comes to rest when it is disabled.
+		Assert.Equal(rest, icon.localPosition);
+		Player.RunFrames(10);
+		Assert.Equal(angles, wheel.transform.localEulerAngles);
+		Assert.Equal(rest, icon.localPosition);
+		Assert.Equal(alpha, group.alpha);
+		Assert.Equal(offset, sheet.material.mainTextureOffset);
+		Assert.Same(sprites[0], render.sprite);
+	}
+
+	[Fact]
+	public void PanelSlidesOutAndBackOnItsButtonsAndTheBadgeShowsAfterItsDelay()
+	{
+		object[] made = Lua("return UIA.Panel()");
+		Transform frame = (Transform)made[0];
+		GameObject hide = (GameObject)made[1], show = (GameObject)made[2], badge = (GameObject)made[3];
+		Vector3 shown = frame.localPosition;
+		Assert.False(badge.activeSelf);
+
+		Player.Frame();
+		Assert.False(show.activeSelf);
+		// The hide button at screen (640, 560): the frame slides left by its width, 1000 a second.
+		Click(new Vector2(640, 560));
+		Assert.True(show.activeSelf);
+		Assert.False(hide.activeSelf);
+		Player.RunFrames(3);
+		Assert.InRange(frame.localPosition.x, shown.x - 199f, shown.x - 1f);
+		Player.RunFrames(4);
+		Assert.Equal(shown - new Vector3(200f, 0f, 0f), frame.localPosition);
+		Assert.False(badge.activeSelf);
+		Player.RunFrames(10);
+		Assert.True(badge.activeSelf);
+
+		Click(new Vector2(640, 160));
+		Player.RunFrames(6);
+		Assert.Equal(shown, frame.localPosition);
+		Assert.True(hide.activeSelf);
+	}
 }

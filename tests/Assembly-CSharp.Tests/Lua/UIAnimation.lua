@@ -130,7 +130,7 @@ function UIA.Values()
     return text, progress, dial.transform
 end
 
--- Job 4: a turning wheel, a shaking icon, a fading group, a UV sheet of 2x2 frames at 4 a second
+-- Job 4: a turning wheel, a shaking icon, a fading group, a UV sheet of 2x2 frames at 5 a second
 -- and a sprite loop of 3 frames at 0.2s.
 function UIA.Loops()
     local canvas = UIA.Canvas("Loops")
@@ -156,7 +156,7 @@ function UIA.Loops()
     local sheet = UIA.Node("Sheet", canvas, 0, -200, 50, 50, true)
     sheet:GetComponent(typeof(UI.Image)).material = UnityEngine.Material(UnityEngine.Shader.Find("UI/UVSheet"))
     local uv = sheet:AddComponent(typeof(CS.AnimationUVTextureForUI_Ext))
-    uv.countPerSecond = 4
+    uv.countPerSecond = 5
     uv.shareMaterial = false
     sheet:SetActive(true)
 
