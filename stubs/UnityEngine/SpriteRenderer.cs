@@ -4,5 +4,9 @@ namespace UnityEngine
 	public class SpriteRenderer : Renderer
 	{
 		public Sprite sprite { get; set; }
+
+		public Color color { get; set; } = Color.white;
+
+		public int sortingOrder { get; set; }
 	}
 }

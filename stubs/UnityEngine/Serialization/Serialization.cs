@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (headless): the UnityEngine.Serialization namespace, which UIHudIconEffect imports and calls nothing of.
+// Stand-in for the Unity engine (headless): the UnityEngine.Serialization namespace, which UIHonorTitle imports and calls nothing of.
 namespace UnityEngine.Serialization
 {
 }
