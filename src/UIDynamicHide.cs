@@ -82,8 +82,6 @@ public class UIDynamicHide : MonoBehaviour
 	private void Awake()
 	{
 		m_nDir = new int[][] { new int[] { 0, 1 }, new int[] { 0, -1 }, new int[] { -1, 0 }, new int[] { 1, 0 } };
-		_hideSound = m_btnHide.GetComponent<UIButtonSound>();
-		_showSound = m_btnShow.GetComponent<UIButtonSound>();
 	}
 
 	[Token(Token = "0x6000CB2")]

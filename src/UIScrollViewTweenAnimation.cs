@@ -73,7 +73,7 @@ public class UIScrollViewTweenAnimation : MonoBehaviour
 
     void xs()
     {
-        // The reveal is over: items set from now on (by scrolling) come in without waiting.
+        // The reveal is over: items set from now on (by scrolling) no longer wait for the ones before.
         currentTimeOffset = 0f;
     }
 
