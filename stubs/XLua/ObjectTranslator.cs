@@ -640,6 +640,10 @@ return fn, function(t, k) return t[k] end";
 			}
 			if (m.Get != null)
 				return m.Get(L);
+			// A class table also gives its public nested types, as CS.Outer.Inner.
+			Type nested = isStatic ? type.GetNestedType(name) : null;
+			if (nested != null)
+				return PushClass(L, nested);
 			KLua.FromIntPtr(L).PushNil();
 			return 1;
 		}
@@ -703,6 +707,12 @@ return fn, function(t, k) return t[k] end";
 				lua.PushNil();
 				return 1;
 			}
+			return PushClass(L, type);
+		}
+
+		int PushClass(IntPtr L, Type type)
+		{
+			KLua lua = KLua.FromIntPtr(L);
 			lua.NewTable();
 			Push(L, type);
 			lua.SetField(-2, "UnderlyingSystemType");

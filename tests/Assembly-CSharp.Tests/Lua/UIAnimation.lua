@@ -180,7 +180,7 @@ function UIA.Panel()
     showBtn:AddComponent(typeof(UI.Button))
     local holder = UIA.Node("Holder", canvas, 0, 0, 10, 10, true)
     local hide = holder:AddComponent(typeof(CS.UIDynamicHide))
-    hide.m_dir = 2 -- DIR.LEFT
+    hide.m_dir = CS.UIDynamicHide.DIR.LEFT
     hide.rootFrame = frame.transform
     hide.m_btnHide = hideBtn
     hide.m_btnShow = showBtn

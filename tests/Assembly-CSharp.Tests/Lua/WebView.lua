@@ -7,7 +7,6 @@ function WebViewTest.Open()
 end
 
 function WebViewTest.LoadUrl(url) WebViewTest.proxy:SetUrl(url) end
--- 1 is UrlType.HtmlContent: the Lua bridge stand-in doesn't reach nested types (CS.UniWebViewProxy.UrlType).
-function WebViewTest.LoadBody(body) WebViewTest.proxy:SetUrl(body, 0, 1) end
+function WebViewTest.LoadBody(body) WebViewTest.proxy:SetUrl(body, 0, CS.UniWebViewProxy.UrlType.HtmlContent) end
 function WebViewTest.Hide() WebViewTest.panel:SetActive(false) end
 function WebViewTest.Close() CS.UnityEngine.Object.Destroy(WebViewTest.panel) end
