@@ -2,7 +2,9 @@ using System.Collections;
 using System.IO.Compression;
 using UnityEngine;
 using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using XLua;
+using UnityEngine.Video;
 
 /// <summary>
 /// Exposed to Lua through XLua, so Lua scripts can read the static init state.
@@ -71,7 +73,9 @@ public class GameClient : MonoBehaviour
     private IEnumerator InitClient()
     {
         _InitPercent = 0;
+        yield return ShowMovie();
         ResourceGlobal.Init();
+        UISetting.Init();
         QualityEffectSet.Init();
         DebugModule.Init();
         // QualityModule's Update follows the screen's orientation.
@@ -120,23 +124,52 @@ public class GameClient : MonoBehaviour
 
     private static string LaunchCgPath
     {
-        get { return null; }
+        get { return Application.streamingAssetsPath + "/Data/movie/launch.mp4"; }
     }
 
     private static string LaunchCgPath2
     {
-        get { return null; }
+        get { return Application.streamingAssetsPath + "/Data/movie/launch2.mp4"; }
     }
 
     private static string StartCgPath
     {
-        get { return null; }
+        get { return Application.streamingAssetsPath + "/Data/movie/start.mp4"; }
     }
 
     #region Movie Part
+    /// <summary>
+    /// Plays the launch CGs and the start CG in turn over the screen, each to its end; one that
+    /// isn't shipped or can't be played is passed over.
+    /// </summary>
     private IEnumerator ShowMovie()
     {
-     return null;
+        string[] paths = { LaunchCgPath, LaunchCgPath2, StartCgPath };
+        foreach (string path in paths)
+        {
+            if (!System.IO.File.Exists(path))
+                continue;
+            GameObject movie = new GameObject("Movie");
+            Canvas canvas = movie.AddComponent<Canvas>();
+            canvas.sortingOrder = short.MaxValue;
+            RawImage image = movie.AddComponent<RawImage>();
+            VideoPlayer player = movie.AddComponent<VideoPlayer>();
+            RenderTexture texture = new RenderTexture(Screen.width, Screen.height, 0);
+            image.texture = texture;
+            player.targetTexture = texture;
+            player.source = VideoSource.Url;
+            player.url = path;
+            player.isLooping = false;
+            bool finished = false;
+            player.loopPointReached += source => finished = true;
+            player.errorReceived += (source, message) => finished = true;
+            player.Play();
+            Debug.Log("GameClient: playing " + System.IO.Path.GetFileName(path));
+            while (!finished)
+                yield return null;
+            Destroy(movie);
+            texture.Release();
+        }
     }
     private void OnLevelFinishedLoading(Scene scene, LoadSceneMode mode)
     {

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameDefine;
+using static GameDefine;
 
 /// <summary>
 /// CreateAssetMenu lets these assets be created from Unity's Create menu.

@@ -8,10 +8,25 @@ public class RemoteImage : MonoBehaviour
 {
 	private void Start()
 	{
+		if (!string.IsNullOrEmpty(url))
+			SetUrl(url);
 	}
 
 	public void SetUrl(string _url)
 	{
+		url = _url;
+		if (img == null)
+			img = GetComponent<RawImage>();
+		if (remoteTextureBuffer == null)
+			remoteTextureBuffer = new Dictionary<string, Texture>();
+		Texture texture;
+		if (remoteTextureBuffer.TryGetValue(url, out texture))
+		{
+			img.texture = texture;
+			return;
+		}
+		img.texture = null;
+		StartCoroutine(GetImageAsync());
 	}
 
 	/// <summary>
@@ -19,7 +34,26 @@ public class RemoteImage : MonoBehaviour
 	/// </summary>
 	private IEnumerator GetImageAsync()
 	{
-		return null;
+		string requestUrl = url;
+		using (UnityWebRequest request = UnityWebRequest.Get(requestUrl))
+		{
+			yield return request.SendWebRequest();
+			if (!string.IsNullOrEmpty(request.error))
+			{
+				Debug.LogWarning("RemoteImage: " + requestUrl + ": " + request.error);
+				yield break;
+			}
+			Texture2D texture = new Texture2D(2, 2);
+			if (!texture.LoadImage(request.downloadHandler.data))
+			{
+				Debug.LogWarning("RemoteImage: " + requestUrl + " is no image");
+				yield break;
+			}
+			remoteTextureBuffer[requestUrl] = texture;
+			// The url may have changed while this one loaded.
+			if (requestUrl == url)
+				img.texture = texture;
+		}
 	}
 
 	public string url;

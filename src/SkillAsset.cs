@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
-using GameDefine;
+using static GameDefine;
 
 [CreateAssetMenu]
 public class SkillAsset : ScriptableObject

@@ -10,15 +10,20 @@ public class UICameraController : MonoBehaviour
 
     private void Awake()
     {
+        _Instance = this;
+        if (_Camera == null)
+            _Camera = GetComponent<Camera>();
     }
 
     public static Camera GetCamera()
     {
-        return null;
+        return _Instance != null ? _Instance._Camera : null;
     }
 
     private void OnDestroy()
     {
+        if (_Instance == this)
+            _Instance = null;
     }
 
     /// <summary>

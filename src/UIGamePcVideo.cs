@@ -21,10 +21,26 @@ public class UIGamePcVideo : MonoBehaviour
 
     void release()
     {
+        if (mVideoPlayer != null)
+        {
+            mVideoPlayer.loopPointReached -= EndVideo;
+            mVideoPlayer.Stop();
+            mVideoPlayer.targetTexture = null;
+        }
+        if (_renderTexture != null)
+        {
+            if (_rawImage != null)
+                _rawImage.texture = null;
+            _renderTexture.Release();
+            Destroy(_renderTexture);
+            _renderTexture = null;
+        }
     }
 
     void EndVideo(VideoPlayer source)
     {
+        Debug.Log($"Video End");
+        Destroy(gameObject);
     }
 
     void Awake()

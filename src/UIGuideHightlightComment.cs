@@ -15,5 +15,15 @@ public class UIGuideHightlightComment : MonoBehaviour
 
     void OnEnable()
     {
+        // A canvas of its own lifts the highlighted part above the guide's mask, and its raycaster
+        // keeps it clickable there.
+        Canvas canvas = GetComponent<Canvas>();
+        if (canvas == null)
+            canvas = gameObject.AddComponent<Canvas>();
+        canvas.overrideSorting = true;
+        canvas.sortingLayerName = sortingLayerName;
+        canvas.sortingOrder = customerOrder;
+        if (GetComponent<GraphicRaycaster>() == null)
+            gameObject.AddComponent<GraphicRaycaster>();
     }
 }

@@ -86,10 +86,10 @@ public class UIHonorTitle : MonoBehaviour
     public void AdjustPosition()
     {
         RectTransform tTrans = _HonorTitle.GetComponent<RectTransform>();
-        tTrans.localPosition = new Vector3(1 / 2 * tTrans.rect.height, 0, 0);
+        tTrans.localPosition = new Vector3(0.5f * tTrans.rect.height, 0, 0);
 
         RectTransform tTrans1 = playerName.GetComponent<RectTransform>();
-        tTrans1.localPosition = new Vector3(1 / 2 * tTrans1.rect.width + 1 / 2 * tTrans.rect.height, 0, 0);
+        tTrans1.localPosition = new Vector3(0.5f * tTrans1.rect.width + 0.5f * tTrans.rect.height, 0, 0);
     }
 
     void OnEnable()
@@ -107,7 +107,7 @@ public class UIHonorTitle : MonoBehaviour
         {
             _FixLocTerm = true;
             RectTransform tTrans = _HonorTitle.GetComponent<RectTransform>();
-            tTrans.localPosition = new Vector3(1 / 2 * tTrans.rect.height, 0, 0);
+            tTrans.localPosition = new Vector3(0.5f * tTrans.rect.height, 0, 0);
         }
     }
 }

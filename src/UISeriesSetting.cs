@@ -16,7 +16,7 @@ public class UISeriesSetting : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-
+        SetSeries((NpcSeriesType)curSeriesIndex);
     }
 
 
@@ -28,7 +28,10 @@ public class UISeriesSetting : MonoBehaviour
 
     public void SetSeries(NpcSeriesType series)
     {
-
+        // One icon a series from metal on; none shows for emSERIES_NONE.
+        curSeriesIndex = (int)series;
+        for (int i = 0; i < seriesList.Count; i++)
+            seriesList[i].SetActive(i == curSeriesIndex - 1);
     }
 
     public List<GameObject> seriesList;

@@ -10,34 +10,75 @@ public class UISetting
 {
 	public static void Init()
 	{
+		m_UISortingOrderInfo = new Dictionary<string, UISortingsOrderTemplate>();
+		m_preloadTable = new HashSet<string>();
+		LoadUISetting();
 	}
 
 	public static void LoadUISetting()
 	{
+		m_UISortingOrderInfo.Clear();
+		m_preloadTable.Clear();
+		// A tab-separated table: a header line naming the template's fields, then one UI a line.
+		TextAsset text = Resources.Load<TextAsset>("Setting/UISetting");
+		if (text == null)
+		{
+			Debug.LogError("UISetting: Setting/UISetting is missing");
+			return;
+		}
+		string[] lines = text.text.Replace("\r", "").Split('\n');
+		string[] header = lines[0].Split('\t');
+		for (int i = 1; i < lines.Length; i++)
+		{
+			if (lines[i].Length == 0)
+				continue;
+			string[] cells = lines[i].Split('\t');
+			UISortingsOrderTemplate template = new UISortingsOrderTemplate();
+			for (int c = 0; c < header.Length && c < cells.Length; c++)
+			{
+				System.Reflection.FieldInfo field = typeof(UISortingsOrderTemplate).GetField(header[c]);
+				if (field == null)
+					continue;
+				if (field.FieldType == typeof(bool))
+					field.SetValue(template, cells[c] == "1");
+				else
+					field.SetValue(template, System.Convert.ChangeType(cells[c], field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+			}
+			m_UISortingOrderInfo[template.m_szUIName] = template;
+			if (template.m_enablePreload)
+				m_preloadTable.Add(template.m_szUIName);
+		}
 	}
 
 	public static int GetUISortingOrder(string UIName)
 	{
-		return default(int);
+		UISortingsOrderTemplate template;
+		return m_UISortingOrderInfo.TryGetValue(UIName, out template) ? template.m_nSortingOrder : m_UndefineCode;
 	}
 
 	public static bool IsAffectedBySystemBack(string UIName)
 	{
-		return default(bool);
+		UISortingsOrderTemplate template;
+		return m_UISortingOrderInfo.TryGetValue(UIName, out template) && template.m_isAffectedBySystemBack;
 	}
 
 	public static bool ContainsKey(string UIName)
 	{
-		return default(bool);
+		return m_UISortingOrderInfo.ContainsKey(UIName);
 	}
 
 	public static LuaTable GetPreloadTable()
 	{
-		return null;
+		LuaTable table = LuaModule.luaEnv.NewTable();
+		int i = 1;
+		foreach (string name in m_preloadTable)
+			table.Set(i++, name);
+		return table;
 	}
 
 	public static void GotoOutgameWeb(string szUrl)
 	{
+		Application.OpenURL(szUrl);
 	}
 
 	/// <summary>

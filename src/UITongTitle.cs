@@ -17,22 +17,28 @@ public class UITongTitle : MonoBehaviour
 	/// </summary>
 	public void SetTongColor(Color color)
 	{
+		_Tong.color = color;
 	}
 
 	public void SetTongTitle(string szTongTitle)
 	{
+		_Tong.text = szTongTitle;
+		SetTongVisible(!string.IsNullOrEmpty(szTongTitle));
 	}
 
 	public float GetOffset()
 	{
-		return default(float);
+		return _Tong.gameObject.activeSelf ? fTongOffset : 0f;
 	}
 
 	public void SetTongVisible(bool bVisible)
 	{
+		_Tong.gameObject.SetActive(bVisible);
 	}
 
 	public void SetTongOutlineVisible(bool bVisible)
 	{
+		if (_TongOutline != null)
+			_TongOutline.enabled = bVisible;
 	}
 }

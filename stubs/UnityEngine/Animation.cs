@@ -3,5 +3,10 @@ namespace UnityEngine
 {
 	public class Animation : Behaviour
 	{
+		/// <summary>Starts the default clip; headless, nothing moves.</summary>
+		public bool Play()
+		{
+			return true;
+		}
 	}
 }

@@ -83,6 +83,12 @@ namespace UnityEngine
 		/// <summary>Asked on Quit; any handler answering false keeps the player running.</summary>
 		public static event Func<bool> wantsToQuit;
 
+		/// <summary>Headless, no browser opens: the address is logged.</summary>
+		public static void OpenURL(string url)
+		{
+			Debug.Log("Application.OpenURL: " + url);
+		}
+
 		public static void Quit()
 		{
 			if (wantsToQuit != null)

@@ -15,22 +15,30 @@ namespace UnityEngine.UI{
         public Transform mapTrans;
         public void SetMapData(float _rawWidth, float _rawHeight, float _scene2MiniScale)
         {
-        
+            rawWidth = _rawWidth;
+            rawHeight = _rawHeight;
+            scene2MiniScale = _scene2MiniScale;
         }
         private Vector3 ChangeLogicPos2MapPos(Vector3 src)
         {
-            return Vector3.zero;
+            // Logic positions start at the map's corner; the minimap is centred on its own origin.
+            return new Vector3(src.x * scene2MiniScale - rawWidth * 0.5f, src.y * scene2MiniScale - rawHeight * 0.5f, 0f);
         }
         public void DrawNavigationLine()
         {
-        
+            // The path's points are mapTrans's children, placed at their logic positions.
+            if (render == null || mapTrans == null)
+                return;
+            render.positionCount = mapTrans.childCount;
+            for (int i = 0; i < mapTrans.childCount; i++)
+                render.SetPosition(i, ChangeLogicPos2MapPos(mapTrans.GetChild(i).localPosition));
         }
         /// <summary>
         /// FixedUpdate runs on the physics timestep, not once per rendered frame.
         /// </summary>
         private void FixedUpdate()
         {
-            
+            DrawNavigationLine();
         }
     }
 }

@@ -64,6 +64,8 @@ namespace UnityEngine.EventSystems
 						continue;
 					if (!RectTransformUtility.ScreenPointToLocalPointInRectangle(graphic.rectTransform, eventData.position, cam, out Vector2 local) || !graphic.rectTransform.rect.Contains(local))
 						continue;
+					if (!RaycastLocationValid(graphic, eventData.position, cam))
+						continue;
 					raycastResults.Add(new RaycastResult
 					{
 						gameObject = graphic.gameObject,
@@ -76,6 +78,15 @@ namespace UnityEngine.EventSystems
 				}
 			}
 			raycastResults.Sort((a, b) => a.sortingOrder != b.sortingOrder ? b.sortingOrder.CompareTo(a.sortingOrder) : b.depth.CompareTo(a.depth));
+		}
+
+		/// <summary>As the engine: every raycast filter on the Graphic's object and its parents must let the point through.</summary>
+		static bool RaycastLocationValid(Graphic graphic, Vector2 position, Camera cam)
+		{
+			foreach (ICanvasRaycastFilter filter in graphic.GetComponentsInParent<ICanvasRaycastFilter>())
+				if (filter is Behaviour b && b.isActiveAndEnabled && !filter.IsRaycastLocationValid(position, cam))
+					return false;
+			return true;
 		}
 
 		void Update()

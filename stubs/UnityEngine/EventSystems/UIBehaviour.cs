@@ -3,6 +3,22 @@ namespace UnityEngine.EventSystems
 {
 	public abstract class UIBehaviour : MonoBehaviour
 	{
+		protected virtual void Awake()
+		{
+		}
+
+		protected virtual void OnEnable()
+		{
+		}
+
+		protected virtual void OnDisable()
+		{
+		}
+
+		protected virtual void OnTransformParentChanged()
+		{
+		}
+
 		public virtual bool IsActive()
 		{
 			return isActiveAndEnabled;

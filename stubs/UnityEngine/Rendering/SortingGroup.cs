@@ -3,5 +3,6 @@ namespace UnityEngine.Rendering
 {
 	public sealed class SortingGroup : Behaviour
 	{
+		public int sortingOrder { get; set; }
 	}
 }

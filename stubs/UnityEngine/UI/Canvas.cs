@@ -12,6 +12,10 @@ namespace UnityEngine
 
 		public int sortingOrder { get; set; }
 
+		public bool overrideSorting { get; set; }
+
+		public string sortingLayerName { get; set; } = "Default";
+
 		public bool pixelPerfect { get; set; }
 
 		public bool isRootCanvas

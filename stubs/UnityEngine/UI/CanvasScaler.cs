@@ -12,5 +12,8 @@ namespace UnityEngine.UI
 		public ScaleMode uiScaleMode { get; set; }
 
 		public Vector2 referenceResolution { get; set; } = new Vector2(800f, 600f);
+
+		/// <summary>0 scales by the width, 1 by the height.</summary>
+		public float matchWidthOrHeight { get; set; }
 	}
 }

@@ -17,6 +17,23 @@ namespace UnityEngine.UI
 			get { return transform as RectTransform; }
 		}
 
+		/// <summary>Headless, no mesh is rebuilt.</summary>
+		public virtual void SetAllDirty()
+		{
+		}
+
+		protected virtual void OnPopulateMesh(VertexHelper vh)
+		{
+			Rect r = rectTransform.rect;
+			vh.Clear();
+			vh.AddVert(new Vector3(r.xMin, r.yMin), color, Vector2.zero);
+			vh.AddVert(new Vector3(r.xMin, r.yMax), color, Vector2.up);
+			vh.AddVert(new Vector3(r.xMax, r.yMax), color, Vector2.one);
+			vh.AddVert(new Vector3(r.xMax, r.yMin), color, Vector2.right);
+			vh.AddTriangle(0, 1, 2);
+			vh.AddTriangle(2, 3, 0);
+		}
+
 		public Canvas canvas
 		{
 			get { return GetComponentInParent<Canvas>(); }

@@ -1,0 +1,18 @@
+// Stand-in for the Unity engine (headless): UnityEngine.UI.IClippable, what a RectMask2D clips.
+namespace UnityEngine.UI
+{
+	public interface IClippable
+	{
+		GameObject gameObject { get; }
+
+		RectTransform rectTransform { get; }
+
+		void RecalculateClipping();
+
+		void Cull(Rect clipRect, bool validRect);
+
+		void SetClipRect(Rect value, bool validRect);
+
+		void SetClipSoftness(Vector2 clipSoftness);
+	}
+}
