@@ -42,7 +42,8 @@ public class LuaModule
     public static void Dispose()
     {
         Root.rootLua = null;
-        luaEnv.Dispose();
+        if (luaEnv != null)
+            luaEnv.Dispose();
         luaEnv = null;
     }
 

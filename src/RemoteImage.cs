@@ -8,7 +8,8 @@ public class RemoteImage : MonoBehaviour
 {
 	private void Start()
 	{
-		if (!string.IsNullOrEmpty(url))
+		// A url set on the prefab; one given through SetUrl before Start is already on its way.
+		if (img == null && !string.IsNullOrEmpty(url))
 			SetUrl(url);
 	}
 

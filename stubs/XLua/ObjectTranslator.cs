@@ -297,6 +297,19 @@ return fn, function(t, k) return t[k] end";
 				case LuaType.Table:
 					if (t.IsAssignableFrom(typeof(LuaTable)))
 						return new LuaTable(Ref(lua, idx), m_env);
+					// As xLua: a sequence for an array parameter or field, element by element.
+					if (t.IsArray)
+					{
+						int table = lua.AbsIndex(idx);
+						Array array = Array.CreateInstance(t.GetElementType(), (int)lua.RawLen(table));
+						for (int i = 0; i < array.Length; i++)
+						{
+							lua.RawGetInteger(table, i + 1);
+							array.SetValue(GetObject(L, -1, t.GetElementType()), i);
+							lua.Pop(1);
+						}
+						return array;
+					}
 					break;
 				case LuaType.Function:
 					if (t.IsAssignableFrom(typeof(LuaFunction)))
@@ -385,7 +398,7 @@ return fn, function(t, k) return t[k] end";
 				case LuaType.Boolean:
 					return t.IsAssignableFrom(typeof(bool));
 				case LuaType.Table:
-					return t.IsAssignableFrom(typeof(LuaTable));
+					return t.IsAssignableFrom(typeof(LuaTable)) || t.IsArray;
 				case LuaType.Function:
 					return t.IsAssignableFrom(typeof(LuaFunction)) || typeof(Delegate).IsAssignableFrom(t);
 				case LuaType.UserData:

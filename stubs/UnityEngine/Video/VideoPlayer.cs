@@ -4,7 +4,7 @@ using System.IO;
 
 namespace UnityEngine.Video
 {
-	public class VideoPlayer : Behaviour
+	public class VideoPlayer : MonoBehaviour
 	{
 		public delegate void EventHandler(VideoPlayer source);
 
