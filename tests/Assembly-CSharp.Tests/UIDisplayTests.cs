@@ -206,6 +206,7 @@ public class UIDisplayTests : IDisposable
 		Assert.Equal(20, highlight.sortingOrder);
 		// 1280x720 is wider than 1920x1200: the height is kept.
 		Assert.Equal(1f, Lua<CanvasScaler>("UID.scaler").matchWidthOrHeight);
+		Assert.Same(Lua<Camera>("UID.camera"), UICameraController.GetCamera());
 
 		UIShowEffect effects = Lua<UIShowEffect>("UID.effects");
 		GameObject panel = Lua<GameObject>("UID.panel");
@@ -263,15 +264,19 @@ public class UIDisplayTests : IDisposable
 			}
 			string url = "http://127.0.0.1:" + port + "/icon.png";
 			RawImage first = Lua<RawImage>("UID.Remote('First', '" + url + "')");
-			Assert.True(Player.RunUntil(() => first.texture != null, 300));
+			Assert.True(RunFor(() => first.texture != null));
 			Assert.Equal(48, first.texture.width);
 			Assert.Equal(32, first.texture.height);
 			RawImage second = Lua<RawImage>("UID.Remote('Second', '" + url + "')");
 			Assert.Same(first.texture, second.texture);
 			Assert.Equal(1, hits);
 		}
+		string failed = null;
+		Application.LogCallback log = (condition, trace, type) => failed = failed ?? (condition.Contains("gone.png") ? condition : null);
+		Application.logMessageReceived += log;
 		RawImage blank = Lua<RawImage>("UID.Remote('Blank', 'http://127.0.0.1:" + port + "/gone.png')");
-		Player.RunFrames(30);
+		Assert.True(RunFor(() => failed != null));
+		Application.logMessageReceived -= log;
 		Assert.Null(blank.texture);
 
 		// The path's logic points scaled by 0.1 about the 100x80 minimap's centre.
@@ -281,6 +286,18 @@ public class UIDisplayTests : IDisposable
 		Assert.Equal(new Vector3(-40, -20, 0), line.GetPosition(0));
 		Assert.Equal(new Vector3(0, -20, 0), line.GetPosition(1));
 		Assert.Equal(new Vector3(0, 50, 0), line.GetPosition(2));
+	}
+
+	/// <summary>Runs frames until the condition holds, for at most ten seconds of real time (a request's answer comes on its own time).</summary>
+	static bool RunFor(Func<bool> condition)
+	{
+		Stopwatch watch = Stopwatch.StartNew();
+		while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(10))
+		{
+			Player.Frame();
+			Thread.Sleep(5);
+		}
+		return condition();
 	}
 
 	static int FreePort()

@@ -199,6 +199,10 @@ function UID.Masks()
     scaler.referenceResolution = UnityEngine.Vector2(1920, 1200)
     scaled:AddComponent(typeof(CS.Game.UI.UICanvasAdjust))
     UID.scaler = scaler
+
+    local camera = UID.Node("UICamera", canvas, 0, 0, 10, 10)
+    UID.camera = camera:AddComponent(typeof(UnityEngine.Camera))
+    camera:AddComponent(typeof(CS.UICameraController))
 end
 
 -- Job 5: a PC video on the movie named, a remote image of the url, a map path through three points.
