@@ -208,6 +208,18 @@ public class UIDisplayTests : IDisposable
 		Assert.Equal(1f, Lua<CanvasScaler>("UID.scaler").matchWidthOrHeight);
 		Assert.Same(Lua<Camera>("UID.camera"), UICameraController.GetCamera());
 
+		// One icon a series, water the third.
+		GameObject seriesGo = new GameObject("Series");
+		seriesGo.transform.SetParent(Lua<GameObject>("UID.canvas").transform);
+		UISeriesSetting series = seriesGo.AddComponent<UISeriesSetting>();
+		series.seriesList = new System.Collections.Generic.List<GameObject>();
+		for (int i = 0; i < 5; i++)
+			series.seriesList.Add(new GameObject("Icon" + i));
+		foreach (GameObject icon in series.seriesList)
+			icon.transform.SetParent(seriesGo.transform);
+		LuaModule.luaEnv.DoString("CS.UnityEngine.GameObject.Find('Series'):GetComponent(typeof(CS.UISeriesSetting)):SetSeries(CS.NpcSeriesType.emSERIES_WATER)");
+		Assert.Equal(new[] { false, false, true, false, false }, series.seriesList.ConvertAll(icon => icon.activeSelf).ToArray());
+
 		UIShowEffect effects = Lua<UIShowEffect>("UID.effects");
 		GameObject panel = Lua<GameObject>("UID.panel");
 		effects.ShowEffect("effect/ui/ui_touch", panel, true, 2f);
