@@ -7,6 +7,11 @@ public class FillChildLayout : TinyLayoutElement
 
 	private void Update()
 	{
+		if (this.isDirty)
+		{
+			this.isDirty = false;
+			((RectTransform)this.transform).sizeDelta = this.UpdateLayout();
+		}
 	}
 
 	/// <summary>

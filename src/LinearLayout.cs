@@ -5,10 +5,16 @@ public class LinearLayout : TinyLayoutElement
 {
 	private void Update()
 	{
+		if (this.isDirty)
+		{
+			this.isDirty = false;
+			((RectTransform)this.transform).sizeDelta = this.UpdateLayout();
+		}
 	}
 
 	private void OnValidate()
 	{
+		this.LayoutDirty();
 	}
 
 	/// <summary>
@@ -19,6 +25,7 @@ public class LinearLayout : TinyLayoutElement
 	{
 		bool flag = this.orientation == LinearLayout.Orientation.Horizontal;
 		Vector2 result = default(Vector2);
+		int placed = 0;
 		for (int i = 0; i < this.transform.childCount; i++)
 		{
 			RectTransform rectTransform = this.transform.GetChild(i) as RectTransform;
@@ -28,31 +35,33 @@ public class LinearLayout : TinyLayoutElement
 				if (tinyLayoutElement && !tinyLayoutElement.ignoreParentLayout)
 				{
 					Vector2 vector = tinyLayoutElement.UpdateLayout();
+					// Spacing goes between the children measured, skipped ones take none; each child
+					// starts where the ones before it end.
 					if (flag)
 					{
-						result.x += vector.x;
-						result.y = Mathf.Max(result.y, vector.y);
-						// vector.x is reused to hold the child's own anchored x, so its horizontal
-						// offset survives while y is recentred.
-						vector.x = rectTransform.anchoredPosition.x;
-						// Spacing is keyed on child index, not on the count of children measured.
-						if (i > 0)
+						if (placed > 0)
 						{
 							result.x += this.spacing;
 						}
-						rectTransform.anchorMin = rectTransform.anchorMax = new Vector2(0.5f, 0.5f);
+						rectTransform.anchorMin = rectTransform.anchorMax = new Vector2(0f, 0.5f);
 						rectTransform.pivot = new Vector2(0f, 0.5f);
-						rectTransform.anchoredPosition = new Vector2(vector.x, 0f);
+						rectTransform.anchoredPosition = new Vector2(this.paddingLeft + result.x, 0f);
+						result.x += vector.x;
+						result.y = Mathf.Max(result.y, vector.y);
 					}
 					else
 					{
-						result.y += vector.y;
-						result.x = Mathf.Max(result.x, vector.x);
-						if (i > 0 && i < this.transform.childCount)
+						if (placed > 0)
 						{
 							result.y += this.spacing;
 						}
+						rectTransform.anchorMin = rectTransform.anchorMax = new Vector2(0.5f, 1f);
+						rectTransform.pivot = new Vector2(0.5f, 1f);
+						rectTransform.anchoredPosition = new Vector2(0f, -(this.paddingTop + result.y));
+						result.y += vector.y;
+						result.x = Mathf.Max(result.x, vector.x);
 					}
+					placed++;
 				}
 			}
 		}

@@ -62,12 +62,12 @@ public class NonBreakingSpaceTextComponent : MonoBehaviour
             // one with the closing tag.
             if (isHref >= 0)
             {
-                for (int j = i + 1; j < words.Length; j++)
+                // The link's words, from the one with the tag to the one that closes it, joined by
+                // no-break spaces.
+                for (int j = i; j < words.Length; j++)
                 {
                     var to = words[j];
-                    // hrefMatch comes from the first word only; a link split across spaces does
-                    // not match there, so its value is empty.
-                    _sb.Append(hrefMatch.Value.Replace("@", no_breaking_space))
+                    _sb.Append(to.Replace("@", no_breaking_space))
                         .Append(j < words.Length - 1 ? no_breaking_space : breaking_space);
                     i = j;
                     if (to.Contains("</" + _hrefTag + ">"))
@@ -119,10 +119,8 @@ public class NonBreakingSpaceTextComponent : MonoBehaviour
             }
         }
 
-        // breaking_space is readonly "@", so this test is false and the rewritten text is never
-        // assigned back to the component.
-        if (breaking_space != "@")
-            _mytext.text = _sb.ToString().Replace(breaking_space, "@");
+        // The breaking-space marks turn back into spaces.
+        _mytext.text = _sb.ToString().Replace(breaking_space, " ");
     }
 
     /// <summary>
@@ -155,10 +153,10 @@ public class NonBreakingSpaceTextComponent : MonoBehaviour
             int isHref = tmp.IndexOf(_hrefTag, System.StringComparison.Ordinal);
             if (isHref >= 0)
             {
-                for (int j = i + 1; j < words.Length; j++)
+                for (int j = i; j < words.Length; j++)
                 {
                     var to = words[j];
-                    _sb.Append(hrefMatch.Value.Replace("@", no_breaking_space))
+                    _sb.Append(to.Replace("@", no_breaking_space))
                         .Append(j < words.Length - 1 ? no_breaking_space : breaking_space);
                     i = j;
                     if (to.Contains("</" + _hrefTag + ">"))
@@ -207,8 +205,7 @@ public class NonBreakingSpaceTextComponent : MonoBehaviour
 
         }
 
-        if (breaking_space != "@")
-            _mytext.text = _sb.ToString().Replace(breaking_space, "@");
+        _mytext.text = _sb.ToString().Replace(breaking_space, " ");
     }
 
     private void OnDisable()

@@ -1,4 +1,3 @@
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -18,9 +17,15 @@ public class TextLayout : TinyLayoutElement
 
 	private void Update()
 	{
+		if (this.isDirty)
+		{
+			this.isDirty = false;
+			((RectTransform)this.transform).sizeDelta = this.UpdateLayout();
+		}
 	}
 
 	private void OnValidate()
 	{
+		this.LayoutDirty();
 	}
 }

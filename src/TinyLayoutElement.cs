@@ -7,22 +7,45 @@ public class TinyLayoutElement : MonoBehaviour
 {
 	private void Awake()
 	{
+		// A change of the graphic's text or size changes what this element measures.
+		this._graphic = this.GetComponent<Graphic>();
+		if (this._graphic)
+		{
+			this._graphic.RegisterDirtyLayoutCallback(this.LayoutDirty);
+		}
 	}
 
 	private void OnDestroy()
 	{
+		if (this._graphic)
+		{
+			this._graphic.UnregisterDirtyLayoutCallback(this.LayoutDirty);
+		}
 	}
 
 	private void OnEnable()
 	{
+		this.LayoutDirty();
 	}
 
 	private void OnDisable()
 	{
+		this.LayoutDirty();
 	}
 
+	/// <summary>
+	/// Marks this element and the layouts it takes part in, up the hierarchy, to be laid out again by
+	/// their Update, each once however many changes came in the frame.
+	/// </summary>
 	protected void LayoutDirty()
 	{
+		this.isDirty = true;
+		Transform parent = this.transform.parent;
+		TinyLayoutElement parentLayout = parent ? parent.GetComponent<TinyLayoutElement>() : null;
+		if (parentLayout && !this.ignoreParentLayout)
+		{
+			parentLayout.LayoutDirty();
+		}
 	}
 
 	/// <summary>

@@ -9,10 +9,18 @@ public class TinyScrollView_Item : MonoBehaviour
 	/// </summary>
 	private void OnEnable()
 	{
+		if (this.root != null)
+		{
+			this.root.SetDirty();
+		}
 	}
 
 	private void OnDisable()
 	{
+		if (this.root != null)
+		{
+			this.root.SetDirty();
+		}
 	}
 
 	public TinyScrollView root;

@@ -10,10 +10,13 @@ public class UIAutoContent : MonoBehaviour
 
     private void Awake()
     {
+        _scroll = GetComponent<ScrollRect>();
+        _content = _scroll.content;
     }
 
     private void OnEnable()
     {
+        _scroll.onValueChanged.AddListener(OnChangedScroll);
     }
 
     /// <summary>
@@ -22,9 +25,21 @@ public class UIAutoContent : MonoBehaviour
     /// </summary>
     private void OnChangedScroll(Vector2 args)
     {
+        // When the content grows (a new line came in), it goes back to the bottom unless the lock is on;
+        // a scroll by the player alone leaves it where it is.
+        if (_content == null)
+            _content = _scroll.content;
+        float height = _content.rect.height;
+        if (height == _lastContentHeight)
+            return;
+        _lastContentHeight = height;
+        if (LockToggle != null && LockToggle.isOn)
+            return;
+        _scroll.verticalNormalizedPosition = 0f;
     }
 
     private void OnDisable()
     {
+        _scroll.onValueChanged.RemoveListener(OnChangedScroll);
     }
 }

@@ -26,6 +26,14 @@ public class UIFlyText : MonoBehaviour
 	[Address(RVA = "0x2EE150", Offset = "0x2ECF50", VA = "0x1802EE150")]
 	private void Awake()
 	{
+		if (this._text == null)
+		{
+			this._text = this.GetComponentInChildren<Text>();
+		}
+		if (this._animtion == null)
+		{
+			this._animtion = this.GetComponent<Animation>();
+		}
 	}
 
 	/// <summary>
@@ -36,6 +44,13 @@ public class UIFlyText : MonoBehaviour
 	[Address(RVA = "0x6FB4F0", Offset = "0x6FA2F0", VA = "0x1806FB4F0")]
 	public void Reset()
 	{
+		// Shown again at its slot, its float animation from the start.
+		this.gameObject.SetActive(true);
+		this.LateUpdate();
+		if (this._animtion != null)
+		{
+			this._animtion.Play();
+		}
 	}
 
 	/// <summary>
@@ -45,5 +60,10 @@ public class UIFlyText : MonoBehaviour
 	[Address(RVA = "0x6FB440", Offset = "0x6FA240", VA = "0x1806FB440")]
 	public void LateUpdate()
 	{
+		// Follows its slot; the animation floats the text up from there.
+		if (this.slot != null)
+		{
+			this.transform.position = this.slot.position;
+		}
 	}
 }

@@ -192,6 +192,11 @@ namespace UnityEngine
 			return m_children[index];
 		}
 
+		public int GetSiblingIndex()
+		{
+			return m_parent == null ? 0 : m_parent.m_children.IndexOf(this);
+		}
+
 		public void SetAsLastSibling()
 		{
 			if (m_parent == null)

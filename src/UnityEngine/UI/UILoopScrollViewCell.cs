@@ -12,6 +12,11 @@ namespace UnityEngine.UI
 	{
 		public RectTransform CellRectTransform{get { return cellRectTransform; }}
 		private RectTransform cellRectTransform;
+
+		private void Awake()
+		{
+			cellRectTransform = GetComponent<RectTransform>();
+		}
 		//当前Cell显示的数据索引
 		private int dataIndex;
 		/// <summary>

@@ -54,4 +54,30 @@ namespace UnityEngine.Events
 				call(arg0);
 		}
 	}
+
+	public class UnityEvent<T0, T1>
+	{
+		readonly List<UnityAction<T0, T1>> m_listeners = new List<UnityAction<T0, T1>>();
+
+		public void AddListener(UnityAction<T0, T1> call)
+		{
+			m_listeners.Add(call);
+		}
+
+		public void RemoveListener(UnityAction<T0, T1> call)
+		{
+			m_listeners.Remove(call);
+		}
+
+		public void RemoveAllListeners()
+		{
+			m_listeners.Clear();
+		}
+
+		public void Invoke(T0 arg0, T1 arg1)
+		{
+			foreach (UnityAction<T0, T1> call in m_listeners.ToArray())
+				call(arg0, arg1);
+		}
+	}
 }

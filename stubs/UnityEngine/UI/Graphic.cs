@@ -1,4 +1,5 @@
 // Stand-in for the Unity engine (headless): UnityEngine.UI.Graphic, the base of drawn UI elements: a colour, a material and a rectangle the EventSystem hits; nothing is drawn.
+using UnityEngine.Events;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -6,6 +7,8 @@ namespace UnityEngine.UI
 	[RequireComponent(typeof(RectTransform))]
 	public abstract class Graphic : UIBehaviour
 	{
+		UnityAction m_onDirtyLayout;
+
 		public virtual Color color { get; set; } = Color.white;
 
 		public virtual Material material { get; set; }
@@ -20,6 +23,22 @@ namespace UnityEngine.UI
 		public Canvas canvas
 		{
 			get { return GetComponentInParent<Canvas>(); }
+		}
+
+		/// <summary>Tells the listeners that the graphic's preferred size may have changed.</summary>
+		public virtual void SetLayoutDirty()
+		{
+			m_onDirtyLayout?.Invoke();
+		}
+
+		public void RegisterDirtyLayoutCallback(UnityAction action)
+		{
+			m_onDirtyLayout += action;
+		}
+
+		public void UnregisterDirtyLayoutCallback(UnityAction action)
+		{
+			m_onDirtyLayout -= action;
 		}
 	}
 }

@@ -1,4 +1,5 @@
-// Stand-in for the Unity engine (headless): UnityEngine.UI.Shadow, a coloured offset copy of a Graphic (not drawn).
+// Stand-in for the Unity engine (headless): UnityEngine.UI.Shadow, a coloured offset copy of a Graphic's mesh (not drawn).
+using System.Collections.Generic;
 using UnityEngine.EventSystems;
 
 namespace UnityEngine.UI
@@ -8,5 +9,32 @@ namespace UnityEngine.UI
 		public Color effectColor { get; set; } = new Color(0f, 0f, 0f, 0.5f);
 
 		public Vector2 effectDistance { get; set; } = new Vector2(1f, -1f);
+
+		public virtual void ModifyMesh(VertexHelper vh)
+		{
+			if (!IsActive())
+				return;
+			List<UIVertex> verts = new List<UIVertex>();
+			vh.GetUIVertexStream(verts);
+			ApplyShadow(verts, effectColor, 0, verts.Count, effectDistance.x, effectDistance.y);
+			vh.Clear();
+			vh.AddUIVertexTriangleStream(verts);
+		}
+
+		/// <summary>
+		/// Copies the vertices from start to end after the last one, then turns those from start to end into
+		/// the shadow: moved by (x, y), in the colour. The copy comes after, so it is drawn over its shadow.
+		/// </summary>
+		protected void ApplyShadow(List<UIVertex> verts, Color32 color, int start, int end, float x, float y)
+		{
+			for (int i = start; i < end; i++)
+			{
+				UIVertex v = verts[i];
+				verts.Add(v);
+				v.position = new Vector3(v.position.x + x, v.position.y + y, v.position.z);
+				v.color = color;
+				verts[i] = v;
+			}
+		}
 	}
 }
