@@ -77,6 +77,10 @@ public class UILayoutTests : IDisposable
 		Assert.Equal(95, list.GetMinIndex());
 		Assert.Equal(99, list.GetMaxIndex());
 		Assert.Equal(5, ActiveChildren(content));
+		list.OnScrollToIndex(50);
+		Player.Frame();
+		Assert.Equal(50, list.GetMinIndex());
+		Assert.Equal(54, list.GetMaxIndex());
 		list.GoTop();
 		Player.Frame();
 		Assert.Equal(0, list.GetMinIndex());

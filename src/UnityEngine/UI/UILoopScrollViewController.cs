@@ -103,10 +103,17 @@ namespace UnityEngine.UI
         public UnityEvent<int, int> onCellUpdate;
 
         //当数据更新时调用回调
-        //nPos is the vertical scroll position: 1 the top of the list, 0 its bottom.
+        //Brings the cell of data index nPos to the view's top, as far as the content reaches.
         public void OnScrollToIndex(float nPos)
         {
-	        cachedScrollRect.verticalNormalizedPosition = nPos;
+	        int index = Mathf.Clamp((int)nPos, 0, Mathf.Max(totalCount - 1, 0));
+	        float top = padding.top;
+	        for (int i = 0; i < index; i++)
+		        top += CellHeightAtIndex(i) + spacingHeight;
+	        RectTransform view = cachedScrollRect.viewport != null ? cachedScrollRect.viewport : cachedRectTransform;
+	        RectTransform content = cachedScrollRect.content;
+	        float most = Mathf.Max(content.rect.height - view.rect.height, 0f);
+	        content.anchoredPosition = new Vector2(content.anchoredPosition.x, Mathf.Clamp(top, 0f, most));
 	        OnScrollPosChanged(cachedScrollRect.normalizedPosition);
         }
 		//检测是否已经存在Cell
@@ -267,11 +274,13 @@ namespace UnityEngine.UI
 		/// </summary>
 		public void GoTop()
 		{
-			OnScrollToIndex(1f);
+			cachedScrollRect.verticalNormalizedPosition = 1f;
+			OnScrollPosChanged(cachedScrollRect.normalizedPosition);
 		}
 		public void GoButtom()
 		{
-			OnScrollToIndex(0f);
+			cachedScrollRect.verticalNormalizedPosition = 0f;
+			OnScrollPosChanged(cachedScrollRect.normalizedPosition);
 		}
 		//根据数据索引获取Cell条目的父路径
 		private string CellBaseParentPath()
