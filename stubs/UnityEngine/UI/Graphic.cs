@@ -9,22 +9,6 @@ namespace UnityEngine.UI
 	{
 		UnityAction m_onDirtyLayout;
 
-		public virtual Color color { get; set; } = Color.white;
-
-		public virtual Material material { get; set; }
-
-		public bool raycastTarget { get; set; } = true;
-
-		public RectTransform rectTransform
-		{
-			get { return transform as RectTransform; }
-		}
-
-		public Canvas canvas
-		{
-			get { return GetComponentInParent<Canvas>(); }
-		}
-
 		/// <summary>Tells the listeners that the graphic's preferred size may have changed.</summary>
 		public virtual void SetLayoutDirty()
 		{
@@ -39,6 +23,22 @@ namespace UnityEngine.UI
 		public void UnregisterDirtyLayoutCallback(UnityAction action)
 		{
 			m_onDirtyLayout -= action;
+		}
+
+		public virtual Color color { get; set; } = Color.white;
+
+		public virtual Material material { get; set; }
+
+		public bool raycastTarget { get; set; } = true;
+
+		public RectTransform rectTransform
+		{
+			get { return transform as RectTransform; }
+		}
+
+		public Canvas canvas
+		{
+			get { return GetComponentInParent<Canvas>(); }
 		}
 	}
 }

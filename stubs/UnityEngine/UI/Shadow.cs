@@ -6,10 +6,6 @@ namespace UnityEngine.UI
 {
 	public class Shadow : UIBehaviour
 	{
-		public Color effectColor { get; set; } = new Color(0f, 0f, 0f, 0.5f);
-
-		public Vector2 effectDistance { get; set; } = new Vector2(1f, -1f);
-
 		public virtual void ModifyMesh(VertexHelper vh)
 		{
 			if (!IsActive())
@@ -36,5 +32,9 @@ namespace UnityEngine.UI
 				verts[i] = v;
 			}
 		}
+
+		public Color effectColor { get; set; } = new Color(0f, 0f, 0f, 0.5f);
+
+		public Vector2 effectDistance { get; set; } = new Vector2(1f, -1f);
 	}
 }

@@ -4,37 +4,8 @@ namespace UnityEngine.UI
 	public class Text : MaskableGraphic
 	{
 		string m_text = "";
-		int m_fontSize = 14;
-
-		public virtual string text
-		{
-			get { return m_text; }
-			set
-			{
-				if (m_text == (value ?? ""))
-					return;
-				m_text = value ?? "";
-				SetLayoutDirty();
-			}
-		}
-
-		public int fontSize
-		{
-			get { return m_fontSize; }
-			set
-			{
-				if (m_fontSize == value)
-					return;
-				m_fontSize = value;
-				SetLayoutDirty();
-			}
-		}
 
 		public HorizontalWrapMode horizontalOverflow { get; set; }
-
-		public Font font { get; set; }
-
-		public TextAnchor alignment { get; set; }
 
 		/// <summary>The width of the text unwrapped.</summary>
 		public virtual float preferredWidth
@@ -53,5 +24,23 @@ namespace UnityEngine.UI
 		{
 			return new TextGenerationSettings { fontSize = fontSize, generationExtents = extents, horizontalOverflow = horizontalOverflow, verticalOverflow = VerticalWrapMode.Truncate };
 		}
+
+		public virtual string text
+		{
+			get { return m_text; }
+			set
+			{
+				if (m_text == (value ?? ""))
+					return;
+				m_text = value ?? "";
+				SetLayoutDirty();
+			}
+		}
+
+		public int fontSize { get; set; } = 14;
+
+		public Font font { get; set; }
+
+		public TextAnchor alignment { get; set; }
 	}
 }
