@@ -136,7 +136,7 @@ public class UILayoutTests : IDisposable
 		LuaModule.luaEnv.DoString("UIL.TinyLayout()");
 		RectTransform Get(string name) => ((GameObject)Lua("return UIL." + name)).transform as RectTransform;
 		Player.Frame();
-		// The row: A (40x20) after the padding, the hidden one skipped with no spacing, B (50x30), C (20x20).
+		// The row: the hidden one skipped with no spacing, A (40x20) after the padding, B (50x30), C (20x20).
 		Assert.Equal(new Vector2(5, 0), Get("a").anchoredPosition);
 		Assert.Equal(new Vector2(40, 20), Get("a").sizeDelta);
 		Assert.Equal(new Vector2(55, 0), Get("b").anchoredPosition);

@@ -115,7 +115,7 @@ local function FillBox(name, parent)
     return go
 end
 
--- Job 3: a row (padding 5 left and right, 2 top and bottom, spacing 10) of a text, a hidden element, a box
+-- Job 3: a row (padding 5 left and right, 2 top and bottom, spacing 10) of a hidden element, a text, a box
 -- and a text; a column (padding 5 top, spacing 4) of a text and a box.
 function UIL.TinyLayout()
     local canvas = UIL.Canvas("TinyLayout")
@@ -123,8 +123,8 @@ function UIL.TinyLayout()
     rowLayout.orientation = 0 -- Horizontal
     rowLayout.paddingLeft, rowLayout.paddingRight, rowLayout.paddingTop, rowLayout.paddingBottom = 5, 5, 2, 2
     rowLayout.spacing = 10
-    UIL.a, UIL.aText = LayoutText("A", row, "abcd")
     UIL.Node("Hidden", row, 0, 0, 70, 70, CS.TinyLayoutElement):SetActive(false)
+    UIL.a, UIL.aText = LayoutText("A", row, "abcd")
     UIL.b = FillBox("B", row)
     UIL.c = LayoutText("C", row, "xy")
     UIL.row = row
