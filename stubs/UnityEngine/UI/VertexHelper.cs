@@ -10,6 +10,16 @@ namespace UnityEngine.UI
 		readonly List<Vector2> m_uvs = new List<Vector2>();
 		readonly List<int> m_indices = new List<int>();
 
+		public int currentVertCount
+		{
+			get { return m_positions.Count; }
+		}
+
+		public int currentIndexCount
+		{
+			get { return m_indices.Count; }
+		}
+
 		public void Clear()
 		{
 			m_positions.Clear();
@@ -30,6 +40,23 @@ namespace UnityEngine.UI
 			m_indices.Add(idx0);
 			m_indices.Add(idx1);
 			m_indices.Add(idx2);
+		}
+
+		/// <summary>Three vertices a triangle, in the triangles' order.</summary>
+		public void GetUIVertexStream(List<UIVertex> stream)
+		{
+			stream.Clear();
+			foreach (int index in m_indices)
+				stream.Add(new UIVertex { position = m_positions[index], color = m_colors[index] });
+		}
+
+		public void AddUIVertexTriangleStream(List<UIVertex> verts)
+		{
+			foreach (UIVertex v in verts)
+			{
+				m_indices.Add(m_positions.Count);
+				AddVert(v.position, v.color, Vector2.zero);
+			}
 		}
 	}
 }
