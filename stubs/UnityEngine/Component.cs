@@ -228,6 +228,11 @@ namespace UnityEngine
 					co.Stop();
 		}
 
+		public void CancelInvoke(string methodName)
+		{
+			StopCoroutine("invoke:" + methodName);
+		}
+
 		public static void print(object message)
 		{
 			Debug.Log(message);
