@@ -1,12 +1,30 @@
-// Stand-in for the Unity engine (headless): Texture2D; LoadImage reads a PNG's or JPEG's size from its header, no pixels are decoded.
+// Stand-in for the Unity engine (headless): Texture2D, its size and the pixels set on it; LoadImage reads a PNG's or JPEG's size from its header, no pixels are decoded; nothing is drawn.
 namespace UnityEngine
 {
 	public class Texture2D : Texture
 	{
+		Color32[] m_pixels;
+
 		public Texture2D(int width, int height)
 		{
 			this.width = width;
 			this.height = height;
+			m_pixels = new Color32[width * height];
+		}
+
+		/// <summary>(x, y) from the bottom left, as in the engine.</summary>
+		public void SetPixel(int x, int y, Color color)
+		{
+			m_pixels[y * width + x] = color;
+		}
+
+		public Color GetPixel(int x, int y)
+		{
+			return m_pixels[y * width + x];
+		}
+
+		public void Apply()
+		{
 		}
 
 		/// <summary>False, and the size kept, for data that is neither PNG nor JPEG.</summary>
@@ -19,6 +37,7 @@ namespace UnityEngine
 			{
 				width = BigEndian(data, 16, 4);
 				height = BigEndian(data, 20, 4);
+				m_pixels = new Color32[width * height];
 				return true;
 			}
 			// JPEG: the frame header (SOF0..SOF15 but DHT, JPG and DAC) holds height then width.
@@ -32,6 +51,7 @@ namespace UnityEngine
 					{
 						height = BigEndian(data, i + 5, 2);
 						width = BigEndian(data, i + 7, 2);
+						m_pixels = new Color32[width * height];
 						return true;
 					}
 					i += 2 + BigEndian(data, i + 2, 2);
