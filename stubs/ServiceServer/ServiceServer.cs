@@ -20,6 +20,8 @@ namespace ServiceServer
 			public string Method;
 			public Dictionary<string, string> Query;
 			public Dictionary<string, object> Body;
+			/// <summary>The query as sent, still escaped (what a query's sign covers).</summary>
+			public string RawQuery;
 		}
 
 		/// <summary>An answer with an HTTP status other than 200.</summary>
@@ -106,6 +108,7 @@ namespace ServiceServer
 			Route("pay/order/create", CreateOrder);
 			Route("pay/query-order-status", OrderStatus);
 			Route("data/report", r => { m_reports.Add(r.Body); return Answer(0, "success", null); });
+			PassportRoutes.Add(this);
 		}
 
 		/// <summary>The server at the port of the setting the game reads its base URL from.</summary>
@@ -214,6 +217,16 @@ namespace ServiceServer
 			return "<html><body><div><p>Order " + WebUtility.HtmlEncode(order.TradeNo) + " (" + WebUtility.HtmlEncode(order.GameTradeNo) + "): " + (order.Paid ? "paid" : "unpaid") + "</p></div></body></html>";
 		}
 
+		/// <summary>A new unpaid order for a game order number; null when the number was used already.</summary>
+		public Order AddOrder(string gameTradeNo, string channelId)
+		{
+			if (m_orders.Values.Any(o => o.GameTradeNo == gameTradeNo))
+				return null;
+			Order order = new Order { TradeNo = "T" + (++m_next), GameTradeNo = gameTradeNo, ChannelId = channelId };
+			m_orders[order.TradeNo] = order;
+			return order;
+		}
+
 		object CreateOrder(Request r)
 		{
 			string gameTradeNo = Field(r, "cpOrderNo");
@@ -298,6 +311,7 @@ namespace ServiceServer
 					Path = context.Request.Url.AbsolutePath.Trim('/'),
 					Method = context.Request.HttpMethod,
 					Query = new Dictionary<string, string>(),
+					RawQuery = context.Request.RawUrl.Contains('?') ? context.Request.RawUrl.Substring(context.Request.RawUrl.IndexOf('?') + 1) : "",
 				};
 				var query = System.Web.HttpUtility.ParseQueryString(context.Request.Url.Query);
 				foreach (string key in query.AllKeys)
@@ -309,9 +323,13 @@ namespace ServiceServer
 				lock (m_routes)
 				{
 					m_requests.Add(request);
+					// The passport's queries carry a sign of their own kind, checked whatever the path.
+					if (request.Path.StartsWith("passport/"))
+						PassportRoutes.CheckSign(request);
 					if (!m_routes.TryGetValue(request.Path, out handler))
 						throw new HttpError(404, "no route " + request.Path);
-					CheckSign(request.Body);
+					if (!request.Path.StartsWith("passport/"))
+						CheckSign(request.Body);
 					object result = handler(request);
 					if (result is string page)
 					{
