@@ -18,16 +18,14 @@ namespace ZALRARIX
         public void ResetQrCodeStatus()
         {
             View.currentStatus = "";
-            View.isFetchingQrCode = false;
         }
 
         /// <summary>
-        /// The code being replaced stops counting at the server, so it can no longer be paid.
+        /// A status request of the old code still out does not hold up the new code's polls.
         /// </summary>
         public void ResetCountdownStatus()
         {
-            if (!string.IsNullOrEmpty(View.currentQrCode))
-                __Post(ServiceApi.Instance.GetInvalidQrCodeUrl(), "qrCode", View.currentQrCode, null);
+            View.isFetchingQrCode = false;
         }
 
         public void ShouldGenerualQrCode(object data, bool isFresh)
@@ -54,7 +52,7 @@ namespace ZALRARIX
             requestParams.AddParam("channelId", ChannelConfigManager.Instance.GetChannelId());
             requestParams.AddParam(key, value);
             requestParams.Sign(ChannelConfigManager.Instance.GetXgAppKey());
-            CallbackWrapper.Instance.StartCoroutine(HttpClient.Post(url, requestParams.GetRequestBody(), callBack ?? __OnIgnored, __OnNetWorkError));
+            CallbackWrapper.Instance.StartCoroutine(HttpClient.Post(url, requestParams.GetRequestBody(), callBack, __OnNetWorkError));
         }
 
         private void __OnReply(object msg)
@@ -65,10 +63,6 @@ namespace ZALRARIX
                 View.ShouldShowQrCodePayStatus(reply["data"]);
             else
                 XGLog.Warning("qr pay: " + msg);
-        }
-
-        private void __OnIgnored(object msg)
-        {
         }
 
         private void __OnNetWorkError(object msg)

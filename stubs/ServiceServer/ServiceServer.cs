@@ -353,8 +353,15 @@ namespace ServiceServer
 			byte[] bytes = Encoding.UTF8.GetBytes(text);
 			context.Response.StatusCode = status;
 			context.Response.ContentType = contentType;
-			context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-			context.Response.Close();
+			try
+			{
+				context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+				context.Response.Close();
+			}
+			catch (HttpListenerException)
+			{
+				// The client stopped waiting (its timeout); the server goes on with the next request.
+			}
 		}
 	}
 }
