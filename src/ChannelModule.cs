@@ -66,6 +66,9 @@ public class ChannelModule : MonoBehaviour
         _IsChannelLogin = false;
         /* 是否初始化 */
         _IsChannelInited = false;
+        // The analytics start with the program's first Init; a later Init leaves them as they are.
+        belsanix.BelsaNix.InitBelsaNix(belsanix.BelsaNixConfig.Load());
+        belsanix.BelsaNix.Instance.onInitStart();
         ChannelConfigManager.Instance.Init();
         _ChannelID = ChannelConfigManager.Instance.GetChannelId();
         if (CallbackWrapper.Instance == null)
@@ -113,10 +116,12 @@ public class ChannelModule : MonoBehaviour
         if (result)
         {
             DataReporter.Instance.ReportInitSuccess();
+            belsanix.BelsaNix.Instance.onInitSuccess(ErrorCode.SUCCESS, ErrorCode.MSG_SUCCESS, _ChannelID);
         }
         else
         {
             DataReporter.Instance.ReportInitFailed(ErrorCode.INIT_FAILED, ErrorCode.MSG_INIT_FAILED);
+            belsanix.BelsaNix.Instance.onInitFail(ErrorCode.INIT_FAILED, ErrorCode.MSG_INIT_FAILED, _ChannelID);
         }
         __CallLua("OnChannelInitResult", result);
     }
@@ -126,18 +131,22 @@ public class ChannelModule : MonoBehaviour
     /// </summary>
     public static void RecordStartCDN()
     {
+        belsanix.BelsaNix.Instance.OnEvent("StartCDN", "start CDN download");
     }
 
     public static void RecordCompleteCDN()
     {
+        belsanix.BelsaNix.Instance.OnEvent("CompleteCDN", "CDN download complete");
     }
 
     public static void RecordStartDLC()
     {
+        belsanix.BelsaNix.Instance.OnEvent("StartDLC", "start DLC download");
     }
 
     public static void RecordCompleteDLC()
     {
+        belsanix.BelsaNix.Instance.OnEvent("CompleteDLC", "DLC download complete");
     }
 
     /// <summary>
@@ -192,6 +201,7 @@ public class ChannelModule : MonoBehaviour
     /// <param name="custom"></param>
     public static void onOpenAnnouncement(string custom)
     {
+        belsanix.BelsaNix.Instance.OnOpenAnnouncement();
     }
 
     /// <summary>
@@ -200,6 +210,7 @@ public class ChannelModule : MonoBehaviour
     /// <param name="custom"></param>
     public static void onCloseAnnouncement(string custom)
     {
+        belsanix.BelsaNix.Instance.OnCloseAnnouncement();
     }
 
     public static void refreshQuestionnaireByQuestInfo()
@@ -219,6 +230,10 @@ public class ChannelModule : MonoBehaviour
         {
             s_Adapter.EnterGame(_RoleInfo);
         }
+        if (_RoleInfo != null)
+        {
+            belsanix.BelsaNix.Instance.OnRoleLogin(TransformsEntityUtils.Instance.TransRoleInfoToWhaleRoleInfo(_RoleInfo));
+        }
     }
 
     public static void onRoleLevelup()
@@ -226,6 +241,10 @@ public class ChannelModule : MonoBehaviour
         if (s_Adapter != null && _RoleInfo != null)
         {
             s_Adapter.RoleLevelUp(_RoleInfo);
+        }
+        if (_RoleInfo != null)
+        {
+            belsanix.BelsaNix.Instance.OnRoleLevelUp(_RoleInfo.roleLevel);
         }
     }
 
@@ -263,10 +282,12 @@ public class ChannelModule : MonoBehaviour
     /// </summary>
     public static void onGameLoadResource()
     {
+        belsanix.BelsaNix.Instance.OnGameLoadResource();
     }
 
     public static void onGameLoadConfig()
     {
+        belsanix.BelsaNix.Instance.OnGameLoadConfig();
     }
 
     /// <summary>
@@ -274,6 +295,17 @@ public class ChannelModule : MonoBehaviour
     /// </summary>
     public static void onNewUserMission()
     {
+        belsanix.BelsaNix.Instance.OnNewUserMission();
+    }
+
+    private static belsanix.MissionInfo __MissionInfo(string missionId, string missionName, int doMissionTimes, int roleCurrentPower)
+    {
+        belsanix.MissionInfo missionInfo = new belsanix.MissionInfo();
+        missionInfo.MissionId = missionId;
+        missionInfo.MissionName = missionName;
+        missionInfo.DoMissionTimes = doMissionTimes;
+        missionInfo.RoleCurrentPower = roleCurrentPower;
+        return missionInfo;
     }
 
     /// <summary>
@@ -281,14 +313,17 @@ public class ChannelModule : MonoBehaviour
     /// </summary>
     public static void onMissionBegin(string missionId, string missionName, int doMissionTimes, int roleCurrentPower, string customParams)
     {
+        belsanix.BelsaNix.Instance.OnMissionBegin(__MissionInfo(missionId, missionName, doMissionTimes, roleCurrentPower));
     }
 
     public static void onMissionSuccess(string missionId, string missionName, int doMissionTimes, int roleCurrentPower, string customParams)
     {
+        belsanix.BelsaNix.Instance.OnMissionSuccess(__MissionInfo(missionId, missionName, doMissionTimes, roleCurrentPower));
     }
 
     public static void onMissionFail(string missionId, string missionName, int doMissionTimes, int roleCurrentPower, string customParams)
     {
+        belsanix.BelsaNix.Instance.OnMissionFail(__MissionInfo(missionId, missionName, doMissionTimes, roleCurrentPower));
     }
 
     /// <summary>
@@ -296,14 +331,36 @@ public class ChannelModule : MonoBehaviour
     /// </summary>
     public static void onVirtualCurrencyPurchase(int amount, string gameTradeNo, string customParams, string currencyName, int currencyTotal)
     {
+        belsanix.VirtualCurrencyInfo virtualCurrencyInfo = new belsanix.VirtualCurrencyInfo();
+        virtualCurrencyInfo.Amount = amount;
+        virtualCurrencyInfo.CurrencyName = currencyName;
+        virtualCurrencyInfo.VirtualCurrencyTotal = currencyTotal;
+        belsanix.BelsaNix.Instance.OnVirtualCurrencyGainForPurchased(virtualCurrencyInfo, gameTradeNo);
     }
 
     public static void onVirtualCurrencyReward(string reason, int amount, string gameTradeNo, string customParams, string currencyName, int currencyTotal, string gainChannelType)
     {
+        belsanix.VirtualCurrencyGainInfo virtualCurrencyGainInfo = new belsanix.VirtualCurrencyGainInfo();
+        virtualCurrencyGainInfo.Amount = amount;
+        virtualCurrencyGainInfo.CurrencyName = currencyName;
+        virtualCurrencyGainInfo.Reason = reason;
+        virtualCurrencyGainInfo.VirtualCurrencyTotal = currencyTotal;
+        virtualCurrencyGainInfo.GainChannelType = gainChannelType;
+        belsanix.BelsaNix.Instance.OnVirtualCurrencyGain(virtualCurrencyGainInfo);
     }
 
     public static void onVirtualCurrencyConsume(string itemName, int amount, string customParams, string currencyName, int currencyTotal, int itemNum, string itemType)
     {
+        belsanix.VirtualCurrencyConsumeInfo virtualCurrencyConsumeInfo = new belsanix.VirtualCurrencyConsumeInfo();
+        virtualCurrencyConsumeInfo.Amount = amount;
+        virtualCurrencyConsumeInfo.CurrencyName = currencyName;
+        // What the currency was spent on is the reason of the report.
+        virtualCurrencyConsumeInfo.Reason = itemName;
+        virtualCurrencyConsumeInfo.VirtualCurrencyTotal = currencyTotal;
+        virtualCurrencyConsumeInfo.ItemName = itemName;
+        virtualCurrencyConsumeInfo.ItmeNum = itemNum;
+        virtualCurrencyConsumeInfo.ItemType = itemType;
+        belsanix.BelsaNix.Instance.OnVirtualCurrencyConsume(virtualCurrencyConsumeInfo);
     }
 
     public static void onExchangeGiftCodeFinish(int code, string msg)
@@ -410,6 +467,7 @@ public class ChannelModule : MonoBehaviour
             s_Adapter.AuthInfo = authInfo;
         }
         DataReporter.Instance.ReportLoginSuccess(authInfo);
+        belsanix.BelsaNix.Instance.OnAccountLogin(_UID);
         __CallLua("OnLoginSuccess", code, authInfo, _UID);
     }
 
@@ -420,6 +478,7 @@ public class ChannelModule : MonoBehaviour
             s_Adapter.SetLoginStatus(false);
         }
         DataReporter.Instance.ReportLoginFailed(code, msg);
+        belsanix.BelsaNix.Instance.onLoginFail(code, msg, channelCode);
         __CallLua("OnLoginFail", code, msg, channelCode);
     }
 
@@ -430,6 +489,7 @@ public class ChannelModule : MonoBehaviour
             s_Adapter.SetLoginStatus(false);
         }
         DataReporter.Instance.ReportLoginCanceled(msg);
+        belsanix.BelsaNix.Instance.onLoginCancel(code, msg);
         __CallLua("OnLoginCancel", code, msg);
     }
 
@@ -450,6 +510,10 @@ public class ChannelModule : MonoBehaviour
         payResult.Code = code;
         payResult.Msg = msg;
         DataReporter.Instance.ReportPaySuccess(s_PayInfo, payResult);
+        if (s_PayInfo != null)
+        {
+            belsanix.BelsaNix.Instance.OnPayFinish(TransformsEntityUtils.Instance.TransPayInfoToWhalePayInfo(s_PayInfo));
+        }
         __CallLua("OnPaySuccess", code, msg);
     }
 
@@ -497,13 +561,15 @@ public class ChannelModule : MonoBehaviour
     /// </summary>
     public static void OnCustomEvent(string eventId, string eventDesc, int eventVal, string eventBody)
     {
-        // The event is built but not sent anywhere in this method, so calling it reports nothing
-        // yet.
         CustomEvent customEvent = new CustomEvent();
         customEvent.Id = eventId;
         customEvent.Desc = eventDesc;
         customEvent.Value = eventVal;
         customEvent.Extend = eventBody;
+        belsanix.BelsaNix.Instance.OnEvent(new belsanix.CustomEvent(10, "EventInfo", customEvent.Id, customEvent.Desc)
+        {
+            ext = new Dictionary<string, object> { { "eventVal", customEvent.Value }, { "eventBody", customEvent.Extend } }
+        });
     }
 
     public static void showCustomerSupport()

@@ -163,6 +163,13 @@ namespace ZALRARIX
             {
                 return;
             }
+            __ReportKsLoginEvent(new Dictionary<string, object>
+            {
+                { "verify_action_id", verify_action_id },
+                { "action_result", action_result },
+                { "action_time", action_time },
+                { "fail_reason", fail_reason },
+            });
         }
 
         public void ReportKsLoginEventByBelsaNix(int verify_action_id, int action_result, long action_time, string fail_reason, int is_autoLogin)
@@ -172,6 +179,19 @@ namespace ZALRARIX
             {
                 return;
             }
+            __ReportKsLoginEvent(new Dictionary<string, object>
+            {
+                { "verify_action_id", verify_action_id },
+                { "action_result", action_result },
+                { "action_time", action_time },
+                { "fail_reason", fail_reason },
+                { "is_autoLogin", is_autoLogin },
+            });
+        }
+
+        private void __ReportKsLoginEvent(Dictionary<string, object> ext)
+        {
+            belsanix.BelsaNix.Instance.OnEvent(new belsanix.CustomEvent(10, "EventInfo", "ks_login_verify", "KS login verify") { ext = ext });
         }
 
         public void ReportLoginBegin()

@@ -374,6 +374,10 @@ namespace ZALRARIX
         }
         public void ReporteWhaleEvent(string eventId, string eventDesc, int eventVal, Dictionary<string, object> eventBody)
         {
+            belsanix.BelsaNix.Instance.OnEvent(new belsanix.CustomEvent(10, "EventInfo", eventId, eventDesc)
+            {
+                ext = new Dictionary<string, object> { { "eventVal", eventVal }, { "eventBody", eventBody } }
+            });
         }
         /// <summary>
         /// 上报日志

@@ -15,15 +15,13 @@ namespace ZALRARIX
         {
             return new belsanix.RoleInfo
             {
-                _roleId = roleInfo.RoleId,
-                _roleName = roleInfo.RoleName,
-                _roleLevel = roleInfo.RoleLevel,
-                _serverId = roleInfo.ServerId,
-                _serverName = roleInfo.ServerName,
-                _vipLevel = roleInfo.VipLevel,
-                _profession = roleInfo.Profession,
-                _professionId = roleInfo.ProfessionId,
-                _gender = roleInfo.Gender,
+                ["roleId"] = roleInfo.roleId.ToString(),
+                ["roleName"] = roleInfo.roleName,
+                ["roleLevel"] = roleInfo.roleLevel,
+                ["serverId"] = roleInfo.serverId.ToString(),
+                ["serverName"] = roleInfo.serverName,
+                ["vipLevel"] = roleInfo.roleVipLevel,
+                ["gender"] = roleInfo.roleSex,
             };
         }
 
@@ -31,17 +29,11 @@ namespace ZALRARIX
         {
             return new belsanix.PayInfo
             {
-                _extension = payInfo.Extension,
-                _notifyUrl = payInfo.NotifyUrl,
-                _productCount = payInfo.ProductCount,
-                _productId = payInfo.ProductId,
-                _productDesc = payInfo.ProductDesc,
-                _productName = payInfo.ProductName,
-                _productPrice = payInfo.ProductPrice,
-                _totalPrice = payInfo.TotalPrice,
-                _ucid = payInfo.Ucid,
-                _vcName = payInfo.VCName,
-                _currencyId = payInfo.CurrencyID
+                ProductId = payInfo.productInfo.productId,
+                CpTradeNo = payInfo.orderNo,
+                GameTradeNo = payInfo.orderNo,
+                Money = payInfo.amount,
+                Currency = payInfo.currencyName
             };
         }
 
@@ -49,26 +41,26 @@ namespace ZALRARIX
         {
             return new belsanix.PayResult
             {
-                _Extension = payResult.Extension,
-                _ResultCode = payResult.ResultCode,
-                _ResultMsg = payResult.ResultMsg,
-                _TxnType = payResult.TxnType
+                Code = payResult.Code,
+                Msg = payResult.Msg,
+                GameTradeNo = payResult.GameTradeNo,
+                XgTradeNo = payResult.XgTradeNo,
+                ChannelCode = payResult.ChannelCode,
+                ChannelMsg = payResult.ChannelMsg
             };
         }
 
         /// <summary>
-        /// Every key must be present: a missing key throws KeyNotFoundException and a null value
+        /// Both keys must be present: a missing key throws KeyNotFoundException and a null value
         /// throws on ToString. ResultCode may be a number or a numeric string.
         /// </summary>
         internal PayResult TransJsonToPayResult(string payResultJson)
         {
             Dictionary<string, object> jsonObj = JsonParser.DecodeJsonString1(payResultJson);
-            string extension = jsonObj["Extension"].ToString();
-            long resultCode = Convert.ToInt64(jsonObj["ResultCode"]);
-            string resultMsg = jsonObj["ResultMsg"].ToString();
-            string txnType = jsonObj["TxnType"].ToString();
-
-            return new PayResult(extension, resultCode, resultMsg, txnType);
+            PayResult payResult = new PayResult();
+            payResult.Code = Convert.ToInt32(jsonObj["ResultCode"]);
+            payResult.Msg = jsonObj["ResultMsg"].ToString();
+            return payResult;
         }
     }
 }

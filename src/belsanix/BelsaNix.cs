@@ -132,6 +132,7 @@ namespace belsanix
             {
               this.initTimmer.EndTimer();
               this.initTimmer = null;
+              this.timmers.Remove("initTimmer");
             }
             Debug.Log("timer=" + this.initTimmer);
         }
@@ -268,7 +269,7 @@ namespace belsanix
         //虚拟币获取
         public void OnVirtualCurrencyGain(VirtualCurrencyGainInfo virtualCurrencyGainInfo)
         {
-            Send(new VirtualCurrencyGainInfo(24, virtualCurrencyGainInfo.VirtualCurrencyAmount, virtualCurrencyGainInfo.CurrencyName, virtualCurrencyGainInfo.Reason));
+            Send(new VirtualCurrencyGainInfo(24, virtualCurrencyGainInfo.Amount, virtualCurrencyGainInfo.CurrencyName, virtualCurrencyGainInfo.Reason));
         }
 
         //虚拟购买购买
@@ -280,7 +281,7 @@ namespace belsanix
         //虚拟消耗
         public void OnVirtualCurrencyConsume(VirtualCurrencyConsumeInfo virtualCurrencyConsumeInfo)
         {
-            Send(new VirtualCurrencyConsumeInfo(25, virtualCurrencyConsumeInfo.VirtualCurrencyAmount, virtualCurrencyConsumeInfo.CurrencyName, virtualCurrencyConsumeInfo.Reason));
+            Send(new VirtualCurrencyConsumeInfo(25, virtualCurrencyConsumeInfo.Amount, virtualCurrencyConsumeInfo.CurrencyName, virtualCurrencyConsumeInfo.Reason));
         }
 
         //道具获取
@@ -432,6 +433,7 @@ namespace belsanix
                 this.loginTimmer.EndTimer();
             this.loginTimmer = new BelsaNixTimmer();
             this.loginTimmer.StartTimer(60.0, new BelsaNixTimmer.TimeCall(this.HandlerErrorLogin));
+            this.timmers["loginTimmer"] = this.loginTimmer;
         }
 
         public void onBtSelectProduct(string productId)
@@ -575,8 +577,7 @@ namespace belsanix
         public void onScanStart()
         {
             if (initTimmer != null) initTimmer.EndTimer();
-            // This stores the timer both in the field and in the map. The map must exist here, but
-            // nothing shown in this file creates it.
+            // This stores the timer both in the field and in the map.
             timmers["initTimmer"] = (initTimmer =
               new BelsaNixTimmer().StartTimer(60.0, HandlerErrorInit, "onAccountLogout"));
         }
@@ -590,6 +591,7 @@ namespace belsanix
               string str = buildEventId(100, "", "HANDLER_GAME_INIT_TIMEOUT");
               BelsaNixTimmer timmer = this.timmers["initTimmer"];
               timmers.Remove("initTimmer");
+              timmer.EndTimer();
               this.Send(new InitEventInfo(str, "游戏初始化超时", "", BelsaNixTimmer.GetRunTime(timmer.BaseTime, timmer.EndTime)));
             }
             initTimmer = new BelsaNixTimmer().StartTimer(60.0, HandlerErrorInit);
@@ -617,12 +619,14 @@ namespace belsanix
         public void onInitSuccess(int code, string msg, string channelCode)
         {
           string strEventId = buildEventId(code, channelCode, "INIT_SUCCESS");
-          // A run time is attached only when a timer was registered under "<channel>_initTimmer";
-          // otherwise the success is sent without one.
-          if (timmers.ContainsKey($"{channelCode}_initTimmer"))
+          // A pending init timer is stopped and its run time attached; otherwise the success is sent
+          // without one.
+          if (timmers.ContainsKey("initTimmer"))
           {
-            BelsaNixTimmer timmer = this.timmers[$"{channelCode}_initTimmer"];
-            timmers.Remove($"{channelCode}_initTimmer");
+            BelsaNixTimmer timmer = this.timmers["initTimmer"];
+            timmers.Remove("initTimmer");
+            timmer.EndTimer();
+            initTimmer = null;
             Send(new InitEventInfo(strEventId, msg, channelCode, BelsaNixTimmer.GetRunTime(timmer.BaseTime, timmer.EndTime)));
           }
           else
@@ -646,6 +650,7 @@ namespace belsanix
           if (loginTimmer != null) loginTimmer.EndTimer();
           loginTimmer = new BelsaNixTimmer();
           loginTimmer.StartTimer(60.0, HandlerErrorLogin, channelCode);
+          timmers["loginTimmer"] = loginTimmer;
         }
 
         //SDK本身login取消回调
@@ -658,6 +663,7 @@ namespace belsanix
           {
             BelsaNixTimmer timmer = timmers["loginTimmer"];
             timmers.Remove("loginTimmer");
+            timmer.EndTimer();
             Send(new InitEventInfo(strEventId, msg, "", BelsaNixTimmer.GetRunTime(timmer.BaseTime, timmer.EndTime)));
             loginTimmer = null;
           }
@@ -718,9 +724,6 @@ namespace belsanix
                 ((BelsaNix)instance).version = config.getVersion();
 
                 InitMessageSender(((BelsaNix)instance), config);
-                // This replaces the sender chosen by InitMessageSender with a default
-                // BridgeMessageSender, so the configured "external" method name does not survive
-                // to the end of init.
                 ResetBelsaNixConfig(config);
                 SDKManager.Instance.Init(config.claW());
             }
@@ -762,7 +765,7 @@ namespace belsanix
 
         public static void ResetBelsaNixConfig(BelsaNixConfig config)
         {
-            ((BelsaNix)instance).messageSender = defaultMessageSender(new BridgeMessageSender());
+            InitMessageSender((BelsaNix)instance, config);
         }
     }
 }

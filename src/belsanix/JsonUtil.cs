@@ -8,7 +8,7 @@ namespace belsanix
         /// </summary>
         public static string ToJson(object obj)
         {
-			return null;
+            return ToJsoner != null ? ToJsoner.ToJson(obj) : LitJson.JsonMapper.ToJson(obj);
         }
     }
 }

@@ -26,9 +26,8 @@ namespace belsanix
         /// 错误日志
         /// </summary>
         public static void Error(string log)
-        {     
-			
-
+        {
+            Error(log, null);
         }
         /// <summary>
         /// Each severity has two overloads: one takes just the message, the other adds an object.
@@ -36,7 +35,7 @@ namespace belsanix
         public static void Error(string log, object obj)
 
         {
-			
+            if (logger != null) logger.Error(log, obj);
         }
 
         /// <summary>
@@ -44,12 +43,12 @@ namespace belsanix
         /// </summary>
         public static void Warn(string log)
         {
-			
+            Warn(log, null);
         }
 
 		public static void Warn(string log, object obj)
         {
-			
+            if (logger != null) logger.Warn(log, obj);
         }
 
 		/// <summary>
@@ -57,12 +56,12 @@ namespace belsanix
 		/// </summary>
 		public static void Info(string log)
         {
-			
+            Info(log, null);
         }
 
 		public static void Info(string log, object obj)
         {
-			
+            if (logger != null) logger.Info(log, obj);
         }
 
 		/// <summary>
@@ -70,12 +69,12 @@ namespace belsanix
 		/// </summary>
 		public static void Debug(string log)
         {
-			
+            Debug(log, null);
         }
 
 		public static void Debug(string log, object obj)
         {
-			
+            if (logger != null) logger.Debug(log, obj);
         }
     }
 }

@@ -8,8 +8,11 @@ namespace belsanix
     /// </summary>
     public static class UUIDDLLForUnityC
 	{
-		[DllImport("UUIDGeneratorDLL.dll")]
-		public static extern int getSimpleUUid(ref byte bt);
+		// The native library is not here: its stand-in answers (stubs/UUIDGeneratorDLL).
+		public static int getSimpleUUid(ref byte bt)
+		{
+			return UUIDGeneratorDLL.getSimpleUUid(ref bt);
+		}
 
 	}
 }

@@ -8,18 +8,22 @@ namespace belsanix
     {
         public void Error(string log, object obj)
         {
+            UnityEngine.Debug.LogError(obj == null ? log : log + " " + obj);
         }
 
         public void Warn(string log, object obj)
         {
+            UnityEngine.Debug.LogWarning(obj == null ? log : log + " " + obj);
         }
 
         public void Info(string log, object obj)
         {
+            UnityEngine.Debug.Log(obj == null ? log : log + " " + obj);
         }
 
         public void Debug(string log, object obj)
         {
+            UnityEngine.Debug.Log(obj == null ? log : log + " " + obj);
         }
     }
 }

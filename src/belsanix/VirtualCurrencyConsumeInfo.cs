@@ -5,6 +5,18 @@ namespace belsanix
     /// </summary>
     public class VirtualCurrencyConsumeInfo : VirtualCurrencyInfo
     {
+        public VirtualCurrencyConsumeInfo()
+        {
+        }
+
+        public VirtualCurrencyConsumeInfo(int code, double amount, string currencyName, string reason)
+        {
+            this.code = code;
+            Amount = amount;
+            CurrencyName = currencyName;
+            Reason = reason;
+        }
+
         /// <summary>
         /// Item count is an int, unlike the double currency amounts.
         /// </summary>

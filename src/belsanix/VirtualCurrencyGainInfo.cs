@@ -5,6 +5,18 @@ namespace belsanix
     /// </summary>
     public class VirtualCurrencyGainInfo : VirtualCurrencyInfo
     {
+        public VirtualCurrencyGainInfo()
+        {
+        }
+
+        public VirtualCurrencyGainInfo(int code, double amount, string currencyName, string reason)
+        {
+            this.code = code;
+            Amount = amount;
+            CurrencyName = currencyName;
+            Reason = reason;
+        }
+
         /// <summary>
         /// Channel and its category are free-form strings with no validation.
         /// </summary>

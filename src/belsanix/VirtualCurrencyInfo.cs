@@ -14,5 +14,9 @@ namespace belsanix
         public string VirtualCurrencyType { get; set; }
 
         public double VirtualCurrencyTotal { get; set; }
+
+        public string CurrencyName { get; set; }
+
+        public string Reason { get; set; }
     }
 }

@@ -11,7 +11,7 @@ using Google.MiniJSON;
 
 namespace ServiceServer
 {
-	public class ServiceServer : IDisposable
+	public partial class ServiceServer : IDisposable
 	{
 		/// <summary>One request: its path (no leading slash), query, and body (the JSON object, or the query for a GET).</summary>
 		public class Request
@@ -104,6 +104,7 @@ namespace ServiceServer
 			Route("pay/order/create", CreateOrder);
 			Route("pay/query-order-status", OrderStatus);
 			Route("data/report", r => { m_reports.Add(r.Body); return Answer(0, "success", null); });
+			RouteAnalytics();
 		}
 
 		/// <summary>The server at the port of the setting the game reads its base URL from.</summary>

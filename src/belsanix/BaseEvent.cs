@@ -1,0 +1,10 @@
+namespace belsanix
+{
+    /// <summary>
+    /// A report of something that happened, named by the event.
+    /// </summary>
+    public class BaseEvent : BaseInfo
+    {
+        public string eventName;
+    }
+}
