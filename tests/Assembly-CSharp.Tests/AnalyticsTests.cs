@@ -141,6 +141,11 @@ public class AnalyticsTests
 			Player.RunFrames(2 * Player.FrameRate);
 			Dictionary<string, object> timeout = WaitFor(mark, "[100-]HANDLER_GAME_INIT_TIMEOUT");
 			Assert.InRange(long.Parse((string)timeout["runTime"]), 59900, 60100);
+
+			// An account login ends a pending init's timer: the next init reports no timeout for it.
+			mark = TestGame.Server.AnalyticsReports.Length;
+			Lua("CS.ChannelModule.Init()");
+			ChannelModule.OnLoginSuccess(1000, Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes("{\"user_id\":\"u-a\",\"expire_time\":1}")));
 		}
 		finally
 		{
@@ -149,7 +154,6 @@ public class AnalyticsTests
 
 		// The channel's inits succeed at once, each ending its timer; a login failure starts the login
 		// timer and the cancel after it stops it: nothing times out.
-		mark = TestGame.Server.AnalyticsReports.Length;
 		Lua("CS.ChannelModule.Init()");
 		Lua("CS.ChannelModule.Init()");
 		ZALRARIX.CallbackWrapper.Instance.OnLoginFail("{\"code\":3000,\"msg\":\"denied\",\"channelCode\":\"1500\"}");
