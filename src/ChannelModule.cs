@@ -95,6 +95,7 @@ public class ChannelModule : MonoBehaviour
         }
         Platform.Create();
         GameConfigManager.Instance.Init();
+        QuestionnaireManager.Instance.Init();
         // The SDK answers through its callbacks, so a coroutine started from this has no steps.
         return null;
     }
@@ -218,6 +219,10 @@ public class ChannelModule : MonoBehaviour
         if (s_Adapter != null && _RoleInfo != null)
         {
             s_Adapter.EnterGame(_RoleInfo);
+        }
+        if (_RoleInfo != null)
+        {
+            QuestionnaireManager.Instance.OnEnterGame(_RoleInfo);
         }
     }
 
@@ -410,6 +415,7 @@ public class ChannelModule : MonoBehaviour
             s_Adapter.AuthInfo = authInfo;
         }
         DataReporter.Instance.ReportLoginSuccess(authInfo);
+        QuestionnaireManager.Instance.OnLoginSuccess();
         __CallLua("OnLoginSuccess", code, authInfo, _UID);
     }
 

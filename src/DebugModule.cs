@@ -196,15 +196,29 @@ public class DebugModule
     {
     }
 
+    /// <summary>
+    /// The in-game log viewer (KGLogView), made from its view on and destroyed off.
+    /// </summary>
+    private static GameObject s_LogView;
+
     public static void SwitchLogView(bool isOn)
     {
+        if (isOn && s_LogView == null)
+        {
+            s_LogView = Object.Instantiate(Resources.Load<GameObject>("KGLogView/LogView"));
+            Object.DontDestroyOnLoad(s_LogView);
+        }
+        else if (!isOn && s_LogView != null)
+        {
+            Object.Destroy(s_LogView);
+            s_LogView = null;
+        }
     }
 
     public static bool LogViewExist()
     {
-     // Nothing sets this, so the method always returns false.
      bool exists;
-     exists = default(bool);
+     exists = s_LogView != null;
      return exists;
     }
 }

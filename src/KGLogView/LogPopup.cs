@@ -7,15 +7,23 @@ namespace KGLogView
 	{
 		public void SetPopLevel(int level)
 		{
+			popopLevel = level;
 		}
 
 		public int GetPopLevel()
 		{
-			return default(int);
+			return popopLevel;
 		}
 
 		private void Awake()
 		{
+			popopLevel = GetLevelNum(LogType.Error);
+			Application.logMessageReceived += OnLogHandle;
+		}
+
+		private void OnDestroy()
+		{
+			Application.logMessageReceived -= OnLogHandle;
 		}
 
 		/// <summary>
@@ -24,11 +32,17 @@ namespace KGLogView
 		/// </summary>
 		private void OnLogHandle(string condiction, string stackTrace, LogType logType)
 		{
+			int level = GetLevelNum(logType);
+			if (level >= popopLevel && !showPlane.IsShow)
+			{
+				showingLevel = level;
+				showPlane.PlaneController();
+			}
 		}
 
 		private int GetLevelNum(LogType level)
 		{
-			return default(int);
+			return IngameLogsViewer.GetLevel(level);
 		}
 
 		public IngameLogsViewer ingameLogsViewer;

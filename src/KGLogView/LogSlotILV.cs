@@ -7,6 +7,7 @@ namespace KGLogView
 	{
 		private void Awake()
 		{
+			button.onClick.AddListener(() => script.ShowDetail(this));
 		}
 
 		/// <summary>

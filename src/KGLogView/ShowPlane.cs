@@ -1,4 +1,5 @@
 using UnityEngine;
+using UnityEngine.UI;
 
 namespace KGLogView
 {
@@ -11,12 +12,22 @@ namespace KGLogView
 		{
 			get
 			{
-				return default(bool);
+				return isShow;
 			}
 		}
 
+		private void Awake()
+		{
+			// The closed plane is the button that opens it.
+			ClosePlane.GetComponent<Button>()?.onClick.AddListener(PlaneController);
+		}
+
+		/// <summary>Opens the plane, or closes it to its open button.</summary>
 		public void PlaneController()
 		{
+			isShow = !isShow;
+			plane.SetActive(isShow);
+			ClosePlane.SetActive(!isShow);
 		}
 
 		public GameObject plane;

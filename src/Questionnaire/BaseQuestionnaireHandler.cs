@@ -15,14 +15,18 @@ namespace Questionnaire
         // Token: 0x06002372 RID: 9074 RVA: 0x004F7F60 File Offset: 0x004F6D60
         public void DoQuestionnaireOpened()
         {
+            onEvent(service.CurrentQuestionnaire.Id, "opened");
         }
         // Token: 0x06002370 RID: 9072 RVA: 0x004F7E20 File Offset: 0x004F6C20
         public void DoQuestionnaireFinished()
         {
+            service.CurrentQuestionnaire.QuestionnaireFinished = true;
+            DoFinishQuestionnaire(service.CurrentQuestionnaire.GiftInfo);
         }
         // Token: 0x0600236E RID: 9070 RVA: 0x004F7EB0 File Offset: 0x004F6CB0
         public void DoQuestionnaireFreshed()
         {
+            DoFreshQuestionnaire(service.CurrentQuestionnaire.Name);
         }
 
         // Token: 0x04000EF6 RID: 3830

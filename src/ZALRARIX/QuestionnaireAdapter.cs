@@ -16,6 +16,10 @@ namespace ZALRARIX {
 
         public void Init()
         {
+            // The survey server is one of the maker's services, at the setting's base URL.
+            QuestionnaireConfig.ServerUrl = ServiceSettings.BaseUrl + "questionnaire/api";
+            QuestionnaireConfig.GameId = ChannelConfigManager.Instance.GetXgAppId();
+            QuestionnaireConfig.Channel = ChannelConfigManager.Instance.GetChannelId();
             m_QuestionnaireService = new QuestionnaireService();
             m_QuestionnaireService.SetSDKType(SDKServiceBase.KsSdkType.DesktopSDK);
             m_QuestionnaireService.SetQuestionnaireHandler(new XGQuestionnaireHandler());
@@ -36,8 +40,8 @@ namespace ZALRARIX {
 
         public void RefreshQuestionnaire(RoleInfo roleInfo, QuestInfo questInfo)
         {
-            // questInfo.scene selects which questionnaire to refresh for this role.
-            m_QuestionnaireService.RefreshQuestionnaire(questInfo.scene,roleInfo.roleId, roleInfo.roleName, roleInfo.roleLevel.ToString(), roleInfo.zoneId);
+            // The quest selects which questionnaire to refresh for this role.
+            m_QuestionnaireService.RefreshQuestionnaire(questInfo.QuestId,roleInfo.roleId, roleInfo.roleName, roleInfo.roleLevel.ToString(), roleInfo.zoneId);
         }
 
         public void OpenQuestionnaire()

@@ -9,14 +9,19 @@ namespace ZALRARIX
 
         public void Init()
         {
+            QuestionnaireAdapter adapter = new QuestionnaireAdapter();
+            adapter.Init();
+            questionnaireAdapter = adapter;
         }
 
         public void OnLoginSuccess()
         {
+            (questionnaireAdapter as QuestionnaireAdapter)?.OnLoginSuccess();
         }
 
         public void OnEnterGame(RoleInfo roleInfo)
         {
+            (questionnaireAdapter as QuestionnaireAdapter)?.OnEnterGame(roleInfo);
         }
 
         /// <summary>
@@ -24,10 +29,12 @@ namespace ZALRARIX
         /// </summary>
         public void RefreshQuestionnaire(RoleInfo roleInfo, QuestInfo questInfo)
         {
+            (questionnaireAdapter as QuestionnaireAdapter)?.RefreshQuestionnaire(roleInfo, questInfo);
         }
 
         public void OpenQuestionnaire()
         {
+            (questionnaireAdapter as QuestionnaireAdapter)?.OpenQuestionnaire();
         }
     }
 }

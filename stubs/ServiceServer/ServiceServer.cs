@@ -11,7 +11,7 @@ using Google.MiniJSON;
 
 namespace ServiceServer
 {
-	public class ServiceServer : IDisposable
+	public partial class ServiceServer : IDisposable
 	{
 		/// <summary>One request: its path (no leading slash), query, and body (the JSON object, or the query for a GET).</summary>
 		public class Request
@@ -104,6 +104,8 @@ namespace ServiceServer
 			Route("pay/order/create", CreateOrder);
 			Route("pay/query-order-status", OrderStatus);
 			Route("data/report", r => { m_reports.Add(r.Body); return Answer(0, "success", null); });
+			RouteSurvey();
+			RouteBulletin();
 		}
 
 		/// <summary>The server at the port of the setting the game reads its base URL from.</summary>
@@ -254,6 +256,8 @@ namespace ServiceServer
 		{
 			int status = 200;
 			string text;
+			// A handler's bytes (a picture) are sent as they are.
+			byte[] raw = null;
 			try
 			{
 				Request request = new Request
@@ -275,7 +279,9 @@ namespace ServiceServer
 					if (!m_routes.TryGetValue(request.Path, out handler))
 						throw new HttpError(404, "no route " + request.Path);
 					CheckSign(request.Body);
-					text = Json.Serialize(handler(request));
+					object result = handler(request);
+					raw = result as byte[];
+					text = raw == null ? Json.Serialize(result) : null;
 				}
 			}
 			catch (HttpError e)
@@ -288,9 +294,9 @@ namespace ServiceServer
 				status = 500;
 				text = Json.Serialize(Answer(500, e.Message, null));
 			}
-			byte[] bytes = Encoding.UTF8.GetBytes(text);
+			byte[] bytes = raw ?? Encoding.UTF8.GetBytes(text);
 			context.Response.StatusCode = status;
-			context.Response.ContentType = "application/json; charset=UTF-8";
+			context.Response.ContentType = raw != null ? "application/octet-stream" : "application/json; charset=UTF-8";
 			context.Response.OutputStream.Write(bytes, 0, bytes.Length);
 			context.Response.Close();
 		}

@@ -124,7 +124,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One asset per file and type, as the engine keeps it: a text file gives a TextAsset, a .prefab
-		/// (one component type name a line) a GameObject template, and any other file, art the project
+		/// (PrefabReader's form) a GameObject template, and any other file, art the project
 		/// doesn't ship, a blank placeholder of the type asked for.
 		/// </summary>
 		internal static Object LoadFile(string file, Type type)
@@ -140,14 +140,7 @@ namespace UnityEngine
 				asset = new TextAsset(File.ReadAllBytes(file));
 			else if (type == typeof(GameObject))
 			{
-				GameObject prefab = GameObject.CreateAsset(name);
-				foreach (string line in File.ReadAllLines(file))
-				{
-					string typeName = line.Trim();
-					if (typeName.Length > 0)
-						prefab.AddComponent(typeof(Object).Assembly.GetType(typeName, true));
-				}
-				asset = prefab;
+				asset = PrefabReader.Read(file, name);
 			}
 			else if (!type.IsAbstract && typeof(Object).IsAssignableFrom(type) && !typeof(Component).IsAssignableFrom(type))
 				asset = (Object)Activator.CreateInstance(type, true);

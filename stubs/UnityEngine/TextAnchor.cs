@@ -4,5 +4,8 @@ namespace UnityEngine
 	public enum TextAnchor
 	{
 		UpperRight = 2,
+		MiddleLeft = 3,
+		MiddleCenter = 4,
+		MiddleRight = 5,
 	}
 }

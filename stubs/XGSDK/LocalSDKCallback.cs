@@ -114,5 +114,16 @@ namespace GPMSDK
 		{
 			Send("OnPayOthers", PayResultJson(key, ErrorCode.PAY_RESULT_UNKOWN, ErrorCode.MSG_PAY_RESULT_UNKOWN));
 		}
+
+		/// <summary>A questionnaire's refresh (its name) or finish (its gift) goes on to the game; its events stay in the SDK's log.</summary>
+		public void OnQuestionnairResult(string result, XGQuestionnaireArgs args)
+		{
+			if (args == XGQuestionnaireArgs.XG_Questionnair_Fresh)
+				Send("OnDoFreshQuestionnaire", result);
+			else if (args == XGQuestionnaireArgs.XG_Questionnair_Finish)
+				Send("OnDoFinishQuestionnaire", result);
+			else
+				UnityEngine.Debug.Log("XG questionnaire event: " + result);
+		}
 	}
 }

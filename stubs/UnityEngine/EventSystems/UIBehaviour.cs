@@ -3,6 +3,18 @@ namespace UnityEngine.EventSystems
 {
 	public abstract class UIBehaviour : MonoBehaviour
 	{
+		protected virtual void Awake()
+		{
+		}
+
+		protected virtual void Start()
+		{
+		}
+
+		protected virtual void OnDestroy()
+		{
+		}
+
 		public virtual bool IsActive()
 		{
 			return isActiveAndEnabled;

@@ -12,6 +12,12 @@ namespace UnityEngine.Networking
 			get { return m_data; }
 		}
 
+		/// <summary>Takes the received bytes in; false when they are not what the handler downloads.</summary>
+		internal virtual bool ReceiveData()
+		{
+			return true;
+		}
+
 		public string text
 		{
 			get { return m_data == null ? null : Encoding.UTF8.GetString(m_data); }

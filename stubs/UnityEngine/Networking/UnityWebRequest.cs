@@ -22,7 +22,21 @@ namespace UnityEngine.Networking
 
 		public string method { get; set; }
 
+		public enum Result
+		{
+			InProgress,
+			Success,
+			ConnectionError,
+			ProtocolError,
+			DataProcessingError,
+		}
+
 		public string error { get; private set; }
+
+		public Result result { get; private set; }
+
+		/// <summary>Seconds before the request is given up; 0 for no limit.</summary>
+		public int timeout { get; set; }
 
 		public long responseCode { get; private set; }
 
@@ -59,7 +73,8 @@ namespace UnityEngine.Networking
 						content.Headers.TryAddWithoutValidation(header.Key, header.Value);
 				m_request.Content = content;
 			}
-			s_Client.SendAsync(m_request).ContinueWith(task =>
+			System.Threading.CancellationTokenSource cancel = timeout > 0 ? new System.Threading.CancellationTokenSource(timeout * 1000) : new System.Threading.CancellationTokenSource();
+			s_Client.SendAsync(m_request, cancel.Token).ContinueWith(task =>
 			{
 				try
 				{
@@ -70,10 +85,17 @@ namespace UnityEngine.Networking
 						downloadHandler.m_data = body;
 					if (!response.IsSuccessStatusCode)
 						error = "HTTP/1.1 " + responseCode + " " + response.ReasonPhrase;
+					result = response.IsSuccessStatusCode ? Result.Success : Result.ProtocolError;
+					if (result == Result.Success && downloadHandler != null && !downloadHandler.ReceiveData())
+					{
+						error = "Data processing error";
+						result = Result.DataProcessingError;
+					}
 				}
 				catch (Exception e)
 				{
 					error = "Cannot connect to destination host: " + (e.InnerException ?? e).Message;
+					result = Result.ConnectionError;
 				}
 				op.Complete();
 			});

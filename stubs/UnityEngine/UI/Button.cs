@@ -12,6 +12,13 @@ namespace UnityEngine.UI
 
 		public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
 
+		/// <summary>A copy keeps none of the listeners added at run time, as in the engine.</summary>
+		internal override void OnCloned()
+		{
+			base.OnCloned();
+			onClick = new ButtonClickedEvent();
+		}
+
 		public virtual void OnPointerClick(PointerEventData eventData)
 		{
 			if (IsActive() && IsInteractable())

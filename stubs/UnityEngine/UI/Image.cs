@@ -7,6 +7,13 @@ namespace UnityEngine.UI
 
 		public Sprite sprite { get; set; }
 
+		/// <summary>Sizes the rectangle to the sprite's pixels.</summary>
+		public void SetNativeSize()
+		{
+			if (sprite != null)
+				rectTransform.sizeDelta = new Vector2(sprite.rect.width, sprite.rect.height);
+		}
+
 		public float fillAmount
 		{
 			get { return m_fillAmount; }

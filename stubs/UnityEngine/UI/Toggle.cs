@@ -15,6 +15,13 @@ namespace UnityEngine.UI
 
 		public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
 
+		/// <summary>A copy keeps none of the listeners added at run time, as in the engine.</summary>
+		internal override void OnCloned()
+		{
+			base.OnCloned();
+			onValueChanged = new ToggleEvent();
+		}
+
 		public ToggleGroup group
 		{
 			get { return m_group; }

@@ -98,8 +98,8 @@ namespace Cola.UI.v02
         }
         
         /// <summary>
-        /// The base pool's Pop and Peek return default (null for reference types), so callers must
-        /// be ready to create the object themselves.
+        /// The base pool's Pop and Peek return default (null for reference types) when it is empty,
+        /// so callers must be ready to create the object themselves.
         /// </summary>
         internal class BulletinPoolBase<T>
         {
@@ -108,24 +108,30 @@ namespace Cola.UI.v02
 
             public virtual void SetMax(int value)
             {
+                this.nMax = value;
             }
             
             public virtual T Pop()
             {
-                return default;
+                return this.poolQueue is { Count: > 0 } ? this.poolQueue.Dequeue() : default;
             }
 
             public virtual void Push(T value)
             {
+                this.poolQueue ??= new Queue<T>();
+                // A pool made without a size keeps the default number; past it a value is dropped.
+                if (this.poolQueue.Count < (this.nMax > 0 ? this.nMax : DEFINE_POOL_SIZE))
+                    this.poolQueue.Enqueue(value);
             }
             
             public virtual T Peek()
             {
-                return default;
+                return this.poolQueue is { Count: > 0 } ? this.poolQueue.Peek() : default;
             }
             
             public virtual void Clear()
             {
+                this.poolQueue?.Clear();
             }
         }
         
@@ -301,8 +307,6 @@ namespace Cola.UI.v02
                 var matches = s_LineRegex.Matches(content);
                 // 上一次分割坐标
                 int intervalIndex = 0;
-                // 打碎文本块的计数
-                var intervalNumber = 1;
                 // 分割下划线
                 for (int i = 0; i < matches.Count; i++)
                 {
@@ -316,25 +320,22 @@ namespace Cola.UI.v02
                         // 当文本块首或文本块尾被截半的时候，必须两端都满足既定文本块全长才行
                         if (j == 0 && strLeft.Length <= 0xFF)
                         {
-                            // Each insertion position is contentList.Count minus a counter that
-                            // rises by one per block, so the position depends on how many notices
-                            // are loaded as well as on how many blocks came before.
-                            InsertDiv(this.BulletinContentList.Count - intervalNumber++, strLeft);
+                            InsertDiv(this.currentBulletinItemList.Count, strLeft);
                         }
                         else if (j != 0 && strLeft.Length <= j * 0xFF + strLeft.Length % 0xFF)
                         {
-                            InsertDiv(this.BulletinContentList.Count - intervalNumber++, strLeft.Substring(j * 0xFF, strLeft.Length % 0xFF));
+                            InsertDiv(this.currentBulletinItemList.Count, strLeft.Substring(j * 0xFF, strLeft.Length % 0xFF));
                             strLeft = strLeft.Substring(0, j * 0xFF);
                         }
                         else
                         {
-                            InsertDiv(this.BulletinContentList.Count - intervalNumber++, strLeft.Substring(j * 0xFF, 0xFF));
+                            InsertDiv(this.currentBulletinItemList.Count, strLeft.Substring(j * 0xFF, 0xFF));
                         }
                     }
                     // 记录上一次的分割下划线坐标
                     intervalIndex = matches[i].Index + matches[i].Length;
                     // 插入下划线Div
-                    InsertDiv(this.BulletinContentList.Count- intervalNumber++, DEFINE_HR_MARK , BulletinAlignment.Left, BulletinDivType.DivHr);
+                    InsertDiv(this.currentBulletinItemList.Count, DEFINE_HR_MARK , BulletinAlignment.Left, BulletinDivType.DivHr);
                 }
                 // 补充剩余的文本块
                 string strNull = content.Substring(Math.Min(content.Length, intervalIndex));
@@ -344,15 +345,15 @@ namespace Cola.UI.v02
                 {
                     if (j == 0 && strNull.Length <= 0xFF)
                     {
-                        InsertDiv(this.BulletinContentList.Count - intervalNumber++, strNull);
+                        InsertDiv(this.currentBulletinItemList.Count, strNull);
                     }
                     else if (j != 0 && strNull.Length <= j * 0xFF + strNull.Length % 0xFF)
                     {
-                        InsertDiv(this.BulletinContentList.Count - intervalNumber++, strNull.Substring(j * 0xFF, strNull.Length - j * 0xFF));
+                        InsertDiv(this.currentBulletinItemList.Count, strNull.Substring(j * 0xFF, strNull.Length - j * 0xFF));
                     }
                     else
                     {
-                        InsertDiv(this.BulletinContentList.Count - intervalNumber++, strNull.Substring(j * 0xFF, 0xFF));
+                        InsertDiv(this.currentBulletinItemList.Count, strNull.Substring(j * 0xFF, 0xFF));
                     }
                 }
             }
@@ -393,6 +394,12 @@ namespace Cola.UI.v02
         /// <param name="sprite"></param>
         public void AddImageDiv(BulletinAlignment alignment, Sprite sprite)
         {
+            // The block's image flips in from a holder of the sprite, which then goes to the pool.
+            var holder = __AddImageChild(this.transform);
+            holder.sprite = sprite;
+            __InsertDiv(this.currentBulletinItemList.Count, BulletinDivType.DivImage, alignment, string.Empty, holder);
+            holder.sprite = null;
+            this.imageComPool.Push(holder);
         }
 
         /// <summary>
@@ -524,11 +531,12 @@ namespace Cola.UI.v02
             else
             {
                 item.ImageComponent = __AddImageChild(this.transform);
-                // Non-text content is treated as an image URL and queued; the block keeps its slot
-                // while the sprite arrives later.
-                __DownloadImage(content, item.ImageComponent, success =>
-                {
-                });
+                // An image block's content is its URL, queued; the block keeps its slot while the
+                // sprite arrives later. A divider is an image without one.
+                if (divType == BulletinDivType.DivImage)
+                    __DownloadImage(content, item.ImageComponent, success =>
+                    {
+                    });
             }
             
             // Inserting many blocks with isNeedRebuild false and calling Rebuild once avoids one
@@ -730,12 +738,12 @@ namespace Cola.UI.v02
                 // to the texture's pixel size.
                 imageCom.sprite = Sprite.Create(textureData, new Rect(0F, 0F, textureData.width, textureData.height), new Vector2(0.5F, 0.5F), 5F);
                 imageCom.SetNativeSize();
-                __OnWebRequestCompleted();
+                this.coroutineDownloadImage = null;
                 completedCallback?.Invoke(true);
             }
             else
             {
-                __OnWebRequestCompleted();
+                this.coroutineDownloadImage = null;
                 // On failure the sprite is left as it was, and false is reported so the queue
                 // still moves on.
                 completedCallback?.Invoke(false);
@@ -755,9 +763,9 @@ namespace Cola.UI.v02
             uwr.timeout = (int)DEFINE_GET_HTTP_TIMEOUT;
             yield return uwr.SendWebRequest();
 
-            // The body is parsed before the result is checked. Null-conditional access makes a
-            // missing msg or data yield null instead of throwing.
-            var strNotices = BulletinJsonUtility.FromJson(uwr.downloadHandler.text)?.msg?.ToStringList();
+            // Only a successful answer is parsed. Null-conditional access makes a missing msg or
+            // data yield null instead of throwing.
+            var strNotices = uwr.result == UnityWebRequest.Result.Success ? BulletinJsonUtility.FromJson(uwr.downloadHandler.text)?.msg?.ToStringList() : null;
             
             if (uwr.result == UnityWebRequest.Result.Success
                 && strNotices is {Count: > 0})

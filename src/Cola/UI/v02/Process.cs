@@ -14,12 +14,14 @@ namespace Cola.UI.v02
     public enum BulletinDivType
     {
         DivText,
-        DivImage
+        DivImage,
+        DivHr
     }
     public enum BulletinAlignment
     {
         Left,
         Center,
-        Right
+        Right,
+        Mid = Center
     }
 }

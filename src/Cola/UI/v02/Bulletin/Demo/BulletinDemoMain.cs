@@ -37,15 +37,15 @@ namespace Cola.UI.v02.Bulletin.Demo
         public Toggle toggleHK;
         /// <summary>
         /// Each server prefix ends in "id=", so the typed ID text is appended straight after it
-        /// with no separator or encoding.
+        /// with no separator or encoding. The servers are the maker's services, at the setting's base URL.
         /// </summary>
-        private const string DEFINE_INTERNAL_URL = "http://lan.gm.example:8081/api/gmInfo/textareaRich?id=";
+        private static readonly string DEFINE_INTERNAL_URL = ZALRARIX.ServiceSettings.BaseUrl + "api/gmInfo/textareaRich?id=";
         //测试地址
-        private const string DEFINE_TEST_URL = "http://test.gm.example:8180/api/gmInfo/textareaRich?id=";
+        private static readonly string DEFINE_TEST_URL = ZALRARIX.ServiceSettings.BaseUrl + "api/gmInfo/textareaRich?id=";
         //大陆地址
-        private const string DEFINE_CHINESE_URL = "http://gm.example:8080/api/gmInfo/textareaRich?id=";
+        private static readonly string DEFINE_CHINESE_URL = ZALRARIX.ServiceSettings.BaseUrl + "api/gmInfo/textareaRich?id=";
         //港澳台地址
-        private const string DEFINE_HK_URL = "http://gmhk.example:8080/api/gmInfo/textareaRich?id=";
+        private static readonly string DEFINE_HK_URL = ZALRARIX.ServiceSettings.BaseUrl + "api/gmInfo/textareaRich?id=";
 
         private int nBulletinContentCount;
         private string selectedUrl;
@@ -145,18 +145,29 @@ namespace Cola.UI.v02.Bulletin.Demo
 
         void ShowUrlCallback(int nBulletinCount)
         {
-            // Drop any earlier response handler so only this callback fills the container.
-            bulletinContainer.SetHttpGetResCallback = null;
-            bulletinContainer.InitBulletinContainer(Seasun.tc.UB.ContentPullerManager.Instance.title, Seasun.tc.UB.ContentPullerManager.Instance.content, true);
+            FillContainer(bulletinContainer);
             nBulletinContentCount = nBulletinCount;
             // Tabs are rebuilt to match the number of notices returned; the first one is selected.
             tabGroup.ResetCount(nBulletinContentCount);
         }
 
+        /// <summary>
+        /// Puts the pulled notices into the container, each under its title.
+        /// </summary>
+        public static void FillContainer(BulletinContainer container)
+        {
+            container.ClearBulletin();
+            var puller = Seasun.tc.UB.ContentPullerManager.Instance;
+            for (int i = 0; i < puller.content.Count; i++)
+            {
+                container.AddBulletin(puller.title[i], puller.content[i]);
+            }
+        }
+
         //点击清楚
         public void OnBtnClearClick()
         {
-            bulletinContainer.ClearAllContent();
+            bulletinContainer.ClearBulletin();
             tabGroup.ClearToggle();
         }
         //调整窗口大小

@@ -97,14 +97,13 @@ namespace Cola.UI.v02.Bulletin.Demo
 
         private void OnToggleValueChanged(int index)
         {
-            bulletin.ClearAllContent();
             Debug.Log("clear" + index);
-            bulletin.InitBulletinContainer(Seasun.tc.UB.ContentPullerManager.Instance.title, Seasun.tc.UB.ContentPullerManager.Instance.content, true);
+            BulletinDemoMain.FillContainer(bulletin);
             var tempToggle = toggleList[index];
             if (tempToggle)
             {
                 nSelected = index;
-                bulletin.SwitchPage(nSelected);
+                bulletin.ShowByIndex(nSelected);
             }
         }
     }

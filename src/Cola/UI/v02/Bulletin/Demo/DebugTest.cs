@@ -75,10 +75,10 @@ namespace Cola.UI.v02.Bulletin.Demo
             {
                 switch (divType)
                 {
-                    case BulletinDivType.text:
-                        BulletinContainer.UpdateContent(divType, alignment, content);
+                    case BulletinDivType.DivText:
+                        BulletinContainer.AddDiv(content, alignment, divType);
                         break;
-                    case BulletinDivType.image:
+                    case BulletinDivType.DivImage:
                         break;
                     default:
                         break;
@@ -102,9 +102,9 @@ namespace Cola.UI.v02.Bulletin.Demo
                 {
                     switch (divType)
                     {
-                        case BulletinDivType.text:
+                        case BulletinDivType.DivText:
                             break;
-                        case BulletinDivType.image:
+                        case BulletinDivType.DivImage:
                             break;
                         default:
                             break;
@@ -128,9 +128,9 @@ namespace Cola.UI.v02.Bulletin.Demo
                 {
                     switch (divType)
                     {
-                        case BulletinDivType.text:
+                        case BulletinDivType.DivText:
                             break;
-                        case BulletinDivType.image:
+                        case BulletinDivType.DivImage:
                             break;
                         default:
                             break;
@@ -185,9 +185,9 @@ namespace Cola.UI.v02.Bulletin.Demo
         {
             // The properties are fixed to a left aligned text block with empty content, whatever
             // the toggles show.
-            alignment = BulletinAlignment.left;
+            alignment = BulletinAlignment.Left;
             content = "";
-            divType = BulletinDivType.text;
+            divType = BulletinDivType.DivText;
             return true;
         }
     }

@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using Cola.UI.v02;
+using Cola.UI.v02.Bulletin.Demo;
+using Seasun.tc.RichTxt;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+/// <summary>
+/// The bulletin: notices the bulletin server stand-in (TestGame.Server) holds, shown by BulletinContainer
+/// and by the demo's tabs.
+/// </summary>
+public class BulletinTests
+{
+	/// <summary>A container whose blocks a test reads; its list starts empty, as the engine's serializer leaves it.</summary>
+	public class ShownContainer : BulletinContainer
+	{
+		public List<BulletinItem> Items => currentBulletinItemList;
+
+		protected override void Awake()
+		{
+			currentBulletinItemList = new List<BulletinItem>();
+			base.Awake();
+		}
+	}
+
+	static void WaitUntil(Func<bool> condition, string what)
+	{
+		Stopwatch clock = Stopwatch.StartNew();
+		while (!condition())
+		{
+			Assert.True(clock.ElapsedMilliseconds < 10000, what);
+			Player.Frame();
+			Thread.Sleep(2);
+		}
+	}
+
+	/// <summary>A PNG's signature and header: enough for its size.</summary>
+	static byte[] Png(int width, int height)
+	{
+		byte[] png = new byte[33];
+		new byte[] { 0x89, (byte)'P', (byte)'N', (byte)'G', 13, 10, 26, 10, 0, 0, 0, 13, (byte)'I', (byte)'H', (byte)'D', (byte)'R' }.CopyTo(png, 0);
+		BitConverter.GetBytes(width).Reverse().ToArray().CopyTo(png, 16);
+		BitConverter.GetBytes(height).Reverse().ToArray().CopyTo(png, 20);
+		return png;
+	}
+
+	static string Url(string id)
+	{
+		return ZALRARIX.ServiceSettings.BaseUrl + "api/gmInfo/textareaRich?id=" + id;
+	}
+
+	[Fact]
+	public void NoticesFromTheServerShowInOrderWithTheirDividerAndImages()
+	{
+		TestGame.Boot();
+		TestGame.Server.SetBulletin("b-two", "First <b>notice</b><hr>after the line", "Second notice");
+		TestGame.Server.SetBulletinImage("wide", Png(64, 32));
+		TestGame.Server.SetBulletinImage("small", Png(16, 8));
+		GameObject go = new GameObject("Bulletin", typeof(RectTransform));
+		try
+		{
+			ShownContainer container = go.AddComponent<ShownContainer>();
+			int code = int.MinValue;
+			container.ShowByUrl(Url("b-two"), c => code = c);
+			WaitUntil(() => code != int.MinValue, "the notices did not come");
+			Assert.Equal(0, code);
+			Assert.Equal(new[] { "First <b>notice</b><hr>after the line", "Second notice" }, container.BulletinContentList);
+
+			container.ShowByIndex(0);
+			Assert.Equal(new[] { BulletinDivType.DivText, BulletinDivType.DivHr, BulletinDivType.DivText }, container.Items.Select(i => i.divType));
+			Assert.Equal("First <b>notice</b>", container.Items[0].TextComponent.text);
+			Assert.Equal("after the line", container.Items[2].TextComponent.text);
+			Assert.Null(container.Items[1].ImageComponent.sprite);
+
+			// Two images, downloaded one after the other, each sized to its picture.
+			string imageUrl = ZALRARIX.ServiceSettings.BaseUrl + "api/gmInfo/image?name=";
+			container.InsertDiv(container.Items.Count, imageUrl + "wide", BulletinAlignment.Left, BulletinDivType.DivImage);
+			container.InsertDiv(container.Items.Count, imageUrl + "small", BulletinAlignment.Left, BulletinDivType.DivImage);
+			WaitUntil(() => container.Items[4].ImageComponent.sprite != null, "the images did not come");
+			Assert.Equal(new Vector2(64, 32), container.Items[3].ImageComponent.rectTransform.sizeDelta);
+			Assert.Equal(new Vector2(16, 8), container.Items[4].ImageComponent.rectTransform.sizeDelta);
+			Assert.Equal(new[] { "wide", "small" }, TestGame.Server.Requests.Where(r => r.Path == "api/gmInfo/image").Select(r => r.Query["name"]).TakeLast(2));
+			Assert.DoesNotContain(TestGame.Server.Requests, r => r.Path.Contains("hr"));
+
+			container.ShowByIndex(1);
+			Assert.Equal(new[] { "Second notice" }, container.Items.Select(i => i.TextComponent.text));
+
+			// A failing request calls back -1 and leaves the notices as they were.
+			code = int.MinValue;
+			container.ShowByUrl(Url("missing"), c => code = c);
+			WaitUntil(() => code != int.MinValue, "the failing request did not call back");
+			Assert.Equal(-1, code);
+			Assert.Equal(2, container.BulletinContentList.Count);
+		}
+		finally
+		{
+			UnityEngine.Object.DestroyImmediate(go);
+		}
+	}
+
+	static string[] ShownNotices(BulletinContainer container)
+	{
+		return container.GetComponentsInChildren<RichTxt>().Select(t => t.text).Where(t => t.Length > 0).ToArray();
+	}
+
+	[Fact]
+	public void DemoTabsSwitchThePulledNotices()
+	{
+		TestGame.Boot();
+		TestGame.Server.SetBulletin("7", "Tab one notice", "Tab two notice");
+		GameObject go = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Bulletin/Demo/BulletinDemo"));
+		try
+		{
+			Player.Frame();
+			BulletinDemoMain demo = go.GetComponent<BulletinDemoMain>();
+			demo.toggleID.isOn = true;
+			demo.toggleInternal.isOn = true;
+			demo.inputFieldID.text = "7";
+			demo.OnBtnHttpGetClick();
+			WaitUntil(() => demo.tabGroup.toggleList.Count == 2, "the tabs did not come");
+			Assert.All(demo.tabGroup.toggleList, t => Assert.True(t.gameObject.activeSelf));
+			Assert.Equal(new[] { "Tab one notice" }, ShownNotices(demo.bulletinContainer));
+
+			demo.tabGroup.toggleList[1].OnPointerClick(null);
+			Assert.Equal(new[] { "Tab two notice" }, ShownNotices(demo.bulletinContainer));
+			Assert.False(demo.tabGroup.toggleList[0].isOn);
+
+			demo.tabGroup.toggleList[0].OnPointerClick(null);
+			Assert.Equal(new[] { "Tab one notice" }, ShownNotices(demo.bulletinContainer));
+		}
+		finally
+		{
+			UnityEngine.Object.DestroyImmediate(go);
+		}
+	}
+}
