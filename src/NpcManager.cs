@@ -18,9 +18,16 @@ public class NpcManager
 
 	public static Dictionary<int, Color> ColorId2Color = new Dictionary<int, Color>
 	{
+		{ 0, Color.white },
 		{ 1, Color.white },
 		{ 2, new Color(1f, 0f, 0f, 1f) },
-		{ 3, new Color(0f, 1f, 0f, 1f) }
+		{ 3, new Color(0f, 1f, 0f, 1f) },
+		{ 4, new Color(0.2f, 0.6f, 1f, 1f) },
+		{ 5, new Color(0.7f, 0.3f, 1f, 1f) },
+		{ 6, new Color(1f, 0.6f, 0f, 1f) },
+		{ 7, new Color(1f, 0.85f, 0f, 1f) },
+		{ 8, new Color(0f, 0f, 0f, 1f) },
+		{ 9, new Color(0.6f, 0.6f, 0.6f, 1f) }
 	};
 
 	private static int s_nNpcLevel;

@@ -7,11 +7,23 @@ namespace UnityEngine.EventSystems
 		{
 		}
 
+		protected virtual void OnEnable()
+		{
+		}
+
 		protected virtual void Start()
 		{
 		}
 
+		protected virtual void OnDisable()
+		{
+		}
+
 		protected virtual void OnDestroy()
+		{
+		}
+
+		protected virtual void OnTransformParentChanged()
 		{
 		}
 
