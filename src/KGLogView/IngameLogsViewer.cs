@@ -56,6 +56,8 @@ namespace KGLogView
 
 		private void Awake()
 		{
+			// The template stays hidden; the slots are its copies.
+			slotTemplate.gameObject.SetActive(false);
 			Application.logMessageReceived += OnLogHandle;
 			if (clearButton != null)
 			{

@@ -17,6 +17,7 @@ namespace KGLogView
 
 		private void Awake()
 		{
+			// Errors until the settings give their level.
 			popopLevel = GetLevelNum(LogType.Error);
 			Application.logMessageReceived += OnLogHandle;
 		}

@@ -18,7 +18,9 @@ namespace KGLogView
 
 		private void Awake()
 		{
-			// The closed plane is the button that opens it.
+			// Starts closed, to the button that opens it.
+			plane.SetActive(isShow);
+			ClosePlane.SetActive(!isShow);
 			ClosePlane.GetComponent<Button>()?.onClick.AddListener(PlaneController);
 		}
 

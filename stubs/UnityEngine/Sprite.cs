@@ -10,17 +10,12 @@ namespace UnityEngine
 		public Vector2 pivot { get; set; }
 
 		public Rect textureRect { get; set; }
-
+		public Texture2D texture { get; private set; }
 		public Rect rect { get; private set; }
 
-		public float pixelsPerUnit { get; private set; } = 100f;
-
-		public Texture2D texture { get; private set; }
-
-		/// <summary>A sprite on a part of the texture; the pivot is given as a share of that part.</summary>
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
 		{
-			return new Sprite { texture = texture, rect = rect, textureRect = rect, pivot = new Vector2(pivot.x * rect.width, pivot.y * rect.height), pixelsPerUnit = pixelsPerUnit };
+			return new Sprite { texture = texture, rect = rect, textureRect = rect, pivot = pivot };
 		}
 	}
 }

@@ -22,6 +22,14 @@ namespace UnityEngine.UI
 			onValueChanged = new ToggleEvent();
 		}
 
+		/// <summary>A toggle whose group was set as it was serialized joins it when enabled, as in the engine.</summary>
+		protected override void OnEnable()
+		{
+			base.OnEnable();
+			if (m_group != null && !m_group.m_toggles.Contains(this))
+				m_group.m_toggles.Add(this);
+		}
+
 		public ToggleGroup group
 		{
 			get { return m_group; }
