@@ -98,6 +98,7 @@ public class ChannelModule : MonoBehaviour
         }
         Platform.Create();
         GameConfigManager.Instance.Init();
+        QuestionnaireManager.Instance.Init();
         // The SDK answers through its callbacks, so a coroutine started from this has no steps.
         return null;
     }
@@ -233,6 +234,7 @@ public class ChannelModule : MonoBehaviour
         if (_RoleInfo != null)
         {
             belsanix.BelsaNix.Instance.OnRoleLogin(TransformsEntityUtils.Instance.TransRoleInfoToWhaleRoleInfo(_RoleInfo));
+            QuestionnaireManager.Instance.OnEnterGame(_RoleInfo);
         }
     }
 
@@ -468,6 +470,7 @@ public class ChannelModule : MonoBehaviour
         }
         DataReporter.Instance.ReportLoginSuccess(authInfo);
         belsanix.BelsaNix.Instance.OnAccountLogin(_UID);
+        QuestionnaireManager.Instance.OnLoginSuccess();
         __CallLua("OnLoginSuccess", code, authInfo, _UID);
     }
 

@@ -108,6 +108,8 @@ namespace ServiceServer
 			Route("data/report", r => { m_reports.Add(r.Body); return Answer(0, "success", null); });
 			PassportRoutes.Add(this);
 			RouteAnalytics();
+			RouteSurvey();
+			RouteBulletin();
 		}
 
 		/// <summary>The server at the port of the setting the game reads its base URL from.</summary>
@@ -268,6 +270,8 @@ namespace ServiceServer
 		{
 			int status = 200;
 			string text;
+			// A handler's bytes (a picture) are sent as they are.
+			byte[] raw = null;
 			try
 			{
 				Request request = new Request
@@ -294,7 +298,9 @@ namespace ServiceServer
 						throw new HttpError(404, "no route " + request.Path);
 					if (!request.Path.StartsWith("passport/"))
 						CheckSign(request.Body);
-					text = Json.Serialize(handler(request));
+					object result = handler(request);
+					raw = result as byte[];
+					text = raw == null ? Json.Serialize(result) : null;
 				}
 			}
 			catch (HttpError e)
@@ -307,9 +313,9 @@ namespace ServiceServer
 				status = 500;
 				text = Json.Serialize(Answer(500, e.Message, null));
 			}
-			byte[] bytes = Encoding.UTF8.GetBytes(text);
+			byte[] bytes = raw ?? Encoding.UTF8.GetBytes(text);
 			context.Response.StatusCode = status;
-			context.Response.ContentType = "application/json; charset=UTF-8";
+			context.Response.ContentType = raw != null ? "application/octet-stream" : "application/json; charset=UTF-8";
 			context.Response.OutputStream.Write(bytes, 0, bytes.Length);
 			context.Response.Close();
 		}

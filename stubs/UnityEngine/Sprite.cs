@@ -15,6 +15,11 @@ namespace UnityEngine
 
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot)
 		{
+			return Create(texture, rect, pivot, 100f);
+		}
+
+		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
+		{
 			return new Sprite { texture = texture, rect = rect, textureRect = rect, pivot = pivot };
 		}
 	}
