@@ -11,7 +11,7 @@ using Google.MiniJSON;
 
 namespace ServiceServer
 {
-	public class ServiceServer : IDisposable
+	public partial class ServiceServer : IDisposable
 	{
 		/// <summary>One request: its path (no leading slash), query, and body (the JSON object, or the query for a GET).</summary>
 		public class Request
@@ -109,6 +109,9 @@ namespace ServiceServer
 			Route("pay/query-order-status", OrderStatus);
 			Route("data/report", r => { m_reports.Add(r.Body); return Answer(0, "success", null); });
 			PassportRoutes.Add(this);
+			RouteAnalytics();
+			RouteSurvey();
+			RouteBulletin();
 		}
 
 		/// <summary>The server at the port of the setting the game reads its base URL from.</summary>
@@ -304,6 +307,8 @@ namespace ServiceServer
 			int status = 200;
 			string text;
 			string contentType = "application/json; charset=UTF-8";
+			// A handler's bytes (a picture) are sent as they are.
+			byte[] raw = null;
 			try
 			{
 				Request request = new Request
@@ -331,13 +336,16 @@ namespace ServiceServer
 					if (!request.Path.StartsWith("passport/"))
 						CheckSign(request.Body);
 					object result = handler(request);
+					raw = result as byte[];
 					if (result is string page)
 					{
 						text = page;
 						contentType = "text/html; charset=UTF-8";
 					}
 					else
-						text = Json.Serialize(result);
+						text = raw == null ? Json.Serialize(result) : null;
+					if (raw != null)
+						contentType = "application/octet-stream";
 				}
 			}
 			catch (HttpError e)
@@ -350,7 +358,7 @@ namespace ServiceServer
 				status = 500;
 				text = Json.Serialize(Answer(500, e.Message, null));
 			}
-			byte[] bytes = Encoding.UTF8.GetBytes(text);
+			byte[] bytes = raw ?? Encoding.UTF8.GetBytes(text);
 			context.Response.StatusCode = status;
 			context.Response.ContentType = contentType;
 			try

@@ -11,7 +11,15 @@ namespace UnityEngine.EventSystems
 		{
 		}
 
+		protected virtual void Start()
+		{
+		}
+
 		protected virtual void OnDisable()
+		{
+		}
+
+		protected virtual void OnDestroy()
 		{
 		}
 
