@@ -695,6 +695,12 @@ public class Npc : MonoBehaviour
         {
             return;
         }
+        // What the core's block says the NPC does picks its action.
+        if (m_byDoing != m_RepData.m_byDoing)
+        {
+            m_byDoing = m_RepData.m_byDoing;
+            ActiveAction();
+        }
         if (_LastSpeed != m_RepData.m_nSpeed)
         {
             if (_LastSpeed == 0 || m_RepData.m_nSpeed == 0)
@@ -1603,6 +1609,16 @@ public class Npc : MonoBehaviour
         playerFeatureData.nPortraitFeatureFaceUpDown = m_RepData.nPortraitFeatureFaceUpDown;
         playerFeatureData.nPortraitFeatureFaceLeftRight = m_RepData.nPortraitFeatureFaceLeftRight;
         _CurrentChangingFeature = playerFeatureData;
+        // The change's parts load now; each one loaded is made on the slot.
+        _FeatureParam = playerFeatureData;
+        AddFeatureParts(true, null);
+        foreach (var item in PartInitFlagMap.Keys.ToList<PlayerRepresentPart>())
+        {
+            if (PartInitFlagMap[item])
+            {
+                ResourceManager.Instance.LoadResourceMultiParam<Npc, object>(NpcAsset.GetPath((FeatureType)((int)item - 1), _FeatureParam.nFeatureResID[(int)item - 1]), this, (int)item, OnAssetLoadFinish, uint.MaxValue, false);
+            }
+        }
     }
 
     private void AddFeatureParts(bool bChangeAll, List<PlayerRepresentPart> needChangePart)
@@ -1671,13 +1687,14 @@ public class Npc : MonoBehaviour
 
     private void LoadAssetFeatureCallBack(object obj, PlayerRepresentPart part)
     {
-        GameObject gameObject = obj as GameObject;
-        if (gameObject == null)
+        // A feature's asset is written as text.
+        NpcAsset asset = NpcAsset.GetAsset(obj as TextAsset);
+        if (asset == null)
         {
             PartInitFlagMap[part] = false;
             return;
         }
-        CreatePart(gameObject.GetComponent<NpcAsset>(), (PlayerPart)part);
+        CreatePart(asset, (PlayerPart)part);
     }
 
     private void CreatePart(NpcAsset asset, PlayerPart part)

@@ -13,7 +13,7 @@ public class NpcAnimator : MonoBehaviour
     //===Properties===
     //Speed  (for playspeed)
     //_Interval(keyframe Duration)
-    private float Speed;//Animation Fps
+    private float Speed = 1f;//play speed
     private float Interval;
     public GameDefine.NpcAction Action;
     public Int32 Dir;
@@ -111,9 +111,9 @@ public class NpcAnimator : MonoBehaviour
 
         NpcAsset.FrameData data = dirFrames[nDir];
         sprites = Asset.GetAtlasData(data.AtlasIds);
-        // The asset's fps replaces any value set through SetSpeed whenever the frames are
-        // reloaded.
-        Speed = Asset.GetFps(data.FpsId);
+        // A frame lasts one over the strip's fps; Speed stays the play speed.
+        float fps = Asset.GetFps(data.FpsId);
+        Interval = fps > 0 ? 1f / fps : 0f;
 
         if (Render)
         {
@@ -134,6 +134,7 @@ public class NpcAnimator : MonoBehaviour
                     frame = 0;
                 Render.sprite = sprites[frame];
             }
+            Render.flipX = Asset.GetFlipX(nDir);
         }
     }
     
@@ -242,26 +243,47 @@ public class NpcAnimator : MonoBehaviour
     
     public SpriteRenderer GetRenderer() { return Render; }
 
-    // Members Npc calls; their visuals (frames by direction, sorting, colours) come with the
-    // animator's own issue.
     public NpcAnimatorData _Data = new NpcAnimatorData();
     public GameDefine.NpcAction CurAction;
+    private int m_nLogicDir = 6;
+    private bool m_bOutRangeHide;
     public void SetDir(int nLogicDir)
     {
-        Dir = nLogicDir;
+        m_nLogicDir = nLogicDir;
+        if (Asset != null && Action != GameDefine.NpcAction.Count)
+        {
+            Play(Action, false);
+        }
     }
+    // Plays the current action at the given speed: a looping action loops, the others play once.
     public void RunAnim(float fSpeed)
     {
-        Speed = fSpeed;
+        SetSpeed(fSpeed);
+        Play(CurAction, true);
     }
+    private void Play(GameDefine.NpcAction eAction, bool bForce)
+    {
+        if (Asset != null && Asset.IsLoop(eAction))
+            CrossFadeShadow(eAction, m_nLogicDir, bForce);
+        else
+            CrossFade(eAction, m_nLogicDir, bForce);
+    }
+    // Parts are drawn in the order of their part, above the shadow.
     public void LateUpdateSortingOrder()
     {
+        SetOrder(_Data.Part == GameDefine.PlayerPart.shadow ? 0 : (int)_Data.Part + 1);
     }
     public void SetOutRangeHide(bool bHide)
     {
+        m_bOutRangeHide = bHide;
+        if (Render != null)
+        {
+            Render.enabled = Visible && !bHide;
+        }
     }
     public void SetColor(Color color)
     {
+        SetColorRGB(color);
     }
     public static NpcAnimator Use(GameObject prefab, Dictionary<GameDefine.SpeStateType, bool> speStates)
     {
@@ -277,6 +299,7 @@ public class NpcAnimator : MonoBehaviour
     {
         return Use(prefabs.Count > 0 ? prefabs[0] : null, speStates);
     }
+    // A part takes the asset of its feature resource; the shadow its own, looping.
     public void OnResLoaded(GameDefine.PlayerPart part, PlayerFeatureData data, Npc npc, Transform parent = null)
     {
         _Data.Part = part;
@@ -284,10 +307,38 @@ public class NpcAnimator : MonoBehaviour
         {
             transform.SetParent(parent, false);
         }
+        if (part == GameDefine.PlayerPart.shadow)
+        {
+            SetAsset(NpcAsset.GetAsset(Resources.Load<TextAsset>("Assets/Npc/Asset/Shadow")));
+            CrossFadeShadow(GameDefine.NpcAction.FightStand, m_nLogicDir, true);
+            return;
+        }
+        int type = PartFeatureType(part);
+        if (data != null && type >= 0 && data.nFeatureResID[type] > 0)
+        {
+            SetAsset(NpcAsset.GetAsset(Resources.Load<TextAsset>(NpcAsset.GetPath((FeatureType)type, data.nFeatureResID[type]))));
+        }
     }
+    private static int PartFeatureType(GameDefine.PlayerPart part)
+    {
+        switch (part)
+        {
+            case GameDefine.PlayerPart.body: return (int)FeatureType.FTBody;
+            case GameDefine.PlayerPart.right_weapon: return (int)FeatureType.FTWeapon;
+            case GameDefine.PlayerPart.mantle: return (int)FeatureType.FTMantle;
+            case GameDefine.PlayerPart.horse_middle: return (int)FeatureType.FTRide;
+            case GameDefine.PlayerPart.head: return (int)FeatureType.FTHead;
+            case GameDefine.PlayerPart.left_wind: return (int)FeatureType.FTWind;
+        }
+        return -1;
+    }
+    public int GetFrame() { return frame; }
 
+    // Stops the play and drops the strip; Refresh loads it again.
     void Release()
     {
+        Playing = false;
+        ClearFrames();
     }
     
     void Update()
@@ -323,9 +374,9 @@ public class NpcAnimator : MonoBehaviour
             }
             else if (Loop)
             {
-                // The loop scales frame time by Speed; at Speed 2, a 0.05 s frame with Interval
-                // 0.1 advances one frame.
-                dotime *= Speed;
+                // The loop scales frame time by Speed (at Speed 2, a 0.05 s frame with Interval
+                // 0.1 advances one frame) and keeps what is left over for the next Update.
+                dotime = _IntervalDelta + dt * (Speed - 1f);
                 // The Interval > 0 guard stops an endless loop when Interval is zero.
                 while (Interval > 0 && dotime >= Interval)
                 {
@@ -337,6 +388,7 @@ public class NpcAnimator : MonoBehaviour
                         frame = 0;
                     }
                 }
+                _IntervalDelta = dotime;
             }
             // The bounds and null checks leave the last shown sprite in place when a strip has
             // gaps.

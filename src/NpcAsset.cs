@@ -39,24 +39,70 @@ public class NpcAsset : ScriptableObject
     private Dictionary<NpcAction, Dictionary<int, CacheItem>> cache = null;
     private Sprite[] GetAction(NpcAction action)
     {
+        switch (action)
+        {
+            case NpcAction.FightStand: return FightStand;
+            case NpcAction.FightRun: return FightRun;
+            case NpcAction.Wound: return Wound;
+            case NpcAction.Die: return Die;
+            case NpcAction.Attack1: return Attack1;
+            case NpcAction.Attack2: return Attack2;
+            case NpcAction.Magic: return Magic;
+            case NpcAction.SitDown: return SitDown;
+            case NpcAction.JunpFly: return JunpFly;
+        }
         return null;
     }
 
     // Exports
     public Sprite GetFrame(NpcAction action, int dir, int frame)
     {
-        return null;
+        Sprite[] sprites = GetSprites(action, dir);
+        return sprites != null && frame >= 0 && frame < sprites.Length ? sprites[frame] : null;
     }
     public Sprite[] GetSprites(NpcAction action, int dir)
     {
-        return null;
+        // An action's strip holds its stored directions one after another, FrameCount frames each.
+        Sprite[] all = GetAction(action);
+        int count = GetFrameCount(action);
+        int stored = ConvertDir(dir);
+        if (all == null || count <= 0 || (stored + 1) * count > all.Length)
+        {
+            return null;
+        }
+        if (cache == null)
+        {
+            cache = new Dictionary<NpcAction, Dictionary<int, CacheItem>>();
+        }
+        if (!cache.TryGetValue(action, out Dictionary<int, CacheItem> dirs))
+        {
+            cache[action] = dirs = new Dictionary<int, CacheItem>();
+        }
+        if (!dirs.TryGetValue(stored, out CacheItem item))
+        {
+            item = new CacheItem { sprites = new Sprite[count] };
+            System.Array.Copy(all, stored * count, item.sprites, 0, count);
+            dirs[stored] = item;
+        }
+        item.RefCount++;
+        RefCount++;
+        return item.sprites;
     }
     public void Release(NpcAction action, int dir)
     {
+        if (cache != null && cache.TryGetValue(action, out Dictionary<int, CacheItem> dirs) && dirs.TryGetValue(ConvertDir(dir), out CacheItem item))
+        {
+            RefCount--;
+            if (--item.RefCount <= 0)
+            {
+                dirs.Remove(ConvertDir(dir));
+            }
+        }
     }
-    private int ConvertDir(int dir) { return default(int); }
-    public bool GetFlipX(int dir) { return default(bool); }
-    public int GetFrameCount(NpcAction action) { return default(int); }
+    // Five stored directions (bottom to top on the left side); the right side shows them mirrored.
+    private int ConvertDir(int dir) { return DirCount >= 8 ? dir : DirCount == 1 ? 0 : (dir > 4 ? 8 - dir : dir); }
+    public bool GetFlipX(int dir) { return DirCount == 5 && dir > 4; }
+    public int GetFrameCount(NpcAction action) { return FrameCount != null && (int)action < FrameCount.Length ? FrameCount[(int)action] : 0; }
 
     // The part prefabs a feature's asset carries (the body at index 1).
     public GameObject[] parts;
@@ -96,5 +142,98 @@ public class NpcAsset : ScriptableObject
     public float GetFps(int nFpsId)
     {
         return fps != null && nFpsId >= 0 && nFpsId < fps.Length ? fps[nFpsId] : 0f;
+    }
+
+    // Actions that loop; the others play once and hold their last frame.
+    public HashSet<NpcAction> LoopActions = new HashSet<NpcAction>();
+    public bool IsLoop(NpcAction action)
+    {
+        return LoopActions.Contains(action);
+    }
+
+    private static Dictionary<TextAsset, NpcAsset> mapAsset = new Dictionary<TextAsset, NpcAsset>();
+
+    // The data of a feature part's asset: the part's resource id under its feature type.
+    public static string GetPath(FeatureType type, int nResID)
+    {
+        return "Assets/Npc/Asset/{0}_{1}".F(type, nResID);
+    }
+
+    /// <summary>
+    /// The asset written as text, one entry a line (tab-separated): DirCount n; Sprites prefix (the
+    /// frames are prefix + Action_dir_frame); an action as Action frames fps Loop|Hold; Part index
+    /// prefab; Weapon/Mantle/Rider/Head/Wind prefab; Shadow prefab. One asset per text.
+    /// </summary>
+    public static NpcAsset GetAsset(TextAsset text)
+    {
+        if (text == null)
+        {
+            return null;
+        }
+        if (mapAsset.TryGetValue(text, out NpcAsset asset) && asset != null)
+        {
+            return asset;
+        }
+        asset = CreateInstance<NpcAsset>();
+        asset.name = text.name;
+        asset.DirCount = 1;
+        asset.FrameCount = new int[(int)NpcAction.Count];
+        asset.parts = new GameObject[8];
+        string prefix = "";
+        List<Sprite> atlas = new List<Sprite>();
+        List<float> fps = new List<float>();
+        asset.ActionDict = new Dictionary<NpcAction, List<FrameData>>();
+        foreach (string line in text.text.Split('\n'))
+        {
+            string[] cols = line.Trim().Split('\t');
+            switch (cols[0])
+            {
+                case "": break;
+                case "DirCount": asset.DirCount = int.Parse(cols[1]); break;
+                case "Sprites": prefix = cols[1]; break;
+                case "Part": asset.parts[int.Parse(cols[1])] = Resources.Load<GameObject>(cols[2]); break;
+                case "Weapon": asset.weapon.Add(Resources.Load<GameObject>(cols[1])); break;
+                case "Mantle": asset.mantle.Add(Resources.Load<GameObject>(cols[1])); break;
+                case "Rider": asset.rider.Add(Resources.Load<GameObject>(cols[1])); break;
+                case "Head": asset.head.Add(Resources.Load<GameObject>(cols[1])); break;
+                case "Wind": asset.wind.Add(Resources.Load<GameObject>(cols[1])); break;
+                case "Shadow": asset.shadow = Resources.Load<GameObject>(cols[1]); break;
+                default:
+                    {
+                        NpcAction action = (NpcAction)System.Enum.Parse(typeof(NpcAction), cols[0]);
+                        int count = int.Parse(cols[1]);
+                        asset.FrameCount[(int)action] = count;
+                        if (cols[3] == "Loop")
+                        {
+                            asset.LoopActions.Add(action);
+                        }
+                        fps.Add(float.Parse(cols[2], System.Globalization.CultureInfo.InvariantCulture));
+                        Sprite[] strip = new Sprite[asset.DirCount * count];
+                        for (int i = 0; i < strip.Length; i++)
+                        {
+                            strip[i] = Resources.Load<Sprite>("{0}{1}_{2}_{3}".F(prefix, action, i / count, i % count));
+                        }
+                        typeof(NpcAsset).GetField(action.ToString()).SetValue(asset, strip);
+                        // Each of the 8 directions points at its stored strip in the atlas.
+                        List<FrameData> dirs = new List<FrameData>();
+                        for (int dir = 0; dir < (int)Direction.Count; dir++)
+                        {
+                            int[] ids = new int[count];
+                            for (int f = 0; f < count; f++)
+                            {
+                                ids[f] = atlas.Count + asset.ConvertDir(dir) * count + f;
+                            }
+                            dirs.Add(new FrameData { AtlasIds = ids, FpsId = fps.Count - 1 });
+                        }
+                        asset.ActionDict[action] = dirs;
+                        atlas.AddRange(strip);
+                        break;
+                    }
+            }
+        }
+        asset.atlas = atlas.ToArray();
+        asset.fps = fps.ToArray();
+        mapAsset[text] = asset;
+        return asset;
     }
 }

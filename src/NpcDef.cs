@@ -3,8 +3,8 @@ using UnityEngine;
 public class NpcDef
 {
     /// <summary>
-    /// Maps a logical direction index to the represented sprite direction; callers index it
-    /// directly, so it must be filled and cover every logical direction they pass.
+    /// Maps a logical direction index to the represented sprite direction (GameDefine.Direction),
+    /// the turn Npc.ChangeLogicDir makes: (8 - logic) % 8.
     /// </summary>
-    public static int[] LogicDirToRepDir;
+    public static int[] LogicDirToRepDir = { 0, 7, 6, 5, 4, 3, 2, 1 };
 }

@@ -20,7 +20,8 @@ public static class NpcRepresentDataExtension
 	extension(NpcRepresentData data)
 	{
 		public byte[] nBytesFlag => s_NoBytes;
-		public long nRepresentFlag => 0L;
+		// Bit 63 (the feature parts animate) is on: the core's frames are shown animated.
+		public long nRepresentFlag => long.MinValue;
 		public long nBitFlags => 0L;
 		public long nNpcRepresentFlag => 0L;
 		public int[] nFeatureResID => s_NoFeature;

@@ -53,6 +53,7 @@ public class NpcSlot
 		if (source != null && source is T part)
 		{
 			m_Parts[part._Data.Part] = part;
+			part.transform.SetParent(Main.transform, false);
 			return part;
 		}
 		GameObject go = new GameObject(typeof(T).Name);

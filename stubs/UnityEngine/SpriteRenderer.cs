@@ -8,5 +8,9 @@ namespace UnityEngine
 		public Color color { get; set; } = Color.white;
 
 		public int sortingOrder { get; set; }
+
+		public string sortingLayerName { get; set; } = "Default";
+
+		public bool flipX { get; set; }
 	}
 }
