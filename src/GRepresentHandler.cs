@@ -293,6 +293,7 @@ public static class GRepresentHandler
 
 	public static void PlayWorldEffect(int nEffectID, int nX, int nY, int nParam4, int nParam5, int nParam6, int nParam7, int nParam8, int nParam9, int nParam10)
 	{
+		EffectManager.PlayWorldEffect(nEffectID, nX, nY);
 	}
 
 	public static void RemoveMissile(int nMissileID)

@@ -207,6 +207,9 @@ public class Npc : MonoBehaviour
         ChangeSize(1U, 999999999f);
         CreateBoxCollider();
         CreateSound();
+        // The roots the NPC's effects hang on.
+        CreateEffectRoot();
+        CreateSkillCaster();
         if (bShowShadow)
         {
             if (m_nNpcResID == (int)(NpcManager.Instance.LocalPlayerTemplateID))
