@@ -972,6 +972,11 @@ public class Npc : MonoBehaviour
 
     private void UpdateHeadTop()
     {
+        // The HP the core writes into the block shows on the next head update.
+        if (m_RepData.m_nCurHP != m_nCurHP || m_RepData.m_nMaxHP != m_nMaxHP)
+        {
+            _NeedUpdateHP = true;
+        }
         if (_NeedUpdatePos)
         {
             if (m_RepData.nBytesFlag.IsBitSet(61))

@@ -23,7 +23,12 @@ public class NpcArrowAnimator : MonoBehaviour
         CrossFade(_Dir);
     }
 
+    // One frame per direction.
     public void CrossFade(int dir)
     {
+        if (_Render != null && FrameList != null && dir >= 0 && dir < FrameList.Count)
+        {
+            _Render.sprite = FrameList[dir];
+        }
     }
 }

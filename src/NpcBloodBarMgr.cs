@@ -7,18 +7,21 @@ public class NpcBloodBarMgr
 {
 	public static readonly NpcBloodBarMgr Instance = new NpcBloodBarMgr();
 
+	private const string _BloodBarPath = "Assets/Prefab/Npc/NPCUI/pfNpcBloodBar.prefab";
+
 	public UESBloodBar GetBloodBar(Transform owner, bool bIsMe, bool bIsPlayer, Vector3 vPos)
 	{
-		GameObject go = new GameObject("BloodBar");
+		GameObject go = Resource.ResourceManager.Instance.NewObject(_BloodBarPath) as GameObject;
+		go.name = "BloodBar";
 		go.transform.SetParent(owner, false);
-		UESBloodBar bar = go.AddComponent<UESBloodBar>();
+		UESBloodBar bar = go.GetComponent<UESBloodBar>();
 		bar.SetPos(vPos);
 		return bar;
 	}
 
 	public void ReleaseBloodBar(UESBloodBar bar)
 	{
-		Object.Destroy(bar.gameObject);
+		Resource.ResourceManager.Instance.ReleaseObject(bar.gameObject);
 	}
 
 	public void RestoreBloodBar(UESBloodBar bar)

@@ -34,6 +34,15 @@ public class NpcBubbleTextSet : MonoBehaviour
 
     public static void Init()
     {
+        if (instance == null)
+        {
+            GameObject go = new GameObject("NpcBubbleTextSet");
+            Object.DontDestroyOnLoad(go);
+            instance = go.AddComponent<NpcBubbleTextSet>();
+            instance.m_Dict = new Dictionary<NpcSlot, UIBubbleText>();
+            instance.m_PoolList = new Queue<UIBubbleText>();
+            instance.m_SortedPoolList = new SortedList<int, UIBubbleText>();
+        }
     }
 
     /// <summary>
@@ -70,38 +79,99 @@ public class NpcBubbleTextSet : MonoBehaviour
         private set { m_UICamera = value; }
     }
 
+    // Each bubble stays over its slot's head until its time is up (or its NPC is gone).
     void LateUpdate()
     {
+        foreach (KeyValuePair<NpcSlot, UIBubbleText> pair in m_Dict)
+        {
+            if (pair.Key.Head == null || Time.time >= pair.Value._BubbleHideTime)
+            {
+                s_RemoveSlotList.Add(pair.Key);
+                continue;
+            }
+            pair.Value.transform.position = pair.Key.Head.transform.position + new Vector3(0f, offset, 0f);
+        }
+        foreach (NpcSlot slot in s_RemoveSlotList)
+        {
+            _Detach(slot);
+        }
+        s_RemoveSlotList.Clear();
     }
 
    private UIBubbleText CreateBubbleText(Transform parent, GameObject cloneGameObj)
     {
-        return default(UIBubbleText);
+        UIBubbleText bubbleText = m_PoolList.Count > 0 ? m_PoolList.Dequeue() : InstantiateBubbleText(parent, cloneGameObj);
+        bubbleText.gameObject.SetActive(true);
+        return bubbleText;
     }
 
    private UIBubbleText InstantiateBubbleText(Transform parent, GameObject cloneGameObj)
     {
-        return default(UIBubbleText);
+        if (cloneGameObj != null)
+        {
+            return Object.Instantiate(cloneGameObj, parent).GetComponent<UIBubbleText>();
+        }
+        GameObject go = new GameObject("BubbleText");
+        go.transform.SetParent(parent, false);
+        UIBubbleText bubbleText = go.AddComponent<UIBubbleText>();
+        GameObject text = new GameObject("Text");
+        text.transform.SetParent(go.transform, false);
+        bubbleText._BubbleText = text.AddComponent<EmojiText>();
+        return bubbleText;
     }
+   // Kept for reuse up to preCount; past that, destroyed.
    private bool CollectBubbleText(UIBubbleText bubbleText)
     {
-        return default(bool);
+        if (m_PoolList.Count >= preCount)
+        {
+            Object.Destroy(bubbleText.gameObject);
+            return false;
+        }
+        bubbleText.gameObject.SetActive(false);
+        m_PoolList.Enqueue(bubbleText);
+        return true;
     }
    private void CollectHandler(UIBubbleText bubbleText)
     {
+        CollectBubbleText(bubbleText);
     }
    private void _Attach(NpcSlot slotTF, string szContent, int nDuration)
     {
+        if (!m_Dict.TryGetValue(slotTF, out UIBubbleText bubbleText))
+        {
+            bubbleText = CreateBubbleText(m_ParentRect != null ? m_ParentRect : transform, m_CloneGameObj);
+            m_Dict[slotTF] = bubbleText;
+        }
+        bubbleText._BubbleText.text = szContent;
+        bubbleText._BubbleHideTime = Time.time + nDuration;
+        bubbleText.layerIdx = ++m_MaxIdx;
+        bubbleText.transform.SetAsLastSibling();
     }
    private void _Detach(NpcSlot slotTF)
     {
+        if (m_Dict.TryGetValue(slotTF, out UIBubbleText bubbleText))
+        {
+            m_Dict.Remove(slotTF);
+            CollectHandler(bubbleText);
+        }
     }
 
     public void DetachAll()
     {
+        foreach (UIBubbleText bubbleText in m_Dict.Values)
+        {
+            CollectHandler(bubbleText);
+        }
+        m_Dict.Clear();
+        m_MaxIdx = 0;
     }
 
     public void _Clear()
     {
+        DetachAll();
+        while (m_PoolList.Count > 0)
+        {
+            Object.Destroy(m_PoolList.Dequeue().gameObject);
+        }
     }
 }

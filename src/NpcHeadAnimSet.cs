@@ -15,10 +15,21 @@ public class NpcHeadAnimSet : MonoBehaviour
 
     public static void Init()
     {
+        if (instance == null)
+        {
+            GameObject go = new GameObject("NpcHeadAnimSet");
+            Object.DontDestroyOnLoad(go);
+            instance = go.AddComponent<NpcHeadAnimSet>();
+            instance.honorObjSet = new HashSet<GameObject>();
+        }
     }
 
     public static void Clear()
     {
+        if (instance != null)
+        {
+            instance.honorObjSet.Clear();
+        }
     }
 
     /// <summary>
@@ -40,11 +51,17 @@ public class NpcHeadAnimSet : MonoBehaviour
         }
     }
 
+    // The honour animation plays while any honour title is shown.
     private void _ActiveHonorAnimation(GameObject obj)
     {
+        if (honorObjSet.Add(obj) && honorObjSet.Count == 1 && honorAnim != null)
+        {
+            honorAnim.Play();
+        }
     }
 
     private void _UnActiveHonorAnimation(GameObject obj)
     {
+        honorObjSet.Remove(obj);
     }
 }

@@ -5,22 +5,30 @@ public class UESBloodBar : MonoBehaviour
 {
 	public void Awake()
 	{
+		rectTransform = transform as RectTransform;
 	}
 
 	public void SetPercent(float fPercent)
 	{
+		m_Blood.fillAmount = Mathf.Clamp01(fPercent);
 	}
 
 	public void SetColor(Color color)
 	{
+		m_Blood.color = color;
 	}
 
 	public void SetPercentMP(float fPercent)
 	{
+		m_MP.fillAmount = Mathf.Clamp01(fPercent);
 	}
 
+	// The series' icon; a series without one hides it.
 	public void SetSeries(int nSeries)
 	{
+		bool bShow = _SeriesSprites != null && nSeries >= 0 && nSeries < _SeriesSprites.Length && _SeriesSprites[nSeries] != null;
+		m_Series.sprite = bShow ? _SeriesSprites[nSeries] : null;
+		m_Series.gameObject.SetActive(bShow);
 	}
 
 	/// <summary>
@@ -28,14 +36,17 @@ public class UESBloodBar : MonoBehaviour
 	/// </summary>
 	public void SetRideVisable(bool bVisable)
 	{
+		_Ride.gameObject.SetActive(bVisable);
 	}
 
 	public void SetSitVisable(bool bVisable)
 	{
+		_Sit.gameObject.SetActive(bVisable);
 	}
 
 	public void SetVisable(bool bVisable)
 	{
+		gameObject.SetActive(bVisable);
 	}
 
 	/// <summary>
@@ -43,6 +54,7 @@ public class UESBloodBar : MonoBehaviour
 	/// </summary>
 	public void UpdatePosition(Vector3 anchoredPosition)
 	{
+		transform.localPosition = anchoredPosition;
 	}
 
 	public Image m_Blood;

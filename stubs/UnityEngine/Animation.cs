@@ -3,5 +3,10 @@ namespace UnityEngine
 {
 	public class Animation : Behaviour
 	{
+		/// <summary>Headless, no clip plays: false, as for an Animation without a clip.</summary>
+		public bool Play()
+		{
+			return false;
+		}
 	}
 }

@@ -124,7 +124,7 @@ namespace UnityEngine
 
 		/// <summary>
 		/// One asset per file and type, as the engine keeps it: a text file gives a TextAsset, a .prefab
-		/// (one component type name a line) a GameObject template, and any other file, art the project
+		/// (one component type name a line, see SetReference and the README for children and references) a GameObject template, and any other file, art the project
 		/// doesn't ship, a blank placeholder of the type asked for.
 		/// </summary>
 		internal static Object LoadFile(string file, Type type)
@@ -141,12 +141,38 @@ namespace UnityEngine
 			else if (type == typeof(GameObject))
 			{
 				GameObject prefab = GameObject.CreateAsset(name);
+				List<KeyValuePair<Component, string>> references = new List<KeyValuePair<Component, string>>();
 				foreach (string line in File.ReadAllLines(file))
 				{
+					// "child/path: Type" puts the component on a child object, made on first mention.
 					string typeName = line.Trim();
-					if (typeName.Length > 0)
-						prefab.AddComponent(typeof(Object).Assembly.GetType(typeName, true));
+					GameObject target = prefab;
+					int colon = typeName.IndexOf(':');
+					if (colon >= 0)
+					{
+						foreach (string part in typeName.Substring(0, colon).Trim().Split('/'))
+						{
+							Transform child = target.transform.Find(part);
+							if (child == null)
+							{
+								child = GameObject.CreateAsset(part).transform;
+								child.SetParent(target.transform, false);
+							}
+							target = child.gameObject;
+						}
+						typeName = typeName.Substring(colon + 1).Trim();
+					}
+					// "Type field=path ..." sets serialized references once every object is made.
+					string[] words = typeName.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+					if (words.Length > 0)
+					{
+						Component c = target.AddComponent(typeof(Object).Assembly.GetType(words[0], true));
+						for (int i = 1; i < words.Length; i++)
+							references.Add(new KeyValuePair<Component, string>(c, words[i]));
+					}
 				}
+				foreach (KeyValuePair<Component, string> reference in references)
+					SetReference(prefab, reference.Key, reference.Value);
 				asset = prefab;
 			}
 			else if (!type.IsAbstract && typeof(Object).IsAssignableFrom(type) && !typeof(Component).IsAssignableFrom(type))
@@ -158,5 +184,23 @@ namespace UnityEngine
 			return asset;
 		}
 
+		/// <summary>
+		/// "field=path": the component's field (its own or a base class's, public or not) gets the object at
+		/// the path under the prefab's root ("." the root): the GameObject, or its component of the field's type.
+		/// </summary>
+		static void SetReference(GameObject prefab, Component component, string assignment)
+		{
+			int eq = assignment.IndexOf('=');
+			string fieldName = assignment.Substring(0, eq), path = assignment.Substring(eq + 1);
+			System.Reflection.FieldInfo field = null;
+			for (Type t = component.GetType(); field == null && t != null; t = t.BaseType)
+				field = t.GetField(fieldName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
+			if (field == null)
+				throw new MissingFieldException(component.GetType().FullName, fieldName);
+			Transform found = path == "." ? prefab.transform : prefab.transform.Find(path);
+			if (found == null)
+				throw new ArgumentException("no object " + path + " in prefab " + prefab.name);
+			field.SetValue(component, field.FieldType == typeof(GameObject) ? (object)found.gameObject : found.GetComponent(field.FieldType));
+		}
 	}
 }
