@@ -363,20 +363,48 @@ public static class GRepresentHandler
 		Find(nNpcID)?.UpdateSpecialState((GameDefine.SpeStateType)nState, false);
 	}
 
+	// Times in milliseconds, alpha out of 255.
 	public static void PlayNpcAfterImg(int nNpcID, int nLifeTime, int nAlpha, int nInterval, bool bLoop, bool bMissile)
 	{
+		Npc npc = Find(nNpcID);
+		if (npc != null)
+		{
+			if (npc.AfterimageEffect == null)
+			{
+				npc.AfterimageEffect = npc.gameObject.AddComponent<NpcAfterimageEffect>();
+			}
+			npc.AfterimageEffect.Play(nLifeTime / 1000f, nAlpha / 255f, nInterval / 1000f, bLoop);
+		}
 	}
 
 	public static void StopNpcAfterImg(int nNpcID)
 	{
+		Npc npc = Find(nNpcID);
+		if (npc != null && npc.AfterimageEffect != null)
+		{
+			npc.AfterimageEffect.Stop();
+		}
 	}
 
 	public static void PlayMissileAfterImg(int nMissileID, int nLifeTime, int nAlpha, int nInterval, bool bLoop, bool bMissile)
 	{
+		Missile missile = FindMissile(nMissileID);
+		if (missile != null)
+		{
+			MissileAfterimageEffect effect = missile.GetComponent<MissileAfterimageEffect>() ?? missile.gameObject.AddComponent<MissileAfterimageEffect>();
+			effect.shadowLifeTime = nLifeTime / 1000f;
+			effect.shadowAlpha = nAlpha / 255f;
+			effect.shadowInterval = nInterval / 1000f;
+		}
 	}
 
 	public static void StopMissileAfterImg(int nMissileID)
 	{
+		Missile missile = FindMissile(nMissileID);
+		if (missile != null)
+		{
+			Object.Destroy(missile.GetComponent<MissileAfterimageEffect>());
+		}
 	}
 
 	public static void BreakAction(int nNpcID, int nType, int nP1, int nP2, int nP3)

@@ -27,9 +27,18 @@ public class Missile : MonoBehaviour
 		gameObject.SetActive(bVisibleOnWait);
 	}
 
+	// The missile's strip loops while it flies.
 	public void ChangeRes(int nResID, int nTemplateID)
 	{
 		m_nResID = nResID;
 		m_nTemplateID = nTemplateID;
+		SkillAnimator animator = GetComponent<SkillAnimator>();
+		if (animator == null)
+		{
+			animator = gameObject.AddComponent<SkillAnimator>();
+		}
+		animator.SetAsset(SkillAsset.GetAsset("Assets/SFX/Skill/Asset/ef_" + nResID));
+		animator.SetLoop(true);
+		animator.CrossFade(0);
 	}
 }

@@ -25,23 +25,47 @@ public class MissileAfterimageEffect : MonoBehaviour
 
 	public static void InitPool()
 	{
+		if (Pool == null)
+		{
+			Pool = new ComponentPool<MissileAfterimage>("Assets/Prefab/Skill/MissileAfterimage", "MissileAfterimagePool");
+			Pool.nMaxCount = 64;
+			root = new GameObject("MissileAfterimageRoot").transform;
+			Object.DontDestroyOnLoad(root);
+		}
 	}
 
 	private void Awake()
 	{
+		InitPool();
+		missile = GetComponent<Missile>();
 	}
 
+	// One afterimage every shadowInterval seconds while the missile flies.
 	private void Update()
 	{
+		_curTime += Time.deltaTime;
+		if (_curTime < shadowInterval)
+		{
+			return;
+		}
+		_curTime = 0f;
+		MissileAfterimage afterimage = Pool.Spawn();
+		afterimage.transform.SetParent(root, false);
+		afterimage.Init(missile, shadowAlpha, shadowLifeTime);
 	}
 
 	public static void Adjust()
 	{
+		Pool?.Adjust();
 	}
 
 	public static void Adjust2MinCount()
-	{ }
+	{ Pool?.Adjust2MinCount(); }
 
 	public static void SetThreshold(int nMinCount, int nMaxCount)
-	{ }
+	{
+		InitPool();
+		Pool.nMinCount = nMinCount;
+		Pool.nMaxCount = nMaxCount;
+	}
 }
