@@ -1,0 +1,46 @@
+-- The Npc visuals driven as the game's scripts drive them: manual skill aiming; NpcVisualTests checks what they leave.
+local GameObject = CS.UnityEngine.GameObject
+local Vector3 = CS.UnityEngine.Vector3
+
+local M = {}
+
+-- A skill button at (100, 100) aiming within 80 pixels; a 100-pixel cancel button at (300, 300).
+function M.Caster()
+	local button = GameObject("SkillButton")
+	button.transform.position = Vector3(100, 100, 0)
+	local caster = button:AddComponent(typeof(CS.ManualSkillCaster))
+	local cancel = GameObject("CancelButton")
+	cancel:AddComponent(typeof(CS.UnityEngine.RectTransform))
+	cancel.transform.position = Vector3(300, 300, 0)
+	caster.btnCancer = cancel.transform
+	caster:SetRadius(80)
+	M.marker = GameObject("AimMarker")
+	M.casts = {}
+	caster:OnLuaCreate({ OnManualCast = function(self, bCast)
+		local dir = caster:GetCastingDir()
+		local x, y = caster:GetCastingPos()
+		table.insert(M.casts, bCast and string.format("cast %d %d,%d", dir, x, y) or "cancel")
+	end })
+	M.caster = caster
+	M.button = button
+	M.cancel = cancel
+	return M
+end
+
+-- The skill button is pressed.
+function M.Press()
+	-- 0: aimed by direction (SkillCasterType.Dir).
+	M.caster:OpenManualSkillCaster(M.marker, 0, 0)
+end
+
+function M.Casts()
+	return table.concat(M.casts, "; ")
+end
+
+function M.Release()
+	GameObject.Destroy(M.button)
+	GameObject.Destroy(M.cancel)
+	GameObject.Destroy(M.marker)
+end
+
+return M
