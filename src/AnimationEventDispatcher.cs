@@ -14,31 +14,41 @@ public class AnimationEventDispatcher : MonoBehaviour
     /// </summary>
     public void OnAnimationEventWithString(string str)
     {
-        
+        if (callback != null)
+        {
+            callback.Call(str);
+        }
     }
 
     public void OnAnimationEventWithInt(int integer)
     {
-        
+        if (callback != null)
+        {
+            callback.Call(integer);
+        }
     }
 
     public void OnAnimationEventWithFloat(float number)
     {
-        
+        if (callback != null)
+        {
+            callback.Call(number);
+        }
     }
 
+    // The Lua function the clips' events go to, one at a time.
     public void BindEvent(LuaFunction callback)
     {
-       
+        this.callback = callback;
     }
 
     public void RemoveEvent()
     {
-        
+        callback = null;
     }
 
     private void OnDestroy()
     {
-        
+        RemoveEvent();
     }
 }
