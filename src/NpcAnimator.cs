@@ -246,7 +246,6 @@ public class NpcAnimator : MonoBehaviour
     public NpcAnimatorData _Data = new NpcAnimatorData();
     public GameDefine.NpcAction CurAction;
     private int m_nLogicDir = 6;
-    private bool m_bOutRangeHide;
     public void SetDir(int nLogicDir)
     {
         m_nLogicDir = nLogicDir;
@@ -275,7 +274,6 @@ public class NpcAnimator : MonoBehaviour
     }
     public void SetOutRangeHide(bool bHide)
     {
-        m_bOutRangeHide = bHide;
         if (Render != null)
         {
             Render.enabled = Visible && !bHide;
