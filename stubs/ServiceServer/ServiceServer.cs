@@ -11,7 +11,7 @@ using Google.MiniJSON;
 
 namespace ServiceServer
 {
-	public class ServiceServer : IDisposable
+	public partial class ServiceServer : IDisposable
 	{
 		/// <summary>One request: its path (no leading slash), query, and body (the JSON object, or the query for a GET).</summary>
 		public class Request
@@ -20,6 +20,8 @@ namespace ServiceServer
 			public string Method;
 			public Dictionary<string, string> Query;
 			public Dictionary<string, object> Body;
+			/// <summary>The query as sent, still escaped (what a query's sign covers).</summary>
+			public string RawQuery;
 		}
 
 		/// <summary>An answer with an HTTP status other than 200.</summary>
@@ -104,6 +106,10 @@ namespace ServiceServer
 			Route("pay/order/create", CreateOrder);
 			Route("pay/query-order-status", OrderStatus);
 			Route("data/report", r => { m_reports.Add(r.Body); return Answer(0, "success", null); });
+			PassportRoutes.Add(this);
+			RouteAnalytics();
+			RouteSurvey();
+			RouteBulletin();
 		}
 
 		/// <summary>The server at the port of the setting the game reads its base URL from.</summary>
@@ -176,6 +182,16 @@ namespace ServiceServer
 			string uid;
 			m_qrCodeUids.TryGetValue(qrCode, out uid);
 			return Answer(0, "success", new Dictionary<string, object> { { "status", state }, { "uid", uid ?? "" } });
+		}
+
+		/// <summary>A new unpaid order for a game order number; null when the number was used already.</summary>
+		public Order AddOrder(string gameTradeNo, string channelId)
+		{
+			if (m_orders.Values.Any(o => o.GameTradeNo == gameTradeNo))
+				return null;
+			Order order = new Order { TradeNo = "T" + (++m_next), GameTradeNo = gameTradeNo, ChannelId = channelId };
+			m_orders[order.TradeNo] = order;
+			return order;
 		}
 
 		object CreateOrder(Request r)
@@ -254,6 +270,8 @@ namespace ServiceServer
 		{
 			int status = 200;
 			string text;
+			// A handler's bytes (a picture) are sent as they are.
+			byte[] raw = null;
 			try
 			{
 				Request request = new Request
@@ -261,6 +279,7 @@ namespace ServiceServer
 					Path = context.Request.Url.AbsolutePath.Trim('/'),
 					Method = context.Request.HttpMethod,
 					Query = new Dictionary<string, string>(),
+					RawQuery = context.Request.RawUrl.Contains('?') ? context.Request.RawUrl.Substring(context.Request.RawUrl.IndexOf('?') + 1) : "",
 				};
 				var query = System.Web.HttpUtility.ParseQueryString(context.Request.Url.Query);
 				foreach (string key in query.AllKeys)
@@ -272,10 +291,16 @@ namespace ServiceServer
 				lock (m_routes)
 				{
 					m_requests.Add(request);
+					// The passport's queries carry a sign of their own kind, checked whatever the path.
+					if (request.Path.StartsWith("passport/"))
+						PassportRoutes.CheckSign(request);
 					if (!m_routes.TryGetValue(request.Path, out handler))
 						throw new HttpError(404, "no route " + request.Path);
-					CheckSign(request.Body);
-					text = Json.Serialize(handler(request));
+					if (!request.Path.StartsWith("passport/"))
+						CheckSign(request.Body);
+					object result = handler(request);
+					raw = result as byte[];
+					text = raw == null ? Json.Serialize(result) : null;
 				}
 			}
 			catch (HttpError e)
@@ -288,9 +313,9 @@ namespace ServiceServer
 				status = 500;
 				text = Json.Serialize(Answer(500, e.Message, null));
 			}
-			byte[] bytes = Encoding.UTF8.GetBytes(text);
+			byte[] bytes = raw ?? Encoding.UTF8.GetBytes(text);
 			context.Response.StatusCode = status;
-			context.Response.ContentType = "application/json; charset=UTF-8";
+			context.Response.ContentType = raw != null ? "application/octet-stream" : "application/json; charset=UTF-8";
 			context.Response.OutputStream.Write(bytes, 0, bytes.Length);
 			context.Response.Close();
 		}

@@ -22,13 +22,30 @@ namespace UnityEngine.Networking
 
 		public string method { get; set; }
 
+		public enum Result
+		{
+			InProgress,
+			Success,
+			ConnectionError,
+			ProtocolError,
+			DataProcessingError,
+		}
+
 		public string error { get; private set; }
+
+		public Result result { get; private set; }
+
+		/// <summary>Seconds before the request is given up; 0 for no limit.</summary>
+		public int timeout { get; set; }
 
 		public long responseCode { get; private set; }
 
 		public UploadHandler uploadHandler { get; set; }
 
 		public DownloadHandler downloadHandler { get; set; }
+
+		/// <summary>The host could not be reached or answered nothing in time (an HTTP error status is not one).</summary>
+		public bool isNetworkError { get; private set; }
 
 		public static UnityWebRequest Get(string uri)
 		{
@@ -59,7 +76,8 @@ namespace UnityEngine.Networking
 						content.Headers.TryAddWithoutValidation(header.Key, header.Value);
 				m_request.Content = content;
 			}
-			s_Client.SendAsync(m_request).ContinueWith(task =>
+			System.Threading.CancellationTokenSource cancel = timeout > 0 ? new System.Threading.CancellationTokenSource(TimeSpan.FromSeconds(timeout)) : new System.Threading.CancellationTokenSource();
+			s_Client.SendAsync(m_request, cancel.Token).ContinueWith(task =>
 			{
 				try
 				{
@@ -70,10 +88,18 @@ namespace UnityEngine.Networking
 						downloadHandler.m_data = body;
 					if (!response.IsSuccessStatusCode)
 						error = "HTTP/1.1 " + responseCode + " " + response.ReasonPhrase;
+					result = response.IsSuccessStatusCode ? Result.Success : Result.ProtocolError;
+					if (result == Result.Success && downloadHandler != null && !downloadHandler.ReceiveData())
+					{
+						error = "Data processing error";
+						result = Result.DataProcessingError;
+					}
 				}
 				catch (Exception e)
 				{
 					error = "Cannot connect to destination host: " + (e.InnerException ?? e).Message;
+					isNetworkError = true;
+					result = Result.ConnectionError;
 				}
 				op.Complete();
 			});
