@@ -65,19 +65,14 @@ public class UESHead : MonoBehaviour
     // How far the texts above the name reach: the name's own offset and the guild line's when shown.
     public float GetOffset()
     {
-        float offset = fNameOffset;
-        if (_TongTitle != null && _TongTitle.gameObject.activeSelf)
-        {
-            offset += _TongTitle.GetOffset();
-        }
-        return offset;
+        return fNameOffset + (_TongTitle != null ? _TongTitle.GetOffset() : 0f);
     }
 
     public void SetTongVisible(bool bVisible)
     {
         if (_TongTitle != null)
         {
-            _TongTitle.gameObject.SetActive(bVisible);
+            _TongTitle.SetTongVisible(bVisible);
         }
     }
 
