@@ -24,6 +24,7 @@ public class XPositionFrameBuffer
     // reaches one core frame later.
     public XPositionFrameBuffer(Vector3 vPos)
     {
+        // The core's rate, 15 frames a second while the game sets no GAME_FPS.
         if (FrameInterpolation.m_nFPS <= 0)
         {
             FrameInterpolation.Init(GameDefine.GAME_FPS > 0 ? GameDefine.GAME_FPS : 15);
