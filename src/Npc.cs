@@ -207,6 +207,9 @@ public class Npc : MonoBehaviour
         ChangeSize(1U, 999999999f);
         CreateBoxCollider();
         CreateSound();
+        // The roots the NPC's effects hang on.
+        CreateEffectRoot();
+        CreateSkillCaster();
         if (bShowShadow)
         {
             if (m_nNpcResID == (int)(NpcManager.Instance.LocalPlayerTemplateID))
@@ -695,6 +698,12 @@ public class Npc : MonoBehaviour
         {
             return;
         }
+        // What the core's block says the NPC does picks its action.
+        if (m_byDoing != m_RepData.m_byDoing)
+        {
+            m_byDoing = m_RepData.m_byDoing;
+            ActiveAction();
+        }
         if (_LastSpeed != m_RepData.m_nSpeed)
         {
             if (_LastSpeed == 0 || m_RepData.m_nSpeed == 0)
@@ -921,6 +930,9 @@ public class Npc : MonoBehaviour
         }
         if (HasRepresentMask(NpcRepresentMask.Feature))
         {
+            // The block's position (64 units a cell) goes through the buffer, smoothed between the core's frames.
+            m_PosFrame.SetPosition(m_RepData.m_nX / 64f, m_vePos.y, m_RepData.m_nY / 64f, false);
+            m_PosFrame.Update();
             Vector3 v = (Vector3)Vector3.Lerp(_NewNpcPos, m_PosFrame.matrix_lastElement, Time.deltaTime * 8f * 20f);
             if (!_NpcModelRootPos.Equals(v))
             {
@@ -963,6 +975,11 @@ public class Npc : MonoBehaviour
 
     private void UpdateHeadTop()
     {
+        // The HP the core writes into the block shows on the next head update.
+        if (m_RepData.m_nCurHP != m_nCurHP || m_RepData.m_nMaxHP != m_nMaxHP)
+        {
+            _NeedUpdateHP = true;
+        }
         if (_NeedUpdatePos)
         {
             if (m_RepData.nBytesFlag.IsBitSet(61))
@@ -1603,6 +1620,16 @@ public class Npc : MonoBehaviour
         playerFeatureData.nPortraitFeatureFaceUpDown = m_RepData.nPortraitFeatureFaceUpDown;
         playerFeatureData.nPortraitFeatureFaceLeftRight = m_RepData.nPortraitFeatureFaceLeftRight;
         _CurrentChangingFeature = playerFeatureData;
+        // The change's parts load now; each one loaded is made on the slot.
+        _FeatureParam = playerFeatureData;
+        AddFeatureParts(true, null);
+        foreach (var item in PartInitFlagMap.Keys.ToList<PlayerRepresentPart>())
+        {
+            if (PartInitFlagMap[item])
+            {
+                ResourceManager.Instance.LoadResourceMultiParam<Npc, object>(NpcAsset.GetPath((FeatureType)((int)item - 1), _FeatureParam.nFeatureResID[(int)item - 1]), this, (int)item, OnAssetLoadFinish, uint.MaxValue, false);
+            }
+        }
     }
 
     private void AddFeatureParts(bool bChangeAll, List<PlayerRepresentPart> needChangePart)
@@ -1671,13 +1698,14 @@ public class Npc : MonoBehaviour
 
     private void LoadAssetFeatureCallBack(object obj, PlayerRepresentPart part)
     {
-        GameObject gameObject = obj as GameObject;
-        if (gameObject == null)
+        // A feature's asset is written as text.
+        NpcAsset asset = NpcAsset.GetAsset(obj as TextAsset);
+        if (asset == null)
         {
             PartInitFlagMap[part] = false;
             return;
         }
-        CreatePart(gameObject.GetComponent<NpcAsset>(), (PlayerPart)part);
+        CreatePart(asset, (PlayerPart)part);
     }
 
     private void CreatePart(NpcAsset asset, PlayerPart part)
