@@ -26,7 +26,7 @@ public class AccountTests
 		if (PassportSDK.Callback == null)
 		{
 			Lua("CS.ChannelModule.Init()");
-			WaitUntil(() => PassportSDK.Callback != null, "the channel did not start the KS SDK");
+			TestGame.WaitUntil(() => PassportSDK.Callback != null, "the channel did not start the KS SDK");
 		}
 	}
 
@@ -45,17 +45,6 @@ public class AccountTests
 		return Lua("return Channel.Last('" + name + "', " + after + ")");
 	}
 
-	/// <summary>Runs frames, giving the HTTP answers real time, until the condition holds.</summary>
-	static void WaitUntil(Func<bool> condition, string what)
-	{
-		Stopwatch clock = Stopwatch.StartNew();
-		while (!condition())
-		{
-			Assert.True(clock.ElapsedMilliseconds < 10000, what);
-			Player.Frame();
-			Thread.Sleep(2);
-		}
-	}
 
 	/// <summary>Runs the frames of that many seconds of game time, giving HTTP answers real time.</summary>
 	static void RunSeconds(float seconds)
@@ -82,9 +71,9 @@ public class AccountTests
 	{
 		long mark = Mark();
 		BaseView window = (BaseView)Lua("return Account.OpenSmsLogin('" + phone + "')")[0];
-		WaitUntil(() => PassportRoutes.Captcha(phone) != null, "no code was sent to " + phone);
+		TestGame.WaitUntil(() => PassportRoutes.Captcha(phone) != null, "no code was sent to " + phone);
 		Field<InputField>(window, "captchaInputField").text = PassportRoutes.Captcha(phone);
-		WaitUntil(() => Last("OnLoginSuccess", mark).Length > 0, "the SMS login did not reach Lua");
+		TestGame.WaitUntil(() => Last("OnLoginSuccess", mark).Length > 0, "the SMS login did not reach Lua");
 	}
 
 	[Fact]
@@ -136,7 +125,7 @@ public class AccountTests
 			int index = i;
 			PassportNetController.GetInstance().Request(queries[i].url, queries[i].query, (reply, text) => replies[index] = reply);
 		}
-		WaitUntil(() => replies.All(r => r != null), "not every query was answered");
+		TestGame.WaitUntil(() => replies.All(r => r != null), "not every query was answered");
 		for (int i = 0; i < queries.Count; i++)
 		{
 			string path = new Uri(BaseRequestUrl.GetURL(queries[i].url)).AbsolutePath.Trim('/');
@@ -151,7 +140,7 @@ public class AccountTests
 		// A request that reaches no server goes to UIManager's network error.
 		string errors = GlobalData.saveErrLogData;
 		UIManager.view.Host.StartCoroutine(HttpClient.GetUrl("http://127.0.0.1:1/passport/login", msg => { }));
-		WaitUntil(() => GlobalData.saveErrLogData != errors, "the network error was not reported");
+		TestGame.WaitUntil(() => GlobalData.saveErrLogData != errors, "the network error was not reported");
 		Assert.StartsWith("Network error (4004)", UIManager.view.LastNotice);
 	}
 
@@ -178,25 +167,25 @@ public class AccountTests
 		const string phone = "13900000001";
 		long mark = Mark();
 		BaseView sms = (BaseView)Lua("return Account.OpenSmsLogin('" + phone + "')")[0];
-		WaitUntil(() => PassportRoutes.Captcha(phone) != null, "no code was sent");
-		WaitUntil(() => Field<Text>(sms, "tipsText").text.Contains("139****0001"), "the window did not say where the code went");
+		TestGame.WaitUntil(() => PassportRoutes.Captcha(phone) != null, "no code was sent");
+		TestGame.WaitUntil(() => Field<Text>(sms, "tipsText").text.Contains("139****0001"), "the window did not say where the code went");
 		string code = PassportRoutes.Captcha(phone);
 		// A wrong code shows the server's error and signs nobody in.
 		Field<InputField>(sms, "captchaInputField").text = ((int.Parse(code) + 1) % 1000000).ToString("D6");
 		Text failText = Field<Text>(sms, "loginFailTipsText");
-		WaitUntil(() => failText.gameObject.activeSelf, "the wrong code showed no error");
+		TestGame.WaitUntil(() => failText.gameObject.activeSelf, "the wrong code showed no error");
 		Assert.Equal("wrong verification code", failText.text);
 		Assert.False(UserInfo.Instance().IsLogin() && BrariRixAccountData.Instance.passportId == phone);
 		Field<InputField>(sms, "captchaInputField").text = "";
 		Field<InputField>(sms, "captchaInputField").text = code;
-		WaitUntil(() => Last("OnLoginSuccess", mark).Length > 0, "the SMS login did not reach Lua");
+		TestGame.WaitUntil(() => Last("OnLoginSuccess", mark).Length > 0, "the SMS login did not reach Lua");
 		Assert.Equal(phone, BrariRixAccountData.Instance.passportId);
 		Assert.False(sms.gameObject.activeSelf);
 
 		// Reset password: a code to the account's phone, a wrong one refused, the right one sets it.
 		BaseView reset = (BaseView)Lua("return Account.Open('Passport/ReSetPasswordWindow', nil)")[0];
 		Field<Button>(reset, "m_ResendButton").onClick.Invoke();
-		WaitUntil(() => PassportRoutes.Captcha(phone) != null, "no reset code was sent");
+		TestGame.WaitUntil(() => PassportRoutes.Captcha(phone) != null, "no reset code was sent");
 		// Tab moves from the code's field to the password's.
 		Field<InputField>(reset, "m_CaptchaInputField").ActivateInputField();
 		Input.SetKey(KeyCode.Tab, true);
@@ -208,11 +197,11 @@ public class AccountTests
 		int sentBefore = RequestsTo("passport/changePassword");
 		Field<Button>(reset, "m_ConfirmButton").onClick.Invoke();
 		Text captchaTips = Field<Text>(reset, "m_CaptchaTipsText");
-		WaitUntil(() => RequestsTo("passport/changePassword") > sentBefore && captchaTips.text == "Wrong verification code", "the wrong reset code showed no error");
+		TestGame.WaitUntil(() => RequestsTo("passport/changePassword") > sentBefore && captchaTips.text == "Wrong verification code", "the wrong reset code showed no error");
 		Assert.Null(PassportRoutes.FindAccount(phone).Password);
 		Field<InputField>(reset, "m_CaptchaInputField").text = PassportRoutes.Captcha(phone);
 		Field<Button>(reset, "m_ConfirmButton").onClick.Invoke();
-		WaitUntil(() => !reset.gameObject.activeSelf, "the reset window did not close");
+		TestGame.WaitUntil(() => !reset.gameObject.activeSelf, "the reset window did not close");
 		Assert.Equal("newpass123", PassportRoutes.FindAccount(phone).Password);
 
 		// Real-name check: a number with a wrong check digit refused, a valid adult's accepted.
@@ -222,10 +211,10 @@ public class AccountTests
 		Field<InputField>(verify, "m_IDNumberInpuField").text = "110105194912310021";
 		Field<Button>(verify, "m_ConfirmButton").onClick.Invoke();
 		Text verifyError = Field<Text>(verify, "verifyErrorText");
-		WaitUntil(() => verifyError.text == "The name or ID number is not valid", "the wrong ID number showed no error");
+		TestGame.WaitUntil(() => verifyError.text == "The name or ID number is not valid", "the wrong ID number showed no error");
 		Field<InputField>(verify, "m_IDNumberInpuField").text = "11010519491231002X";
 		Field<Button>(verify, "m_ConfirmButton").onClick.Invoke();
-		WaitUntil(() => UIManager.view.CurrentPath == "PelriDor/AdultWindow", "the adult's check did not go on to the adult window");
+		TestGame.WaitUntil(() => UIManager.view.CurrentPath == "PelriDor/AdultWindow", "the adult's check did not go on to the adult window");
 		Assert.True(UserAccountDB.Instance.GetAccountData(phone).IsAdults());
 		Assert.Equal("ADULT", PassportRoutes.FindAccount(phone).Certification);
 	}
@@ -243,7 +232,7 @@ public class AccountTests
 		accounts.value = listed.IndexOf("13900000011");
 		Field<Button>(center, "m_ConfirmButton").onClick.Invoke();
 		object[] login = null;
-		WaitUntil(() => (login = Last("OnLoginSuccess", mark)).Length > 0, "the auto-login did not reach Lua");
+		TestGame.WaitUntil(() => (login = Last("OnLoginSuccess", mark)).Length > 0, "the auto-login did not reach Lua");
 		Assert.Equal("13900000011", BrariRixAccountData.Instance.passportId);
 		Assert.Equal("13900000011", UserAccountDB.Instance.GetAccountList().Keys.First());
 		Assert.False(center.gameObject.activeSelf);
@@ -255,7 +244,7 @@ public class AccountTests
 		string orderNo = "qr-" + Guid.NewGuid().ToString("N");
 		Dictionary<string, object> created = null;
 		PassportNetController.GetInstance().Request(BaseRequestUrl.URL_CREATE_QR_CODE, HttpUntil.Instance.GetCreateQrCodeParamstring(new OrderBean { orderTraceNo = orderNo, price = "6.00" }), (reply, text) => created = reply);
-		WaitUntil(() => created != null, "the QR order was not created");
+		TestGame.WaitUntil(() => created != null, "the QR order was not created");
 		CreateQrCodeOrderResponse response = JsonUtility.FromJson<CreateQrCodeOrderResponse>(Google.MiniJSON.Json.Serialize(created["data"]));
 		long mark = Mark();
 		BaseView window = UIManager.view.OnShowView("Passport/QrCodePayWindow", new Dictionary<string, object>
@@ -292,7 +281,7 @@ public class AccountTests
 		SandBoxConfirmWindow sandbox = (SandBoxConfirmWindow)UIManager.view.OnShowView("Passport/SandBoxConfirmWindow", new OrderBean { orderNumber = sandboxNo, product_no = "gold-60" });
 		int lookups = RequestsTo("pay/query-order-status");
 		sandbox.OnClickConfirmBtn();
-		WaitUntil(() => RequestsTo("pay/query-order-status") > lookups, "the sandbox order was not looked up");
+		TestGame.WaitUntil(() => RequestsTo("pay/query-order-status") > lookups, "the sandbox order was not looked up");
 		RunSeconds(0.5f);
 		Assert.False(TestGame.Server.Orders.Single(o => o.GameTradeNo == sandboxNo).Paid);
 		Assert.Equal("gold-60", PassportReceiver.Instance.LastPayRet.ProductID);

@@ -28,16 +28,6 @@ public class BulletinTests
 		}
 	}
 
-	static void WaitUntil(Func<bool> condition, string what)
-	{
-		Stopwatch clock = Stopwatch.StartNew();
-		while (!condition())
-		{
-			Assert.True(clock.ElapsedMilliseconds < 10000, what);
-			Player.Frame();
-			Thread.Sleep(2);
-		}
-	}
 
 	/// <summary>A PNG's signature and header: enough for its size.</summary>
 	static byte[] Png(int width, int height)
@@ -67,7 +57,7 @@ public class BulletinTests
 			ShownContainer container = go.AddComponent<ShownContainer>();
 			int code = int.MinValue;
 			container.ShowByUrl(Url("b-two"), c => code = c);
-			WaitUntil(() => code != int.MinValue, "the notices did not come");
+			TestGame.WaitUntil(() => code != int.MinValue, "the notices did not come");
 			Assert.Equal(0, code);
 			Assert.Equal(new[] { "First <b>notice</b><hr>after the line", "Second notice" }, container.BulletinContentList);
 
@@ -81,7 +71,7 @@ public class BulletinTests
 			string imageUrl = ZALRARIX.ServiceSettings.BaseUrl + "api/gmInfo/image?name=";
 			container.InsertDiv(container.Items.Count, imageUrl + "wide", BulletinAlignment.Left, BulletinDivType.DivImage);
 			container.InsertDiv(container.Items.Count, imageUrl + "small", BulletinAlignment.Left, BulletinDivType.DivImage);
-			WaitUntil(() => container.Items[4].ImageComponent.sprite != null, "the images did not come");
+			TestGame.WaitUntil(() => container.Items[4].ImageComponent.sprite != null, "the images did not come");
 			Assert.Equal(new Vector2(64, 32), container.Items[3].ImageComponent.rectTransform.sizeDelta);
 			Assert.Equal(new Vector2(16, 8), container.Items[4].ImageComponent.rectTransform.sizeDelta);
 			Assert.Equal(new[] { "wide", "small" }, TestGame.Server.Requests.Where(r => r.Path == "api/gmInfo/image").Select(r => r.Query["name"]).TakeLast(2));
@@ -93,7 +83,7 @@ public class BulletinTests
 			// A failing request calls back -1 and leaves the notices as they were.
 			code = int.MinValue;
 			container.ShowByUrl(Url("missing"), c => code = c);
-			WaitUntil(() => code != int.MinValue, "the failing request did not call back");
+			TestGame.WaitUntil(() => code != int.MinValue, "the failing request did not call back");
 			Assert.Equal(-1, code);
 			Assert.Equal(2, container.BulletinContentList.Count);
 		}
@@ -122,7 +112,7 @@ public class BulletinTests
 			demo.toggleInternal.isOn = true;
 			demo.inputFieldID.text = "7";
 			demo.OnBtnHttpGetClick();
-			WaitUntil(() => demo.tabGroup.toggleList.Count == 2, "the tabs did not come");
+			TestGame.WaitUntil(() => demo.tabGroup.toggleList.Count == 2, "the tabs did not come");
 			Assert.All(demo.tabGroup.toggleList, t => Assert.True(t.gameObject.activeSelf));
 			Assert.Equal(new[] { "Tab one notice" }, ShownNotices(demo.bulletinContainer));
 

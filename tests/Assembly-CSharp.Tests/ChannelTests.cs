@@ -34,22 +34,11 @@ public class ChannelTests
 		return Lua("return Channel.Last('" + name + "', " + after + ")");
 	}
 
-	/// <summary>Runs frames, giving the HTTP answers real time, until the condition holds.</summary>
-	static void WaitUntil(Func<bool> condition, string what)
-	{
-		Stopwatch clock = Stopwatch.StartNew();
-		while (!condition())
-		{
-			Assert.True(clock.ElapsedMilliseconds < 10000, what);
-			Player.Frame();
-			Thread.Sleep(2);
-		}
-	}
 
 	static object[] WaitFor(string name, long after)
 	{
 		object[] args = null;
-		WaitUntil(() => (args = Last(name, after)).Length > 0, name + " did not reach Lua");
+		TestGame.WaitUntil(() => (args = Last(name, after)).Length > 0, name + " did not reach Lua");
 		return args;
 	}
 
@@ -117,7 +106,7 @@ public class ChannelTests
 		string refused = null;
 		bool activated = false;
 		ZALRARIX.KSCallbackImpl.Instance.VerifyActiveCode("CODE-7", uid, authInfo, () => activated = true, msg => refused = msg);
-		WaitUntil(() => refused != null, "the activation code got no answer");
+		TestGame.WaitUntil(() => refused != null, "the activation code got no answer");
 		Assert.Equal("activation code CODE-7 is not valid", refused);
 		Player.RunFrames(3);
 		Assert.False(activated);
@@ -160,7 +149,7 @@ public class ChannelTests
 		long mark = Mark();
 		Lua("Channel.Pay('G" + Guid.NewGuid().ToString("N") + "')");
 		WaitFor("OnPayCancel", mark);
-		WaitUntil(() => TestGame.Server.Reports.Skip(before).Any(r => (string)r["action"] == "xgChannelPayResult"), "the pay result was not traced");
+		TestGame.WaitUntil(() => TestGame.Server.Reports.Skip(before).Any(r => (string)r["action"] == "xgChannelPayResult"), "the pay result was not traced");
 		List<Dictionary<string, object>> reports = TestGame.Server.Reports.Skip(before).ToList();
 		Func<string, string, Dictionary<string, object>> find = (action, result) => reports.First(r => (string)r["action"] == action && (result == null || (r.ContainsKey("result") && (string)r["result"] == result)));
 		Assert.NotNull(find("xgInit", "success"));

@@ -28,16 +28,6 @@ public class ChannelWindowTests
 	}
 
 	/// <summary>Runs frames, giving the HTTP answers and the polls' real-time waits time, until the condition holds.</summary>
-	static void WaitUntil(Func<bool> condition, string what)
-	{
-		Stopwatch clock = Stopwatch.StartNew();
-		while (!condition())
-		{
-			Assert.True(clock.ElapsedMilliseconds < 20000, what);
-			Player.Frame();
-			Thread.Sleep(2);
-		}
-	}
 
 	static GameObject Window(string name)
 	{
@@ -98,7 +88,7 @@ public class ChannelWindowTests
 	public void QrLoginShowsTheServersCodeAndLogsInWhenConfirmed()
 	{
 		Lua("ChannelWindows.QrLogin()");
-		WaitUntil(() => Shown("QrCodeLoginWindow"), "the QR login window did not open");
+		TestGame.WaitUntil(() => Shown("QrCodeLoginWindow"), "the QR login window did not open");
 		ZALRARIX.QrCodeLoginWindow window = Window("QrCodeLoginWindow").GetComponent<ZALRARIX.QrCodeLoginWindow>();
 		string code = window.currentQrCode;
 		Image image = Field<Image>(window, "qrCodeImage");
@@ -114,20 +104,20 @@ public class ChannelWindowTests
 
 		// The server expires the code: the window fetches a new one and shows it; refresh gives another.
 		TestGame.Server.SetQrCode(code, "expired", null);
-		WaitUntil(() => window.currentQrCode != code, "an expired code was not replaced");
+		TestGame.WaitUntil(() => window.currentQrCode != code, "an expired code was not replaced");
 		string second = window.currentQrCode;
 		Assert.True(image.enabled);
 		Assert.Equal(TestGame.Server.BaseUrl + "qrcode?code=" + second, Decode(image));
 		Click(Field<Button>(window, "refreashButton"));
-		WaitUntil(() => window.currentQrCode != second, "refresh gave no new code");
+		TestGame.WaitUntil(() => window.currentQrCode != second, "refresh gave no new code");
 		code = window.currentQrCode;
 
 		// Scanned, then confirmed: the account logs in and the window closes.
 		TestGame.Server.SetQrCode(code, "scanned", null);
-		WaitUntil(() => window.currentStatus == "scanned", "the scan was not seen");
+		TestGame.WaitUntil(() => window.currentStatus == "scanned", "the scan was not seen");
 		long mark = Mark();
 		TestGame.Server.SetQrCode(code, "confirmed", "qr_user_7");
-		WaitUntil(() => !Shown("QrCodeLoginWindow"), "the window did not close on confirm");
+		TestGame.WaitUntil(() => !Shown("QrCodeLoginWindow"), "the window did not close on confirm");
 		object[] login = Lua("return Channel.Last('OnLoginSuccess', " + mark + ")");
 		Assert.Equal("qr_user_7", login[2]);
 		Assert.Equal("qr_user_7", ZALRARIX.SandBoxAccountData.GetInstance().Uid);
@@ -138,29 +128,29 @@ public class ChannelWindowTests
 	{
 		string tradeNo = NewOrder("qrpay-1");
 		Lua("ChannelWindows.Show('QrCodePayWindow', '" + tradeNo + "')");
-		WaitUntil(() => Shown("QrCodePayWindow") && Window("QrCodePayWindow").GetComponent<ZALRARIX.QrCodePayWindow>().currentStatus == "unpaid", "the pay code was not shown");
+		TestGame.WaitUntil(() => Shown("QrCodePayWindow") && Window("QrCodePayWindow").GetComponent<ZALRARIX.QrCodePayWindow>().currentStatus == "unpaid", "the pay code was not shown");
 		ZALRARIX.QrCodePayWindow window = Window("QrCodePayWindow").GetComponent<ZALRARIX.QrCodePayWindow>();
 		Image image = Field<Image>(window, "qrCodeImage");
 		Assert.Equal(TestGame.Server.BaseUrl + "pay/cashier?tradeNo=" + tradeNo, Decode(image));
 
 		long mark = Mark();
 		TestGame.Server.PayOrder(tradeNo);
-		WaitUntil(() => !Shown("QrCodePayWindow"), "a paid order did not close the window");
+		TestGame.WaitUntil(() => !Shown("QrCodePayWindow"), "a paid order did not close the window");
 		Assert.Equal("paid", window.currentStatus);
 		Assert.Equal((long)ZALRARIX.ErrorCode.SUCCESS, Lua("return Channel.Last('OnPaySuccess', " + mark + ")")[0]);
 
 		// A second order left unpaid: its code expires, the window offers a refresh that makes it live again.
 		string unpaid = NewOrder("qrpay-2");
 		Lua("ChannelWindows.Show('QrCodePayWindow', '" + unpaid + "')");
-		WaitUntil(() => Shown("QrCodePayWindow") && window.currentStatus == "unpaid", "the second pay code was not shown");
+		TestGame.WaitUntil(() => Shown("QrCodePayWindow") && window.currentStatus == "unpaid", "the second pay code was not shown");
 		TestGame.Server.SetQrCode(unpaid, "expired", null);
-		WaitUntil(() => window.currentStatus == "expired", "the unpaid code did not expire");
+		TestGame.WaitUntil(() => window.currentStatus == "expired", "the unpaid code did not expire");
 		Assert.False(image.enabled);
 		Click(Field<Button>(window, "refreashButton"));
-		WaitUntil(() => window.currentStatus == "unpaid" && image.enabled, "refresh did not show a live code");
+		TestGame.WaitUntil(() => window.currentStatus == "unpaid" && image.enabled, "refresh did not show a live code");
 		Assert.False(TestGame.Server.Orders.Single(o => o.TradeNo == unpaid).Paid);
 		Click(Field<Button>(window, "closeButton"));
-		WaitUntil(() => !Shown("QrCodePayWindow"), "close did not hide the window");
+		TestGame.WaitUntil(() => !Shown("QrCodePayWindow"), "close did not hide the window");
 	}
 
 	[Fact]
@@ -169,19 +159,19 @@ public class ChannelWindowTests
 		string tradeNo = NewOrder("webpay-1");
 		string url = TestGame.Server.BaseUrl + "pay/cashier?tradeNo=" + tradeNo;
 		Lua("ChannelWindows.Show('OblerexPayWindows', '" + url + "')");
-		WaitUntil(() => Shown("OblerexPayWindows") && Window("OblerexPayWindows").GetComponentInChildren<ZenFulcrum.EmbeddedBrowser.Browser>().Html != null, "the pay page did not load");
+		TestGame.WaitUntil(() => Shown("OblerexPayWindows") && Window("OblerexPayWindows").GetComponentInChildren<ZenFulcrum.EmbeddedBrowser.Browser>().Html != null, "the pay page did not load");
 		SELLARIO.OblerexPayWindows pay = Window("OblerexPayWindows").GetComponent<SELLARIO.OblerexPayWindows>();
 		Assert.Equal(url, pay.browser.Url);
 		Assert.Contains("Order " + tradeNo + " (webpay-1): unpaid", pay.browser.Html);
 		// The loaded page gets the account's label.
 		Assert.Contains("Browser For History(", pay.browser.EvaluatedScripts.Last());
 		Click(pay.backBtn);
-		WaitUntil(() => !Shown("OblerexPayWindows"), "back did not hide the pay page");
+		TestGame.WaitUntil(() => !Shown("OblerexPayWindows"), "back did not hide the pay page");
 
 		Lua("ChannelWindows.Show('OblerexWebWindows', '" + url + "')");
-		WaitUntil(() => Shown("OblerexWebWindows") && Window("OblerexWebWindows").GetComponent<SELLARIO.OblerexWebWindows>().browser.Html != null, "the page did not load");
+		TestGame.WaitUntil(() => Shown("OblerexWebWindows") && Window("OblerexWebWindows").GetComponent<SELLARIO.OblerexWebWindows>().browser.Html != null, "the page did not load");
 		Click(Window("OblerexWebWindows").GetComponent<SELLARIO.OblerexWebWindows>().closeBtn);
-		WaitUntil(() => !Shown("OblerexWebWindows"), "close did not hide the page");
+		TestGame.WaitUntil(() => !Shown("OblerexWebWindows"), "close did not hide the page");
 	}
 
 	[Fact]

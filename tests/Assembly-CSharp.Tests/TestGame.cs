@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -35,5 +37,17 @@ public static class TestGame
 			File.Copy(file, Path.Combine(LuaModule.ScriptsPath, Path.GetFileName(file)), true);
 		Player.Boot();
 		Assert.True(Player.RunUntil(() => GameClient._InitFlag), "GameClient did not finish its init");
+	}
+
+	/// <summary>Runs frames, giving HTTP answers and other threads real time, until the condition holds (20 s at most).</summary>
+	public static void WaitUntil(Func<bool> condition, string what)
+	{
+		Stopwatch clock = Stopwatch.StartNew();
+		while (!condition())
+		{
+			Assert.True(clock.ElapsedMilliseconds < 20000, what);
+			Player.Frame();
+			Thread.Sleep(2);
+		}
 	}
 }
