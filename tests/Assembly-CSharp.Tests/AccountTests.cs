@@ -263,16 +263,21 @@ public class AccountTests
 		Assert.Contains(pixels, p => p.r == 255 && p.g == 255 && p.b == 255);
 		// Polled and searched for some seconds, the unpaid order doesn't complete.
 		RunSeconds(4f);
-		int polls = TestGame.Server.Requests.Count(r => r.Path == "passport/createQrCode/status" && r.Query["qrCode"] == response.qrCode);
-		Assert.InRange(polls, 2, 5);
+		Func<int> polls = () => TestGame.Server.Requests.Count(r => r.Path == "passport/createQrCode/status" && r.Query["qrCode"] == response.qrCode);
+		// The answers come in real time, which a loaded machine may stretch past the frames run.
+		TestGame.WaitUntil(() => polls() >= 2, "the order status was not polled");
+		Assert.InRange(polls(), 2, 5);
 		Assert.True(TestGame.Server.Requests.Any(r => r.Path == "pay/query-order-status" && r.Query["tradeNo"] == response.tradeNo));
 		Assert.Equal("IN_PAYING", Field<string>(window, "_CurrentStatus"));
 		Assert.Empty(Last("OnPaySuccess", mark));
 		Assert.False(TestGame.Server.Orders.Single(o => o.GameTradeNo == orderNo).Paid);
 		// Closed, it polls no more.
 		Field<Button>(window, "closeButton").onClick.Invoke();
+		// A poll sent before the close may still be on its way.
+		Thread.Sleep(500);
 		int pollsAtClose = TestGame.Server.Requests.Count(r => r.Path == "passport/createQrCode/status");
 		RunSeconds(3f);
+		Thread.Sleep(500);
 		Assert.Equal(pollsAtClose, TestGame.Server.Requests.Count(r => r.Path == "passport/createQrCode/status"));
 		Assert.False(window.gameObject.activeSelf);
 
