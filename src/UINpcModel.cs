@@ -110,7 +110,7 @@ public class UINpcModel : MonoBehaviour
 
     private void AddFeatureParts(bool bChangeAll, List<GameDefine.PlayerRepresentPart> needChangePart, NpcResTemplate m_NpcResTemplate)
     {
-        for (int i = 0; i < (int)GameDefine.PlayerRepresentPart.count - 1; i++)
+        for (int i = 0; i < 8; i++)
         {
             GameDefine.PlayerRepresentPart part = (GameDefine.PlayerRepresentPart)(i + 1);
             if ((bChangeAll || needChangePart.Contains(part)) && _FeatureParam.nFeatureResID[i] > 0)
