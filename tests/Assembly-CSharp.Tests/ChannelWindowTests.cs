@@ -102,6 +102,12 @@ public class ChannelWindowTests
 		hover.OnPointerExit(new PointerEventData(EventSystem.current));
 		Assert.Equal(0f, tip.alpha);
 
+		// Switch account opens the account login window.
+		Click(Field<Button>(window, "switchAccountButton"));
+		TestGame.WaitUntil(() => Shown("login_window"), "switch account did not open the login window");
+		ZALRARIX.WinManager.Instance.CloseUI("login_window");
+		TestGame.WaitUntil(() => !Shown("login_window"), "the login window did not close");
+
 		// The server expires the code: the window fetches a new one and shows it; refresh gives another.
 		TestGame.Server.SetQrCode(code, "expired", null);
 		TestGame.WaitUntil(() => window.currentQrCode != code, "an expired code was not replaced");
