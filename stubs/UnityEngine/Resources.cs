@@ -187,7 +187,8 @@ namespace UnityEngine
 
 		/// <summary>
 		/// "field=path": the component's field (its own or a base class's, public or not) gets the object at
-		/// the path under the prefab's root ("." the root): the GameObject, or its component of the field's type.
+		/// the path under the prefab's root ("." the root): the GameObject, or its component of the field's type;
+		/// a number, bool or string field takes the value as written.
 		/// </summary>
 		static void SetReference(GameObject prefab, Component component, string assignment)
 		{
@@ -198,6 +199,11 @@ namespace UnityEngine
 				field = t.GetField(fieldName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly);
 			if (field == null)
 				throw new MissingFieldException(component.GetType().FullName, fieldName);
+			if (field.FieldType.IsPrimitive || field.FieldType == typeof(string))
+			{
+				field.SetValue(component, Convert.ChangeType(path, field.FieldType, System.Globalization.CultureInfo.InvariantCulture));
+				return;
+			}
 			Transform found = path == "." ? prefab.transform : prefab.transform.Find(path);
 			if (found == null)
 				throw new ArgumentException("no object " + path + " in prefab " + prefab.name);
