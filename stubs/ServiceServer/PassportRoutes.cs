@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Security.Cryptography;
 using System.Text;
 
 namespace ServiceServer
@@ -126,12 +125,8 @@ namespace ServiceServer
 			parts.Remove(sign);
 			char[] chars = string.Concat(parts.Select(p => "&" + p)).ToCharArray();
 			Array.Sort(chars);
-			using (MD5 md5 = MD5.Create())
-			{
-				string expected = Convert.ToHexString(md5.ComputeHash(Encoding.UTF8.GetBytes(request.Method + new string(chars) + SignSalt))).ToLowerInvariant();
-				if (sign.Substring(5) != expected)
-					throw new ServiceServer.HttpError(403, "bad sign");
-			}
+			if (sign.Substring(5) != RalmeRel.MD5.md5(request.Method + new string(chars) + SignSalt, Encoding.UTF8))
+				throw new ServiceServer.HttpError(403, "bad sign");
 		}
 
 		static object Locked(Func<object> handler)

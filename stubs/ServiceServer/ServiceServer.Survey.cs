@@ -64,19 +64,12 @@ namespace ServiceServer
 
 		Dictionary<string, object> SurveyPayload(Request r)
 		{
-			byte[] key = new byte[16];
-			byte[] id = Encoding.UTF8.GetBytes(r.Body["gameId"] as string ?? "");
-			Array.Copy(id, key, Math.Min(id.Length, key.Length));
 			try
 			{
-				using (Aes aes = Aes.Create())
-				{
-					aes.Key = key;
-					byte[] plain = aes.DecryptEcb(Convert.FromBase64String(r.Body["payload"] as string), PaddingMode.PKCS7);
-					Dictionary<string, object> payload = (Dictionary<string, object>)Json.Deserialize(Encoding.UTF8.GetString(plain));
-					m_surveyPayloads.Add(payload);
-					return payload;
-				}
+				byte[] plain = global::Questionnaire.EncryptUtil.Decrypt(Convert.FromBase64String(r.Body["payload"] as string), r.Body["gameId"] as string);
+				Dictionary<string, object> payload = (Dictionary<string, object>)Json.Deserialize(Encoding.UTF8.GetString(plain));
+				m_surveyPayloads.Add(payload);
+				return payload;
 			}
 			catch (CryptographicException)
 			{

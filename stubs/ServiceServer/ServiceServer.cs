@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
 using Google.MiniJSON;
@@ -80,13 +79,6 @@ namespace ServiceServer
 		public Order[] Orders
 		{
 			get { lock (m_routes) return m_orders.Values.ToArray(); }
-		}
-
-		public string QrCodeState(string qrCode)
-		{
-			string state;
-			lock (m_routes)
-				return m_qrCodes.TryGetValue(qrCode, out state) ? state : null;
 		}
 
 		public ServiceServer(int port, string appKey)
@@ -235,10 +227,10 @@ namespace ServiceServer
 			string gameTradeNo = Field(r, "cpOrderNo");
 			if (gameTradeNo.Length == 0)
 				return Answer(40007, "no game order number", null);
-			if (m_orders.Values.Any(o => o.GameTradeNo == gameTradeNo))
+			Order order = AddOrder(gameTradeNo, Field(r, "channelId"));
+			if (order == null)
 				return Answer(40005, "order " + gameTradeNo + " repeated", null);
-			Order order = new Order { TradeNo = "T" + (++m_next), GameTradeNo = gameTradeNo, ChannelId = Field(r, "channelId"), XgAppId = Field(r, "xgAppId") };
-			m_orders[order.TradeNo] = order;
+			order.XgAppId = Field(r, "xgAppId");
 			return Answer(0, "success", new Dictionary<string, object> { { "tradeNo", order.TradeNo }, { "gameTradeNo", gameTradeNo }, { "tokenUrl", BaseUrl + "pay/cashier?tradeNo=" + order.TradeNo } });
 		}
 
@@ -251,7 +243,7 @@ namespace ServiceServer
 			return Answer(0, "success", new Dictionary<string, object> { { "status", order.Paid ? 1 : 0 }, { "gameTradeNo", order.GameTradeNo }, { "tradeNo", order.TradeNo }, { "xgAppId", order.XgAppId }, { "channelId", order.ChannelId } });
 		}
 
-		/// <summary>A body with a "sign" must carry the HMAC-SHA1 of its other parameters, sorted and URL-encoded, under the app key.</summary>
+		/// <summary>A body with a "sign" must carry the game's own sign (HttpRequestParams.Sign) of its other parameters under the app key.</summary>
 		void CheckSign(Dictionary<string, object> body)
 		{
 			object sign;
@@ -259,30 +251,12 @@ namespace ServiceServer
 				return;
 			if (!body.ContainsKey("timestamp"))
 				throw new HttpError(403, "no timestamp");
-			string text = string.Join("&", body.Where(kv => kv.Key != "sign").OrderBy(kv => kv.Key).Select(kv => kv.Key + "=" + kv.Value));
-			using (HMACSHA1 hmac = new HMACSHA1(Encoding.UTF8.GetBytes(AppKey ?? "")))
-			{
-				string expected = Convert.ToHexString(hmac.ComputeHash(Encoding.UTF8.GetBytes(UrlEncode(text))));
-				if (!string.Equals(expected, sign as string, StringComparison.Ordinal))
-					throw new HttpError(403, "bad sign");
-			}
-		}
-
-		/// <summary>Form encoding as the signing side uses it: letters, digits and -_.!*() stay, a space is '+', the rest %XX of UTF-8.</summary>
-		static string UrlEncode(string text)
-		{
-			StringBuilder sb = new StringBuilder();
-			foreach (byte b in Encoding.UTF8.GetBytes(text))
-			{
-				char c = (char)b;
-				if (b < 128 && (char.IsAsciiLetterOrDigit(c) || "-_.!*()".IndexOf(c) >= 0))
-					sb.Append(c);
-				else if (c == ' ')
-					sb.Append('+');
-				else
-					sb.Append('%').Append(b.ToString("X2"));
-			}
-			return sb.ToString();
+			ZALRARIX.HttpRequestParams signed = new ZALRARIX.HttpRequestParams();
+			foreach (KeyValuePair<string, object> kv in body)
+				if (kv.Key != "sign")
+					signed.AddParam(kv.Key, Convert.ToString(kv.Value));
+			if (!string.Equals(ZALRARIX.HttpRequestParams.HmacSha1Sign(signed.GetSignText(), AppKey ?? ""), sign as string, StringComparison.Ordinal))
+				throw new HttpError(403, "bad sign");
 		}
 
 		void Serve()
