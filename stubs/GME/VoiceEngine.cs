@@ -30,11 +30,7 @@ namespace GME
 		public event QAVDownloadFileCompleteCallback DownloadFileComplete;
 		public event QAVPlayFileCompleteCallback PlayFileComplete;
 
-		public string OpenId { get; private set; }
 		public bool IsRoomEntered { get; private set; }
-		public ITMGRoomType RoomType { get; private set; }
-		public bool MicEnabled { get; private set; }
-		public bool SpeakerEnabled { get; private set; }
 		public int MicVolume { get; set; } = 100;
 		public int SpeakerVolume { get; set; } = 100;
 
@@ -67,15 +63,14 @@ namespace GME
 			if (string.IsNullOrEmpty(appId) || string.IsNullOrEmpty(openId))
 				return ErrorCode.InvalidArgument;
 			m_appId = appId;
-			OpenId = openId;
 			return ErrorCode.OK;
 		}
 
 		/// <summary>Leaves everything and drops the callbacks.</summary>
 		public void Uninit()
 		{
-			m_appId = OpenId = m_roomId = m_recordPath = m_playPath = null;
-			IsRoomEntered = MicEnabled = SpeakerEnabled = false;
+			m_appId = m_roomId = m_recordPath = m_playPath = null;
+			IsRoomEntered = false;
 			m_completions.Clear();
 			EnterRoomComplete = null;
 			ExitRoomComplete = null;
@@ -107,7 +102,6 @@ namespace GME
 			if (m_roomId != null)
 				return ErrorCode.WrongState;
 			m_roomId = roomId;
-			RoomType = roomType;
 			m_completions.Enqueue(() =>
 			{
 				IsRoomEntered = m_roomId == roomId;
@@ -122,7 +116,7 @@ namespace GME
 			if (m_roomId == null)
 				return ErrorCode.WrongState;
 			m_roomId = null;
-			IsRoomEntered = MicEnabled = SpeakerEnabled = false;
+			IsRoomEntered = false;
 			m_completions.Enqueue(() => ExitRoomComplete?.Invoke());
 			return ErrorCode.OK;
 		}
@@ -131,7 +125,6 @@ namespace GME
 		{
 			if (!IsRoomEntered)
 				return ErrorCode.WrongState;
-			RoomType = roomType;
 			return ErrorCode.OK;
 		}
 
@@ -139,7 +132,6 @@ namespace GME
 		{
 			if (!IsRoomEntered)
 				return ErrorCode.WrongState;
-			MicEnabled = enabled;
 			return ErrorCode.OK;
 		}
 
@@ -147,7 +139,6 @@ namespace GME
 		{
 			if (!IsRoomEntered)
 				return ErrorCode.WrongState;
-			SpeakerEnabled = enabled;
 			return ErrorCode.OK;
 		}
 

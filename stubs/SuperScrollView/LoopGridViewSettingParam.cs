@@ -16,11 +16,8 @@ namespace SuperScrollView
 
 		public int mFixedRowOrColumnCount;
 
-		public LoopGridViewItemSizeProvider mItemSizeProvider;
-
 		public LoopGridViewSettingParam(LoopGridViewItemSizeProvider itemSizeProviderIns, Vector4 padding, Vector2 itemPadding)
 		{
-			mItemSizeProvider = itemSizeProviderIns;
 			mPadding = padding;
 			mItemPadding = itemPadding;
 		}
