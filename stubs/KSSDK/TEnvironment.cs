@@ -4,7 +4,5 @@ namespace KSVerifyAccountBuilder
 	public enum TEnvironment : byte
 	{
 		TEnv_Online = 0,
-		TEnv_Test = 1,
-		TEnv_SandBox = 2,
 	}
 }

@@ -6,7 +6,6 @@ namespace Questionnaire
 		public enum KsSdkType
 		{
 			DesktopSDK,
-			MobileSDK,
 		}
 	}
 }

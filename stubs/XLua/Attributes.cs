@@ -6,11 +6,8 @@ namespace XLua
 	[AttributeUsage(AttributeTargets.Class | AttributeTargets.Struct | AttributeTargets.Enum | AttributeTargets.Interface | AttributeTargets.Delegate | AttributeTargets.Property | AttributeTargets.Field | AttributeTargets.Method)]
 	public class LuaCallCSharpAttribute : Attribute
 	{
-		public GenFlag Flag { get; }
-
 		public LuaCallCSharpAttribute(GenFlag flag = GenFlag.No)
 		{
-			Flag = flag;
 		}
 	}
 
