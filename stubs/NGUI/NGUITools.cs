@@ -16,7 +16,7 @@ public static class NGUITools
 	}
 
 	/// <summary>Takes the object out of its parent at once, so the parent's child count drops now, and destroys it.</summary>
-	public static void Destroy(Object obj)
+	static void Destroy(Object obj)
 	{
 		if (obj == null)
 			return;
