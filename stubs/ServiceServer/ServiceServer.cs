@@ -57,7 +57,7 @@ namespace ServiceServer
 		readonly Dictionary<string, string> m_qrCodes = new Dictionary<string, string>();
 		readonly Dictionary<string, string> m_qrCodeUids = new Dictionary<string, string>();
 		readonly Dictionary<string, string> m_qrCodeTokens = new Dictionary<string, string>();
-		public Dictionary<string, object> GameConfig = new Dictionary<string, object>
+		readonly Dictionary<string, object> m_gameConfig = new Dictionary<string, object>
 		{
 			{ "appName", "Game" },
 			{ "appDownLoadUrl", "" },
@@ -90,7 +90,7 @@ namespace ServiceServer
 			Route("activation/code/exchange", r => Answer(40001, "activation code " + Field(r, "activationCode") + " is not valid", null));
 			Route("push/gift/exchange", r => Answer(40002, "gift code " + Field(r, "giftCode") + " is not valid", null));
 			Route("account/behavior/request", r => Answer(0, "success", new Dictionary<string, object> { { "uid", Field(r, "uid") }, { "action", 0 } }));
-			Route("getGameConfig", r => Answer(0, "success", GameConfig));
+			Route("getGameConfig", r => Answer(0, "success", m_gameConfig));
 			Route("account/qrcode/gen", r => NewQrCode("login"));
 			Route("pay/qrcode/init", NewPayQrCode);
 			Route("account/qrcode/status", r => QrStatus(Field(r, "qrCode")));

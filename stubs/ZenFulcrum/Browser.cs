@@ -44,7 +44,7 @@ namespace ZenFulcrum.EmbeddedBrowser
 			Html = loaded.Status == TaskStatus.RanToCompletion ? loaded.Result : "";
 			if (loaded.Status != TaskStatus.RanToCompletion)
 				Debug.LogWarning("Browser: " + Url + " failed: " + loaded.Exception?.GetBaseException().Message);
-			onLoad?.Invoke(new JSONNode(new Dictionary<string, object> { { "url", Url }, { "status", loaded.Status == TaskStatus.RanToCompletion ? 200 : 0 } }));
+			onLoad?.Invoke(new JSONNode());
 		}
 	}
 }
