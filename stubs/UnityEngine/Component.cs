@@ -59,24 +59,9 @@ namespace UnityEngine
 			return m_gameObject.GetComponent(type);
 		}
 
-		public Component GetComponent(string type)
-		{
-			return m_gameObject.GetComponent(type);
-		}
-
-		public bool TryGetComponent<T>(out T component)
-		{
-			return m_gameObject.TryGetComponent(out component);
-		}
-
 		public T[] GetComponents<T>()
 		{
 			return m_gameObject.GetComponents<T>();
-		}
-
-		public void GetComponents<T>(List<T> results)
-		{
-			m_gameObject.GetComponents(results);
 		}
 
 		public T GetComponentInChildren<T>(bool includeInactive = false)
@@ -87,16 +72,6 @@ namespace UnityEngine
 		public T[] GetComponentsInChildren<T>(bool includeInactive = false)
 		{
 			return m_gameObject.GetComponentsInChildren<T>(includeInactive);
-		}
-
-		public void GetComponentsInChildren<T>(bool includeInactive, List<T> results)
-		{
-			m_gameObject.GetComponentsInChildren(includeInactive, results);
-		}
-
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-		{
-			return m_gameObject.GetComponentsInChildren(type, includeInactive);
 		}
 
 		public T GetComponentInParent<T>(bool includeInactive = false)
@@ -181,13 +156,6 @@ namespace UnityEngine
 			m_coroutines.Add(co);
 			co.Step();
 			return co;
-		}
-
-		public void StopCoroutine(IEnumerator routine)
-		{
-			foreach (Coroutine co in m_coroutines.ToArray())
-				if (co.m_root == routine)
-					co.Stop();
 		}
 
 		public void StopCoroutine(Coroutine routine)

@@ -131,35 +131,10 @@ namespace UnityEngine
 			return null;
 		}
 
-		public Component GetComponent(string type)
-		{
-			if (m_transform.GetType().Name == type)
-				return m_transform;
-			foreach (Component c in m_components)
-				if (!c.m_destroyed && c.GetType().Name == type)
-					return c;
-			return null;
-		}
-
-		public bool TryGetComponent<T>(out T component)
-		{
-			component = GetComponent<T>();
-			return component != null;
-		}
-
 		public T[] GetComponents<T>()
 		{
 			List<T> list = new List<T>();
 			GetComponents(list);
-			return list.ToArray();
-		}
-
-		public Component[] GetComponents(Type type)
-		{
-			List<Component> list = new List<Component>();
-			foreach (Component c in AllComponents())
-				if (type.IsInstanceOfType(c))
-					list.Add(c);
 			return list.ToArray();
 		}
 
@@ -203,11 +178,6 @@ namespace UnityEngine
 			results.Clear();
 			foreach (Component c in ComponentsInChildren(typeof(T), includeInactive))
 				results.Add((T)(object)c);
-		}
-
-		public Component[] GetComponentsInChildren(Type type, bool includeInactive = false)
-		{
-			return new List<Component>(ComponentsInChildren(type, includeInactive)).ToArray();
 		}
 
 		IEnumerable<Component> ComponentsInChildren(Type type, bool includeInactive)

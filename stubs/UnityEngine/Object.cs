@@ -103,28 +103,6 @@ namespace UnityEngine
 			return (T)Instantiate((Object)original, parent, instantiateInWorldSpace);
 		}
 
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
-		{
-			return Instantiate(original, position, rotation, null);
-		}
-
-		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-		{
-			T clone = (T)Instantiate((Object)original, parent, false);
-			Transform t = clone is Component c ? c.transform : (clone as GameObject)?.transform;
-			if (t != null)
-			{
-				t.position = position;
-				t.rotation = rotation;
-			}
-			return clone;
-		}
-
-		public static Object Instantiate(Object original)
-		{
-			return Instantiate(original, null, false);
-		}
-
 		public static Object Instantiate(Object original, Transform parent, bool instantiateInWorldSpace)
 		{
 			if (!IsAlive(original))
