@@ -5,8 +5,8 @@ using UnityEngine.Events;
 namespace UnityEngine.EventSystems
 {
 	public class EventTrigger : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler, IDragHandler, IDropHandler, IPointerDownHandler, IPointerUpHandler,
-		IPointerClickHandler, ISelectHandler, IDeselectHandler, IScrollHandler, IMoveHandler, IUpdateSelectedHandler, IInitializePotentialDragHandler,
-		IBeginDragHandler, IEndDragHandler, ISubmitHandler, ICancelHandler
+		IPointerClickHandler, ISelectHandler, IDeselectHandler, IScrollHandler, IUpdateSelectedHandler, IInitializePotentialDragHandler,
+		IBeginDragHandler, IEndDragHandler
 	{
 		public class TriggerEvent : UnityEvent<BaseEventData>
 		{

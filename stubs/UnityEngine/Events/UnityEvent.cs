@@ -43,11 +43,6 @@ namespace UnityEngine.Events
 			m_listeners.Remove(call);
 		}
 
-		public void RemoveAllListeners()
-		{
-			m_listeners.Clear();
-		}
-
 		public void Invoke(T0 arg0)
 		{
 			foreach (UnityAction<T0> call in m_listeners.ToArray())
@@ -62,16 +57,6 @@ namespace UnityEngine.Events
 		public void AddListener(UnityAction<T0, T1> call)
 		{
 			m_listeners.Add(call);
-		}
-
-		public void RemoveListener(UnityAction<T0, T1> call)
-		{
-			m_listeners.Remove(call);
-		}
-
-		public void RemoveAllListeners()
-		{
-			m_listeners.Clear();
 		}
 
 		public void Invoke(T0 arg0, T1 arg1)

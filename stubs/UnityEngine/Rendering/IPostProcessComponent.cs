@@ -1,10 +1,7 @@
-// Stand-in for Unity's render pipeline core (headless): IPostProcessComponent, a volume effect that says whether it has anything to do.
+// Stand-in for Unity's render pipeline core (headless): IPostProcessComponent, the mark of a volume effect; the code asks the effect itself whether it has anything to do.
 namespace UnityEngine.Rendering
 {
 	public interface IPostProcessComponent
 	{
-		bool IsActive();
-
-		bool IsTileCompatible();
 	}
 }

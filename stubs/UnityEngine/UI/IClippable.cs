@@ -3,16 +3,8 @@ namespace UnityEngine.UI
 {
 	public interface IClippable
 	{
-		GameObject gameObject { get; }
-
-		RectTransform rectTransform { get; }
-
-		void RecalculateClipping();
-
 		void Cull(Rect clipRect, bool validRect);
 
 		void SetClipRect(Rect value, bool validRect);
-
-		void SetClipSoftness(Vector2 clipSoftness);
 	}
 }
