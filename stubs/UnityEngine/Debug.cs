@@ -32,22 +32,12 @@ namespace UnityEngine
 			Write(LogType.Log, message, null);
 		}
 
-		public static void Log(object message, Object context)
-		{
-			Write(LogType.Log, message, null);
-		}
-
 		public static void LogFormat(string format, params object[] args)
 		{
 			Write(LogType.Log, string.Format(format, args), null);
 		}
 
 		public static void LogWarning(object message)
-		{
-			Write(LogType.Warning, message, null);
-		}
-
-		public static void LogWarning(object message, Object context)
 		{
 			Write(LogType.Warning, message, null);
 		}
@@ -62,19 +52,9 @@ namespace UnityEngine
 			Write(LogType.Error, message, null);
 		}
 
-		public static void LogError(object message, Object context)
-		{
-			Write(LogType.Error, message, null);
-		}
-
 		public static void LogException(Exception exception)
 		{
 			Write(LogType.Exception, exception.GetType().Name + ": " + exception.Message, exception.StackTrace);
-		}
-
-		public static void LogException(Exception exception, Object context)
-		{
-			LogException(exception);
 		}
 	}
 }

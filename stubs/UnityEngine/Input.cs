@@ -27,7 +27,6 @@ namespace UnityEngine
 		static readonly HashSet<KeyCode> s_setHeld = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> s_down = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> s_up = new HashSet<KeyCode>();
-		static readonly Dictionary<string, float> s_axes = new Dictionary<string, float>();
 		static readonly Dictionary<int, Vector2> s_setFingers = new Dictionary<int, Vector2>();
 		static readonly Dictionary<int, Vector2> s_fingers = new Dictionary<int, Vector2>();
 		static Touch[] s_touches = new Touch[0];
@@ -65,11 +64,6 @@ namespace UnityEngine
 			return s_up.Contains(key);
 		}
 
-		public static bool GetMouseButton(int button)
-		{
-			return GetKey(KeyCode.Mouse0 + button);
-		}
-
 		public static bool GetMouseButtonDown(int button)
 		{
 			return GetKeyDown(KeyCode.Mouse0 + button);
@@ -82,7 +76,8 @@ namespace UnityEngine
 
 		public static float GetAxis(string axisName)
 		{
-			return s_axes.TryGetValue(axisName, out float value) ? value : 0f;
+			// No device and no test moves an axis here.
+			return 0f;
 		}
 
 		/// <summary>Holds or releases a key (a mouse button is KeyCode.Mouse0 and on) from the next frame on.</summary>
@@ -92,11 +87,6 @@ namespace UnityEngine
 				s_setHeld.Add(key);
 			else
 				s_setHeld.Remove(key);
-		}
-
-		public static void SetAxis(string axisName, float value)
-		{
-			s_axes[axisName] = value;
 		}
 
 		/// <summary>Moves the mouse, and holds or releases its left button, from the next frame on.</summary>

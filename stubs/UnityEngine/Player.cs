@@ -129,12 +129,6 @@ namespace UnityEngine
 				Send(b, "OnApplicationPause", pauseStatus);
 		}
 
-		public static void SendApplicationFocus(bool hasFocus)
-		{
-			foreach (MonoBehaviour b in Behaviours())
-				Send(b, "OnApplicationFocus", hasFocus);
-		}
-
 		static void SendToStarted(string message)
 		{
 			foreach (MonoBehaviour b in Behaviours())

@@ -33,17 +33,6 @@ namespace UnityEngine.SceneManagement
 			s_active = new Scene { name = name, buildIndex = buildIndex };
 		}
 
-		public static void LoadScene(string sceneName)
-		{
-			LoadScene(sceneName, LoadSceneMode.Single);
-		}
-
-		/// <summary>As in the engine, the scene comes in at the start of the next frame.</summary>
-		public static void LoadScene(string sceneName, LoadSceneMode mode)
-		{
-			LoadSceneAsync(sceneName, mode);
-		}
-
 		public static AsyncOperation LoadSceneAsync(string sceneName)
 		{
 			return LoadSceneAsync(sceneName, LoadSceneMode.Single);

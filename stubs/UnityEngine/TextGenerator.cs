@@ -10,11 +10,6 @@ namespace UnityEngine
 		readonly List<int> m_lineStarts = new List<int>();
 		int m_characterCountVisible;
 
-		public int lineCount
-		{
-			get { return m_lineStarts.Count; }
-		}
-
 		/// <summary>The characters of the lines that fit the height (all of them unless the settings truncate).</summary>
 		public int characterCountVisible
 		{

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (headless): UnityEngine.UI.Scrollbar, a value from 0 to 1 that tells its listeners when it changes.
+// Stand-in for the Unity engine (headless): UnityEngine.UI.Scrollbar, whose onValueChanged the code listens to; nothing here moves one.
 using UnityEngine.Events;
 
 namespace UnityEngine.UI
@@ -9,21 +9,6 @@ namespace UnityEngine.UI
 		{
 		}
 
-		float m_value;
-
 		public ScrollEvent onValueChanged { get; set; } = new ScrollEvent();
-
-		public float value
-		{
-			get { return m_value; }
-			set
-			{
-				value = Mathf.Clamp01(value);
-				if (m_value == value)
-					return;
-				m_value = value;
-				onValueChanged.Invoke(value);
-			}
-		}
 	}
 }

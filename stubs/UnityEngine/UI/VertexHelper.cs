@@ -10,16 +10,6 @@ namespace UnityEngine.UI
 		readonly List<Vector2> m_uvs = new List<Vector2>();
 		readonly List<int> m_indices = new List<int>();
 
-		public int currentVertCount
-		{
-			get { return m_positions.Count; }
-		}
-
-		public int currentIndexCount
-		{
-			get { return m_indices.Count; }
-		}
-
 		public void Clear()
 		{
 			m_positions.Clear();
