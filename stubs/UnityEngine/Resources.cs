@@ -104,9 +104,7 @@ namespace UnityEngine
 		public static AsyncOperation UnloadUnusedAssets(float ratio, string reason)
 		{
 			Debug.Log("UnloadUnusedAssets: " + reason);
-			AsyncOperation op = new AsyncOperation();
-			op.Complete();
-			return op;
+			return UnloadUnusedAssets();
 		}
 
 		/// <summary>The file for an asset path given with or without its extension.</summary>

@@ -8,13 +8,6 @@ namespace UnityEngine.UI
 	{
 		public virtual void ModifyMesh(VertexHelper vh)
 		{
-			if (!IsActive())
-				return;
-			List<UIVertex> verts = new List<UIVertex>();
-			vh.GetUIVertexStream(verts);
-			ApplyShadow(verts, effectColor, 0, verts.Count, effectDistance.x, effectDistance.y);
-			vh.Clear();
-			vh.AddUIVertexTriangleStream(verts);
 		}
 
 		/// <summary>
