@@ -9,7 +9,6 @@ namespace UnityEngine.UI
 	{
 		UnityAction m_onDirtyLayout;
 
-		/// <summary>Tells the listeners that the graphic's preferred size may have changed.</summary>
 		public virtual void SetLayoutDirty()
 		{
 			m_onDirtyLayout?.Invoke();

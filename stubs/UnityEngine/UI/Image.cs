@@ -7,7 +7,6 @@ namespace UnityEngine.UI
 
 		public Sprite sprite { get; set; }
 
-		/// <summary>Sizes the rectangle to the sprite's pixels.</summary>
 		public void SetNativeSize()
 		{
 			if (sprite != null)

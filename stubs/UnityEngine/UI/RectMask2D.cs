@@ -14,7 +14,6 @@ namespace UnityEngine.UI
 			get { return transform as RectTransform; }
 		}
 
-		/// <summary>The mask's rectangle in the space of its canvas.</summary>
 		public Rect canvasRect
 		{
 			get
