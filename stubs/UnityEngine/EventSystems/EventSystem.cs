@@ -57,7 +57,7 @@ namespace UnityEngine.EventSystems
 					depth++;
 					if (!graphic.raycastTarget || !graphic.isActiveAndEnabled)
 						continue;
-					if (!RectTransformUtility.ScreenPointToLocalPointInRectangle(graphic.rectTransform, eventData.position, cam, out Vector2 local) || !graphic.rectTransform.rect.Contains(local))
+					if (!RectTransformUtility.RectangleContainsScreenPoint(graphic.rectTransform, eventData.position, cam))
 						continue;
 					if (!RaycastLocationValid(graphic, eventData.position, cam))
 						continue;
