@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (headless): Input. No device is here: a try or a test sets the keys, axes, mouse and touches, and each frame they read as the device would.
+// Stand-in for the Unity engine (headless): Input. No device is here: a try or a test sets the keys, mouse and touches, and each frame they read as the device would; no axis moves.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -76,7 +76,6 @@ namespace UnityEngine
 
 		public static float GetAxis(string axisName)
 		{
-			// No device and no test moves an axis here.
 			return 0f;
 		}
 
