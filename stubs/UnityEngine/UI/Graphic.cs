@@ -9,7 +9,6 @@ namespace UnityEngine.UI
 	{
 		UnityAction m_onDirtyLayout;
 
-		/// <summary>Tells the listeners that the graphic's preferred size may have changed.</summary>
 		public virtual void SetLayoutDirty()
 		{
 			m_onDirtyLayout?.Invoke();
@@ -51,11 +50,6 @@ namespace UnityEngine.UI
 			vh.AddVert(new Vector3(r.xMax, r.yMin), color, Vector2.right);
 			vh.AddTriangle(0, 1, 2);
 			vh.AddTriangle(2, 3, 0);
-		}
-
-		public Canvas canvas
-		{
-			get { return GetComponentInParent<Canvas>(); }
 		}
 	}
 }
