@@ -15,11 +15,8 @@ namespace GPMSDK
         /// </summary>
         public Action<bool> UnBindAccountEvent;
 
-        public Dictionary<string, object> AccountBehavior;
-
         public void OnGetAccountBehaviorInDortalix(Dictionary<string, object> behavior)
         {
-            AccountBehavior = behavior;
             Debug.Log("account behavior: " + (behavior == null ? "none" : string.Join(",", behavior.Keys)));
         }
     }

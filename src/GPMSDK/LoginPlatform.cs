@@ -5,27 +5,23 @@ namespace GPMSDK
 {
     /// <summary>
     /// The account-binding side of the channel; the game has no Lua callback for these, so they are
-    /// kept and logged.
+    /// logged.
     /// </summary>
     public class LoginPlatform
     {
-        public bool HaveBindAccount;
-        public string Age;
-        public Dictionary<string, string> IPRegion;
-
         public void isHaveBindAccount()
         {
-            HaveBindAccount = true;
+            Debug.Log("isHaveBindAccount");
         }
 
         public void noHaveBindAccount()
         {
-            HaveBindAccount = false;
+            Debug.Log("noHaveBindAccount");
         }
 
         public void bindAccountSus()
         {
-            HaveBindAccount = true;
+            Debug.Log("bindAccountSus");
         }
 
         public void bindAccountFail(int code, string msg)
@@ -35,7 +31,7 @@ namespace GPMSDK
 
         public void unBindAccountSus()
         {
-            HaveBindAccount = false;
+            Debug.Log("unBindAccountSus");
         }
 
         public void unBindAccountFail(int code, string msg)
@@ -45,7 +41,7 @@ namespace GPMSDK
 
         public void getIPRegionSus(Dictionary<string, string> regionData)
         {
-            IPRegion = regionData;
+            Debug.Log("getIPRegionSus " + (regionData == null ? 0 : regionData.Count));
         }
 
         public void getIPRegionFail(int code, string msg)
@@ -55,7 +51,7 @@ namespace GPMSDK
 
         public void fillAgeSuccess(string age)
         {
-            Age = age;
+            Debug.Log("fillAgeSuccess " + age);
         }
 
         public void fillAgeCancel()

@@ -4,9 +4,6 @@ namespace RalmeRel
 	{
 		public static CacheDataMgr cacheDataMgr = new CacheDataMgr();
 
-		/// <summary>The page a "back" returns to.</summary>
-		public string BackPageType { get; private set; }
-
 		public string GetToken()
 		{
 			return BaseData.loginToken;
@@ -14,7 +11,7 @@ namespace RalmeRel
 
 		public void SetBackPageType(string pageType)
 		{
-			BackPageType = pageType;
+			// Nothing in the client goes back to a page; the requests only report theirs.
 		}
 	}
 }
