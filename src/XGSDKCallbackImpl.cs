@@ -610,8 +610,9 @@ public class XGSDKCallbackImpl : ZALRARIX.ICallback
 		if (dictionary != null)
 		{
 			int num = 0;
-			// A payload without "isBinded", or one that does not parse as an int, is ignored.
-			if (dictionary.ContainsKey("isBinded") && dictionary["isBinded"] != null && int.TryParse(dictionary["isBinded"].ToString(), out num))
+			// Indexing throws if the payload lacks "isBinded"; a value that does not parse as an
+			// int is ignored silently.
+			if (int.TryParse(dictionary["isBinded"].ToString(), out num))
 			{
 				string channelCode = XGVSDK.GetChannelCode();
 				// Other channel codes ignore the bind state. Any value other than 1 counts as not
