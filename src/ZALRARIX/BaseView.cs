@@ -31,11 +31,6 @@ namespace ZALRARIX
         }
 
         /// <summary>The window's object carries its name in WinManager.</summary>
-        public void Show(object data = null)
-        {
-            WinManager.Instance.ShowUI(gameObject.name, data);
-        }
-
         public void Hide()
         {
             WinManager.Instance.CloseUI(gameObject.name);

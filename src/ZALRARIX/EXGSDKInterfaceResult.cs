@@ -6,7 +6,6 @@ namespace ZALRARIX
     public enum EXGSDKInterfaceResult
     {
         Success = 0,
-        Fail = 1,
         Switch_Channel_Base_Code = 1000,
         Scan_LOGIN_Base_Code = 2000,
     }

@@ -12,12 +12,7 @@ namespace ZALRARIX
     {
         [SerializeField]
         private List<T> target;
-        public List<T> ToList() { return target; }
-
-        public Serialization(List<T> target)
-        {
-            this.target = target;
-        }
+        public List<T> ToList() { return null; }
     }
 
     /// <summary>
@@ -36,36 +31,18 @@ namespace ZALRARIX
         /// Unity does not serialize this field.
         /// </summary>
         private Dictionary<TKey, TValue> target;
-        public Dictionary<TKey, TValue> ToDictionary() { return target; }
-
-        public Serialization(Dictionary<TKey, TValue> target)
-        {
-            this.target = target;
-        }
+        public Dictionary<TKey, TValue> ToDictionary() { return null; }
 
         public void Add(TKey key, TValue value)
         {
-            if (target == null)
-            {
-                target = new Dictionary<TKey, TValue>();
-            }
-            target[key] = value;
         }
 
         public void OnBeforeSerialize()
         {
-            keys = new List<TKey>(target == null ? new List<TKey>() : target.Keys);
-            values = new List<TValue>(target == null ? new List<TValue>() : target.Values);
         }
 
         public void OnAfterDeserialize()
         {
-            target = new Dictionary<TKey, TValue>();
-            int count = keys == null || values == null ? 0 : System.Math.Min(keys.Count, values.Count);
-            for (int i = 0; i < count; i++)
-            {
-                target[keys[i]] = values[i];
-            }
         }
     }
 }

@@ -22,6 +22,6 @@ namespace ZALRARIX
         public string ShareContent { get { return shareContent; } set { shareContent = value; }}
         public string SharePictureUrl { get { return sharePictureUrl; } set { sharePictureUrl = value; }}
         public string SharePicturePath { get { return sharePicturePath; } set { sharePicturePath = value; } }
-        public string ToJson() { return LitJson.JsonMapper.ToJson(this); }
+        public string ToJson() { return null; }
     }
 }

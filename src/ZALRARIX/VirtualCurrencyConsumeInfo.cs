@@ -23,13 +23,6 @@ namespace ZALRARIX
         public int CurrencyTotal { get { return currencyTotal; } set { currencyTotal = value; } }
         public int ItemNum { get { return itemNum; } set { itemNum = value; } }
         public string ItemType { get { return itemType; } set { itemType = value; } }
-        public string ToJson()
-        {
-            return LitJson.JsonMapper.ToJson(new System.Collections.Generic.Dictionary<string, object>
-            {
-                { "ItemName", itemName }, { "Amount", amount }, { "CustomParams", customParams }, { "CurrencyName", currencyName },
-                { "CurrencyTotal", currencyTotal }, { "ItemNum", itemNum }, { "ItemType", itemType },
-            });
-        }
+        public string ToJson() { return null; }
     }
 }
