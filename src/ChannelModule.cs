@@ -421,18 +421,12 @@ public class ChannelModule : MonoBehaviour
         string CustomInfo, string GameTradeNo, string GameCallBackURL, string AdditionalParams)
     {
         PayInfo payInfo = new PayInfo();
-        payInfo.uid = Uid;
         payInfo.orderNo = GameTradeNo;
         payInfo.amount = PayAmount;
         payInfo.rmbRatio = ProductUnitPrice;
         payInfo.currencyName = CurrencyName;
-        payInfo.customInfo = CustomInfo;
-        payInfo.notifyUrl = GameCallBackURL;
         payInfo.productInfo.productId = ProductId;
         payInfo.productInfo.productName = ProductName;
-        payInfo.productInfo.productDesc = ProductDesc;
-        payInfo.productInfo.productCount = ProductQuantity;
-        payInfo.productInfo.productPrice = TotalAmount;
         int roleId, serverId, zoneId;
         int.TryParse(RoleId, out roleId);
         int.TryParse(ServerId, out serverId);

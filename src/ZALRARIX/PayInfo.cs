@@ -5,13 +5,10 @@ namespace ZALRARIX
     /// </summary>
     public class PayInfo
     {
-        public string uid;
         public string orderNo;
         public int amount;
         public int rmbRatio;
         public string currencyName;
-        public string customInfo;
-        public string notifyUrl;
         public RoleInfo roleInfo = new RoleInfo();
         public ProductInfo productInfo = new ProductInfo();
 
@@ -22,9 +19,6 @@ namespace ZALRARIX
         {
             public string productId;
             public string productName;
-            public string productDesc;
-            public int productCount;
-            public int productPrice;
         }
     }
 }
