@@ -1,18 +1,14 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace RalmeRel
 {
-	/// <summary>The passport's page and anti-addiction reports, kept in order and logged.</summary>
+	/// <summary>The passport's page and anti-addiction reports, logged.</summary>
 	public class StatReportMgr
 	{
 		public static readonly StatReportMgr Instance = new StatReportMgr();
 
-		public readonly List<object> Reports = new List<object>();
-
 		void Report(object bean)
 		{
-			Reports.Add(bean);
 			Debug.Log("StatReport " + bean.GetType().Name + " " + JsonUtility.ToJson(bean));
 		}
 
