@@ -1,6 +1,6 @@
 namespace RalmeRel
 {
-	/// <summary>The passport's language: the setting PASSPORT_LANGUAGE, else "cn".</summary>
+	/// <summary>The passport's language: it ships one set of strings (Passport/MultiLanguage), under "cn".</summary>
 	public class XGLanguageMgr
 	{
 		static readonly XGLanguageMgr s_Instance = new XGLanguageMgr();
@@ -12,8 +12,7 @@ namespace RalmeRel
 
 		public string GetCurLanguageKey()
 		{
-			string key = System.Environment.GetEnvironmentVariable("PASSPORT_LANGUAGE");
-			return string.IsNullOrEmpty(key) ? "cn" : key;
+			return "cn";
 		}
 	}
 }
