@@ -460,7 +460,6 @@ public class ChannelModule : MonoBehaviour
         if (s_Adapter != null)
         {
             s_Adapter.SetLoginStatus(false);
-            s_Adapter.AuthInfo = authInfo;
         }
         DataReporter.Instance.ReportLoginSuccess(authInfo);
         belsanix.BelsaNix.Instance.OnAccountLogin(_UID);
