@@ -1,8 +1,6 @@
-using System;
 using System.Collections.Generic;
 using UnityEngine;
 using SYVORO;
-using Google.MiniJSON;
 
 namespace ZALRARIX
 {
@@ -39,14 +37,6 @@ namespace ZALRARIX
             m_XGMethodCallbackDict[methodName] = callback;
         }
 
-        /// <summary>
-        /// The SDK's JSON object; null when the text is none.
-        /// </summary>
-        private static Dictionary<string, object> __Parse(string json)
-        {
-            return Json.Deserialize(json) as Dictionary<string, object>;
-        }
-
         private static int __Int(Dictionary<string, object> dict, string key, int otherwise)
         {
             object value;
@@ -66,7 +56,7 @@ namespace ZALRARIX
 
         private static PayResult __PayResult(string payResultJson)
         {
-            Dictionary<string, object> dict = __Parse(payResultJson);
+            Dictionary<string, object> dict = JsonParser.DecodeJsonString1(payResultJson);
             PayResult payResult = new PayResult();
             payResult.Code = __Int(dict, "code", ErrorCode.PAY_RESULT_UNKOWN);
             payResult.Msg = __Str(dict, "msg");
@@ -90,7 +80,7 @@ namespace ZALRARIX
 
         public void OnInitFail(string initResult)
         {
-            Dictionary<string, object> result = __Parse(initResult);
+            Dictionary<string, object> result = JsonParser.DecodeJsonString1(initResult);
             s_callback.OnInitFail(__Int(result, "code", ErrorCode.INIT_FAILED), __Str(result, "msg"), __Str(result, "channelCode"));
         }
 
@@ -101,7 +91,7 @@ namespace ZALRARIX
 
         public void OnLoginFail(string loginResult)
         {
-            Dictionary<string, object> result = __Parse(loginResult);
+            Dictionary<string, object> result = JsonParser.DecodeJsonString1(loginResult);
             s_callback.OnLoginFail(__Int(result, "code", ErrorCode.LOGIN_FAILED), __Str(result, "msg"), __Str(result, "channelCode"));
         }
 
@@ -117,7 +107,7 @@ namespace ZALRARIX
 
         public void OnLogoutFail(string logoutResult)
         {
-            Dictionary<string, object> result = __Parse(logoutResult);
+            Dictionary<string, object> result = JsonParser.DecodeJsonString1(logoutResult);
             s_callback.OnLogoutFail(__Int(result, "code", ErrorCode.LOGOUT_FAILED), __Str(result, "msg"));
         }
 
@@ -165,7 +155,7 @@ namespace ZALRARIX
 
         public void OnExchangeGiftCodeFail(string responseInfoStr)
         {
-            Dictionary<string, object> result = __Parse(responseInfoStr);
+            Dictionary<string, object> result = JsonParser.DecodeJsonString1(responseInfoStr);
             s_callback?.OnExchangeGiftCodeFail(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
 
@@ -176,7 +166,7 @@ namespace ZALRARIX
 
         public void OnSendBindCaptchaFail(string responseInfoStr)
         {
-            Dictionary<string, object> result = __Parse(responseInfoStr);
+            Dictionary<string, object> result = JsonParser.DecodeJsonString1(responseInfoStr);
             s_callback?.OnSendBindCaptchaFail(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
 
@@ -187,7 +177,7 @@ namespace ZALRARIX
 
         public void OnBindMobileFail(string responseInfoStr)
         {
-            Dictionary<string, object> result = __Parse(responseInfoStr);
+            Dictionary<string, object> result = JsonParser.DecodeJsonString1(responseInfoStr);
             s_callback?.OnBindMobileFail(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
 
@@ -204,7 +194,7 @@ namespace ZALRARIX
         //友盟统计的成功和失败的回调，无用，所以不作处理
         public void OnXGGenericCallBack(string responseInfoStr)
         {
-            Dictionary<string, object> result = __Parse(responseInfoStr);
+            Dictionary<string, object> result = JsonParser.DecodeJsonString1(responseInfoStr);
             string methodName = __Str(result, "methodName");
             CallXGMethodCallback callback;
             if (m_XGMethodCallbackDict != null && m_XGMethodCallbackDict.TryGetValue(methodName, out callback))
@@ -227,12 +217,12 @@ namespace ZALRARIX
 
         public void OnGetBindInfoByUid(string responseInfoStr)
         {
-            Dictionary<string, object> result = __Parse(responseInfoStr);
+            Dictionary<string, object> result = JsonParser.DecodeJsonString1(responseInfoStr);
             s_callback?.OnGetBindInfoByUid(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
         public void OnGetBindInfoByMobile(string responseInfoStr)
         {
-            Dictionary<string, object> result = __Parse(responseInfoStr);
+            Dictionary<string, object> result = JsonParser.DecodeJsonString1(responseInfoStr);
             s_callback?.OnGetBindInfoByMobile(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
 
@@ -243,13 +233,13 @@ namespace ZALRARIX
 
         public void OnRequestPermissionFail(string permissionResultJson)
         {
-            Dictionary<string, object> result = __Parse(permissionResultJson);
+            Dictionary<string, object> result = JsonParser.DecodeJsonString1(permissionResultJson);
             s_callback?.OnRequestPermissionFail(__Int(result, "code", ErrorCode.REQUEST_PERMISSION_FAIL), __Str(result, "permissionName"));
         }
 
         public void OnAnnounceResult(string announceResult)
         {
-            Dictionary<string, object> result = __Parse(announceResult);
+            Dictionary<string, object> result = JsonParser.DecodeJsonString1(announceResult);
             s_callback?.OnAnnounceResult(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"), result != null && result.ContainsKey("result") ? result["result"] as Dictionary<string, object> : null);
         }
         public void OnProductsInfo(string productsInfo)
@@ -281,7 +271,7 @@ namespace ZALRARIX
         /// <param name="resultJson">{"action":整型,"msg":"字符串","code":整型}</param>
         public void OnGetAccountBehaviorFail(string resultJson)
         {
-            Dictionary<string, object> result = __Parse(resultJson);
+            Dictionary<string, object> result = JsonParser.DecodeJsonString1(resultJson);
             s_callback?.OnGetAccountBehaviorFail(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }          
         /// <summary>
@@ -299,7 +289,7 @@ namespace ZALRARIX
         }
         public void OnGetAccountInfoFail(string jsonStr)
         {
-            Dictionary<string, object> result = __Parse(jsonStr);
+            Dictionary<string, object> result = JsonParser.DecodeJsonString1(jsonStr);
             s_callback?.OnGetAccountInfoFail(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
 
@@ -311,7 +301,7 @@ namespace ZALRARIX
 
         public void OnBindAccountFail(string jsonStr)
         {
-            Dictionary<string, object> result = __Parse(jsonStr);
+            Dictionary<string, object> result = JsonParser.DecodeJsonString1(jsonStr);
             s_callback?.OnBindAccountFail(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
 
@@ -322,7 +312,7 @@ namespace ZALRARIX
 
         public void OnUnbindAccountFail(string jsonStr)
         {
-            Dictionary<string, object> result = __Parse(jsonStr);
+            Dictionary<string, object> result = JsonParser.DecodeJsonString1(jsonStr);
             s_callback?.OnUnbindAccountFail(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
 
@@ -330,7 +320,7 @@ namespace ZALRARIX
         public void OnGetIPRegionSuccess(string jsonStr)
         {
             Dictionary<string, string> region = new Dictionary<string, string>();
-            Dictionary<string, object> result = __Parse(jsonStr);
+            Dictionary<string, object> result = JsonParser.DecodeJsonString1(jsonStr);
             if (result != null)
             {
                 foreach (KeyValuePair<string, object> kv in result)
@@ -343,7 +333,7 @@ namespace ZALRARIX
 
         public void OnGetIPRegionFail(string jsonStr)
         {
-            Dictionary<string, object> result = __Parse(jsonStr);
+            Dictionary<string, object> result = JsonParser.DecodeJsonString1(jsonStr);
             s_callback?.OnGetIPRegionFail(__Int(result, "code", ErrorCode.OTHER_ERROR), __Str(result, "msg"));
         }
 
