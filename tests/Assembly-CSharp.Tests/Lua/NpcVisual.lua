@@ -24,33 +24,6 @@ function M.Caster()
 	M.caster = caster
 	M.button = button
 	M.cancel = cancel
-	-- A model preview of template 102 with body 1, and the Lua function its animation events go to.
-function M.Model()
-	M.model = GameObject("ModelPreview")
-	local model = M.model:AddComponent(typeof(CS.UINpcModel))
-	model:ShowModel(0, 102, 1)
-	M.events = {}
-	M.model:AddComponent(typeof(CS.AnimationEventDispatcher)):BindEvent(function(value)
-		table.insert(M.events, tostring(value))
-	end)
-	return model
-end
-
--- 6: facing right (Direction.Right).
-function M.TurnModel()
-	M.model:GetComponent(typeof(CS.UINpcModel)):SetDir(6)
-end
-
-function M.Events()
-	return table.concat(M.events, "; ")
-end
-
-function M.ReleaseModel()
-	M.model:GetComponent(typeof(CS.UINpcModel)):Release()
-	GameObject.Destroy(M.model)
-end
-
-return M
 end
 
 -- The skill button is pressed.
