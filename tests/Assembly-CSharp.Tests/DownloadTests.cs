@@ -1,10 +1,7 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Threading;
-using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -17,28 +14,17 @@ public class DownloadTests
 	/// <summary>An HTTP server on 127.0.0.1 that answers /file with the file and any other path with 404.</summary>
 	static string Serve()
 	{
-		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		string prefix = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-		probe.Stop();
-		HttpListener http = new HttpListener();
-		http.Prefixes.Add(prefix);
-		http.Start();
-		Task.Run(async () =>
+		string prefix;
+		TestGame.Serve(context =>
 		{
-			while (true)
+			if (context.Request.Url.AbsolutePath == "/file")
 			{
-				HttpListenerContext context = await http.GetContextAsync();
-				if (context.Request.Url.AbsolutePath == "/file")
-				{
-					context.Response.ContentLength64 = s_File.Length;
-					context.Response.OutputStream.Write(s_File);
-				}
-				else
-					context.Response.StatusCode = 404;
-				context.Response.Close();
+				context.Response.ContentLength64 = s_File.Length;
+				context.Response.OutputStream.Write(s_File);
 			}
-		});
+			else
+				context.Response.StatusCode = 404;
+		}, out prefix);
 		return prefix;
 	}
 

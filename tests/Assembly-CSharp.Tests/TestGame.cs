@@ -1,7 +1,10 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -26,10 +29,7 @@ public static class TestGame
 			return;
 		s_booted = true;
 		Environment.SetEnvironmentVariable("UNITY_DATA_PATH", DataPath);
-		var probe = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-		probe.Start();
-		Environment.SetEnvironmentVariable("XG_SERVICE_URL", "http://127.0.0.1:" + ((System.Net.IPEndPoint)probe.LocalEndpoint).Port + "/");
-		probe.Stop();
+		Environment.SetEnvironmentVariable("XG_SERVICE_URL", "http://127.0.0.1:" + FreePort() + "/");
 		Server = ServiceServer.ServiceServer.StartFromSettings();
 		// The Lua tests' scripts must be in the scripts folder before the game starts Lua and runs the entry script.
 		Directory.CreateDirectory(LuaModule.ScriptsPath);
@@ -49,5 +49,41 @@ public static class TestGame
 			Player.Frame();
 			Thread.Sleep(2);
 		}
+	}
+
+	public static int FreePort()
+	{
+		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+		probe.Start();
+		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+		probe.Stop();
+		return port;
+	}
+
+	/// <summary>An HTTP server on a free port of 127.0.0.1 (its address in prefix) that lets answer write each request's response.</summary>
+	public static HttpListener Serve(Action<HttpListenerContext> answer, out string prefix)
+	{
+		prefix = "http://127.0.0.1:" + FreePort() + "/";
+		HttpListener http = new HttpListener();
+		http.Prefixes.Add(prefix);
+		http.Start();
+		Task.Run(async () =>
+		{
+			while (http.IsListening)
+			{
+				HttpListenerContext context;
+				try
+				{
+					context = await http.GetContextAsync();
+				}
+				catch (Exception)
+				{
+					return;
+				}
+				answer(context);
+				context.Response.Close();
+			}
+		});
+		return http;
 	}
 }

@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using UnityEngine;
@@ -257,26 +255,18 @@ public class UIDisplayTests : IDisposable
 
 		// One request for two images of the same url; an unreachable one stays blank.
 		int hits = 0;
-		int port = FreePort();
-		using (HttpListener server = new HttpListener())
+		string prefix;
+		using (TestGame.Serve(context =>
 		{
-			server.Prefixes.Add("http://127.0.0.1:" + port + "/");
-			server.Start();
-			server.BeginGetContext(Serve, null);
-			void Serve(IAsyncResult ar)
-			{
-				HttpListenerContext context;
-				try { context = server.EndGetContext(ar); } catch (Exception) { return; }
-				Interlocked.Increment(ref hits);
-				// A PNG's signature and header: 48 by 32.
-				byte[] png = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 48, 0, 0, 0, 32, 8, 6, 0, 0, 0 };
-				context.Response.OutputStream.Write(png, 0, png.Length);
-				context.Response.Close();
-				server.BeginGetContext(Serve, null);
-			}
-			string url = "http://127.0.0.1:" + port + "/icon.png";
+			Interlocked.Increment(ref hits);
+			// A PNG's signature and header: 48 by 32.
+			byte[] png = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0, 0, 0, 13, 0x49, 0x48, 0x44, 0x52, 0, 0, 0, 48, 0, 0, 0, 32, 8, 6, 0, 0, 0 };
+			context.Response.OutputStream.Write(png, 0, png.Length);
+		}, out prefix))
+		{
+			string url = prefix + "icon.png";
 			RawImage first = Lua<RawImage>("UID.Remote('First', '" + url + "')");
-			Assert.True(RunFor(() => first.texture != null));
+			TestGame.WaitUntil(() => first.texture != null, "the image did not load");
 			Assert.Equal(48, first.texture.width);
 			Assert.Equal(32, first.texture.height);
 			RawImage second = Lua<RawImage>("UID.Remote('Second', '" + url + "')");
@@ -286,8 +276,8 @@ public class UIDisplayTests : IDisposable
 		string failed = null;
 		Application.LogCallback log = (condition, trace, type) => failed = failed ?? (condition.Contains("gone.png") ? condition : null);
 		Application.logMessageReceived += log;
-		RawImage blank = Lua<RawImage>("UID.Remote('Blank', 'http://127.0.0.1:" + port + "/gone.png')");
-		Assert.True(RunFor(() => failed != null));
+		RawImage blank = Lua<RawImage>("UID.Remote('Blank', '" + prefix + "gone.png')");
+		TestGame.WaitUntil(() => failed != null, "the unreachable image logged no error");
 		Application.logMessageReceived -= log;
 		Assert.Null(blank.texture);
 
@@ -298,27 +288,6 @@ public class UIDisplayTests : IDisposable
 		Assert.Equal(new Vector3(-40, -20, 0), line.GetPosition(0));
 		Assert.Equal(new Vector3(0, -20, 0), line.GetPosition(1));
 		Assert.Equal(new Vector3(0, 50, 0), line.GetPosition(2));
-	}
-
-	/// <summary>Runs frames until the condition holds, for at most ten seconds of real time (a request's answer comes on its own time).</summary>
-	static bool RunFor(Func<bool> condition)
-	{
-		Stopwatch watch = Stopwatch.StartNew();
-		while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(10))
-		{
-			Player.Frame();
-			Thread.Sleep(5);
-		}
-		return condition();
-	}
-
-	static int FreePort()
-	{
-		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-		listener.Start();
-		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-		listener.Stop();
-		return port;
 	}
 
 	/// <summary>Starts the built program on a data folder of its own for some frames and gives what it printed.</summary>

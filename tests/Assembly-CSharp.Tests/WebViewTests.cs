@@ -1,8 +1,4 @@
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
-using System.Threading;
-using System.Threading.Tasks;
 using UnityEngine;
 using Vuplex.WebView;
 using XLua;
@@ -19,37 +15,15 @@ public class WebViewTests
 	/// <summary>An HTTP server on 127.0.0.1 that answers /notice with the page and any other path with 404.</summary>
 	static string Serve()
 	{
-		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		string prefix = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
-		probe.Stop();
-		HttpListener http = new HttpListener();
-		http.Prefixes.Add(prefix);
-		http.Start();
-		Task.Run(async () =>
+		string prefix;
+		TestGame.Serve(context =>
 		{
-			while (http.IsListening)
-			{
-				HttpListenerContext context = await http.GetContextAsync();
-				byte[] body = Encoding.UTF8.GetBytes(Page);
-				if (context.Request.Url.AbsolutePath == "/notice")
-					context.Response.OutputStream.Write(body);
-				else
-					context.Response.StatusCode = 404;
-				context.Response.Close();
-			}
-		});
+			if (context.Request.Url.AbsolutePath == "/notice")
+				context.Response.OutputStream.Write(Encoding.UTF8.GetBytes(Page));
+			else
+				context.Response.StatusCode = 404;
+		}, out prefix);
 		return prefix;
-	}
-
-	static bool WaitFor(System.Func<bool> condition)
-	{
-		for (int i = 0; i < 500 && !condition(); i++)
-		{
-			Player.Frame();
-			Thread.Sleep(10);
-		}
-		return condition();
 	}
 
 	[Fact]
@@ -66,7 +40,7 @@ public class WebViewTests
 		LuaModule.GetNS("WebViewTest").Get<LuaFunction>("LoadUrl").Call(url);
 		CanvasWebViewPrefab prefab = proxy.GetComponentInChildren<CanvasWebViewPrefab>();
 		IWebView view = prefab.WebView;
-		Assert.True(WaitFor(() => view.Html != null));
+		TestGame.WaitUntil(() => view.Html != null, "the page did not load");
 		Assert.Equal(url, view.Url);
 		Assert.Equal(Page, view.Html);
 

@@ -1,9 +1,7 @@
 using System;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 using UnityEngine;
 using XLua;
 using Xunit;
@@ -27,34 +25,11 @@ public class WrapTests
 	/// <summary>A server on 127.0.0.1 that answers /hello with a body and anything else with 404.</summary>
 	static HttpListener Serve(out string baseUrl)
 	{
-		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
-		HttpListener listener = new HttpListener();
-		baseUrl = "http://127.0.0.1:" + port + "/";
-		listener.Prefixes.Add(baseUrl);
-		listener.Start();
-		Task.Run(async () =>
+		return TestGame.Serve(context =>
 		{
-			while (listener.IsListening)
-			{
-				HttpListenerContext context;
-				try
-				{
-					context = await listener.GetContextAsync();
-				}
-				catch (Exception)
-				{
-					return;
-				}
-				context.Response.StatusCode = context.Request.Url.AbsolutePath == "/hello" ? 200 : 404;
-				byte[] body = Encoding.UTF8.GetBytes("hello from the server");
-				await context.Response.OutputStream.WriteAsync(body);
-				context.Response.Close();
-			}
-		});
-		return listener;
+			context.Response.StatusCode = context.Request.Url.AbsolutePath == "/hello" ? 200 : 404;
+			context.Response.OutputStream.Write(Encoding.UTF8.GetBytes("hello from the server"));
+		}, out baseUrl);
 	}
 
 	/// <summary>Runs frames, a few milliseconds apart, until Lua's answer has come.</summary>
