@@ -10,6 +10,7 @@ using ServiceServer;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The account layer (RalmeRel): signed passport queries, saved accounts, and the passport windows that
@@ -28,11 +29,6 @@ public class AccountTests
 			Lua("CS.ChannelModule.Init()");
 			TestGame.WaitUntil(() => PassportSDK.Callback != null, "the channel did not start the KS SDK");
 		}
-	}
-
-	static object[] Lua(string chunk)
-	{
-		return LuaModule.luaEnv.DoString(chunk);
 	}
 
 	static long Mark()

@@ -6,6 +6,7 @@ using System.Threading;
 using belsanix;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The analytics (BelsaNix), started by ChannelModule at the program's start with the tests' config
@@ -24,11 +25,6 @@ public class AnalyticsTests
 	public AnalyticsTests()
 	{
 		TestGame.Boot();
-	}
-
-	static void Lua(string chunk)
-	{
-		LuaModule.luaEnv.DoString(chunk);
 	}
 
 	static Dictionary<string, object>[] Reports(int after)

@@ -6,6 +6,7 @@ using System.Threading;
 using Google.MiniJSON;
 using UnityEngine;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The channel SDK, from Lua calling ChannelModule (Lua/Channel.lua): the SDK stand-ins answer through
@@ -17,11 +18,6 @@ public class ChannelTests
 	{
 		TestGame.Boot();
 		Lua("require 'Channel'");
-	}
-
-	static object[] Lua(string chunk)
-	{
-		return LuaModule.luaEnv.DoString(chunk);
 	}
 
 	static long Mark()

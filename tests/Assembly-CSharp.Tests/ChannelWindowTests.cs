@@ -8,6 +8,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The channel SDK's windows, opened from Lua (Lua/ChannelWindows.lua) through WinManager; the
@@ -20,11 +21,6 @@ public class ChannelWindowTests
 		TestGame.Boot();
 		Lua("require 'Channel'");
 		Lua("require 'ChannelWindows'");
-	}
-
-	static object[] Lua(string chunk)
-	{
-		return LuaModule.luaEnv.DoString(chunk);
 	}
 
 	/// <summary>Runs frames, giving the HTTP answers and the polls' real-time waits time, until the condition holds.</summary>

@@ -51,6 +51,16 @@ public static class TestGame
 		}
 	}
 
+	public static object[] Lua(string chunk)
+	{
+		return LuaModule.luaEnv.DoString(chunk);
+	}
+
+	public static T Lua<T>(string expression)
+	{
+		return (T)LuaModule.luaEnv.DoString("return " + expression)[0];
+	}
+
 	public static int FreePort()
 	{
 		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);

@@ -4,6 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// UI part 2: tween sequences, reveals, value and loop animations and the slide-out panel, played
@@ -23,11 +24,6 @@ public class UIAnimationTests : IDisposable
 		Input.SetMouse(Vector3.zero, false);
 		LuaModule.luaEnv.DoString("UIA.Destroy()");
 		Player.RunFrames(2);
-	}
-
-	static object[] Lua(string chunk)
-	{
-		return LuaModule.luaEnv.DoString(chunk);
 	}
 
 	/// <summary>Sets a serialized field, as the Inspector does.</summary>

@@ -6,6 +6,7 @@ using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// UI part 4: countdowns, titles and red dots, the UI settings, the start-up screen and message box,
@@ -24,11 +25,6 @@ public class UIDisplayTests : IDisposable
 		Input.SetMouse(Vector3.zero, false);
 		LuaModule.luaEnv.DoString("UID.Destroy()");
 		Player.RunFrames(2);
-	}
-
-	static T Lua<T>(string chunk)
-	{
-		return (T)LuaModule.luaEnv.DoString("return " + chunk)[0];
 	}
 
 	static void Click(Vector2 point)

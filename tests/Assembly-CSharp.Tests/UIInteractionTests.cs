@@ -4,6 +4,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// UI part 1: the pointer set on the Input stand-in reaches the game's UI components and Lua through
@@ -22,11 +23,6 @@ public class UIInteractionTests : IDisposable
 		Input.SetMouse(Vector3.zero, false);
 		LuaModule.luaEnv.DoString("UIT.Destroy()");
 		Player.RunFrames(2);
-	}
-
-	static T Lua<T>(string expression)
-	{
-		return (T)LuaModule.luaEnv.DoString("return " + expression)[0];
 	}
 
 	static GameObject Child(GameObject parent, string name, Vector2 position, Vector2 size)

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// UI part 3: recycled scroll lists, the scroll helpers, the tiny layout and text fitting, run by the
@@ -23,14 +24,9 @@ public class UILayoutTests : IDisposable
 		Player.RunFrames(2);
 	}
 
-	static object Lua(string chunk)
-	{
-		return LuaModule.luaEnv.DoString(chunk)[0];
-	}
-
 	static string Take()
 	{
-		return (string)Lua("return UIL.Take()");
+		return Lua<string>("UIL.Take()");
 	}
 
 	/// <summary>Holds the mouse at each point for a frame, pressed, then lets go at the last.</summary>
@@ -58,8 +54,8 @@ public class UILayoutTests : IDisposable
 	public void LoopListKeepsTheCellsInViewAndReusesThemAsItScrolls()
 	{
 		LuaModule.luaEnv.DoString("UIL.LoopList() UIL.list:UpdateContents(100)");
-		UILoopScrollViewController list = (UILoopScrollViewController)Lua("return UIL.list");
-		Transform content = (Transform)Lua("return UIL.content");
+		UILoopScrollViewController list = Lua<UILoopScrollViewController>("UIL.list");
+		Transform content = Lua<Transform>("UIL.content");
 		Player.Frame();
 		// 500 high in cells of 100: the first five, one made for each.
 		Assert.Equal("0@LoopCell0 1@LoopCell1 2@LoopCell2 3@LoopCell3 4@LoopCell4", Take());
@@ -99,7 +95,7 @@ public class UILayoutTests : IDisposable
 	public void ChatFollowsItsBottomUnlessLockedAndTermsButtonsWaitForTheEnd()
 	{
 		LuaModule.luaEnv.DoString("UIL.ScrollHelpers()");
-		ScrollRect chat = (ScrollRect)Lua("return UIL.chat");
+		ScrollRect chat = Lua<ScrollRect>("UIL.chat");
 		Player.RunFrames(2);
 		// 400 of content in a view of 200: at the bottom, the content is 200 up.
 		Assert.Equal(0f, chat.verticalNormalizedPosition, 3);
@@ -112,15 +108,15 @@ public class UILayoutTests : IDisposable
 		Assert.Equal(400f, chat.content.anchoredPosition.y, 3);
 
 		// Locked, the content stays where the player left it.
-		((Toggle)Lua("return UIL.lock")).isOn = true;
+		(Lua<Toggle>("UIL.lock")).isOn = true;
 		chat.content.sizeDelta = new Vector2(0, 800);
 		Player.RunFrames(2);
 		Assert.Equal(400f, chat.content.anchoredPosition.y, 3);
 		Assert.Equal(1f / 3f, chat.verticalNormalizedPosition, 3);
 
 		// The terms: halfway down the buttons wait; dragged to the end they are enabled.
-		Button agree = (Button)Lua("return UIL.agree");
-		Button next = (Button)Lua("return UIL.next");
+		Button agree = Lua<Button>("UIL.agree");
+		Button next = Lua<Button>("UIL.next");
 		Assert.False(agree.interactable);
 		Press(new Vector2(800, 300), new Vector2(800, 310), new Vector2(800, 410));
 		Assert.False(agree.interactable);
@@ -134,7 +130,7 @@ public class UILayoutTests : IDisposable
 	public void TinyLayoutPlacesARowAndAColumnAndRelaysOutOnATextChange()
 	{
 		LuaModule.luaEnv.DoString("UIL.TinyLayout()");
-		RectTransform Get(string name) => ((GameObject)Lua("return UIL." + name)).transform as RectTransform;
+		RectTransform Get(string name) => (Lua<GameObject>("UIL." + name)).transform as RectTransform;
 		Player.Frame();
 		// The row: the hidden one skipped with no spacing, A (40x20) after the padding, B (50x30), C (20x20).
 		Assert.Equal(new Vector2(5, 0), Get("a").anchoredPosition);
@@ -162,21 +158,21 @@ public class UILayoutTests : IDisposable
 		LuaModule.luaEnv.DoString("UIL.TextFit()");
 		Player.Frame();
 		// 39 characters in 200x40: at size 20 (10 px each) two lines of 20 fit; 21 needs three.
-		Assert.Equal(20, ((Text)Lua("return UIL.bestFit")).fontSize);
+		Assert.Equal(20, (Lua<Text>("UIL.bestFit")).fontSize);
 
 		// Two lines of 20 characters a page.
 		LuaModule.luaEnv.DoString("UIL.pages:SetContent('aaaa bbbb cccc dddd eeee ffff gggg hhhh iiii jjjj')");
-		Transform pages = (Transform)Lua("return UIL.pageHolder");
+		Transform pages = Lua<Transform>("UIL.pageHolder");
 		Assert.Equal(new[] { "aaaa bbbb cccc dddd eeee ffff gggg hhhh ", "iiii jjjj" }, ShownTexts(pages));
 		LuaModule.luaEnv.DoString("UIL.pages:SetContent('kkkk')");
 		Assert.Equal(new[] { "kkkk" }, ShownTexts(pages));
 
 		// Pieces: each line its own text, in order.
-		((SplitContent)Lua("return UIL.pieces")).SetContent(new object[] { "first\nsecond", "third" });
-		Assert.Equal(new[] { "first", "second", "third" }, ShownTexts((Transform)Lua("return UIL.pieceHolder")));
+		(Lua<SplitContent>("UIL.pieces")).SetContent(new object[] { "first\nsecond", "third" });
+		Assert.Equal(new[] { "first", "second", "third" }, ShownTexts(Lua<Transform>("UIL.pieceHolder")));
 
 		// The outline: eight shadows of a quad's two triangles, moved by the distance, under the glyphs.
-		FontOutline outline = (FontOutline)Lua("return UIL.outline");
+		FontOutline outline = Lua<FontOutline>("UIL.outline");
 		outline.effectColor = Color.black;
 		VertexHelper vh = new VertexHelper();
 		List<UIVertex> quad = new List<UIVertex>();
@@ -194,7 +190,7 @@ public class UILayoutTests : IDisposable
 		Assert.Equal((Color32)Color.white, verts[8 * 6 + 1].color);
 
 		// The link's words joined by no-break spaces, the others by spaces; the text comes back when disabled.
-		Text link = (Text)Lua("return UIL.linkText");
+		Text link = Lua<Text>("UIL.linkText");
 		Assert.Equal("Go <href=1>to\u00A0the\u00A0shop</href>\u00A0now ", link.text);
 		LuaModule.luaEnv.DoString("UIL.link:SetActive(false)");
 		Assert.Equal("Go <href=1>to the shop</href> now", link.text);

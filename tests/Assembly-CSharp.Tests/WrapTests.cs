@@ -5,6 +5,7 @@ using System.Threading;
 using UnityEngine;
 using XLua;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The classes with generated Lua wraps, each used from Lua (Lua/Wraps.lua) in the running game.
@@ -15,11 +16,6 @@ public class WrapTests
 	{
 		TestGame.Boot();
 		LuaModule.luaEnv.DoString("require 'Wraps'");
-	}
-
-	static object Lua(string chunk)
-	{
-		return LuaModule.luaEnv.DoString(chunk)[0];
 	}
 
 	/// <summary>A server on 127.0.0.1 that answers /hello with a body and anything else with 404.</summary>
@@ -61,16 +57,16 @@ public class WrapTests
 			Assert.Null(answer.Get<string>("body"));
 			Assert.Contains("404", answer.Get<string>("err"));
 		}
-		Assert.Contains("invalid arguments to HttpModule.Get!", (string)Lua("return select(2, pcall(CS.HttpModule.Get, 1))"));
+		Assert.Contains("invalid arguments to HttpModule.Get!", Lua<string>("select(2, pcall(CS.HttpModule.Get, 1))"));
 
 		LuaModule.luaEnv.DoString("WrapTest.StartBar()");
 		Player.RunFrames(5);
-		Assert.Equal("20 0.2 20%", Lua("return WrapTest.Bar()"));
+		Assert.Equal("20 0.2 20%", Lua<string>("WrapTest.Bar()"));
 		Player.RunFrames(20);
-		Assert.Equal("40 0.4 40%", Lua("return WrapTest.Bar()"));
+		Assert.Equal("40 0.4 40%", Lua<string>("WrapTest.Bar()"));
 		LuaModule.luaEnv.DoString("CS.UnityEngine.Object.DestroyImmediate(WrapTest.bar.gameObject)");
 
-		Assert.Equal("true 1 false 1 true true", Lua("return WrapTest.Window()"));
-		Assert.Equal("4 6 100 50 10 4 true 3", Lua("return WrapTest.GridParams()"));
+		Assert.Equal("true 1 false 1 true true", Lua<string>("WrapTest.Window()"));
+		Assert.Equal("4 6 100 50 10 4 true 3", Lua<string>("WrapTest.GridParams()"));
 	}
 }
