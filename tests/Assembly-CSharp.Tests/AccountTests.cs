@@ -31,17 +31,6 @@ public class AccountTests
 		}
 	}
 
-	static long Mark()
-	{
-		return (long)Lua("return Channel.Count()")[0];
-	}
-
-	static object[] Last(string name, long after)
-	{
-		return Lua("return Channel.Last('" + name + "', " + after + ")");
-	}
-
-
 	/// <summary>Runs the frames of that many seconds of game time, giving HTTP answers real time.</summary>
 	static void RunSeconds(float seconds)
 	{
@@ -65,11 +54,11 @@ public class AccountTests
 	/// <summary>Signs in a phone through the SMS window with the code the server sent it.</summary>
 	static void SmsLogin(string phone)
 	{
-		long mark = Mark();
+		long mark = ChannelTests.Mark();
 		BaseView window = (BaseView)Lua("return Account.OpenSmsLogin('" + phone + "')")[0];
 		TestGame.WaitUntil(() => PassportRoutes.Captcha(phone) != null, "no code was sent to " + phone);
 		Field<InputField>(window, "captchaInputField").text = PassportRoutes.Captcha(phone);
-		TestGame.WaitUntil(() => Last("OnLoginSuccess", mark).Length > 0, "the SMS login did not reach Lua");
+		ChannelTests.WaitFor("OnLoginSuccess", mark);
 	}
 
 	[Fact]
@@ -161,7 +150,7 @@ public class AccountTests
 	public void SmsLoginResetPasswordAndRealNameCheckThroughTheirWindows()
 	{
 		const string phone = "13900000001";
-		long mark = Mark();
+		long mark = ChannelTests.Mark();
 		BaseView sms = (BaseView)Lua("return Account.OpenSmsLogin('" + phone + "')")[0];
 		TestGame.WaitUntil(() => PassportRoutes.Captcha(phone) != null, "no code was sent");
 		TestGame.WaitUntil(() => Field<Text>(sms, "tipsText").text.Contains("139****0001"), "the window did not say where the code went");
@@ -174,7 +163,7 @@ public class AccountTests
 		Assert.False(UserInfo.Instance().IsLogin() && BrariRixAccountData.Instance.passportId == phone);
 		Field<InputField>(sms, "captchaInputField").text = "";
 		Field<InputField>(sms, "captchaInputField").text = code;
-		TestGame.WaitUntil(() => Last("OnLoginSuccess", mark).Length > 0, "the SMS login did not reach Lua");
+		ChannelTests.WaitFor("OnLoginSuccess", mark);
 		Assert.Equal(phone, BrariRixAccountData.Instance.passportId);
 		Assert.False(sms.gameObject.activeSelf);
 
@@ -220,15 +209,14 @@ public class AccountTests
 	{
 		SmsLogin("13900000011");
 		SmsLogin("13900000012");
-		long mark = Mark();
+		long mark = ChannelTests.Mark();
 		BaseView center = (BaseView)Lua("return Account.Open('Passport/UserCenterWindow', nil)")[0];
 		Dropdown accounts = Field<Dropdown>(center, "m_AccountDropDown");
 		List<string> listed = accounts.options.Select(o => o.text).ToList();
 		Assert.True(listed.IndexOf("13900000012") < listed.IndexOf("13900000011"), "the latest login is not listed first");
 		accounts.value = listed.IndexOf("13900000011");
 		Field<Button>(center, "m_ConfirmButton").onClick.Invoke();
-		object[] login = null;
-		TestGame.WaitUntil(() => (login = Last("OnLoginSuccess", mark)).Length > 0, "the auto-login did not reach Lua");
+		ChannelTests.WaitFor("OnLoginSuccess", mark);
 		Assert.Equal("13900000011", BrariRixAccountData.Instance.passportId);
 		Assert.Equal("13900000011", UserAccountDB.Instance.GetAccountList().Keys.First());
 		Assert.False(center.gameObject.activeSelf);
@@ -242,7 +230,7 @@ public class AccountTests
 		PassportNetController.GetInstance().Request(BaseRequestUrl.URL_CREATE_QR_CODE, HttpUntil.Instance.GetCreateQrCodeParamstring(new OrderBean { orderTraceNo = orderNo, price = "6.00" }), (reply, text) => created = reply);
 		TestGame.WaitUntil(() => created != null, "the QR order was not created");
 		CreateQrCodeOrderResponse response = JsonUtility.FromJson<CreateQrCodeOrderResponse>(Google.MiniJSON.Json.Serialize(created["data"]));
-		long mark = Mark();
+		long mark = ChannelTests.Mark();
 		BaseView window = UIManager.view.OnShowView("Passport/QrCodePayWindow", new Dictionary<string, object>
 		{
 			{ "enableSearchOrder", true }, { "limitTime", 1 }, { "isSandboxOrder", false }, { "payWay", "4" }, { "createQrCodeOrderResponse", response },
@@ -265,7 +253,7 @@ public class AccountTests
 		Assert.InRange(polls(), 2, 5);
 		Assert.True(TestGame.Server.Requests.Any(r => r.Path == "pay/query-order-status" && r.Query["tradeNo"] == response.tradeNo));
 		Assert.Equal("IN_PAYING", Field<string>(window, "_CurrentStatus"));
-		Assert.Empty(Last("OnPaySuccess", mark));
+		Assert.Empty(ChannelTests.Last("OnPaySuccess", mark));
 		Assert.False(TestGame.Server.Orders.Single(o => o.GameTradeNo == orderNo).Paid);
 		// Closed, it polls no more.
 		Field<Button>(window, "closeButton").onClick.Invoke();
@@ -286,7 +274,7 @@ public class AccountTests
 		RunSeconds(0.5f);
 		Assert.False(TestGame.Server.Orders.Single(o => o.GameTradeNo == sandboxNo).Paid);
 		Assert.Equal("gold-60", PassportReceiver.Instance.LastPayRet.ProductID);
-		Assert.Empty(Last("OnPaySuccess", mark));
+		Assert.Empty(ChannelTests.Last("OnPaySuccess", mark));
 		PassportSDK.HideCurrentView(null);
 	}
 }

@@ -35,16 +35,9 @@ public class AnalyticsTests
 	/// <summary>The first report after the mark with that event name, running frames until it comes.</summary>
 	static Dictionary<string, object> WaitFor(int after, string eventName)
 	{
-		Stopwatch clock = Stopwatch.StartNew();
-		while (true)
-		{
-			Dictionary<string, object> report = Reports(after).FirstOrDefault(r => (string)r["eventName"] == eventName);
-			if (report != null)
-				return report;
-			Assert.True(clock.ElapsedMilliseconds < 10000, eventName + " was not reported");
-			Player.Frame();
-			Thread.Sleep(2);
-		}
+		Dictionary<string, object> report = null;
+		TestGame.WaitUntil(() => (report = Reports(after).FirstOrDefault(r => (string)r["eventName"] == eventName)) != null, eventName + " was not reported");
+		return report;
 	}
 
 	static Dictionary<string, object> Ext(Dictionary<string, object> report)
@@ -102,12 +95,8 @@ public class AnalyticsTests
 		Dictionary<string, object> mission = WaitFor(mark, "onMissionSucceeded");
 		Assert.Equal(22L, mission["code"]);
 		Assert.Equal("m1", mission["id"]);
-		Dictionary<string, object> payFinish = Reports(mark).FirstOrDefault(r => r.ContainsKey("GameTradeNo") && (string)r["GameTradeNo"] == tradeNo);
-		for (Stopwatch clock = Stopwatch.StartNew(); payFinish == null; payFinish = Reports(mark).FirstOrDefault(r => r.ContainsKey("GameTradeNo") && (string)r["GameTradeNo"] == tradeNo))
-		{
-			Assert.True(clock.ElapsedMilliseconds < 10000, "the pay finish was not reported");
-			Player.Frame();
-		}
+		Dictionary<string, object> payFinish = null;
+		TestGame.WaitUntil(() => (payFinish = Reports(mark).FirstOrDefault(r => r.ContainsKey("GameTradeNo") && (string)r["GameTradeNo"] == tradeNo)) != null, "the pay finish was not reported");
 		Assert.Equal(17L, payFinish["code"]);
 		Assert.Equal("p1", payFinish["ProductId"]);
 		Assert.Equal(600L, payFinish["Money"]);

@@ -20,18 +20,17 @@ public class ChannelTests
 		Lua("require 'Channel'");
 	}
 
-	static long Mark()
+	internal static long Mark()
 	{
 		return (long)Lua("return Channel.Count()")[0];
 	}
 
-	static object[] Last(string name, long after)
+	internal static object[] Last(string name, long after)
 	{
 		return Lua("return Channel.Last('" + name + "', " + after + ")");
 	}
 
-
-	static object[] WaitFor(string name, long after)
+	internal static object[] WaitFor(string name, long after)
 	{
 		object[] args = null;
 		TestGame.WaitUntil(() => (args = Last(name, after)).Length > 0, name + " did not reach Lua");

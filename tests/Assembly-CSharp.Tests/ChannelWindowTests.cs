@@ -23,8 +23,6 @@ public class ChannelWindowTests
 		Lua("require 'ChannelWindows'");
 	}
 
-	/// <summary>Runs frames, giving the HTTP answers and the polls' real-time waits time, until the condition holds.</summary>
-
 	static GameObject Window(string name)
 	{
 		Transform canvas = GameObject.Find("XGSDKCanvas")?.transform;
@@ -65,11 +63,6 @@ public class ChannelWindowTests
 		ZXing.LuminanceSource source = new ZXing.RGBLuminanceSource(rgb, texture.width, texture.height, ZXing.RGBLuminanceSource.BitmapFormat.RGB24);
 		ZXing.Result result = new ZXing.QrCode.QRCodeReader().decode(new ZXing.BinaryBitmap(new ZXing.Common.HybridBinarizer(source)));
 		return result?.Text;
-	}
-
-	static long Mark()
-	{
-		return (long)Lua("return Channel.Count()")[0];
 	}
 
 	/// <summary>An order made at the server as the pay flow makes it; its trade number.</summary>
@@ -117,10 +110,10 @@ public class ChannelWindowTests
 		// Scanned, then confirmed: the account logs in and the window closes.
 		TestGame.Server.SetQrCode(code, "scanned", null);
 		TestGame.WaitUntil(() => window.currentStatus == "scanned", "the scan was not seen");
-		long mark = Mark();
+		long mark = ChannelTests.Mark();
 		TestGame.Server.SetQrCode(code, "confirmed", "qr_user_7");
 		TestGame.WaitUntil(() => !Shown("QrCodeLoginWindow"), "the window did not close on confirm");
-		object[] login = Lua("return Channel.Last('OnLoginSuccess', " + mark + ")");
+		object[] login = ChannelTests.Last("OnLoginSuccess", mark);
 		Assert.Equal("qr_user_7", login[2]);
 		Assert.Equal("qr_user_7", ZALRARIX.SandBoxAccountData.GetInstance().Uid);
 	}
@@ -135,11 +128,11 @@ public class ChannelWindowTests
 		Image image = Field<Image>(window, "qrCodeImage");
 		Assert.Equal(TestGame.Server.BaseUrl + "pay/cashier?tradeNo=" + tradeNo, Decode(image));
 
-		long mark = Mark();
+		long mark = ChannelTests.Mark();
 		TestGame.Server.PayOrder(tradeNo);
 		TestGame.WaitUntil(() => !Shown("QrCodePayWindow"), "a paid order did not close the window");
 		Assert.Equal("paid", window.currentStatus);
-		Assert.Equal((long)ZALRARIX.ErrorCode.SUCCESS, Lua("return Channel.Last('OnPaySuccess', " + mark + ")")[0]);
+		Assert.Equal((long)ZALRARIX.ErrorCode.SUCCESS, ChannelTests.Last("OnPaySuccess", mark)[0]);
 
 		// A second order left unpaid: its code expires, the window offers a refresh that makes it live again.
 		string unpaid = NewOrder("qrpay-2");

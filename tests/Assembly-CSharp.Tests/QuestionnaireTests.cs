@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Concurrent;
-using System.Diagnostics;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -27,16 +25,9 @@ public class QuestionnaireTests
 
 	static object[] WaitForCall(string name)
 	{
-		Stopwatch clock = Stopwatch.StartNew();
-		while (true)
-		{
-			var call = Recorder.Calls.FirstOrDefault(c => c.Name == name);
-			if (call.Name != null)
-				return call.Args;
-			Assert.True(clock.ElapsedMilliseconds < 10000, name + " did not reach the SDK callback");
-			Player.Frame();
-			Thread.Sleep(2);
-		}
+		object[] args = null;
+		TestGame.WaitUntil(() => (args = Recorder.Calls.FirstOrDefault(c => c.Name == name).Args) != null, name + " did not reach the SDK callback");
+		return args;
 	}
 
 	[Fact]
