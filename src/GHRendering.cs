@@ -1,12 +1,9 @@
 /// <summary>
-/// Whether the scene renders in the advanced mode (lights, shadows, effects).
+/// The scene's rendering mode (lights, shadows, effects); the headless player renders none of them.
 /// </summary>
 public static class GHRendering
 {
-	public static bool IsAdvancedRenderingMode { get; private set; }
-
 	public static void SetIsAdvancedRenderingMode(bool bAdvanced)
 	{
-		IsAdvancedRenderingMode = bAdvanced;
 	}
 }

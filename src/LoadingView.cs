@@ -1,12 +1,9 @@
 /// <summary>
-/// The loading screen's count of preload tasks that have finished.
+/// The loading screen; the headless player shows no progress for the preload tasks.
 /// </summary>
 public class LoadingView
 {
-	public int FinishedTaskCount;
-
 	public void PreloadTaskFinish()
 	{
-		FinishedTaskCount++;
 	}
 }

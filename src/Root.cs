@@ -15,8 +15,6 @@ public class Root
     /// </summary>
     public static readonly WorldView G_RDriver = new WorldView();
 
-    public int ServerID;
-
     /// <summary>
     /// The client's human object, reused when it binds to its ride.
     /// </summary>
