@@ -4,14 +4,7 @@ local UnityEngine = CS.UnityEngine
 local UI = CS.UnityEngine.UI
 local Vector2, Vector3 = UnityEngine.Vector2, UnityEngine.Vector3
 
-UIA = {}
-
-function UIA.Canvas(name)
-    local go = UnityEngine.GameObject(name)
-    go:AddComponent(typeof(UnityEngine.Canvas))
-    UIA.canvas = go
-    return go
-end
+UIA = require 'UITest'({})
 
 -- A w by h node at (x, y) in its parent; inactive until the caller shows it when inactive is set.
 function UIA.Node(name, parent, x, y, w, h, inactive)
@@ -25,11 +18,6 @@ function UIA.Node(name, parent, x, y, w, h, inactive)
     rt.sizeDelta = Vector2(w, h)
     rt.anchoredPosition = Vector2(x, y)
     return go
-end
-
-function UIA.Destroy()
-    UnityEngine.Object.Destroy(UIA.canvas)
-    UIA.canvas = nil
 end
 
 -- Job 1: A moves right while it grows, waits, moves up, then is hidden; B rises and comes back.

@@ -3,24 +3,7 @@
 local UnityEngine = CS.UnityEngine
 local UI = CS.UnityEngine.UI
 
-UID = { log = {} }
-
-function UID.Log(text)
-    table.insert(UID.log, text)
-end
-
-function UID.Take()
-    local text = table.concat(UID.log, " ")
-    UID.log = {}
-    return text
-end
-
-function UID.Canvas(name)
-    local go = UnityEngine.GameObject(name)
-    go:AddComponent(typeof(UnityEngine.Canvas))
-    UID.canvas = go
-    return go
-end
+UID = require 'UITest'({})
 
 -- A w by h node centred at (x, y) in its parent, with the component type given (added and returned).
 function UID.Node(name, parent, x, y, w, h, componentType)
@@ -45,10 +28,9 @@ function UID.Inactive(name, parent, componentType, fields)
     return go, c
 end
 
+local destroy = UID.Destroy
 function UID.Destroy()
-    UnityEngine.Object.Destroy(UID.canvas)
-    UID.canvas = nil
-    UID.log = {}
+    destroy()
     RedPointMgr = nil
 end
 

@@ -2,25 +2,7 @@
 local UnityEngine = CS.UnityEngine
 local UI = CS.UnityEngine.UI
 
-UIT = { log = {} }
-
-function UIT.Log(text)
-    table.insert(UIT.log, text)
-end
-
-function UIT.Take()
-    local text = table.concat(UIT.log, " ")
-    UIT.log = {}
-    return text
-end
-
--- An overlay canvas spans the screen (1280x720): a child at (x, y) from its centre is at screen (640 + x, 360 + y).
-function UIT.Canvas(name)
-    local go = UnityEngine.GameObject(name)
-    go:AddComponent(typeof(UnityEngine.Canvas))
-    UIT.canvas = go
-    return go
-end
+UIT = require 'UITest'({})
 
 -- A w by h Image (or other graphic), centred at (x, y) in its parent; with a component type, that is added too and returned.
 function UIT.Node(name, parent, x, y, w, h, componentType, graphicType)
@@ -34,12 +16,6 @@ function UIT.Node(name, parent, x, y, w, h, componentType, graphicType)
         return go, go:GetComponent(typeof(componentType)) or go:AddComponent(typeof(componentType))
     end
     return go
-end
-
-function UIT.Destroy()
-    UnityEngine.Object.Destroy(UIT.canvas)
-    UIT.canvas = nil
-    UIT.log = {}
 end
 
 -- Job 1: listeners on A (screen 440,360) and B (840,360); a pass-through cover over C (640,160); a button at (640,560).

@@ -4,25 +4,7 @@ local UnityEngine = CS.UnityEngine
 local UI = CS.UnityEngine.UI
 local Vector2 = UnityEngine.Vector2
 
-UIL = { log = {} }
-
-function UIL.Log(text)
-    table.insert(UIL.log, text)
-end
-
-function UIL.Take()
-    local text = table.concat(UIL.log, " ")
-    UIL.log = {}
-    return text
-end
-
--- An overlay canvas spans the screen (1280x720): a child at (x, y) from its centre is at screen (640 + x, 360 + y).
-function UIL.Canvas(name)
-    local go = UnityEngine.GameObject(name)
-    go:AddComponent(typeof(UnityEngine.Canvas))
-    UIL.canvas = go
-    return go
-end
+UIL = require 'UITest'({})
 
 -- A w by h rectangle centred at (x, y) in its parent, with the component type given (an Image for what the pointer hits).
 function UIL.Node(name, parent, x, y, w, h, componentType)
@@ -48,12 +30,6 @@ function UIL.Content(view, h)
     rt.sizeDelta = Vector2(0, h)
     rt.anchoredPosition = Vector2(0, 0)
     return go
-end
-
-function UIL.Destroy()
-    UnityEngine.Object.Destroy(UIL.canvas)
-    UIL.canvas = nil
-    UIL.log = {}
 end
 
 -- Job 1: a list 300x500 at the screen's centre (y 110 to 610) of cells 100 high; each cell shown logs index@cell.
