@@ -11,19 +11,10 @@ using static TestGame;
 /// frame by frame by the player loop (30 frames a second). The UI of each job is built by
 /// Lua/UIAnimation.lua.
 /// </summary>
-public class UIAnimationTests : IDisposable
+public class UIAnimationTests : UITest
 {
-	public UIAnimationTests()
+	public UIAnimationTests() : base("UIAnimation", "UIA")
 	{
-		TestGame.Boot();
-		LuaModule.luaEnv.DoString("require 'UIAnimation'");
-	}
-
-	public void Dispose()
-	{
-		Input.SetMouse(Vector3.zero, false);
-		LuaModule.luaEnv.DoString("UIA.Destroy()");
-		Player.RunFrames(2);
 	}
 
 	/// <summary>Sets a serialized field, as the Inspector does.</summary>

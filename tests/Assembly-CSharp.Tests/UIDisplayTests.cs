@@ -12,19 +12,10 @@ using static TestGame;
 /// UI part 4: countdowns, titles and red dots, the UI settings, the start-up screen and message box,
 /// masks and render glue, and media, run frame by frame. Lua/UIDisplay.lua builds each job's UI.
 /// </summary>
-public class UIDisplayTests : IDisposable
+public class UIDisplayTests : UITest
 {
-	public UIDisplayTests()
+	public UIDisplayTests() : base("UIDisplay", "UID")
 	{
-		TestGame.Boot();
-		LuaModule.luaEnv.DoString("require 'UIDisplay'");
-	}
-
-	public void Dispose()
-	{
-		Input.SetMouse(Vector3.zero, false);
-		LuaModule.luaEnv.DoString("UID.Destroy()");
-		Player.RunFrames(2);
 	}
 
 	static void Click(Vector2 point)

@@ -10,19 +10,10 @@ using static TestGame;
 /// UI part 1: the pointer set on the Input stand-in reaches the game's UI components and Lua through
 /// the EventSystem, frame by frame. The UI of each job is built by Lua/UIInteraction.lua.
 /// </summary>
-public class UIInteractionTests : IDisposable
+public class UIInteractionTests : UITest
 {
-	public UIInteractionTests()
+	public UIInteractionTests() : base("UIInteraction", "UIT")
 	{
-		TestGame.Boot();
-		LuaModule.luaEnv.DoString("require 'UIInteraction'");
-	}
-
-	public void Dispose()
-	{
-		Input.SetMouse(Vector3.zero, false);
-		LuaModule.luaEnv.DoString("UIT.Destroy()");
-		Player.RunFrames(2);
 	}
 
 	static GameObject Child(GameObject parent, string name, Vector2 position, Vector2 size)

@@ -9,19 +9,10 @@ using static TestGame;
 /// UI part 3: recycled scroll lists, the scroll helpers, the tiny layout and text fitting, run by the
 /// player loop. The UI of each job is built by Lua/UILayout.lua.
 /// </summary>
-public class UILayoutTests : IDisposable
+public class UILayoutTests : UITest
 {
-	public UILayoutTests()
+	public UILayoutTests() : base("UILayout", "UIL")
 	{
-		TestGame.Boot();
-		LuaModule.luaEnv.DoString("require 'UILayout'");
-	}
-
-	public void Dispose()
-	{
-		Input.SetMouse(Vector3.zero, false);
-		LuaModule.luaEnv.DoString("UIL.Destroy()");
-		Player.RunFrames(2);
 	}
 
 	static string Take()
