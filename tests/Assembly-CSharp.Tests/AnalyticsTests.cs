@@ -15,13 +15,6 @@ using static TestGame;
 /// </summary>
 public class AnalyticsTests
 {
-	/// <summary>The config must be named before the game boots, whichever test boots it.</summary>
-	[System.Runtime.CompilerServices.ModuleInitializer]
-	internal static void NameTheTestsConfig()
-	{
-		Environment.SetEnvironmentVariable("BELSANIX_CONFIG", "Test/BelsaNixConfig");
-	}
-
 	public AnalyticsTests()
 	{
 		TestGame.Boot();

@@ -30,6 +30,8 @@ public static class TestGame
 		s_booted = true;
 		Environment.SetEnvironmentVariable("UNITY_DATA_PATH", DataPath);
 		Environment.SetEnvironmentVariable("XG_SERVICE_URL", "http://127.0.0.1:" + FreePort() + "/");
+		// The analytics config of the tests, read once at init.
+		Environment.SetEnvironmentVariable("BELSANIX_CONFIG", "Test/BelsaNixConfig");
 		Server = ServiceServer.ServiceServer.StartFromSettings();
 		// The Lua tests' scripts must be in the scripts folder before the game starts Lua and runs the entry script.
 		Directory.CreateDirectory(LuaModule.ScriptsPath);
