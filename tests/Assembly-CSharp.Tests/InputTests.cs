@@ -27,7 +27,7 @@ public class InputTests : IDisposable
 
 	static string Take()
 	{
-		return (string)LuaModule.luaEnv.DoString("return InputTest.Take()")[0];
+		return TestGame.Lua<string>("InputTest.Take()");
 	}
 
 	static void Press(KeyCode key)
@@ -113,7 +113,7 @@ public class InputTests : IDisposable
 	{
 		LuaModule.luaEnv.DoString("CS.InputModule.MarkTouch()");
 		Thread.Sleep(200);
-		double idle = (double)LuaModule.luaEnv.DoString("return CS.InputModule.GetDeltaTimeFromLastTouch()")[0];
+		double idle = TestGame.Lua<double>("CS.InputModule.GetDeltaTimeFromLastTouch()");
 		Assert.InRange(idle, 0.2, 5);
 
 		LuaModule.luaEnv.DoString("CS.InputModule.ForceGoDir()");

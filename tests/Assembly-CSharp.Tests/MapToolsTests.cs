@@ -20,7 +20,7 @@ public class MapToolsTests
 
 	static LuaTable Run(string function, params object[] args)
 	{
-		LuaTable module = (LuaTable)LuaModule.luaEnv.DoString("return require('MapTools')")[0];
+		LuaTable module = TestGame.Lua<LuaTable>("require('MapTools')");
 		return (LuaTable)module.Get<LuaFunction>(function).Call(args)[0];
 	}
 

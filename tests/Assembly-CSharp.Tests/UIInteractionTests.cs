@@ -28,7 +28,7 @@ public class UIInteractionTests : UITest
 
 	static string Take()
 	{
-		return (string)LuaModule.luaEnv.DoString("return UIT.Take()")[0];
+		return Lua<string>("UIT.Take()");
 	}
 
 	/// <summary>Holds the mouse at each point for a frame, pressed, then lets go at the last.</summary>
@@ -69,22 +69,22 @@ public class UIInteractionTests : UITest
 		LuaModule.luaEnv.DoString("UIT.LongPress()");
 		Input.SetMouse(new Vector2(640, 360), true);
 		Player.RunFrames(15);
-		Assert.Equal(0L, (long)LuaModule.luaEnv.DoString("return UIT.loops")[0]);
+		Assert.Equal(0L, Lua<long>("UIT.loops"));
 		Player.RunFrames(15);
 		Input.SetMouse(new Vector2(640, 360), false);
 		Player.Frame();
 		// Calls from 0.6s on, every 0.1s, over the second held.
-		long held = (long)LuaModule.luaEnv.DoString("return UIT.loops")[0];
+		long held = Lua<long>("UIT.loops");
 		Assert.InRange(held, 4L, 5L);
 		Player.RunFrames(15);
-		Assert.Equal(held, (long)LuaModule.luaEnv.DoString("return UIT.loops")[0]);
+		Assert.Equal(held, Lua<long>("UIT.loops"));
 	}
 
 	[Fact]
 	public void DragMovesTheTargetBetweenContainersAndLuaTakesTheDrop()
 	{
 		LuaModule.luaEnv.DoString("UIT.Drag(true)");
-		RectTransform item = (RectTransform)LuaModule.luaEnv.DoString("return UIT.item")[0];
+		RectTransform item = Lua<RectTransform>("UIT.item");
 
 		// Outside every container the target stays; at the edge of B (scaled by half: 850 to 950) it
 		// comes out onto the canvas and moves; the drop there puts it in B.
