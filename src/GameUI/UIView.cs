@@ -17,8 +17,6 @@ namespace GameUI
 
 		private LuaTable m_scriptObject;
 
-		private int m_nGroup;
-
 		public LuaTable GetScriptObject()
 		{
 			if (m_scriptObject == null && !string.IsNullOrEmpty(m_luaClassName))
@@ -58,7 +56,6 @@ namespace GameUI
 
 		public void SetGroup(int nGroup)
 		{
-			m_nGroup = nGroup;
 		}
 
 		/// <summary>

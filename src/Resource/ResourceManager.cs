@@ -54,11 +54,6 @@ namespace Resource
         /// </summary>
         public static readonly List<GameObject> s_ResourceObjects = new List<GameObject>();
 
-        /// <summary>
-        /// Whether the scene's effects play.
-        /// </summary>
-        public static bool s_bSceneFx;
-
         public readonly ObjectCache Cache = new ObjectCache();
 
         /// <summary>
@@ -162,7 +157,6 @@ namespace Resource
 
         public static void EnableSceneFx(bool bEnable)
         {
-            s_bSceneFx = bEnable;
         }
 
         private GameObject _Instantiate(GameObject prefab, string path)
