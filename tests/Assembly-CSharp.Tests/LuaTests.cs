@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using UnityEngine;
 using XLua;
@@ -69,21 +68,10 @@ public class LuaTests
 			"local c = CS.UnityEngine.GameObject('Quitting'):AddComponent(typeof(CS.LuaComponent))\n" +
 			"c:AddFunc('OnApplicationQuit', function() CS.UnityEngine.Debug.Log('lua quit') end)\n" +
 			"c:AddFunc('OnDestroy', function() CS.UnityEngine.Debug.Log('lua destroy') end)\n");
-		ProcessStartInfo start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
-		start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Assembly-CSharp.dll"));
-		start.ArgumentList.Add("--frames");
-		start.ArgumentList.Add("5");
-		start.Environment["UNITY_DATA_PATH"] = data;
-		using (Process program = Process.Start(start))
-		{
-			string output = program.StandardOutput.ReadToEnd() + program.StandardError.ReadToEnd();
-			program.WaitForExit();
-
-			Assert.Equal(0, program.ExitCode);
-			Assert.Contains("GameClient: init finished", output);
-			Assert.Contains("lua quit", output);
-			Assert.Contains("lua destroy", output);
-			Assert.DoesNotContain("Exception", output);
-		}
+		string output = TestGame.RunProgram(data, 5);
+		Assert.Contains("GameClient: init finished", output);
+		Assert.Contains("lua quit", output);
+		Assert.Contains("lua destroy", output);
+		Assert.DoesNotContain("Exception", output);
 	}
 }

@@ -63,6 +63,24 @@ public static class TestGame
 		return (T)LuaModule.luaEnv.DoString("return " + expression)[0];
 	}
 
+	/// <summary>Runs the built program on a data folder for some frames and gives what it printed; it must end well within a minute.</summary>
+	public static string RunProgram(string dataPath, int frames)
+	{
+		ProcessStartInfo info = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true, RedirectStandardError = true };
+		info.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "Assembly-CSharp.dll"));
+		info.ArgumentList.Add("--frames");
+		info.ArgumentList.Add(frames.ToString());
+		info.Environment["UNITY_DATA_PATH"] = dataPath;
+		using (Process program = Process.Start(info))
+		{
+			Task<string> error = program.StandardError.ReadToEndAsync();
+			string output = program.StandardOutput.ReadToEnd();
+			Assert.True(program.WaitForExit(60000));
+			Assert.Equal(0, program.ExitCode);
+			return output + error.Result;
+		}
+	}
+
 	public static int FreePort()
 	{
 		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Reflection;
 using System.Threading;
@@ -223,10 +222,10 @@ public class UIDisplayTests : UITest
 		string data = Path.Combine(Path.GetTempPath(), "assembly-csharp-movie-" + Environment.ProcessId);
 		Directory.CreateDirectory(Path.Combine(data, "StreamingAssets", "Data", "movie"));
 		File.WriteAllBytes(Path.Combine(data, "StreamingAssets", "Data", "movie", "launch.mp4"), Mp4(1000));
-		string shortRun = Run(data, 20);
+		string shortRun = TestGame.RunProgram(data, 20);
 		Assert.Contains("GameClient: playing launch.mp4", shortRun);
 		Assert.DoesNotContain("GameClient: init finished", shortRun);
-		Assert.Contains("GameClient: init finished", Run(data, 60));
+		Assert.Contains("GameClient: init finished", TestGame.RunProgram(data, 60));
 		Directory.Delete(data, true);
 
 		// The PC video of half a second ends and takes its object with it.
@@ -275,19 +274,5 @@ public class UIDisplayTests : UITest
 		Assert.Equal(new Vector3(-40, -20, 0), line.GetPosition(0));
 		Assert.Equal(new Vector3(0, -20, 0), line.GetPosition(1));
 		Assert.Equal(new Vector3(0, 50, 0), line.GetPosition(2));
-	}
-
-	/// <summary>Starts the built program on a data folder of its own for some frames and gives what it printed.</summary>
-	static string Run(string dataPath, int frames)
-	{
-		ProcessStartInfo info = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "Assembly-CSharp.dll") + "\" --frames " + frames);
-		info.Environment["UNITY_DATA_PATH"] = dataPath;
-		info.RedirectStandardOutput = true;
-		using (Process process = Process.Start(info))
-		{
-			string output = process.StandardOutput.ReadToEnd();
-			Assert.True(process.WaitForExit(60000));
-			return output;
-		}
 	}
 }
