@@ -4,30 +4,17 @@ using System.Reflection;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// UI part 2: tween sequences, reveals, value and loop animations and the slide-out panel, played
 /// frame by frame by the player loop (30 frames a second). The UI of each job is built by
 /// Lua/UIAnimation.lua.
 /// </summary>
-public class UIAnimationTests : IDisposable
+public class UIAnimationTests : UITest
 {
-	public UIAnimationTests()
+	public UIAnimationTests() : base("UIAnimation", "UIA")
 	{
-		TestGame.Boot();
-		LuaModule.luaEnv.DoString("require 'UIAnimation'");
-	}
-
-	public void Dispose()
-	{
-		Input.SetMouse(Vector3.zero, false);
-		LuaModule.luaEnv.DoString("UIA.Destroy()");
-		Player.RunFrames(2);
-	}
-
-	static object[] Lua(string chunk)
-	{
-		return LuaModule.luaEnv.DoString(chunk);
 	}
 
 	/// <summary>Sets a serialized field, as the Inspector does.</summary>

@@ -1,12 +1,11 @@
 using System;
 using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 using UnityEngine;
 using XLua;
 using Xunit;
+using static TestGame;
 
 /// <summary>
 /// The classes with generated Lua wraps, each used from Lua (Lua/Wraps.lua) in the running game.
@@ -19,42 +18,14 @@ public class WrapTests
 		LuaModule.luaEnv.DoString("require 'Wraps'");
 	}
 
-	static object Lua(string chunk)
-	{
-		return LuaModule.luaEnv.DoString(chunk)[0];
-	}
-
 	/// <summary>A server on 127.0.0.1 that answers /hello with a body and anything else with 404.</summary>
 	static HttpListener Serve(out string baseUrl)
 	{
-		TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-		probe.Start();
-		int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-		probe.Stop();
-		HttpListener listener = new HttpListener();
-		baseUrl = "http://127.0.0.1:" + port + "/";
-		listener.Prefixes.Add(baseUrl);
-		listener.Start();
-		Task.Run(async () =>
+		return TestGame.Serve(context =>
 		{
-			while (listener.IsListening)
-			{
-				HttpListenerContext context;
-				try
-				{
-					context = await listener.GetContextAsync();
-				}
-				catch (Exception)
-				{
-					return;
-				}
-				context.Response.StatusCode = context.Request.Url.AbsolutePath == "/hello" ? 200 : 404;
-				byte[] body = Encoding.UTF8.GetBytes("hello from the server");
-				await context.Response.OutputStream.WriteAsync(body);
-				context.Response.Close();
-			}
-		});
-		return listener;
+			context.Response.StatusCode = context.Request.Url.AbsolutePath == "/hello" ? 200 : 404;
+			context.Response.OutputStream.Write(Encoding.UTF8.GetBytes("hello from the server"));
+		}, out baseUrl);
 	}
 
 	/// <summary>Runs frames, a few milliseconds apart, until Lua's answer has come.</summary>
@@ -86,16 +57,16 @@ public class WrapTests
 			Assert.Null(answer.Get<string>("body"));
 			Assert.Contains("404", answer.Get<string>("err"));
 		}
-		Assert.Contains("invalid arguments to HttpModule.Get!", (string)Lua("return select(2, pcall(CS.HttpModule.Get, 1))"));
+		Assert.Contains("invalid arguments to HttpModule.Get!", Lua<string>("select(2, pcall(CS.HttpModule.Get, 1))"));
 
 		LuaModule.luaEnv.DoString("WrapTest.StartBar()");
 		Player.RunFrames(5);
-		Assert.Equal("20 0.2 20%", Lua("return WrapTest.Bar()"));
+		Assert.Equal("20 0.2 20%", Lua<string>("WrapTest.Bar()"));
 		Player.RunFrames(20);
-		Assert.Equal("40 0.4 40%", Lua("return WrapTest.Bar()"));
+		Assert.Equal("40 0.4 40%", Lua<string>("WrapTest.Bar()"));
 		LuaModule.luaEnv.DoString("CS.UnityEngine.Object.DestroyImmediate(WrapTest.bar.gameObject)");
 
-		Assert.Equal("true 1 false 1 true true", Lua("return WrapTest.Window()"));
-		Assert.Equal("4 6 100 50 10 4 true 3", Lua("return WrapTest.GridParams()"));
+		Assert.Equal("true 1 false 1 true true", Lua<string>("WrapTest.Window()"));
+		Assert.Equal("4 6 100 50 10 4 true 3", Lua<string>("WrapTest.GridParams()"));
 	}
 }
