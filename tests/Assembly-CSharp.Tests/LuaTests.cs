@@ -46,6 +46,29 @@ public class LuaTests
 	}
 
 	[Fact]
+	public void LuaErrorReachesCSharpAsException()
+	{
+		LuaException e = Assert.Throws<LuaException>(() => LuaModule.GetFunction("Fail").Call());
+		Assert.Contains("script failed", e.Message);
+	}
+
+	[Fact]
+	public void LuaCallsPickTheBestFitExpandParamsAndReachPublicMembersOnly()
+	{
+		LuaModule.luaEnv.DoString("require 'Bridge'");
+		LuaTable bridge = LuaModule.GetNS("Bridge");
+		Assert.Equal(3.5, bridge.Get<object>("max"));
+		Assert.Equal(2.25, bridge.Get<object>("abs"));
+		LuaTable echoed = bridge.Get<LuaTable>("echoed");
+		Assert.Equal(1L, echoed.Get<object>("a"));
+		Assert.Equal(2L, echoed.Get<object>("b"));
+		Assert.Equal(1L, bridge.Get<long>("got"));
+		Assert.False(bridge.Get<bool>("setOk"));
+		Assert.Contains("_InitFlag", bridge.Get<string>("setErr"));
+		Assert.True(GameClient._InitFlag);
+	}
+
+	[Fact]
 	public void LuaComponentRunsHandlersUntilRemoved()
 	{
 		LuaTable comp = LuaModule.GetNS("Comp");
