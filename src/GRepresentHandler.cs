@@ -9,8 +9,6 @@ public static class GRepresentHandler
 {
 	private static readonly System.Collections.Generic.Dictionary<int, Missile> s_Missiles = new System.Collections.Generic.Dictionary<int, Missile>();
 
-	private static bool s_bMapStandAlone;
-
 	private static Npc Find(int nNpcID)
 	{
 		return NpcManager.Instance.GetNpc(nNpcID);
@@ -86,7 +84,6 @@ public static class GRepresentHandler
 
 	public static void SetMapStandAlone(int nStandAlone, int nParam2, int nParam3, int nParam4, int nParam5, int nParam6, int nParam7, int nParam8, int nParam9, int nParam10)
 	{
-		s_bMapStandAlone = nStandAlone != 0;
 	}
 
 	public static void MissileChangeRes(int nMissileID, int nResID, int nMissileTemplateID, int nParam4, int nParam5, int nParam6, int nParam7, int nParam8, int nParam9, int nParam10)

@@ -30,8 +30,6 @@ public class NpcManager
 		{ 9, new Color(0.6f, 0.6f, 0.6f, 1f) }
 	};
 
-	private static int s_nNpcLevel;
-
 	public NoticeCenter noticeCenter = new NoticeCenter();
 
 	/// <summary>
@@ -118,7 +116,6 @@ public class NpcManager
 	[Obsolete("The level comes with the NPC's blood bar")]
 	public static void nSetNpcLevel(int nLevel)
 	{
-		s_nNpcLevel = nLevel;
 	}
 
 	/// <summary>

@@ -1,26 +1,20 @@
 using UnityEngine;
 
 /// <summary>
-/// An NPC's sound source: the fight sounds it was last asked to play and the direction it faces.
+/// An NPC's sound source. The build plays no sounds (the core's sound events change nothing), so
+/// its calls do nothing.
 /// </summary>
 public class NpcSound : MonoBehaviour
 {
-	public GameDefine.Direction m_Dir;
-
-	public uint m_nLastSkillSound;
-
 	public void OnFightChangeDir(GameDefine.Direction dir)
 	{
-		m_Dir = dir;
 	}
 
 	public void PlayFightCommonSkillSound(uint nEffectResID)
 	{
-		m_nLastSkillSound = nEffectResID;
 	}
 
 	public void PlayFightCollisionSkillSound(uint nEffectResID)
 	{
-		m_nLastSkillSound = nEffectResID;
 	}
 }

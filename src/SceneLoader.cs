@@ -6,13 +6,10 @@ using UnityEngine;
 /// </summary>
 public class SceneLoader : MonoBehaviour
 {
-	public static string CurrentLevel { get; private set; }
-
 	public float Progress { get; private set; }
 
 	public static void Begin(string szLevelName)
 	{
-		CurrentLevel = szLevelName;
 	}
 
 	public void SetHighPriority()

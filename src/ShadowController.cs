@@ -1,12 +1,9 @@
 /// <summary>
-/// The light map that shadows are drawn from, set up per map.
+/// The light map that shadows are drawn from, set up per map; the headless build draws no shadows.
 /// </summary>
 public static class ShadowController
 {
-	public static string LightMapPath { get; private set; }
-
 	public static void SetupLightMap(string szMapPath, byte[] mapData, int nLogicDepth)
 	{
-		LightMapPath = szMapPath;
 	}
 }

@@ -1,17 +1,14 @@
 /// <summary>
-/// The view of the world: hidden while a map loads, drawn again once it is in.
+/// The view of the world: hidden while a map loads, drawn again once it is in. The headless build
+/// draws nothing, so both do nothing.
 /// </summary>
 public class WorldView
 {
-	public bool Visible { get; private set; }
-
 	public void SetVisible(bool bVisible)
 	{
-		Visible = bVisible;
 	}
 
 	public void WorldRender()
 	{
-		Visible = true;
 	}
 }
