@@ -1,21 +1,8 @@
 namespace Game.Common;
 
 /// <summary>
-/// The one instance of a manager, made on first use.
+/// The one instance of a manager, made on first use: the project's Singleton under this name.
 /// </summary>
-public class ManagedSingleton<T> where T : new()
+public class ManagedSingleton<T> : ZALRARIX.Singleton<T> where T : new()
 {
-	private static T _instance;
-
-	public static T Instance
-	{
-		get
-		{
-			if (_instance == null)
-			{
-				_instance = new T();
-			}
-			return _instance;
-		}
-	}
 }
