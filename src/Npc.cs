@@ -458,9 +458,7 @@ public class Npc : MonoBehaviour
 
     public bool IsPlayerKind()
     {
-        return m_nKind == (int)NpcKind.npc_kind_player ||
-            m_nKind == (int)NpcKind.npc_kind_player ||
-            m_nKind == (int)NpcKind.npc_kind_player;
+        return m_nKind == (int)NpcKind.npc_kind_player;
     }
 
     public KE_NPC_DOING GetDoing()
