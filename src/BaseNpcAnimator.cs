@@ -1,12 +1,10 @@
 /// <summary>
-/// A feature part's animator; a part shown by the model's Animator cancels its own sprite play.
+/// A feature part's animator. The build has no model Animator to hand a part's play to, so
+/// cancelling the part's own play changes nothing.
 /// </summary>
 public class BaseNpcAnimator : NpcAnimator
 {
-	public bool m_bPerformCancelled;
-
 	public void CancelPerform()
 	{
-		m_bPerformCancelled = true;
 	}
 }

@@ -1,15 +1,10 @@
 /// <summary>
-/// The draw layers of display objects: the top layer and the one players are drawn on.
+/// The draw layers of display objects: the top layer and the one players are drawn on. The
+/// headless build draws nothing, so setting them up does nothing.
 /// </summary>
 public static class DisplayObject
 {
-	public static string TopLayer { get; private set; }
-
-	public static string PlayerLayer { get; private set; }
-
 	public static void SetupLayers(string szTopLayer, string szPlayerLayer)
 	{
-		TopLayer = szTopLayer;
-		PlayerLayer = szPlayerLayer;
 	}
 }

@@ -88,7 +88,7 @@ public static class GRepresentHandler
 
 	public static void MissileChangeRes(int nMissileID, int nResID, int nMissileTemplateID, int nParam4, int nParam5, int nParam6, int nParam7, int nParam8, int nParam9, int nParam10)
 	{
-		FindMissile(nMissileID)?.ChangeRes(nResID, nMissileTemplateID);
+		FindMissile(nMissileID)?.ChangeRes(nResID);
 	}
 
 	public static void NpcRepInitInfo(int nNpcID, int nKind, int nBloodStyle, int nSeries, int nParam5, int nParam6, int nParam7, int nParam8, int nParam9, int nParam10)
@@ -319,7 +319,7 @@ public static class GRepresentHandler
 		GameObject go = new GameObject("Missile_" + nMissileID);
 		go.transform.SetParent(NpcManager.Instance.NpcRoot, false);
 		Missile missile = go.AddComponent<Missile>();
-		missile.Init(nMissileID, nX, nY, nZ, nLaunchNpcID, nRepresentHeightOffset, nIsVisibleOnWait == 1, nMoveKind);
+		missile.Init(nX, nY, nZ, nIsVisibleOnWait == 1);
 		s_Missiles[nMissileID] = missile;
 	}
 
@@ -334,11 +334,6 @@ public static class GRepresentHandler
 
 	public static void UpdateMissileRepresentHeight(int nMissileID, int nRepresentHeight)
 	{
-		Missile missile = FindMissile(nMissileID);
-		if (missile != null)
-		{
-			missile.m_nRepresentHeight = nRepresentHeight;
-		}
 	}
 
 	public static void OnLogicReptEvent(LogicRepEventDef eType, int nParam1, int nParam2, int nParam3, int nParam4)

@@ -2,10 +2,8 @@ using System.Collections.Generic;
 
 public class MantleAnimator : BaseNpcAnimator
 {
-	public HashSet<int> m_MustResIds;
-
+	// The mantle loads from its own resource whatever the set holds.
 	public void SetMustResIds(HashSet<int> resIds)
 	{
-		m_MustResIds = resIds;
 	}
 }

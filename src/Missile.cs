@@ -1,37 +1,19 @@
 using UnityEngine;
 
 /// <summary>
-/// A missile the core flies: its resource, launcher, height and how it moves.
+/// A missile the core flies, shown by the strip of its resource.
 /// </summary>
 public class Missile : MonoBehaviour
 {
-	public int m_nMissileID;
-
-	public int m_nResID;
-
-	public int m_nTemplateID;
-
-	public int m_nLaunchNpcID;
-
-	public int m_nRepresentHeight;
-
-	public int m_nMoveKind;
-
-	public void Init(int nMissileID, int nX, int nY, int nZ, int nLaunchNpcID, int nHeightOffset, bool bVisibleOnWait, int nMoveKind)
+	public void Init(int nX, int nY, int nZ, bool bVisibleOnWait)
 	{
-		m_nMissileID = nMissileID;
-		m_nLaunchNpcID = nLaunchNpcID;
-		m_nRepresentHeight = nHeightOffset;
-		m_nMoveKind = nMoveKind;
 		transform.localPosition = new Vector3(nX / 64f, nZ / 64f, nY / 64f);
 		gameObject.SetActive(bVisibleOnWait);
 	}
 
 	// The missile's strip loops while it flies.
-	public void ChangeRes(int nResID, int nTemplateID)
+	public void ChangeRes(int nResID)
 	{
-		m_nResID = nResID;
-		m_nTemplateID = nTemplateID;
 		SkillAnimator animator = GetComponent<SkillAnimator>();
 		if (animator == null)
 		{

@@ -1,14 +1,11 @@
 using UnityEngine;
 
 /// <summary>
-/// The NPC's hit shell in the 3D world: holds its collider.
+/// The NPC's hit shell in the 3D world; the collider it is handed already sits on the NPC.
 /// </summary>
 public class NpcShell : MonoBehaviour
 {
-	public BoxCollider m_Collider;
-
 	public void Initialize(BoxCollider collider)
 	{
-		m_Collider = collider;
 	}
 }
