@@ -330,7 +330,6 @@ public class NpcAnimator : MonoBehaviour
         }
         return -1;
     }
-    public int GetFrame() { return frame; }
 
     // Stops the play and drops the strip; Refresh loads it again.
     void Release()

@@ -39,70 +39,25 @@ public class NpcAsset : ScriptableObject
     private Dictionary<NpcAction, Dictionary<int, CacheItem>> cache = null;
     private Sprite[] GetAction(NpcAction action)
     {
-        switch (action)
-        {
-            case NpcAction.FightStand: return FightStand;
-            case NpcAction.FightRun: return FightRun;
-            case NpcAction.Wound: return Wound;
-            case NpcAction.Die: return Die;
-            case NpcAction.Attack1: return Attack1;
-            case NpcAction.Attack2: return Attack2;
-            case NpcAction.Magic: return Magic;
-            case NpcAction.SitDown: return SitDown;
-            case NpcAction.JunpFly: return JunpFly;
-        }
         return null;
     }
 
     // Exports
     public Sprite GetFrame(NpcAction action, int dir, int frame)
     {
-        Sprite[] sprites = GetSprites(action, dir);
-        return sprites != null && frame >= 0 && frame < sprites.Length ? sprites[frame] : null;
+        return null;
     }
     public Sprite[] GetSprites(NpcAction action, int dir)
     {
-        // An action's strip holds its stored directions one after another, FrameCount frames each.
-        Sprite[] all = GetAction(action);
-        int count = GetFrameCount(action);
-        int stored = ConvertDir(dir);
-        if (all == null || count <= 0 || (stored + 1) * count > all.Length)
-        {
-            return null;
-        }
-        if (cache == null)
-        {
-            cache = new Dictionary<NpcAction, Dictionary<int, CacheItem>>();
-        }
-        if (!cache.TryGetValue(action, out Dictionary<int, CacheItem> dirs))
-        {
-            cache[action] = dirs = new Dictionary<int, CacheItem>();
-        }
-        if (!dirs.TryGetValue(stored, out CacheItem item))
-        {
-            item = new CacheItem { sprites = new Sprite[count] };
-            System.Array.Copy(all, stored * count, item.sprites, 0, count);
-            dirs[stored] = item;
-        }
-        item.RefCount++;
-        RefCount++;
-        return item.sprites;
+        return null;
     }
     public void Release(NpcAction action, int dir)
     {
-        if (cache != null && cache.TryGetValue(action, out Dictionary<int, CacheItem> dirs) && dirs.TryGetValue(ConvertDir(dir), out CacheItem item))
-        {
-            RefCount--;
-            if (--item.RefCount <= 0)
-            {
-                dirs.Remove(ConvertDir(dir));
-            }
-        }
     }
     // Five stored directions (bottom to top on the left side); the right side shows them mirrored.
     private int ConvertDir(int dir) { return DirCount >= 8 ? dir : DirCount == 1 ? 0 : (dir > 4 ? 8 - dir : dir); }
     public bool GetFlipX(int dir) { return DirCount == 5 && dir > 4; }
-    public int GetFrameCount(NpcAction action) { return FrameCount != null && (int)action < FrameCount.Length ? FrameCount[(int)action] : 0; }
+    public int GetFrameCount(NpcAction action) { return default(int); }
 
     // The part prefabs a feature's asset carries (the body at index 1).
     public GameObject[] parts;
@@ -177,7 +132,6 @@ public class NpcAsset : ScriptableObject
         asset = CreateInstance<NpcAsset>();
         asset.name = text.name;
         asset.DirCount = 1;
-        asset.FrameCount = new int[(int)NpcAction.Count];
         asset.parts = new GameObject[8];
         string prefix = "";
         List<Sprite> atlas = new List<Sprite>();
@@ -202,7 +156,6 @@ public class NpcAsset : ScriptableObject
                     {
                         NpcAction action = (NpcAction)System.Enum.Parse(typeof(NpcAction), cols[0]);
                         int count = int.Parse(cols[1]);
-                        asset.FrameCount[(int)action] = count;
                         if (cols[3] == "Loop")
                         {
                             asset.LoopActions.Add(action);
@@ -213,7 +166,6 @@ public class NpcAsset : ScriptableObject
                         {
                             strip[i] = Resources.Load<Sprite>("{0}{1}_{2}_{3}".F(prefix, action, i / count, i % count));
                         }
-                        typeof(NpcAsset).GetField(action.ToString()).SetValue(asset, strip);
                         // Each of the 8 directions points at its stored strip in the atlas.
                         List<FrameData> dirs = new List<FrameData>();
                         for (int dir = 0; dir < (int)Direction.Count; dir++)
