@@ -9,8 +9,6 @@ using UnityEngine.UI;
 public class NpcFlyText : MonoBehaviour
 {
     public float _BaseY;
-    public string m_szText;
-    public long m_nType;
 
     // How high (local units) and how long a number floats, and the wait between two numbers.
     public float fFlyHeight = 1f;
@@ -21,8 +19,6 @@ public class NpcFlyText : MonoBehaviour
     // The number waits its turn, then floats up from _BaseY and fades.
     public void DoFly(long nType, string szValue)
     {
-        m_nType = nType;
-        m_szText = szValue;
         if (cmdFunc == null)
         {
             cmdFunc = new Queue<Action>();

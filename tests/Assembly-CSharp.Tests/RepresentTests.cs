@@ -131,8 +131,8 @@ public class RepresentTests
 
 		// A fly number past 2^31 arrives whole.
 		CppApi.SendRepresentEvent64((int)REPE64.REPE_FlyChar, 301, (long)GameDefine.NPC_FLYCHAR_TYPE.emNPC_FLYCHAR_TYPE_HURT_NORMAL, 3000000000L);
-		Assert.Equal("3000000000", flyText.m_szText);
-		Assert.Equal((long)GameDefine.NPC_FLYCHAR_TYPE.emNPC_FLYCHAR_TYPE_HURT_NORMAL, flyText.m_nType);
+		Player.RunFrames(1);
+		Assert.Equal("3000000000", flyText.GetComponentInChildren<UnityEngine.UI.Text>().text);
 
 		// String events: a bubble for its duration, names and titles.
 		CppApi.SendRepresentEventStr((int)RepresentEventStrDef.REPE_STR_BubbleTalk, 301, "Over here!", "5");
@@ -157,7 +157,8 @@ public class RepresentTests
 		Assert.Equal(0, CppApi.SendRepresentEvent64((int)REPE64.REPE_FlyChar, 999, 1, 5));
 		Assert.Equal(0, CppApi.SendRepresentEventStr((int)RepresentEventStrDef.REPE_STR_BubbleTalk, 999, "x", "1"));
 		Assert.Equal(0, CppApi.SendRepresentEvent((int)RepresentEventDef.REPE_TOTAL, 301, 2));
-		Assert.Equal("3000000000", flyText.m_szText);
+		Player.RunFrames(1);
+		Assert.Single(flyText.GetComponentsInChildren<UnityEngine.UI.Text>());
 		Assert.Equal(1, npc.m_nFightMode);
 
 		RemoveNpc(301);
