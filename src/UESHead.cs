@@ -137,8 +137,6 @@ public class UESHead : MonoBehaviour
 
     // Members Npc calls: the bubble over the name, shown for its duration.
     public UIBubbleText _Bubble;
-    public string m_szBubbleText;
-    public float m_fBubbleHideTime;
     public Transform TitleTransform
     {
         get { return _Title != null ? _Title.transform : transform; }
@@ -156,10 +154,8 @@ public class UESHead : MonoBehaviour
     }
     public void BubbleText(string szContent, int nDuration)
     {
-        m_szBubbleText = szContent;
-        m_fBubbleHideTime = Time.time + nDuration;
         _Bubble._BubbleText.text = szContent;
-        _Bubble._BubbleHideTime = m_fBubbleHideTime;
+        _Bubble._BubbleHideTime = Time.time + nDuration;
         _Bubble.gameObject.SetActive(true);
     }
     private void Update()

@@ -136,8 +136,8 @@ public class RepresentTests
 
 		// String events: a bubble for its duration, names and titles.
 		CppApi.SendRepresentEventStr((int)RepresentEventStrDef.REPE_STR_BubbleTalk, 301, "Over here!", "5");
-		Assert.Equal("Over here!", npc._HeadTextUI.m_szBubbleText);
-		Assert.Equal(Time.time + 5f, npc._HeadTextUI.m_fBubbleHideTime);
+		Assert.Equal("Over here!", npc._HeadTextUI._Bubble._BubbleText.text);
+		Assert.Equal(Time.time + 5f, npc._HeadTextUI._Bubble._BubbleHideTime);
 		CppApi.SendRepresentEventStr((int)RepresentEventStrDef.REPE_STR_SetNpcRepName, 301, "Li Bai", null);
 		CppApi.SendRepresentEventStr((int)RepresentEventStrDef.REPE_STR_SetNpcHonorTitle, 301, "Hero", "3");
 		CppApi.SendRepresentEventStr((int)RepresentEventStrDef.REPE_STR_SetNpcGuildTitle, 301, "Wudang", "Elder");
