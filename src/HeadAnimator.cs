@@ -1,9 +1,7 @@
 public class HeadAnimator : BaseNpcAnimator
 {
-	public bool m_bMust;
-
+	// The head loads from its own resource whether or not it must.
 	public void SetMust(bool bMust)
 	{
-		m_bMust = bMust;
 	}
 }

@@ -72,11 +72,9 @@ public class UESBloodBar : MonoBehaviour
 	private RectTransform rectTransform;
 
 	// Members Npc calls, over the bar's own setters.
-	public int m_nLevel;
-
+	// The bar has no level to show.
 	public void SetLevel(int nLevel)
 	{
-		m_nLevel = nLevel;
 	}
 
 	public void SetHP(long nCurHP, long nMaxHP)
