@@ -135,6 +135,13 @@ public class MapToolsTests
 	}
 
 	[Fact]
+	public void IpotTreePaintsARoleAddedBeforeTheSceneryOnceAndPlucksJustTheLastRole()
+	{
+		Run("TreeRolesAroundScenery");
+		Assert.Equal(new[] { "obj4", "obj1", "obj2", "obj3", "obj1", "obj2", "obj3" }, Painted());
+	}
+
+	[Fact]
 	public void RegionObjectsLandInTheirCellsAndAreQueuedForPreload()
 	{
 		List<BuildinObj> queue = ManagedSingleton<LoadResourceHelper>.Instance.MapStaticElemLoadList;

@@ -160,6 +160,29 @@ function M.Tree()
 	return r
 end
 
+-- A role, a line leaf, a tree piece in another quarter, then a role; painted, then the last role plucked.
+function M.TreeRolesAroundScenery()
+	local r = { tree = Common.IpotTree.IpoTree() }
+	local function role(id)
+		local obj = Common.ObjElem()
+		obj.BuildinObj = buildin(id, 0, 0, id, id):ConvertToIpotObj()
+		r.tree:AddLeafPoint(obj)
+		return obj
+	end
+	role(1)
+	r.tree:AddLeafLine(buildin(2, 0x100, 5, 2, 2):ConvertToIpotObj())
+	local piece = buildin(3, 0x200, 6, 3, 3):ConvertToIpotObj()
+	piece.RegionXY = Common.GameLogicPoint(40000, 0)
+	r.tree:AddLeafLine(piece)
+	local last = role(4)
+	local whole = Common.GameRect(0, 0, CS.GameDefine.MAPHEIGHT, CS.GameDefine.MAPHEIGHT)
+	Common.RenderManager.Painted:Clear()
+	r.tree:Paint(whole)
+	r.tree:PluckRto(last)
+	r.tree:Paint(whole)
+	return r
+end
+
 function M.TreePaint(r)
 	paint(r.tree)
 	return r

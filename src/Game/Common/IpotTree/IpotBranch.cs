@@ -161,6 +161,16 @@ namespace Game.Common.IpotTree
 			}
 			ObjectList[ObjectNum] = branchObj;
 			ObjectNum++;
+			// Only sub-branches 0..3 are tried here, though painting walks all eight. A leaf has one
+			// Next, so it hangs only in the chain of the deepest branch that holds it.
+			for (int i = 0; i < 4; i++)
+			{
+				if (branchObj.RegionXY.x >= SubBranch[i].HeadPoint.x && branchObj.RegionXY.x <= SubBranch[i].EndPoint.x && branchObj.RegionXY.y >= SubBranch[i].HeadPoint.y && branchObj.RegionXY.y <= SubBranch[i].EndPoint.y)
+				{
+					SubBranch[i].AddAObject(branchObj);
+					return;
+				}
+			}
 			// Layer 4 is stored only in ObjectList, because AddLeafLine drops layers 3 and 4.
 			if (branchObj.Layer == 3 || branchObj.Layer == 1 || branchObj.Layer == 2)
 			{
@@ -169,15 +179,6 @@ namespace Game.Common.IpotTree
 			else if (branchObj.Layer == 4 || branchObj.Layer == 5 || branchObj.Layer == 6)
 			{
 				AddLeafLine(branchObj);
-			}
-			// Only sub-branches 0..3 are tried here, though painting walks all eight.
-			for (int i = 0; i < 4; i++)
-			{
-				if (branchObj.RegionXY.x >= SubBranch[i].HeadPoint.x && branchObj.RegionXY.x <= SubBranch[i].EndPoint.x && branchObj.RegionXY.y >= SubBranch[i].HeadPoint.y && branchObj.RegionXY.y <= SubBranch[i].EndPoint.y)
-				{
-					SubBranch[i].AddAObject(branchObj);
-					break;
-				}
 			}
 		}
 
