@@ -15,13 +15,16 @@ public static class NGUITools
 			Destroy(t.GetChild(i).gameObject);
 	}
 
-	/// <summary>Takes the object out of its parent at once, so the parent's child count drops now, and destroys it.</summary>
+	/// <summary>Hides the object and takes it out of its parent at once, so neither a lookup nor the parent's child count finds it before the engine destroys it at the end of the frame.</summary>
 	static void Destroy(Object obj)
 	{
 		if (obj == null)
 			return;
 		if (obj is GameObject go)
+		{
+			go.SetActive(false);
 			go.transform.SetParent(null);
+		}
 		Object.Destroy(obj);
 	}
 }

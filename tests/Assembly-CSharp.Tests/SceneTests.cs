@@ -180,6 +180,27 @@ public class SceneTests
 	}
 
 	[Fact]
+	public void EachLevelGetsItsOwnSceneRoot()
+	{
+		if (SceneModel.Instance.SceneDef.MapId == 1)
+			LoadMap("map_b", 2);
+		List<GameObject> roots = new List<GameObject>();
+		foreach ((string name, int id) in new[] { ("map_a", 1), ("map_b", 2), ("map_a", 1) })
+		{
+			LoadMap(name, id);
+			GameObject sceneRoot = ModelManager._SceneScroll.gameObject;
+			Assert.DoesNotContain(sceneRoot, roots);
+			roots.Add(sceneRoot);
+			Assert.Single(sceneRoot.GetComponents<SceneScroll>());
+			// A bound player's view moves a tenth of the way to it a frame.
+			Transform player = BindPlayer(20 + roots.Count).GetCharRoot().transform;
+			player.position = sceneRoot.transform.position + new Vector3(10f, 0f, 0f);
+			Player.RunFrames(1);
+			Assert.Equal(9f, (player.position - sceneRoot.transform.position).x, 3);
+		}
+	}
+
+	[Fact]
 	public void LevelKeepsItsRegionsAndShadowsGoUnderTheirRoots()
 	{
 		EnsureMap("map_b", 2);
