@@ -343,10 +343,11 @@ public class SceneModule : MonoBehaviour
 		GHResource.TrimMemory();
 		yield return null;
 		// A loaded scene had its level built by GameClient.OnLevelFinishedLoading, before the
-		// load-done step.
+		// load-done step; with no scene, both run here.
 		if (SceneModule.s_mapName.Length == 0)
 		{
 			SceneModule._LoadScene(SceneModule.s_mapName);
+			SceneModule.OnLevelWasLoaded();
 		}
 		SceneModule.loadState = SceneModule.LoadState.Idle;
 		yield break;

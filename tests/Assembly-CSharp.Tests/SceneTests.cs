@@ -180,7 +180,7 @@ public class SceneTests
 	}
 
 	[Fact]
-	public void EachLevelGetsItsOwnSceneRoot()
+	public void EachLevelGetsItsOwnSceneRootAndAnEmptyNameEndsItsLoad()
 	{
 		if (SceneModel.Instance.SceneDef.MapId == 1)
 			LoadMap("map_b", 2);
@@ -198,6 +198,10 @@ public class SceneTests
 			Player.RunFrames(1);
 			Assert.Equal(9f, (player.position - sceneRoot.transform.position).x, 3);
 		}
+
+		CppApi.LoadMap("", "", 4);
+		Assert.True(Player.RunUntil(() => SceneModule.loadState == SceneModule.LoadState.Idle, 200));
+		Assert.False(CppApi.IsLoadScene());
 	}
 
 	[Fact]
