@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Reflection;
 using Game.Common;
+using Resource;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using XLua;
@@ -202,6 +203,17 @@ public class SceneTests
 		CppApi.LoadMap("", "", 4);
 		Assert.True(Player.RunUntil(() => SceneModule.loadState == SceneModule.LoadState.Idle, 200));
 		Assert.False(CppApi.IsLoadScene());
+	}
+
+	[Fact]
+	public void MapsPreloadWhatTheirTableEntryLists()
+	{
+		if (SceneModel.Instance.SceneDef.MapId == 1)
+			LoadMap("map_b", 2);
+		LoadMap("map_a", 1);
+		Assert.Equal(new[] { "effect/ui/ui_selnpc", "effect/ui/ui_touch" }, ResourceManager.s_ResourceObjects.ConvertAll(o => o.GetComponent<ResourceInfo>().m_szPath));
+		LoadMap("map_b", 2);
+		Assert.Empty(ResourceManager.s_ResourceObjects);
 	}
 
 	[Fact]
