@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine (headless): Input. No device is here: a try or a test sets the keys, mouse and touches, and each frame they read as the device would; no axis moves.
+// Stand-in for the Unity engine (headless): Input. No device is here: a try or a test sets the keys, mouse and touches, and each frame they read as the device would; the default axes follow the held keys.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -74,9 +74,23 @@ namespace UnityEngine
 			return GetKeyUp(KeyCode.Mouse0 + button);
 		}
 
+		/// <summary>The engine's default axes, unsmoothed: Horizontal from the left and right arrows and A/D, Vertical from the down and up arrows and S/W; no other axis moves.</summary>
 		public static float GetAxis(string axisName)
 		{
-			return 0f;
+			switch (axisName)
+			{
+				case "Horizontal":
+					return Axis(KeyCode.LeftArrow, KeyCode.A, KeyCode.RightArrow, KeyCode.D);
+				case "Vertical":
+					return Axis(KeyCode.DownArrow, KeyCode.S, KeyCode.UpArrow, KeyCode.W);
+				default:
+					return 0f;
+			}
+		}
+
+		static float Axis(KeyCode negative, KeyCode altNegative, KeyCode positive, KeyCode altPositive)
+		{
+			return (GetKey(positive) || GetKey(altPositive) ? 1f : 0f) - (GetKey(negative) || GetKey(altNegative) ? 1f : 0f);
 		}
 
 		/// <summary>Holds or releases a key (a mouse button is KeyCode.Mouse0 and on) from the next frame on.</summary>

@@ -17,7 +17,7 @@ public class InputTests : IDisposable
 
 	public void Dispose()
 	{
-		foreach (KeyCode key in new[] { KeyCode.Space, KeyCode.S, KeyCode.RightControl })
+		foreach (KeyCode key in new[] { KeyCode.Space, KeyCode.S, KeyCode.RightControl, KeyCode.RightArrow })
 			Input.SetKey(key, false);
 		Input.ReleaseTouch(0);
 		Input.ReleaseTouch(1);
@@ -58,6 +58,14 @@ public class InputTests : IDisposable
 		Press(KeyCode.S);
 		Press(KeyCode.Space);
 		Assert.Equal("", Take());
+	}
+
+	[Fact]
+	public void AnAxisHotkeyFiresWhileItsKeyIsHeld()
+	{
+		LuaModule.luaEnv.DoString("CS.InputModule.RegisterHotKey('walk', 'none', 'Horizontal', 0, 0, 0, false, false, false, true)");
+		Press(KeyCode.RightArrow);
+		Assert.Equal("emHotkeyAxis walk\nemHotkeyAxis walk\nemHotkeyAxis walk", Take());
 	}
 
 	static void Tap(Vector2 at, Vector2 releasedAt)
