@@ -162,7 +162,7 @@ public class UIAnimationTests : UITest
 		Vector3 rest = icon.localPosition;
 
 		Player.Frame();
-		// The sheet's own copy of the material shows a quarter of the texture, the top left frame first.
+		// No material set: its own copy of the default UI material shows a quarter of the texture, the top left frame first.
 		Assert.NotSame(shared, sheet.material);
 		Assert.Equal(new Vector2(0.5f, 0.5f), sheet.material.mainTextureScale);
 		Player.RunFrames(14);

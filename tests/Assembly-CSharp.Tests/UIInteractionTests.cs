@@ -196,7 +196,7 @@ public class UIInteractionTests : UITest
 		Press(new Vector2(940, 160));
 		Assert.Equal(0, clicks);
 		UIHelper.SetButtonEnable(button, true);
-		Assert.Null(buttonImage.material);
+		Assert.Equal("UI/Default", buttonImage.material.shader.name);
 		Press(new Vector2(940, 160));
 		Assert.Equal(1, clicks);
 	}

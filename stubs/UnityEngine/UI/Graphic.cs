@@ -26,7 +26,15 @@ namespace UnityEngine.UI
 
 		public virtual Color color { get; set; } = Color.white;
 
-		public virtual Material material { get; set; }
+		static Material s_defaultMaterial;
+		Material m_material;
+
+		/// <summary>Unset, the engine's default UI material, one shared by every Graphic.</summary>
+		public virtual Material material
+		{
+			get { return m_material != null ? m_material : s_defaultMaterial ??= new Material(Shader.Find("UI/Default")); }
+			set { m_material = value; }
+		}
 
 		public bool raycastTarget { get; set; } = true;
 

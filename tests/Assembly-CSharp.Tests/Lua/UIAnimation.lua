@@ -119,7 +119,7 @@ function UIA.Values()
 end
 
 -- Job 4: a turning wheel, a shaking icon, a fading group, a UV sheet of 2x2 frames at 5 a second
--- and a sprite loop of 3 frames at 0.2s.
+-- on no material of its own, and a sprite loop of 3 frames at 0.2s.
 function UIA.Loops()
     local canvas = UIA.Canvas("Loops")
     local wheel = UIA.Node("Wheel", canvas, -300, 0, 50, 50):AddComponent(typeof(CS.AutoRotation))
@@ -142,7 +142,6 @@ function UIA.Loops()
     host:StartCoroutine(CS.UIFadeEffect.FadeCanvas(group, 1, 0, 1))
 
     local sheet = UIA.Node("Sheet", canvas, 0, -200, 50, 50, true)
-    sheet:GetComponent(typeof(UI.Image)).material = UnityEngine.Material(UnityEngine.Shader.Find("UI/UVSheet"))
     local uv = sheet:AddComponent(typeof(CS.AnimationUVTextureForUI_Ext))
     uv.countPerSecond = 5
     uv.shareMaterial = false
