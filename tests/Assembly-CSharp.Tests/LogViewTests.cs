@@ -2,11 +2,11 @@ using System.IO;
 using System.Linq;
 using KGLogView;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The in-game log viewer, switched on from Lua through DebugModule: it keeps what the game logs.
+/// The in-game log viewer, switched on from Lua through DebugModule: it keeps what the game logs,
+/// and its buttons take the mouse's clicks.
 /// </summary>
 public class LogViewTests
 {
@@ -15,9 +15,14 @@ public class LogViewTests
 		return viewer.content.GetComponentsInChildren<LogSlotILV>(true).Where(s => s.gameObject.activeSelf).Select(s => s.content.text).ToArray();
 	}
 
+	/// <summary>A mouse click on the button, put apart for it: the prefab form places every object at the view's centre.</summary>
 	static void Click(Transform view, string path)
 	{
-		view.Find(path).GetComponent<Button>().OnPointerClick(null);
+		RectTransform button = (RectTransform)view.Find(path);
+		Vector2 at = button.anchoredPosition;
+		button.anchoredPosition = new Vector2(-500f, 0f);
+		TestGame.Click(new Vector2(140f, 360f));
+		button.anchoredPosition = at;
 	}
 
 	[Fact]
@@ -65,6 +70,7 @@ public class LogViewTests
 		}
 		finally
 		{
+			Input.SetMouse(Vector3.zero, false);
 			LuaModule.luaEnv.DoString("CS.DebugModule.SwitchLogView(false)");
 			Player.Frame();
 			foreach (string key in new[] { "EnableLog", "EnableUpload", "LogLevel", "PopupLevel" })

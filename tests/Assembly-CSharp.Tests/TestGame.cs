@@ -53,6 +53,15 @@ public static class TestGame
 		}
 	}
 
+	/// <summary>A click of the Input stand-in's mouse at a screen point: pressed one frame, released the next.</summary>
+	public static void Click(Vector2 point)
+	{
+		Input.SetMouse(point, true);
+		Player.Frame();
+		Input.SetMouse(point, false);
+		Player.Frame();
+	}
+
 	public static object[] Lua(string chunk)
 	{
 		return LuaModule.luaEnv.DoString(chunk);

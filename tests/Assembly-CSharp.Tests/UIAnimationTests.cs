@@ -23,14 +23,6 @@ public class UIAnimationTests : UITest
 		component.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(component, value);
 	}
 
-	static void Click(Vector2 point)
-	{
-		Input.SetMouse(point, true);
-		Player.Frame();
-		Input.SetMouse(point, false);
-		Player.Frame();
-	}
-
 	[Fact]
 	public void SequencePlaysItsStepsInOrderAndEndsAsSet()
 	{

@@ -17,14 +17,6 @@ public class UIDisplayTests : UITest
 	{
 	}
 
-	static void Click(Vector2 point)
-	{
-		Input.SetMouse(point, true);
-		Player.Frame();
-		Input.SetMouse(point, false);
-		Player.Frame();
-	}
-
 	/// <summary>An MP4 holding only its movie header: a duration of the seconds given.</summary>
 	static byte[] Mp4(int milliseconds)
 	{
