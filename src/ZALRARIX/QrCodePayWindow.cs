@@ -134,6 +134,8 @@ namespace ZALRARIX
             qrCodePayPresenter.View = this;
             // data must be a string; any other type throws InvalidCastException here.
             currentQrCode = (string)data;
+            // The last order's code is not shown for this one: only this order's own reply shows a code.
+            qrCodeImage.enabled = false;
             // Only a refresh resets the QR and countdown status before the code is generated.
             if (isFresh == true)
             {

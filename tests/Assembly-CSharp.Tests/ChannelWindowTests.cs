@@ -146,6 +146,21 @@ public class ChannelWindowTests
 		Assert.False(TestGame.Server.Orders.Single(o => o.TradeNo == unpaid).Paid);
 		Click(Field<Button>(window, "closeButton"));
 		TestGame.WaitUntil(() => !Shown("QrCodePayWindow"), "close did not hide the window");
+
+		// An order the server refuses shows no code, not the last order's; a good one shows its own again.
+		string refused = null;
+		Application.LogCallback log = (condition, trace, type) => refused = condition.Contains("unknown order T-NOPE") ? condition : refused;
+		Application.logMessageReceived += log;
+		Lua("ChannelWindows.Show('QrCodePayWindow', 'T-NOPE')");
+		TestGame.WaitUntil(() => refused != null, "the refused order was not answered");
+		Application.logMessageReceived -= log;
+		Assert.True(Shown("QrCodePayWindow"));
+		Assert.False(image.enabled);
+		Lua("ChannelWindows.Show('QrCodePayWindow', '" + unpaid + "')");
+		TestGame.WaitUntil(() => image.enabled, "the good order's code was not shown");
+		Assert.Equal(TestGame.Server.BaseUrl + "pay/cashier?tradeNo=" + unpaid, Decode(image));
+		Click(Field<Button>(window, "closeButton"));
+		TestGame.WaitUntil(() => !Shown("QrCodePayWindow"), "close did not hide the window");
 	}
 
 	[Fact]
