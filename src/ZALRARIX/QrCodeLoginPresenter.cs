@@ -83,8 +83,10 @@ namespace ZALRARIX
             }
             string status = (string)data["status"];
             View.ShowQrCodeLoginStatus(status);
-            if (status == "confirmed")
+            // Polls overlap, so a confirmed code can be answered twice: the first answer spends it.
+            if (status == "confirmed" && View.currentQrCode != "")
             {
+                View.currentQrCode = "";
                 string token = (string)data["token"];
                 QrCodeLoginAuthInfoManager.Instance.AuthInfo = token;
                 KSCallbackImpl.Instance.OnLoginSuccess((string)data["uid"], token, true);

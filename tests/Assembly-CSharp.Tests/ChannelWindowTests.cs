@@ -112,7 +112,15 @@ public class ChannelWindowTests
 		TestGame.WaitUntil(() => window.currentStatus == "scanned", "the scan was not seen");
 		long mark = ChannelTests.Mark();
 		TestGame.Server.SetQrCode(code, "confirmed", "qr_user_7");
+		// Two polls sent in one frame: both answers are in flight before either is handled, as polls that overlap.
+		ZALRARIX.QrCodeLoginPresenter poll = new ZALRARIX.QrCodeLoginPresenter { View = window };
+		poll.FetchScanQrCodeStatus();
+		poll.FetchScanQrCodeStatus();
 		TestGame.WaitUntil(() => !Shown("QrCodeLoginWindow"), "the window did not close on confirm");
+		// Time for the second answer to come in: it must not sign in again.
+		Stopwatch settle = Stopwatch.StartNew();
+		TestGame.WaitUntil(() => settle.ElapsedMilliseconds > 500, "");
+		Assert.Equal(mark + 1, ChannelTests.Mark());
 		object[] login = ChannelTests.Last("OnLoginSuccess", mark);
 		Assert.Equal("qr_user_7", login[2]);
 		Assert.Equal("qr_user_7", ZALRARIX.SandBoxAccountData.GetInstance().Uid);
