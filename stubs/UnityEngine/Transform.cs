@@ -195,6 +195,14 @@ namespace UnityEngine
 			m_parent.m_children.Add(this);
 		}
 
+		public void SetSiblingIndex(int index)
+		{
+			if (m_parent == null)
+				return;
+			m_parent.m_children.Remove(this);
+			m_parent.m_children.Insert(Mathf.Clamp(index, 0, m_parent.m_children.Count), this);
+		}
+
 		public Transform Find(string n)
 		{
 			Transform t = this;

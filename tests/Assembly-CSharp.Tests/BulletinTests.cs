@@ -44,6 +44,23 @@ public class BulletinTests
 		return ZALRARIX.ServiceSettings.BaseUrl + "api/gmInfo/textareaRich?id=" + id;
 	}
 
+	/// <summary>A container added to the object, holding the notices of the id.</summary>
+	static BulletinContainer Load(GameObject go, string id)
+	{
+		BulletinContainer container = go.AddComponent<ShownContainer>();
+		int code = int.MinValue;
+		container.ShowByUrl(Url(id), c => code = c);
+		TestGame.WaitUntil(() => code != int.MinValue, "the notices did not come");
+		Assert.Equal(0, code);
+		return container;
+	}
+
+	/// <summary>The blocks shown, in their order: a text block's text, "hr" for an image block.</summary>
+	static string[] Shown(BulletinContainer container)
+	{
+		return container.GetComponentsInChildren<Graphic>().Select(g => g is RichTxt t ? t.text : "hr").ToArray();
+	}
+
 	[Fact]
 	public void NoticesFromTheServerShowInOrderWithTheirDividerAndImages()
 	{
@@ -93,9 +110,27 @@ public class BulletinTests
 		}
 	}
 
-	static string[] ShownNotices(BulletinContainer container)
+	[Fact]
+	public void NoticesShownOneAfterAnotherShowJustTheirOwnBlocksInOrder()
 	{
-		return container.GetComponentsInChildren<RichTxt>().Select(t => t.text).Where(t => t.Length > 0).ToArray();
+		TestGame.Boot();
+		string b255 = new string('b', 255), b45 = new string('b', 45);
+		TestGame.Server.SetBulletin("b-three", "Alpha one<hr>Alpha two", b255 + b45 + "<hr>Beta one", "Gamma");
+		GameObject go = new GameObject("Bulletin", typeof(RectTransform));
+		try
+		{
+			BulletinContainer container = Load(go, "b-three");
+			string[][] blocks = { new[] { "Alpha one", "hr", "Alpha two" }, new[] { b255, b45, "hr", "Beta one" }, new[] { "Gamma" } };
+			foreach (int index in new[] { 0, 1, 2, 0 })
+			{
+				container.ShowByIndex(index);
+				Assert.Equal(blocks[index], Shown(container));
+			}
+		}
+		finally
+		{
+			UnityEngine.Object.DestroyImmediate(go);
+		}
 	}
 
 	[Fact]
@@ -114,14 +149,14 @@ public class BulletinTests
 			demo.OnBtnHttpGetClick();
 			TestGame.WaitUntil(() => demo.tabGroup.toggleList.Count == 2, "the tabs did not come");
 			Assert.All(demo.tabGroup.toggleList, t => Assert.True(t.gameObject.activeSelf));
-			Assert.Equal(new[] { "Tab one notice" }, ShownNotices(demo.bulletinContainer));
+			Assert.Equal(new[] { "Tab one notice" }, Shown(demo.bulletinContainer));
 
 			demo.tabGroup.toggleList[1].OnPointerClick(null);
-			Assert.Equal(new[] { "Tab two notice" }, ShownNotices(demo.bulletinContainer));
+			Assert.Equal(new[] { "Tab two notice" }, Shown(demo.bulletinContainer));
 			Assert.False(demo.tabGroup.toggleList[0].isOn);
 
 			demo.tabGroup.toggleList[0].OnPointerClick(null);
-			Assert.Equal(new[] { "Tab one notice" }, ShownNotices(demo.bulletinContainer));
+			Assert.Equal(new[] { "Tab one notice" }, Shown(demo.bulletinContainer));
 		}
 		finally
 		{

@@ -399,6 +399,7 @@ namespace Cola.UI.v02
             holder.sprite = sprite;
             __InsertDiv(this.currentBulletinItemList.Count, BulletinDivType.DivImage, alignment, string.Empty, holder);
             holder.sprite = null;
+            holder.gameObject.SetActive(false);
             this.imageComPool.Push(holder);
         }
 
@@ -473,13 +474,18 @@ namespace Cola.UI.v02
             if (o.divType == BulletinDivType.DivText)
             {
                 // Text is cleared and the sprite reference dropped before pooling, so a reused
-                // component shows nothing from its previous block.
+                // component shows nothing from its previous block. A pooled block is hidden and
+                // kept behind the shown ones, so their sibling places stay their indices.
                 o.TextComponent.Clear();
+                o.TextComponent.gameObject.SetActive(false);
+                o.TextComponent.transform.SetAsLastSibling();
                 this.textComPool.Push(o.TextComponent);
             }
             else
             {
                 o.ImageComponent.sprite = null;
+                o.ImageComponent.gameObject.SetActive(false);
+                o.ImageComponent.transform.SetAsLastSibling();
                 this.imageComPool.Push(o.ImageComponent);
             }
 
@@ -526,11 +532,13 @@ namespace Cola.UI.v02
             if (divType == BulletinDivType.DivText)
             {
                 item.TextComponent = __AddTextChild(this.transform);
+                item.TextComponent.transform.SetSiblingIndex(index);
                 item.TextComponent.SetText(content);
             }
             else
             {
                 item.ImageComponent = __AddImageChild(this.transform);
+                item.ImageComponent.transform.SetSiblingIndex(index);
                 // An image block's content is its URL, queued; the block keeps its slot while the
                 // sprite arrives later. A divider is an image without one.
                 if (divType == BulletinDivType.DivImage)
@@ -580,11 +588,13 @@ namespace Cola.UI.v02
             if (divType == BulletinDivType.DivText)
             {
                 item.TextComponent = __AddTextChild(this.transform);
+                item.TextComponent.transform.SetSiblingIndex(index);
                 item.TextComponent.SetText(content);
             }
             else
             {
                 item.ImageComponent = __AddImageChild(this.transform);
+                item.ImageComponent.transform.SetSiblingIndex(index);
                 // The image comes from the given component's sprite and is flipped in over 0.2
                 // seconds. When the flip finishes, the item's content is cleared.
                 StartCoroutine(item.ImageComponent.transform.DoFlip2Sprite(((Image)component).sprite, .2F, () => item.content = string.Empty));
@@ -623,6 +633,7 @@ namespace Cola.UI.v02
             // SetParent is called again for pooled objects, which may still sit under another
             // parent.
             o.transform.SetParent(parent);
+            o.gameObject.SetActive(true);
 
             return o;
         }
@@ -642,6 +653,7 @@ namespace Cola.UI.v02
             }
             
             o.transform.SetParent(parent);
+            o.gameObject.SetActive(true);
             
             return o;
         }
