@@ -108,12 +108,23 @@ namespace UnityEngine
 					if (type != null && GetComponent(type) == null)
 						AddComponent(type);
 			Component c = (Component)Activator.CreateInstance(componentType, true);
+			EmptyLists(c);
 			c.name = name;
 			c.Attach(this);
 			m_components.Add(c);
 			if (c is Behaviour b && activeInHierarchy)
 				Player.Activate(b);
 			return c;
+		}
+
+		/// <summary>The lists the engine serializes (public or [SerializeField]) start empty, as deserialized.</summary>
+		static void EmptyLists(Component component)
+		{
+			for (Type t = component.GetType(); t != null && t != typeof(Component); t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized && f.GetValue(component) == null
+						&& f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
+						f.SetValue(component, Activator.CreateInstance(f.FieldType));
 		}
 
 		public T GetComponent<T>()

@@ -165,7 +165,6 @@ namespace UnityEngine
 					if (words.Length > 0)
 					{
 						Component c = target.AddComponent(typeof(Object).Assembly.GetType(words[0], true));
-						EmptyLists(c);
 						for (int i = 1; i < words.Length; i++)
 							references.Add(new KeyValuePair<Component, string>(c, words[i]));
 					}
@@ -206,16 +205,6 @@ namespace UnityEngine
 			if (found == null)
 				throw new ArgumentException("no object " + path + " in prefab " + prefab.name);
 			field.SetValue(component, field.FieldType == typeof(GameObject) ? (object)found.gameObject : found.GetComponent(field.FieldType));
-		}
-
-		/// <summary>The lists the engine serializes (public or [SerializeField]) start empty, as deserialized.</summary>
-		static void EmptyLists(Component component)
-		{
-			for (Type t = component.GetType(); t != null && t != typeof(Component); t = t.BaseType)
-				foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.DeclaredOnly))
-					if ((f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && !f.IsNotSerialized && f.GetValue(component) == null
-						&& f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>))
-						f.SetValue(component, Activator.CreateInstance(f.FieldType));
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Threading;
@@ -16,19 +15,6 @@ using Xunit;
 /// </summary>
 public class BulletinTests
 {
-	/// <summary>A container whose blocks a test reads; its list starts empty, as the engine's serializer leaves it.</summary>
-	public class ShownContainer : BulletinContainer
-	{
-		public List<BulletinItem> Items => currentBulletinItemList;
-
-		protected override void Awake()
-		{
-			currentBulletinItemList = new List<BulletinItem>();
-			base.Awake();
-		}
-	}
-
-
 	/// <summary>A PNG's signature and header: enough for its size.</summary>
 	static byte[] Png(int width, int height)
 	{
@@ -47,7 +33,7 @@ public class BulletinTests
 	/// <summary>A container added to the object, holding the notices of the id.</summary>
 	static BulletinContainer Load(GameObject go, string id)
 	{
-		BulletinContainer container = go.AddComponent<ShownContainer>();
+		BulletinContainer container = go.AddComponent<BulletinContainer>();
 		int code = int.MinValue;
 		container.ShowByUrl(Url(id), c => code = c);
 		TestGame.WaitUntil(() => code != int.MinValue, "the notices did not come");
@@ -71,34 +57,29 @@ public class BulletinTests
 		GameObject go = new GameObject("Bulletin", typeof(RectTransform));
 		try
 		{
-			ShownContainer container = go.AddComponent<ShownContainer>();
-			int code = int.MinValue;
-			container.ShowByUrl(Url("b-two"), c => code = c);
-			TestGame.WaitUntil(() => code != int.MinValue, "the notices did not come");
-			Assert.Equal(0, code);
+			BulletinContainer container = Load(go, "b-two");
 			Assert.Equal(new[] { "First <b>notice</b><hr>after the line", "Second notice" }, container.BulletinContentList);
 
 			container.ShowByIndex(0);
-			Assert.Equal(new[] { BulletinDivType.DivText, BulletinDivType.DivHr, BulletinDivType.DivText }, container.Items.Select(i => i.divType));
-			Assert.Equal("First <b>notice</b>", container.Items[0].TextComponent.text);
-			Assert.Equal("after the line", container.Items[2].TextComponent.text);
-			Assert.Null(container.Items[1].ImageComponent.sprite);
+			Assert.Equal(new[] { "First <b>notice</b>", "hr", "after the line" }, Shown(container));
 
 			// Two images, downloaded one after the other, each sized to its picture.
 			string imageUrl = ZALRARIX.ServiceSettings.BaseUrl + "api/gmInfo/image?name=";
-			container.InsertDiv(container.Items.Count, imageUrl + "wide", BulletinAlignment.Left, BulletinDivType.DivImage);
-			container.InsertDiv(container.Items.Count, imageUrl + "small", BulletinAlignment.Left, BulletinDivType.DivImage);
-			TestGame.WaitUntil(() => container.Items[4].ImageComponent.sprite != null, "the images did not come");
-			Assert.Equal(new Vector2(64, 32), container.Items[3].ImageComponent.rectTransform.sizeDelta);
-			Assert.Equal(new Vector2(16, 8), container.Items[4].ImageComponent.rectTransform.sizeDelta);
+			container.InsertDiv(3, imageUrl + "wide", BulletinAlignment.Left, BulletinDivType.DivImage);
+			container.InsertDiv(4, imageUrl + "small", BulletinAlignment.Left, BulletinDivType.DivImage);
+			Image[] images = container.GetComponentsInChildren<Image>();
+			TestGame.WaitUntil(() => images[2].sprite != null, "the images did not come");
+			Assert.Null(images[0].sprite);
+			Assert.Equal(new Vector2(64, 32), images[1].rectTransform.sizeDelta);
+			Assert.Equal(new Vector2(16, 8), images[2].rectTransform.sizeDelta);
 			Assert.Equal(new[] { "wide", "small" }, TestGame.Server.Requests.Where(r => r.Path == "api/gmInfo/image").Select(r => r.Query["name"]).TakeLast(2));
 			Assert.DoesNotContain(TestGame.Server.Requests, r => r.Path.Contains("hr"));
 
 			container.ShowByIndex(1);
-			Assert.Equal(new[] { "Second notice" }, container.Items.Select(i => i.TextComponent.text));
+			Assert.Equal(new[] { "Second notice" }, Shown(container));
 
 			// A failing request calls back -1 and leaves the notices as they were.
-			code = int.MinValue;
+			int code = int.MinValue;
 			container.ShowByUrl(Url("missing"), c => code = c);
 			TestGame.WaitUntil(() => code != int.MinValue, "the failing request did not call back");
 			Assert.Equal(-1, code);
