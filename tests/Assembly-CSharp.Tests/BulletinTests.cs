@@ -132,15 +132,21 @@ public class BulletinTests
 			Assert.All(demo.tabGroup.toggleList, t => Assert.True(t.gameObject.activeSelf));
 			Assert.Equal(new[] { "Tab one notice" }, Shown(demo.bulletinContainer));
 
-			demo.tabGroup.toggleList[1].OnPointerClick(null);
-			Assert.Equal(new[] { "Tab two notice" }, Shown(demo.bulletinContainer));
-			Assert.False(demo.tabGroup.toggleList[0].isOn);
-
-			demo.tabGroup.toggleList[0].OnPointerClick(null);
-			Assert.Equal(new[] { "Tab one notice" }, Shown(demo.bulletinContainer));
+			// The tabs are clicked with the mouse, through the demo's canvas.
+			foreach (int tab in new[] { 1, 0 })
+			{
+				Vector3 at = demo.tabGroup.toggleList[tab].transform.position;
+				Input.SetMouse(at, true);
+				Player.Frame();
+				Input.SetMouse(at, false);
+				Player.Frame();
+				Assert.Equal(new[] { tab == 0 ? "Tab one notice" : "Tab two notice" }, Shown(demo.bulletinContainer));
+				Assert.False(demo.tabGroup.toggleList[1 - tab].isOn);
+			}
 		}
 		finally
 		{
+			Input.SetMouse(Vector3.zero, false);
 			UnityEngine.Object.DestroyImmediate(go);
 		}
 	}
