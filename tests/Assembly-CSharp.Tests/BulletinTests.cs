@@ -135,11 +135,7 @@ public class BulletinTests
 			// The tabs are clicked with the mouse, through the demo's canvas.
 			foreach (int tab in new[] { 1, 0 })
 			{
-				Vector3 at = demo.tabGroup.toggleList[tab].transform.position;
-				Input.SetMouse(at, true);
-				Player.Frame();
-				Input.SetMouse(at, false);
-				Player.Frame();
+				TestGame.Click(demo.tabGroup.toggleList[tab].transform.position);
 				Assert.Equal(new[] { tab == 0 ? "Tab one notice" : "Tab two notice" }, Shown(demo.bulletinContainer));
 				Assert.False(demo.tabGroup.toggleList[1 - tab].isOn);
 			}
