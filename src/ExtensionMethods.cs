@@ -27,21 +27,19 @@ public static class ExtensionMethods
 		return nBit < 64 && (flags & (1L << nBit)) != 0;
 	}
 
-	public static bool IsBitSet(this byte[] flags, int nBit)
+	public static bool IsBitSet(this in NpcRepresentData.Bytes flags, int nBit)
 	{
-		return flags != null && nBit / 8 < flags.Length && (flags[nBit / 8] & (1 << (nBit % 8))) != 0;
+		ReadOnlySpan<byte> bytes = flags;
+		return nBit / 8 < bytes.Length && (bytes[nBit / 8] & (1 << (nBit % 8))) != 0;
 	}
 
 	/// <summary>
 	/// A zero-terminated UTF-8 buffer as a string.
 	/// </summary>
-	public static string ToStringUTF8(this byte[] bytes)
+	public static string ToStringUTF8(this in NpcRepresentData.Bytes bytes)
 	{
-		if (bytes == null)
-		{
-			return string.Empty;
-		}
-		int length = Array.IndexOf(bytes, (byte)0);
-		return Encoding.UTF8.GetString(bytes, 0, length < 0 ? bytes.Length : length);
+		ReadOnlySpan<byte> span = bytes;
+		int length = span.IndexOf((byte)0);
+		return Encoding.UTF8.GetString(length < 0 ? span : span.Slice(0, length));
 	}
 }

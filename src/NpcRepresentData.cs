@@ -1,4 +1,6 @@
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
+using UnityEngine;
 
 /// <summary>
 /// Pack = 1 removes padding, so fields sit back to back in declaration order; any block copy into
@@ -34,4 +36,58 @@ public struct NpcRepresentData
 	public byte m_byCaptain;
 
 	public int m_nSpeed;
+
+	public int nHitBackFlag;
+
+	public Bytes nBytesFlag;
+
+	public long nRepresentFlag;
+
+	public long nBitFlags;
+
+	public long nNpcRepresentFlag;
+
+	public FeatureResIDs nFeatureResID;
+
+	public int nSpecState;
+
+	public int nActiveCast;
+
+	public Vector3 nHNameBarSlotPos;
+
+	public Bytes nColorDesc;
+
+	public long nOwnerRoleID;
+
+	public int nColorID;
+
+	public int nPortraitFeatureRID;
+
+	public int nPortraitFeatureZoom;
+
+	public int nPortraitFeatureFaceUpDown;
+
+	public int nPortraitFeatureFaceLeftRight;
+
+	public int nTitleResID;
+
+	public int nSkillRange;
+
+	public int nSkillCastRange;
+
+	public Bytes nShowName;
+
+	/// <summary>A run of bytes in the block: flag bits, colours, or a zero-terminated UTF-8 name.</summary>
+	[InlineArray(32)]
+	public struct Bytes
+	{
+		private byte m_byElement;
+	}
+
+	/// <summary>A resource id for each FeatureType slot.</summary>
+	[InlineArray((int)FeatureType.FTCount)]
+	public struct FeatureResIDs
+	{
+		private int m_nElement;
+	}
 }

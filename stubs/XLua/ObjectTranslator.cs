@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using KeraLua;
 using XLua.LuaDLL;
@@ -310,6 +311,17 @@ return fn, function(t, k) return t[k] end";
 						}
 						return array;
 					}
+					// A fixed-size buffer ([InlineArray]) likewise, as many elements as it holds.
+					InlineArrayAttribute inline = t.GetCustomAttribute<InlineArrayAttribute>();
+					if (inline != null)
+					{
+						Type element = t.GetFields(BindingFlags.Instance | BindingFlags.NonPublic)[0].FieldType;
+						Array items = (Array)GetObject(L, idx, element.MakeArrayType());
+						object buffer = Default(t);
+						for (int i = 0; i < Math.Min(items.Length, inline.Length); i++)
+							Packed(buffer, i * Marshal.SizeOf(element), element, items.GetValue(i));
+						return buffer;
+					}
 					break;
 				case LuaType.Function:
 					if (t.IsAssignableFrom(typeof(LuaFunction)))
@@ -499,24 +511,41 @@ return fn, function(t, k) return t[k] end";
 			// A getter finds its object at 1; a setter its object at 1 and the value at 2, or for a static member the value at 1.
 			Func<IntPtr, object> self = l => isStatic ? null : FastGetCSObj(l, 1);
 			Type valueType = field != null ? field.FieldType : property.PropertyType;
+			// FieldInfo reads and writes a field with aligned loads and stores, which fault on arm64
+			// where a packed struct's field is misaligned: such a field is copied by its bytes.
+			IntPtr packed = field != null && !isStatic && type.StructLayoutAttribute?.Pack == 1 ? Marshal.OffsetOf(type, name) : -1;
 			// Lua reaches public members only: a property's private getter or setter stays out of reach.
 			if (field != null || property.GetGetMethod() != null)
 				m.Get = l =>
 				{
-					Push(l, field != null ? field.GetValue(self(l)) : property.GetValue(self(l)));
+					Push(l, packed >= 0 ? Packed(self(l), packed, valueType, null) : field != null ? field.GetValue(self(l)) : property.GetValue(self(l)));
 					return 1;
 				};
 			if (field != null || property.GetSetMethod() != null)
 				m.Set = l =>
 				{
 					object value = GetObject(l, isStatic ? 1 : 2, valueType);
-					if (field != null)
+					if (packed >= 0)
+						Packed(self(l), packed, valueType, value);
+					else if (field != null)
 						field.SetValue(self(l), value);
 					else
 						property.SetValue(self(l), value);
 					return 0;
 				};
 			return m;
+		}
+
+		/// <summary>The value of the type at offset in a boxed struct, written first unless value is null.</summary>
+		static object Packed(object box, IntPtr offset, Type type, object value)
+		{
+			GCHandle pin = GCHandle.Alloc(box, GCHandleType.Pinned);
+			IntPtr at = pin.AddrOfPinnedObject() + offset;
+			if (value != null)
+				Marshal.StructureToPtr(value, at, false);
+			value = Marshal.PtrToStructure(at, type);
+			pin.Free();
+			return value;
 		}
 
 		/// <summary>

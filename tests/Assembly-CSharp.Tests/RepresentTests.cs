@@ -117,10 +117,14 @@ public class RepresentTests
 		CreateNpc(302, 64, 0, 102, NpcKind.npc_kind_normal, false, NpcBloodStyle.NPC_BLOODBAR_NOW_SERIES, 1);
 		Npc npc = NpcManager.Instance.GetNpc(301);
 		Npc other = NpcManager.Instance.GetNpc(302);
+		// Bit 93 of the block's byte flags: once activated, the NPC floats the numbers the core sends.
+		NpcRepresentData data = default;
+		data.nBytesFlag[11] = 1 << 5;
+		CppApi.WriteNpcRepresentData(npc.m_RepDataPtr, data);
+		Player.RunFrames(1);
 		CppApi.SendRepresentEvent((int)RepresentEventDef.REPE_NpcActivate, 301);
 		Player.RunFrames(1);
-		NpcFlyText flyText = npc.gameObject.AddComponent<NpcFlyText>();
-		npc.m_FlyTextUI = flyText;
+		NpcFlyText flyText = npc.m_FlyTextUI;
 
 		// Int events.
 		CppApi.SendRepresentEvent((int)RepresentEventDef.REPE_SetNpcFightMode, 301, 1);

@@ -1,4 +1,4 @@
--- The Npc visuals driven as the game's scripts drive them: manual skill aiming; NpcVisualTests checks what they leave.
+-- The Npc visuals driven as the game's scripts drive them: manual skill aiming, the model preview and the core's frames as a try writes them; NpcVisualTests checks what they leave.
 local GameObject = CS.UnityEngine.GameObject
 local Vector3 = CS.UnityEngine.Vector3
 
@@ -66,6 +66,17 @@ end
 function M.ReleaseModel()
 	M.model:GetComponent(typeof(CS.UINpcModel)):Release()
 	GameObject.Destroy(M.model)
+end
+
+-- The core's next frame for an NPC, as a try writes it: the block as the NPC last read it, with the
+-- fields given (a byte buffer as a sequence of bytes).
+function M.Frame(nNpcID, fields)
+	local npc = CS.NpcManager.Instance:GetNpc(nNpcID)
+	local data = npc.m_RepData
+	for name, value in pairs(fields) do
+		data[name] = value
+	end
+	CS.CppApi.WriteNpcRepresentData(npc.m_RepDataPtr, data)
 end
 
 return M
