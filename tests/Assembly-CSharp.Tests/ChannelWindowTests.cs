@@ -46,22 +46,30 @@ public class ChannelWindowTests
 		ExecuteEvents.Execute(button.gameObject, new PointerEventData(EventSystem.current), ExecuteEvents.pointerClickHandler);
 	}
 
-	/// <summary>The text of the QR code drawn on the image's texture (rows from the bottom, as the engine keeps them).</summary>
+	/// <summary>
+	/// The text of the QR code drawn on the image's texture (rows from the bottom, as the engine keeps them), read as a code
+	/// that fills the picture (a search for it misses a few contents at this size), as drawn or left-right mirrored, as the
+	/// login window draws it.
+	/// </summary>
 	static string Decode(Image image)
 	{
 		Texture2D texture = image.sprite.texture;
-		byte[] rgb = new byte[texture.width * texture.height * 3];
-		for (int row = 0; row < texture.height; row++)
-			for (int x = 0; x < texture.width; x++)
-			{
-				Color32 c = texture.GetPixel(x, texture.height - 1 - row);
-				int i = (row * texture.width + x) * 3;
-				rgb[i] = c.r;
-				rgb[i + 1] = c.g;
-				rgb[i + 2] = c.b;
-			}
-		ZXing.LuminanceSource source = new ZXing.RGBLuminanceSource(rgb, texture.width, texture.height, ZXing.RGBLuminanceSource.BitmapFormat.RGB24);
-		ZXing.Result result = new ZXing.QrCode.QRCodeReader().decode(new ZXing.BinaryBitmap(new ZXing.Common.HybridBinarizer(source)));
+		ZXing.Result result = null;
+		foreach (bool mirrored in new[] { false, true })
+		{
+			byte[] rgb = new byte[texture.width * texture.height * 3];
+			for (int row = 0; row < texture.height; row++)
+				for (int x = 0; x < texture.width; x++)
+				{
+					Color32 c = texture.GetPixel(mirrored ? texture.width - 1 - x : x, texture.height - 1 - row);
+					int i = (row * texture.width + x) * 3;
+					rgb[i] = c.r;
+					rgb[i + 1] = c.g;
+					rgb[i + 2] = c.b;
+				}
+			ZXing.LuminanceSource source = new ZXing.RGBLuminanceSource(rgb, texture.width, texture.height, ZXing.RGBLuminanceSource.BitmapFormat.RGB24);
+			result ??= new ZXing.QrCode.QRCodeReader().decode(new ZXing.BinaryBitmap(new ZXing.Common.HybridBinarizer(source)), new System.Collections.Generic.Dictionary<ZXing.DecodeHintType, object> { { ZXing.DecodeHintType.PURE_BARCODE, true } });
+		}
 		return result?.Text;
 	}
 
