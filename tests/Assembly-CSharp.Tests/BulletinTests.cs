@@ -135,7 +135,7 @@ public class BulletinTests
 			// The tabs are clicked with the mouse, through the demo's canvas.
 			foreach (int tab in new[] { 1, 0 })
 			{
-				TestGame.Click(demo.tabGroup.toggleList[tab].transform.position);
+				TestGame.Press(demo.tabGroup.toggleList[tab].transform.position);
 				Assert.Equal(new[] { tab == 0 ? "Tab one notice" : "Tab two notice" }, Shown(demo.bulletinContainer));
 				Assert.False(demo.tabGroup.toggleList[1 - tab].isOn);
 			}

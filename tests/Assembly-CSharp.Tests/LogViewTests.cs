@@ -21,7 +21,7 @@ public class LogViewTests
 		RectTransform button = (RectTransform)view.Find(path);
 		Vector2 at = button.anchoredPosition;
 		button.anchoredPosition = new Vector2(-500f, 0f);
-		TestGame.Click(new Vector2(140f, 360f));
+		TestGame.Press(new Vector2(140f, 360f));
 		button.anchoredPosition = at;
 	}
 

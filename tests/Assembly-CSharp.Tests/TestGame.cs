@@ -53,12 +53,15 @@ public static class TestGame
 		}
 	}
 
-	/// <summary>A click of the Input stand-in's mouse at a screen point: pressed one frame, released the next.</summary>
-	public static void Click(Vector2 point)
+	/// <summary>Holds the Input stand-in's mouse at each screen point for a frame, pressed, then lets go at the last.</summary>
+	public static void Press(params Vector2[] path)
 	{
-		Input.SetMouse(point, true);
-		Player.Frame();
-		Input.SetMouse(point, false);
+		foreach (Vector2 point in path)
+		{
+			Input.SetMouse(point, true);
+			Player.Frame();
+		}
+		Input.SetMouse(path[path.Length - 1], false);
 		Player.Frame();
 	}
 

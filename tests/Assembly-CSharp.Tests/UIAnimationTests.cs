@@ -201,7 +201,7 @@ public class UIAnimationTests : UITest
 		Player.Frame();
 		Assert.False(show.activeSelf);
 		// The hide button at screen (640, 560): the frame slides left by its width, 1000 a second.
-		Click(new Vector2(640, 560));
+		Press(new Vector2(640, 560));
 		Assert.True(show.activeSelf);
 		Assert.False(hide.activeSelf);
 		Player.RunFrames(3);
@@ -212,7 +212,7 @@ public class UIAnimationTests : UITest
 		Player.RunFrames(10);
 		Assert.True(badge.activeSelf);
 
-		Click(new Vector2(640, 160));
+		Press(new Vector2(640, 160));
 		Player.RunFrames(6);
 		Assert.Equal(shown, frame.localPosition);
 		Assert.True(hide.activeSelf);

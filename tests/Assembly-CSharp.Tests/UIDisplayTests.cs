@@ -144,13 +144,13 @@ public class UIDisplayTests : UITest
 		LuaModule.luaEnv.DoString("UID.Ask('Quit?')");
 		Assert.Equal("Quit?", UISysMessageBox.instance.textMsg.text);
 		Assert.Equal("Cancel", UISysMessageBox.instance.btnLabel[1].text);
-		Click(new Vector2(840, 160));
+		Press(new Vector2(840, 160));
 		Assert.Equal("", Lua<string>("UID.Take()"));
-		Click(new Vector2(640, 160));
+		Press(new Vector2(640, 160));
 		Assert.Equal("cancel", Lua<string>("UID.Take()"));
 		Assert.False(UISysMessageBox.instance.gameObject.activeSelf);
 		LuaModule.luaEnv.DoString("UID.Ask('Again?')");
-		Click(new Vector2(440, 160));
+		Press(new Vector2(440, 160));
 		Assert.Equal("ok", Lua<string>("UID.Take()"));
 	}
 
@@ -161,9 +161,9 @@ public class UIDisplayTests : UITest
 		Player.Frame();
 
 		// Inside the hole the click reaches the button under the mask; outside the mask takes it.
-		Click(new Vector2(840, 460));
+		Press(new Vector2(840, 460));
 		Assert.Equal("under", Lua<string>("UID.Take()"));
-		Click(new Vector2(300, 460));
+		Press(new Vector2(300, 460));
 		Assert.Equal("", Lua<string>("UID.Take()"));
 
 		// The renderer clips to the mask's world rectangle.

@@ -20,18 +20,6 @@ public class UILayoutTests : UITest
 		return Lua<string>("UIL.Take()");
 	}
 
-	/// <summary>Holds the mouse at each point for a frame, pressed, then lets go at the last.</summary>
-	static void Press(params Vector2[] path)
-	{
-		foreach (Vector2 point in path)
-		{
-			Input.SetMouse(point, true);
-			Player.Frame();
-		}
-		Input.SetMouse(path[path.Length - 1], false);
-		Player.Frame();
-	}
-
 	static int ActiveChildren(Transform parent)
 	{
 		int count = 0;
