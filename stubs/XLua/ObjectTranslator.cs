@@ -720,11 +720,19 @@ return fn, function(t, k) return t[k] end";
 			return 1;
 		}
 
-		/// <summary>Calling a class table makes an instance: the wrap's creator, else a public constructor.</summary>
+		/// <summary>
+		/// Calling a class table makes an instance: the wrap's creator, else a public constructor; a struct
+		/// called with no arguments, which has no such constructor, gives its default value.
+		/// </summary>
 		int Construct(IntPtr L)
 		{
 			Type type = ClassType(L);
 			lua_CSFunction creator = Wrapped(L, type, Utils.CLS_IDX, "__CreateInstance");
+			if (creator == null && type.IsValueType && LuaAPI.lua_gettop(L) == 1)
+			{
+				Push(L, Activator.CreateInstance(type));
+				return 1;
+			}
 			return creator != null ? creator(L) : Invoke(L, type.GetConstructors(), 2);
 		}
 

@@ -53,12 +53,13 @@ public class LuaTests
 	}
 
 	[Fact]
-	public void LuaCallsPickTheBestFitExpandParamsAndReachPublicMembersOnly()
+	public void LuaCallsPickTheBestFitExpandParamsReachPublicMembersOnlyAndMakeDefaultStructs()
 	{
 		LuaModule.luaEnv.DoString("require 'Bridge'");
 		LuaTable bridge = LuaModule.GetNS("Bridge");
 		Assert.Equal(3.5, bridge.Get<object>("max"));
 		Assert.Equal(2.25, bridge.Get<object>("abs"));
+		Assert.Equal(UnityEngine.Vector3.zero, bridge.Get<UnityEngine.Vector3>("zero"));
 		LuaTable echoed = bridge.Get<LuaTable>("echoed");
 		Assert.Equal(1L, echoed.Get<object>("a"));
 		Assert.Equal(2L, echoed.Get<object>("b"));
