@@ -922,16 +922,19 @@ public class Npc : MonoBehaviour
 
     private void UpdateRepresentPos()
     {
+        if (HasRepresentMask(NpcRepresentMask.Feature))
+        {
+            // The block's position (64 units a cell) goes through the buffer, smoothed between the core's frames,
+            // with parts or without: the shown point moves on first, so that a new position sets out from where it is now.
+            m_PosFrame.Update();
+            m_PosFrame.SetPosition(m_RepData.m_nX / 64f, m_vePos.y, m_RepData.m_nY / 64f, false);
+        }
         if (m_FeatureRoot == null)
         {
             return;
         }
         if (HasRepresentMask(NpcRepresentMask.Feature))
         {
-            // The block's position (64 units a cell) goes through the buffer, smoothed between the core's frames:
-            // the shown point moves on first, so that a new position sets out from where it is now.
-            m_PosFrame.Update();
-            m_PosFrame.SetPosition(m_RepData.m_nX / 64f, m_vePos.y, m_RepData.m_nY / 64f, false);
             Vector3 v = (Vector3)Vector3.Lerp(_NewNpcPos, m_PosFrame.matrix_lastElement, Time.deltaTime * 8f * 20f);
             if (!_NpcModelRootPos.Equals(v))
             {

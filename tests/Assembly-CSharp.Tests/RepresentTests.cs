@@ -69,6 +69,8 @@ public class RepresentTests
 		TestGame.Boot();
 		CreateNpc(201, 192, 320, 101, NpcKind.npc_kind_normal, false, NpcBloodStyle.NPC_BLOODBAR_NOW_SERIES, 2 << 1);
 		Npc npc = NpcManager.Instance.GetNpc(201);
+		// The core's block holds the NPC where it made it.
+		CppApi.WriteNpcRepresentData(npc.m_RepDataPtr, new NpcRepresentData { m_nX = 192, m_nY = 320 });
 		CppApi.SendRepresentEvent((int)RepresentEventDef.REPE_NpcActivate, 201);
 		Player.RunFrames(2);
 		// Shown: its blood bar and head text are made.
@@ -100,10 +102,11 @@ public class RepresentTests
 		Assert.Equal((int)GameDefine.Direction.Right, npc.m_RepData.m_nDir);
 		CppApi.SendRepresentEvent((int)RepresentEventDef.REPE_ChangeNpcDir, 201, 0);
 		Assert.Equal(GameDefine.Direction.Bottom, npc._CurRepresentDir);
-		// It still shows where it was made (nothing in Npc takes the block's position) and tells the core.
-		Assert.Equal(new Vector3(3f, 0f, 5f), npc.transform.localPosition);
+		// It shows where the block last put it, behind by the buffer's delay, and tells the core.
+		Player.RunFrames(2);
+		Assert.Equal(new Vector3(6f, 0f, 5f), npc.transform.localPosition);
 		Assert.True(CppApi.GetNpcRepresentPos(201, out pos));
-		Assert.Equal(192f, pos.fX);
+		Assert.Equal(384f, pos.fX);
 
 		RemoveNpc(201);
 		Player.RunFrames(1);

@@ -70,9 +70,9 @@ end
 
 -- The core's next frame for an NPC, as a try writes it: the block as the NPC last read it, with the
 -- fields given (a byte buffer as a sequence of bytes).
-function M.Frame(nNpcID, fields)
+function M.Frame(nNpcID, fields, new)
 	local npc = CS.NpcManager.Instance:GetNpc(nNpcID)
-	local data = npc.m_RepData
+	local data = new and CS.NpcRepresentData() or npc.m_RepData
 	for name, value in pairs(fields) do
 		data[name] = value
 	end
