@@ -1708,6 +1708,7 @@ public class Npc : MonoBehaviour
             return;
         }
         CreatePart(asset, (PlayerPart)part);
+        PartInitFlagMap[part] = false;
     }
 
     private void CreatePart(NpcAsset asset, PlayerPart part)
