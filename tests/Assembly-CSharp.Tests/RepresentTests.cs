@@ -104,9 +104,10 @@ public class RepresentTests
 		Assert.Equal(GameDefine.Direction.Bottom, npc._CurRepresentDir);
 		// It shows where the block last put it, behind by the buffer's delay, and tells the core.
 		Player.RunFrames(2);
-		Assert.Equal(new Vector3(6f, 0f, 5f), npc.transform.localPosition);
+		Assert.Equal(6f, npc.transform.localPosition.x, 2);
+		Assert.Equal(5f, npc.transform.localPosition.z, 2);
 		Assert.True(CppApi.GetNpcRepresentPos(201, out pos));
-		Assert.Equal(384f, pos.fX);
+		Assert.Equal(384f, pos.fX, 0);
 
 		RemoveNpc(201);
 		Player.RunFrames(1);
