@@ -728,12 +728,14 @@ return fn, function(t, k) return t[k] end";
 		{
 			Type type = ClassType(L);
 			lua_CSFunction creator = Wrapped(L, type, Utils.CLS_IDX, "__CreateInstance");
-			if (creator == null && type.IsValueType && LuaAPI.lua_gettop(L) == 1)
+			if (creator != null)
+				return creator(L);
+			if (type.IsValueType && LuaAPI.lua_gettop(L) == 1)
 			{
 				Push(L, Activator.CreateInstance(type));
 				return 1;
 			}
-			return creator != null ? creator(L) : Invoke(L, type.GetConstructors(), 2);
+			return Invoke(L, type.GetConstructors(), 2);
 		}
 
 		Type ClassType(IntPtr L)

@@ -68,8 +68,8 @@ function M.ReleaseModel()
 	GameObject.Destroy(M.model)
 end
 
--- The core's next frame for an NPC, as a try writes it: the block as the NPC last read it, with the
--- fields given (a byte buffer as a sequence of bytes).
+-- The core's next frame for an NPC, as a try writes it: the block as the NPC last read it, or a new
+-- one, with the fields given (a byte buffer as a sequence of bytes).
 function M.Frame(nNpcID, fields, new)
 	local npc = CS.NpcManager.Instance:GetNpc(nNpcID)
 	local data = new and CS.NpcRepresentData() or npc.m_RepData
