@@ -107,6 +107,18 @@ public class BulletinTests
 				container.ShowByIndex(index);
 				Assert.Equal(blocks[index], Shown(container));
 			}
+
+			// A block added shows last, and goes when another notice is shown, or it is removed or cleared.
+			container.AddDiv("Added");
+			Assert.Equal(new[] { "Alpha one", "hr", "Alpha two", "Added" }, Shown(container));
+			container.ShowByIndex(2);
+			Assert.Equal(blocks[2], Shown(container));
+			container.AddDiv("Added");
+			container.RemoveDiv(1);
+			Assert.Equal(blocks[2], Shown(container));
+			container.AddDiv("Again");
+			container.ClearDiv();
+			Assert.Empty(Shown(container));
 		}
 		finally
 		{

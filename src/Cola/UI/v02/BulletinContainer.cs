@@ -378,12 +378,25 @@ namespace Cola.UI.v02
             if (type == BulletinDivType.DivImage && alignment != BulletinAlignment.Left)
                 throw new ArgumentOutOfRangeException($"{type.ToString()} must use 【BulletinAlignment.Left】, please use 【AddImageDiv】");
 
-            // AddDiv only records the item. Unlike InsertDiv it creates no text or image component
-            // and does not rebuild.
+            // AddDiv puts the block after the others with a component of its own, as InsertDiv
+            // does, but does not rebuild.
             var item = this.itemPool.Pop();
             item.content = content;
             item.alignment = alignment;
             item.divType = type;
+            if (type == BulletinDivType.DivText)
+            {
+                item.TextComponent = __AddTextChild(this.transform);
+                item.TextComponent.transform.SetSiblingIndex(this.currentBulletinItemList.Count);
+                item.TextComponent.SetText(content);
+            }
+            else
+            {
+                item.ImageComponent = __AddImageChild(this.transform);
+                item.ImageComponent.transform.SetSiblingIndex(this.currentBulletinItemList.Count);
+                if (type == BulletinDivType.DivImage)
+                    __DownloadImage(content, item.ImageComponent, null);
+            }
             this.currentBulletinItemList.Add(item);
         }
 
