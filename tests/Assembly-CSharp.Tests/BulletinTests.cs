@@ -84,6 +84,14 @@ public class BulletinTests
 			TestGame.WaitUntil(() => code != int.MinValue, "the failing request did not call back");
 			Assert.Equal(-1, code);
 			Assert.Equal(2, container.BulletinContentList.Count);
+
+			// A bulletin with no notices calls back 1 and holds none.
+			TestGame.Server.SetBulletin("b-none");
+			code = int.MinValue;
+			container.ShowByUrl(Url("b-none"), c => code = c);
+			TestGame.WaitUntil(() => code != int.MinValue, "the empty bulletin did not call back");
+			Assert.Equal(1, code);
+			Assert.Empty(container.BulletinContentList);
 		}
 		finally
 		{

@@ -85,8 +85,8 @@ namespace Cola.UI.v02
             
             public List<string> ToStringList()
             {
-                // Returns null, not an empty list, when the JSON has no data array; callers test
-                // the count through a pattern that also rejects null.
+                // Returns null, not an empty list, when the JSON has no data array; callers take
+                // null as a failed answer and an empty list as one with no notices.
                 if (data == null) return default;
                 var list = new List<string>(data.Length);
                 foreach (var t in data)
@@ -793,7 +793,7 @@ namespace Cola.UI.v02
             var strNotices = uwr.result == UnityWebRequest.Result.Success ? BulletinJsonUtility.FromJson(uwr.downloadHandler.text)?.msg?.ToStringList() : null;
             
             if (uwr.result == UnityWebRequest.Result.Success
-                && strNotices is {Count: > 0})
+                && strNotices != null)
             {
                 // New list instances replace the old ones, so lists obtained earlier through
                 // BulletinContentList or BulletinTitleList no longer reflect what is loaded. Each
