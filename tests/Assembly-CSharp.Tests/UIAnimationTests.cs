@@ -217,4 +217,17 @@ public class UIAnimationTests : UITest
 		Assert.Equal(shown, frame.localPosition);
 		Assert.True(hide.activeSelf);
 	}
+
+	[Fact]
+	public void GuideMaskGrowsToItsRadiusThenOpens()
+	{
+		UIGuideMaskEffect mask = (UIGuideMaskEffect)Lua("return UIA.GuideMask()")[0];
+		// From nothing to 0.31 in about two seconds, the front shown meanwhile.
+		Player.RunFrames(30);
+		Assert.InRange(mask.transform.localScale.x, 0.1f, 0.2f);
+		Assert.True(mask.frontImg.gameObject.activeSelf);
+		Player.RunFrames(35);
+		Assert.Equal(6.66f, mask.transform.localScale.x);
+		Assert.False(mask.frontImg.gameObject.activeSelf);
+	}
 }

@@ -183,3 +183,13 @@ function UIA.Panel()
     delayed:SetActive(true)
     return frame.transform, hideBtn, showBtn, badge, delayed
 end
+
+-- Job 6: a guide mask whose back is its own image and whose front is a child's.
+function UIA.GuideMask()
+    local mask = UIA.Node("Guide", UIA.Canvas("GuideMask"), 0, 0, 100, 100, true)
+    local effect = mask:AddComponent(typeof(CS.UIGuideMaskEffect))
+    effect.backImg = mask:GetComponent(typeof(UI.Image))
+    effect.frontImg = UIA.Node("Front", mask, 0, 0, 100, 100):GetComponent(typeof(UI.Image))
+    mask:SetActive(true)
+    return effect
+end
