@@ -51,7 +51,7 @@ public class MapToolsTests
 				MiniMapArea area = Only<MiniMapArea>(view);
 				Assert.True(area.visible);
 				Assert.Equal(new Vector3(30, 1, 80), area.transform.localPosition);
-				Assert.Equal(new Vector3(20, 20, 1), area.transform.localScale);
+				Assert.Equal(new Vector3(10, 10, 1), area.transform.localScale);
 				MiniMapPoint point = Only<MiniMapPoint>(view);
 				Assert.True(point.visible);
 				Assert.Equal(new Vector3(20, 1, 10), point.transform.localPosition);

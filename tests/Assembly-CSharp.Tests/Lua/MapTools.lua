@@ -23,8 +23,8 @@ end
 
 function M.Gizmos()
 	local r = {}
-	-- Logic (x, y) maps to ((x - 5) * 2, (y + 10) * 2); map width 50.
-	Gizmo.SetMapData(100, 100, 50, 50, 2, -5, 10)
+	-- Logic (x, y) maps to ((x - 5) * 2, (y + 10) * 2); map width 100.
+	Gizmo.SetMapData(100, 100, 100, 100, 2, -5, 10)
 	r.view1 = view("GizmoView1")
 	r.view2 = view("GizmoView2")
 	r.line = Gizmo.DrawLine(10, 20, 30, 40, 0)
