@@ -86,12 +86,22 @@ public class MapGizmoManager
     }
 
     /// <summary>
-    /// Objects already spawned under this view are not destroyed here; they stay in each gizmo's
-    /// goList.
+    /// Objects spawned under this view are destroyed and dropped from each gizmo's goList; Register
+    /// draws them again.
     /// </summary>
     public static void UnRegister(MapGizmoRender gizmoRender)
     {
-        renders.Remove(gizmoRender.GetInstanceID());
+        int id = gizmoRender.GetInstanceID();
+        renders.Remove(id);
+        foreach (var gizmo in gizmos.Values)
+        {
+            GameObject go;
+            if (gizmo.goList.TryGetValue(id, out go))
+            {
+                Object.Destroy(go);
+                gizmo.goList.Remove(id);
+            }
+        }
     }
 
     /// <summary>

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// A map view; enabling it registers it so existing gizmos appear on it, and disabling it stops new
-/// gizmos from being drawn on it.
+/// A map view; enabling it registers it so existing gizmos appear on it, and disabling it takes
+/// them off it and stops new gizmos from being drawn on it.
 /// </summary>
 public class MapGizmoRender : MonoBehaviour
 {

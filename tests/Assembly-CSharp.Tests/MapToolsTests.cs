@@ -41,7 +41,11 @@ public class MapToolsTests
 		GameObject[] views = { r.Get<GameObject>("view1"), r.Get<GameObject>("view2"), r.Get<GameObject>("view3") };
 		try
 		{
-			// The third view was registered after the Set* calls and replays where they moved to.
+			// The third view was registered after the Set* calls and replays where they moved to;
+			// the first, turned off and on, has its objects made anew.
+			views[0].SetActive(false);
+			views[0].SetActive(true);
+			Player.RunFrames(1);
 			foreach (GameObject view in views)
 			{
 				MiniMapLine line = Only<MiniMapLine>(view);
