@@ -42,12 +42,17 @@ public static class KCoroutine
 	}
 
 	/// <summary>
-	/// A null or plain yielded value makes the routine advance again in the same call. Only a
-	/// yielded IEnumerator that still has steps ends this call. Long runs of such yields deepen the
-	/// recursion.
+	/// A yielded null, or a yielded IEnumerator that still has steps, ends this call, and the next
+	/// call goes on from there. A plain yielded value makes the routine advance again in the same
+	/// call; long runs of such yields deepen the recursion.
 	/// </summary>
 	private static bool MoveNext(IEnumerator Iter)
 	{
+		// A nested routine that stopped last call takes its next step before this one goes on.
+		if (Iter.Current is IEnumerator && MoveNext(Iter.Current as IEnumerator))
+		{
+			return true;
+		}
 		if (!Iter.MoveNext())
 		{
 			return false;
@@ -69,6 +74,6 @@ public static class KCoroutine
 			}
 			return false;
 		}
-		return false;
+		return true;
 	}
 }

@@ -23,6 +23,15 @@ public class KCoroutineTests
 		m_log.Add("outer 3");
 	}
 
+	IEnumerator EveryFrame()
+	{
+		while (true)
+		{
+			m_log.Add("tick");
+			yield return null;
+		}
+	}
+
 	[Fact]
 	public void UpdateRunsAStartedRoutineThroughItsYieldsAndDropsItWhenFinishedOrStopped()
 	{
@@ -34,11 +43,22 @@ public class KCoroutineTests
 		Assert.Empty(m_log);
 		KCoroutine.StopCoroutine(stopped);
 
-		// Null and plain yields, and a nested routine that runs out, advance within the same call,
-		// the player's next frame.
+		// A null yield waits for the player's next frame, also in a nested routine; a plain yield
+		// and a nested routine that runs out advance within the same call.
+		Player.Frame();
+		Assert.Equal(new[] { "outer 1", "inner 1" }, m_log);
+		Assert.True(KCoroutine.IsExist(finished));
 		Player.Frame();
 		Assert.Equal(new[] { "outer 1", "inner 1", "inner 2", "outer 2", "outer 3" }, m_log);
 		Assert.False(KCoroutine.IsExist(finished));
 		Assert.False(KCoroutine.IsExist(stopped));
+
+		// A routine that runs for good takes one step a frame.
+		m_log.Clear();
+		IEnumerator ticking = EveryFrame();
+		KCoroutine.StartCoroutine(ticking);
+		Player.RunFrames(3);
+		KCoroutine.StopCoroutine(ticking);
+		Assert.Equal(new[] { "tick", "tick", "tick" }, m_log);
 	}
 }
