@@ -12,9 +12,12 @@ public abstract class BaseLoader
 
 	public int RefCount { get; protected set; }
 
-	public void SetLoaderCallback(LoaderCallBack callBack)
+	/// <summary>
+	/// Adds the callback to those of the earlier requests; all are called once the load ends.
+	/// </summary>
+	public virtual void SetLoaderCallback(LoaderCallBack callBack)
 	{
-		_LoaderCallBack = callBack;
+		_LoaderCallBack += callBack;
 	}
 
 	public abstract void Init(string url, LoaderMode loaderMode, params object[] args);

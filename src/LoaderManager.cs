@@ -30,10 +30,10 @@ public class LoaderManager
 		if (!dictionary.TryGetValue(url, out baseLoader))
 		{
 			baseLoader = new T();
-			// Set only on creation; a reused loader keeps its first callback.
-			baseLoader.SetLoaderCallback(loaderCallBack);
 			dictionary[url] = baseLoader;
 		}
+		// Every caller's callback is added, so each one hears of the load, not just the first.
+		baseLoader.SetLoaderCallback(loaderCallBack);
 		// Runs on every call, reused loaders included.
 		baseLoader.Init(url, loaderMode, initArgs);
 		return baseLoader as T;

@@ -332,10 +332,22 @@ public class AssetLoader : BaseLoader
             _OnLoad(this, args);
     }
 
+    /// <summary>
+    /// A request that comes after the load is called back at once, as AssetLoadFinishEvent does.
+    /// </summary>
+    public override void SetLoaderCallback(LoaderCallBack callBack)
+    {
+        if (AssetObj != null)
+            callBack?.Invoke(true, AssetObj);
+        else
+            base.SetLoaderCallback(callBack);
+    }
+
     public override void DoDispose()
     {
         AssetObj = null;
         _FinishEvent = null;
+        _LoaderCallBack = null;
     }
 
     public void Dispose()

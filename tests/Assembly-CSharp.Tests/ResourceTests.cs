@@ -36,19 +36,31 @@ public class ResourceTests
 	{
 		TestGame.Boot();
 		File.WriteAllText(Path.Combine(AppContext.BaseDirectory, "Assets", "Resources", "loader_test.txt"), "loaded text");
-		List<object> results = new List<object>();
+		List<object> results = new List<object>(), others = new List<object>();
 
 		CommonLoader loader = LoaderManager.Load("loader_test", LoaderMode.Async, (ok, asset) => results.Add(asset));
 		Assert.Same(loader, LoaderManager.Load("loader_test", LoaderMode.Async, null));
+		Assert.Same(loader, LoaderManager.Load("loader_test", LoaderMode.Async, (ok, asset) => others.Add(asset)));
 		Assert.Empty(results);
 		Assert.True(Player.RunUntil(() => results.Count > 0, 30));
 		Assert.Equal("loaded text", Assert.IsType<TextAsset>(Assert.Single(results)).text);
+		Assert.Same(results[0], Assert.Single(others));
+		// A request after the load is called back at once.
+		LoaderManager.Load("loader_test", LoaderMode.Async, (ok, asset) => others.Add(asset));
+		Assert.Equal(2, others.Count);
+		LoaderManager.ReleaseLoader(loader);
+		LoaderManager.ReleaseLoader(loader);
 
 		// Each request holds the loader; the last release frees its asset.
 		LoaderManager.ReleaseLoader(loader);
 		Assert.NotNull(loader.AssetObj);
 		LoaderManager.ReleaseLoader(loader);
 		Assert.Null(loader.AssetObj);
+		// A request after that loads anew and calls back just its own caller.
+		LoaderManager.Load("loader_test", LoaderMode.Sync, (ok, asset) => others.Add(asset));
+		Assert.Equal(3, others.Count);
+		Assert.Single(results);
+		LoaderManager.ReleaseLoader(loader);
 	}
 
 	[Fact]
