@@ -215,16 +215,34 @@ public class LuaTables
         #region Event
         EventNotify = null;
         OnNotify = null;
+        OnNotify_C = null;
         #endregion
 
         #region ClientUtil
         ClientUtil = null;
+        Msg = null;
+        CenterMsg = null;
+        NavMsg = null;
         #endregion
 
         #region Operation
         Operation = null;
+        GoDirection = null;
+        StopGoDir = null;
+        OnClickJoyStick = null;
+        OnDropJoyStick = null;
+        OnMoveJoyStickStart = null;
+        OnMoveJoyStickStop = null;
+        OnTouchUp = null;
+        OnDoubleTap = null;
+        OnRightTouchDown = null;
+        SimpleTap = null;
         #endregion
 
+        #endregion
+
+        #region [0] updatestruct
+        GetLuaMem = null;
         #endregion
     }
 }

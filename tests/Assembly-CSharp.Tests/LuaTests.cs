@@ -43,6 +43,11 @@ public class LuaTests
 		Assert.Null(LuaTables.fubenTable);
 		Assert.Null(LuaTables.SimpleTap);
 		Assert.Null(LuaModule.GetFunction("NpcMgr"));
+
+		// UnInit lets go of every script handle Init took, the typed functions too.
+		LuaTables.UnInit();
+		Assert.True(LuaTables.Msg == null && LuaTables.GetLuaMem == null && LuaTables.OnNotify_C == null);
+		LuaTables.Init();
 	}
 
 	[Fact]
