@@ -162,12 +162,17 @@ public class LuaComponent : MonoBehaviour
 
     /// <summary>
     /// The handler delegate takes no arguments, so src and dest are stored in fields for the
-    /// handler to read during the call. They keep the last frame's textures afterwards.
+    /// handler to read during the call. They keep the last frame's textures afterwards. With no
+    /// handler the image is copied through unchanged, as the camera would show it without this.
     /// </summary>
     void OnRenderImage(RenderTexture src, RenderTexture dest)
     {
         src1 = src;
         dest1 = dest;
+        if (mDictFunc == null || !mDictFunc.ContainsKey(FuncName.OnRenderImage))
+        {
+            Graphics.Blit(src, dest);
+        }
         this.CallLuaFunction(FuncName.OnRenderImage);
     }
 
