@@ -92,16 +92,18 @@ public class ResourceGlobal
         if (index >= 0 && index < 3)
         {
             // Indices 0 to 2 hand out the shared pooled instance, so every caller with the same
-            // index gets the same object.
-            if (ResourceGlobal._NpcSelectEffectList[index] != null)
+            // index gets the same object; null until the pool is loaded.
+            if (ResourceGlobal._NpcSelectEffectList != null && ResourceGlobal._NpcSelectEffectList[index] != null)
             {
                 return ResourceGlobal._NpcSelectEffectList[index];
             }
             return null;
         }
 
-        // Outside 0 to 2 a new instance is made from the template. It is handed back only when a
-        // main camera exists.
+        // Outside 0 to 2 a new instance is made from the template, none before it is loaded. It is
+        // handed back only when a main camera exists.
+        if (ResourceGlobal._NpcSelectEffectTemplate == null)
+            return null;
         GameObject effNode = GameObject.Instantiate(ResourceGlobal._NpcSelectEffectTemplate);
         Camera cam = Camera.main;
         if (cam == null)
@@ -119,7 +121,7 @@ public class ResourceGlobal
             return;
         }
 
-        if (ResourceGlobal._NpcSelectEffectList[index] == null)
+        if (ResourceGlobal._NpcSelectEffectList == null || ResourceGlobal._NpcSelectEffectList[index] == null)
         {
             return;
         }

@@ -29,6 +29,23 @@ public class ResourceTests
 		Assert.False(effect);
 		Assert.True(ResourceGlobal.GetNpcSelectEffect(1));
 		Assert.Equal("NpcSelectEffect1", ResourceGlobal.GetNpcSelectEffect(1).name);
+
+		// Before the effect has loaded, or with no GameRoot, there is none to hand out or reset.
+		GameObject template = ResourceGlobal._NpcSelectEffectTemplate;
+		GameObject[] pool = ResourceGlobal._NpcSelectEffectList;
+		ResourceGlobal._NpcSelectEffectTemplate = null;
+		ResourceGlobal._NpcSelectEffectList = null;
+		try
+		{
+			Assert.Null(ResourceGlobal.GetNpcSelectEffect(0));
+			Assert.Null(ResourceGlobal.GetNpcSelectEffect(5));
+			ResourceGlobal.ResetNpcSelectEffect(0);
+		}
+		finally
+		{
+			ResourceGlobal._NpcSelectEffectTemplate = template;
+			ResourceGlobal._NpcSelectEffectList = pool;
+		}
 	}
 
 	[Fact]
