@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine.Events;
 using UnityEngine;
 using UnityEngine.iOS;
@@ -481,7 +482,7 @@ public partial class QualityModule : MonoBehaviour
                     {
                         // "totalMem" must be a string holding a number; the double is truncated
                         // toward zero, e.g. "3712.8" gives 3712.
-                        return (Int32)Convert.ToDouble((string)obj["totalMem"]);
+                        return (Int32)Convert.ToDouble((string)obj["totalMem"], CultureInfo.InvariantCulture);
                     }
                 }
             }
@@ -730,14 +731,14 @@ public partial class QualityModule : MonoBehaviour
                 float anchorMaxY_L = 1;
                 if (iniParser.SectionKeyExists(section, "ios_ipn"))
                 {
-                    anchorMinX = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinX", "0"));
-                    anchorMinY = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinY", "0"));
-                    anchorMaxX = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxX", "1"));
-                    anchorMaxY = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxY", "1"));
-                    anchorMinX_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinX_L", "0"));
-                    anchorMinY_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinY_L", "0"));
-                    anchorMaxX_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxX_L", "1"));
-                    anchorMaxY_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxY_L", "1"));
+                    anchorMinX = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinX", "0"), CultureInfo.InvariantCulture);
+                    anchorMinY = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinY", "0"), CultureInfo.InvariantCulture);
+                    anchorMaxX = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxX", "1"), CultureInfo.InvariantCulture);
+                    anchorMaxY = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxY", "1"), CultureInfo.InvariantCulture);
+                    anchorMinX_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinX_L", "0"), CultureInfo.InvariantCulture);
+                    anchorMinY_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinY_L", "0"), CultureInfo.InvariantCulture);
+                    anchorMaxX_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxX_L", "1"), CultureInfo.InvariantCulture);
+                    anchorMaxY_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxY_L", "1"), CultureInfo.InvariantCulture);
                 }
                 else
                 {
@@ -745,14 +746,14 @@ public partial class QualityModule : MonoBehaviour
                     section = "iPhone@main_" + SystemInfo.deviceModel;
                     if (iniParser.SectionKeyExists(section, "ios_ipn"))
                     {
-                        anchorMinX = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinX", "0"));
-                        anchorMinY = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinY", "0"));
-                        anchorMaxX = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxX", "1"));
-                        anchorMaxY = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxY", "1"));
-                        anchorMinX_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinX_L", "0"));
-                        anchorMinY_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinY_L", "0"));
-                        anchorMaxX_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxX_L", "1"));
-                        anchorMaxY_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxY_L", "1"));
+                        anchorMinX = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinX", "0"), CultureInfo.InvariantCulture);
+                        anchorMinY = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinY", "0"), CultureInfo.InvariantCulture);
+                        anchorMaxX = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxX", "1"), CultureInfo.InvariantCulture);
+                        anchorMaxY = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxY", "1"), CultureInfo.InvariantCulture);
+                        anchorMinX_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinX_L", "0"), CultureInfo.InvariantCulture);
+                        anchorMinY_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinY_L", "0"), CultureInfo.InvariantCulture);
+                        anchorMaxX_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxX_L", "1"), CultureInfo.InvariantCulture);
+                        anchorMaxY_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxY_L", "1"), CultureInfo.InvariantCulture);
                     }
                     //e.g iPhone10
                     else
@@ -766,26 +767,26 @@ public partial class QualityModule : MonoBehaviour
                         section = "iPhone@main_" + deviceModel;
                         if (iniParser.SectionKeyExists(section, "ios_ipn"))
                         {
-                            anchorMinX = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinX", "0"));
-                            anchorMinY = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinY", "0"));
-                            anchorMaxX = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxX", "1"));
-                            anchorMaxY = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxY", "1"));
-                            anchorMinX_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinX_L", "0"));
-                            anchorMinY_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinY_L", "0"));
-                            anchorMaxX_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxX_L", "1"));
-                            anchorMaxY_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxY_L", "1"));
+                            anchorMinX = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinX", "0"), CultureInfo.InvariantCulture);
+                            anchorMinY = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinY", "0"), CultureInfo.InvariantCulture);
+                            anchorMaxX = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxX", "1"), CultureInfo.InvariantCulture);
+                            anchorMaxY = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxY", "1"), CultureInfo.InvariantCulture);
+                            anchorMinX_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinX_L", "0"), CultureInfo.InvariantCulture);
+                            anchorMinY_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMinY_L", "0"), CultureInfo.InvariantCulture);
+                            anchorMaxX_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxX_L", "1"), CultureInfo.InvariantCulture);
+                            anchorMaxY_L = float.Parse(iniParser.ReadValue(section, "ios_ipn_anchorMaxY_L", "1"), CultureInfo.InvariantCulture);
                         }
                         //没有 默认标准ip8
                         else
                         {
-                            anchorMinX = float.Parse(iniParser.ReadValue("iPhone", "ios_ipn_anchorMinX", "0"));
-                            anchorMinY = float.Parse(iniParser.ReadValue("iPhone", "ios_ipn_anchorMinY", "0"));
-                            anchorMaxX = float.Parse(iniParser.ReadValue("iPhone", "ios_ipn_anchorMaxX", "1"));
-                            anchorMaxY = float.Parse(iniParser.ReadValue("iPhone", "ios_ipn_anchorMaxY", "1"));
-                            anchorMinX_L = float.Parse(iniParser.ReadValue("iPhone", "ios_ipn_anchorMinX_L", "0"));
-                            anchorMinY_L = float.Parse(iniParser.ReadValue("iPhone", "ios_ipn_anchorMinY_L", "0"));
-                            anchorMaxX_L = float.Parse(iniParser.ReadValue("iPhone", "ios_ipn_anchorMaxX_L", "1"));
-                            anchorMaxY_L = float.Parse(iniParser.ReadValue("iPhone", "ios_ipn_anchorMaxY_L", "1"));
+                            anchorMinX = float.Parse(iniParser.ReadValue("iPhone", "ios_ipn_anchorMinX", "0"), CultureInfo.InvariantCulture);
+                            anchorMinY = float.Parse(iniParser.ReadValue("iPhone", "ios_ipn_anchorMinY", "0"), CultureInfo.InvariantCulture);
+                            anchorMaxX = float.Parse(iniParser.ReadValue("iPhone", "ios_ipn_anchorMaxX", "1"), CultureInfo.InvariantCulture);
+                            anchorMaxY = float.Parse(iniParser.ReadValue("iPhone", "ios_ipn_anchorMaxY", "1"), CultureInfo.InvariantCulture);
+                            anchorMinX_L = float.Parse(iniParser.ReadValue("iPhone", "ios_ipn_anchorMinX_L", "0"), CultureInfo.InvariantCulture);
+                            anchorMinY_L = float.Parse(iniParser.ReadValue("iPhone", "ios_ipn_anchorMinY_L", "0"), CultureInfo.InvariantCulture);
+                            anchorMaxX_L = float.Parse(iniParser.ReadValue("iPhone", "ios_ipn_anchorMaxX_L", "1"), CultureInfo.InvariantCulture);
+                            anchorMaxY_L = float.Parse(iniParser.ReadValue("iPhone", "ios_ipn_anchorMaxY_L", "1"), CultureInfo.InvariantCulture);
                         }
                     }
                 }
@@ -801,10 +802,10 @@ public partial class QualityModule : MonoBehaviour
 
                 if (iniParser.SectionKeyExists(section, "ios_ipn"))
                 {
-                    float anchorMinX = float.Parse(iniParser.ReadValue(section, "anchorMinX", "0"));
-                    float anchorMinY = float.Parse(iniParser.ReadValue(section, "anchorMinY", "0"));
-                    float anchorMaxX = float.Parse(iniParser.ReadValue(section, "anchorMaxX", "1"));
-                    float anchorMaxY = float.Parse(iniParser.ReadValue(section, "anchorMaxY", "1"));
+                    float anchorMinX = float.Parse(iniParser.ReadValue(section, "anchorMinX", "0"), CultureInfo.InvariantCulture);
+                    float anchorMinY = float.Parse(iniParser.ReadValue(section, "anchorMinY", "0"), CultureInfo.InvariantCulture);
+                    float anchorMaxX = float.Parse(iniParser.ReadValue(section, "anchorMaxX", "1"), CultureInfo.InvariantCulture);
+                    float anchorMaxY = float.Parse(iniParser.ReadValue(section, "anchorMaxY", "1"), CultureInfo.InvariantCulture);
 
                     QualityModule.UpdateSafeArea(anchorMinX, anchorMinY, anchorMaxX, anchorMaxY);
 
@@ -832,14 +833,14 @@ public partial class QualityModule : MonoBehaviour
                 // because it calls UpdateSafeArea afterwards.
                 if (iniParser.SectionKeyExists(section, "and_ipn_anchorMinX"))
                 {
-                    float anchorMinX = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinX", "0"));
-                    float anchorMinY = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinY", "0"));
-                    float anchorMaxX = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxX", "1"));
-                    float anchorMaxY = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxY", "1"));
-                    float anchorMinX_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinX_L", "0"));
-                    float anchorMinY_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinY_L", "0"));
-                    float anchorMaxX_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxX_L", "1"));
-                    float anchorMaxY_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxY_L", "1"));
+                    float anchorMinX = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinX", "0"), CultureInfo.InvariantCulture);
+                    float anchorMinY = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinY", "0"), CultureInfo.InvariantCulture);
+                    float anchorMaxX = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxX", "1"), CultureInfo.InvariantCulture);
+                    float anchorMaxY = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxY", "1"), CultureInfo.InvariantCulture);
+                    float anchorMinX_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinX_L", "0"), CultureInfo.InvariantCulture);
+                    float anchorMinY_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinY_L", "0"), CultureInfo.InvariantCulture);
+                    float anchorMaxX_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxX_L", "1"), CultureInfo.InvariantCulture);
+                    float anchorMaxY_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxY_L", "1"), CultureInfo.InvariantCulture);
 
                     QualityModule.UpdateSafeArea(anchorMinX, anchorMinY, anchorMaxX, anchorMaxY);
                     QualityModule.UpdateSafeArea(anchorMinX_L, anchorMinY_L, anchorMaxX_L, anchorMaxY_L);
@@ -858,14 +859,14 @@ public partial class QualityModule : MonoBehaviour
 
                     if (iniParser.SectionKeyExists(section, "and_ipn_anchorMinX"))
                     {
-                        float anchorMinX = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinX", "0"));
-                        float anchorMinY = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinY", "0"));
-                        float anchorMaxX = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxX", "1"));
-                        float anchorMaxY = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxY", "1"));
-                        float anchorMinX_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinX_L", "0"));
-                        float anchorMinY_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinY_L", "0"));
-                        float anchorMaxX_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxX_L", "1"));
-                        float anchorMaxY_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxY_L", "1"));
+                        float anchorMinX = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinX", "0"), CultureInfo.InvariantCulture);
+                        float anchorMinY = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinY", "0"), CultureInfo.InvariantCulture);
+                        float anchorMaxX = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxX", "1"), CultureInfo.InvariantCulture);
+                        float anchorMaxY = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxY", "1"), CultureInfo.InvariantCulture);
+                        float anchorMinX_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinX_L", "0"), CultureInfo.InvariantCulture);
+                        float anchorMinY_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinY_L", "0"), CultureInfo.InvariantCulture);
+                        float anchorMaxX_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxX_L", "1"), CultureInfo.InvariantCulture);
+                        float anchorMaxY_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxY_L", "1"), CultureInfo.InvariantCulture);
 
                         QualityModule.UpdateSafeArea(anchorMinX, anchorMinY, anchorMaxX, anchorMaxY);
                         QualityModule.UpdateSafeArea(anchorMinX_L, anchorMinY_L, anchorMaxX_L, anchorMaxY_L);
@@ -878,14 +879,14 @@ public partial class QualityModule : MonoBehaviour
                 if (!iniChecked)
                 {
                     section = "Android_Decor";
-                    float anchorMinX = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinX", "0"));
-                    float anchorMinY = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinY", "0"));
-                    float anchorMaxX = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxX", "1"));
-                    float anchorMaxY = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxY", "1"));
-                    float anchorMinX_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinX_L", "0"));
-                    float anchorMinY_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinY_L", "0"));
-                    float anchorMaxX_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxX_L", "1"));
-                    float anchorMaxY_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxY_L", "1"));
+                    float anchorMinX = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinX", "0"), CultureInfo.InvariantCulture);
+                    float anchorMinY = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinY", "0"), CultureInfo.InvariantCulture);
+                    float anchorMaxX = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxX", "1"), CultureInfo.InvariantCulture);
+                    float anchorMaxY = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxY", "1"), CultureInfo.InvariantCulture);
+                    float anchorMinX_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinX_L", "0"), CultureInfo.InvariantCulture);
+                    float anchorMinY_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMinY_L", "0"), CultureInfo.InvariantCulture);
+                    float anchorMaxX_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxX_L", "1"), CultureInfo.InvariantCulture);
+                    float anchorMaxY_L = float.Parse(iniParser.ReadValue(section, "and_ipn_anchorMaxY_L", "1"), CultureInfo.InvariantCulture);
 
                     QualityModule.UpdateSafeArea(anchorMinX, anchorMinY, anchorMaxX, anchorMaxY);
                     QualityModule.UpdateSafeArea(anchorMinX_L, anchorMinY_L, anchorMaxX_L, anchorMaxY_L);
@@ -898,10 +899,10 @@ public partial class QualityModule : MonoBehaviour
 
                 if (iniParser.SectionKeyExists(section, "and_ipn"))
                 {
-                    float anchorMinX = float.Parse(iniParser.ReadValue(section, "anchorMinX", "0"));
-                    float anchorMinY = float.Parse(iniParser.ReadValue(section, "anchorMinY", "0"));
-                    float anchorMaxX = float.Parse(iniParser.ReadValue(section, "anchorMaxX", "1"));
-                    float anchorMaxY = float.Parse(iniParser.ReadValue(section, "anchorMaxY", "1"));
+                    float anchorMinX = float.Parse(iniParser.ReadValue(section, "anchorMinX", "0"), CultureInfo.InvariantCulture);
+                    float anchorMinY = float.Parse(iniParser.ReadValue(section, "anchorMinY", "0"), CultureInfo.InvariantCulture);
+                    float anchorMaxX = float.Parse(iniParser.ReadValue(section, "anchorMaxX", "1"), CultureInfo.InvariantCulture);
+                    float anchorMaxY = float.Parse(iniParser.ReadValue(section, "anchorMaxY", "1"), CultureInfo.InvariantCulture);
 
                     QualityModule.UpdateSafeArea(anchorMinX, anchorMinY, anchorMaxX, anchorMaxY);
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using GM.Event;
 using UnityEngine;
@@ -56,6 +57,40 @@ public class QualityTests
 			PlayerPrefs.DeleteKey("Login_BestQuality");
 			RunQualityInit();
 		}
+	}
+
+	[Fact]
+	public void SafeAreaAnchorsReadAlikeWhereTheDecimalMarkIsAComma()
+	{
+		// A safe area config of its own with fractional anchors, read on Android in such a locale.
+		string assets = Directory.CreateTempSubdirectory("assets").FullName;
+		Directory.CreateDirectory(Path.Combine(assets, "Resources", "Config"));
+		File.WriteAllText(Path.Combine(assets, "Resources", "Config", "QualitySafeArea.txt"),
+			"[Model]\ndevice=0\n[Android_Decor]\nand_ipn_anchorMinX=0.05\nand_ipn_anchorMaxX=0.95\nand_ipn_anchorMinX_L=0.04\nand_ipn_anchorMaxX_L=0.96\n");
+		CultureInfo culture = CultureInfo.CurrentCulture;
+		CultureInfo comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		string assetsPath = Environment.GetEnvironmentVariable("UNITY_ASSETS_PATH");
+		Environment.SetEnvironmentVariable("UNITY_ASSETS_PATH", assets);
+		Environment.SetEnvironmentVariable("UNITY_PLATFORM", "Android");
+		CultureInfo.CurrentCulture = comma;
+		try
+		{
+			// The init's first step, run at once, reads the config.
+			GameClient._Instance.StartCoroutine(QualityModule.Init());
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = culture;
+			Environment.SetEnvironmentVariable("UNITY_ASSETS_PATH", assetsPath);
+			Environment.SetEnvironmentVariable("UNITY_PLATFORM", null);
+		}
+		Player.RunFrames(2);
+		// The landscape anchors, applied last, stand.
+		Assert.Equal(new Vector2(0.04f, 0f), QualityModule._SafeAreaAnchorMin);
+		Assert.Equal(new Vector2(0.96f, 1f), QualityModule._SafeAreaAnchorMax);
+		QualityModule.ResetSafeArea();
 	}
 
 	[Fact]
