@@ -78,8 +78,8 @@ namespace TabStr
             // Appends ".tab" to sourceFile on every call, so Make must run only once per instance.
             // MakeDebug run after Make reads the suffixed name.
             sourceFile += ".tab";
-            // All outputs derive from debugFile: the text goes to debugFile itself, and the pool
-            // goes to debugFile + ".bin".
+            // All outputs derive from debugFile: the text goes to debugFile + ".tbl", and the pool
+            // goes to debugFile + ".bin"; debugFile itself is MakeDebug's.
             strFile = debugFile + ".tbl";
             parseResFile = debugFile + ".bin";
 
@@ -110,7 +110,7 @@ namespace TabStr
                 ParseLine(sb, a => ps_.ParseStr(a).ToString(), a => ps_.ParseStr(a).ToString(), a => p.GetCellValue(p.GetColumnIndex(a)));
             }
 
-            File.WriteAllText(debugFile, sb.ToString(), encoding);
+            File.WriteAllText(strFile, sb.ToString(), encoding);
             ps_.Save(parseResFile);
 
             // Loading the saved pool straight back makes a malformed file fail here, during the

@@ -8,7 +8,7 @@ using Xunit;
 public class TabStrTests
 {
 	// A sheet of its own in a temp folder, converted there (Run reads Configs/tbl_str.zip from the
-	// working folder); returns the converter, its debugFile holding the id lines.
+	// working folder); returns the converter, its strFile holding the id lines.
 	static TabConverter Convert(string dir)
 	{
 		Directory.CreateDirectory(Path.Combine(dir, "Configs"));
@@ -41,7 +41,7 @@ public class TabStrTests
 	{
 		string dir = TempDir();
 		TabConverter tc = Convert(dir);
-		string[] ids = File.ReadAllLines(tc.debugFile);
+		string[] ids = File.ReadAllLines(tc.strFile);
 		Loader l = Loader.Load(tc.parseResFile);
 
 		string[][] cells = { new[] { "ab", "hello" }, new[] { "cd", "ab" } };
@@ -51,7 +51,7 @@ public class TabStrTests
 
 		string zipPath = Path.Combine(dir, "tables.zip");
 		using (ZipArchive zip = ZipFile.Open(zipPath, ZipArchiveMode.Create))
-			zip.CreateEntryFromFile(tc.debugFile, "sheet.tbl");
+			zip.CreateEntryFromFile(tc.strFile, "sheet.tbl");
 		TabLoader t = new TabLoader();
 		t.Load(zipPath, l);
 		Assert.Equal(cells.Length, t.RowAmount);
@@ -60,5 +60,7 @@ public class TabStrTests
 
 		tc.MakeDebug();
 		Assert.Equal("\tab\thello\n\tcd\tab\n", File.ReadAllText(tc.debugFile));
+		// The debug text goes beside the table, which keeps its ids.
+		Assert.Equal(ids, File.ReadAllLines(tc.strFile));
 	}
 }
