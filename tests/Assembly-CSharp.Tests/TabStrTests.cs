@@ -48,6 +48,9 @@ public class TabStrTests
 		Assert.Equal(cells.Length, ids.Length);
 		for (int i = 0; i < ids.Length; i++)
 			Assert.Equal(cells[i], ids[i].Split('\t', StringSplitOptions.RemoveEmptyEntries).Select(id => l.GetStr(int.Parse(id))));
+		// Each text's bucket holds a chain with its id, "ab" too, whose hash wraps past the sign bit.
+		foreach (string text in new[] { "ab", "cd", "hello" })
+			Assert.True(l.GetChainCount(l.FindStr(text)) > 1);
 
 		string zipPath = Path.Combine(dir, "tables.zip");
 		using (ZipArchive zip = ZipFile.Open(zipPath, ZipArchiveMode.Create))
