@@ -146,6 +146,12 @@ public class MapToolsTests
 	}
 
 	[Fact]
+	public void IpotTreeWalksEachChainOnceAndLetsRolesLeaveInAnyOrder()
+	{
+		Assert.Equal("obj1 obj4", Run("TreeRolesLeave").Get<string>("painted"));
+	}
+
+	[Fact]
 	public void RegionObjectsLandInTheirCellsAndAreQueuedForPreload()
 	{
 		List<BuildinObj> queue = ManagedSingleton<LoadResourceHelper>.Instance.MapStaticElemLoadList;

@@ -183,6 +183,41 @@ function M.TreeRolesAroundScenery()
 	return r
 end
 
+local function role(tree, id)
+	local obj = Common.ObjElem()
+	obj.Layer = 5
+	obj.BuildinObj = buildin(id, 0, 0, id, id):ConvertToIpotObj()
+	tree:AddLeafPoint(obj)
+	return obj
+end
+
+local function painted(tree, rect)
+	local names, list = {}, Common.RenderManager.Painted
+	if rect then
+		list:Clear()
+		tree:Paint(rect)
+	end
+	for i = 0, list.Count - 1 do
+		names[#names + 1] = list[i].Item3.name
+	end
+	list:Clear()
+	return table.concat(names, " ")
+end
+
+-- Roles 1..3 leave in the order 2, 1, 3; role 4 comes, 1 is plucked once more and comes back.
+function M.TreeRolesLeave()
+	local tree = Common.IpotTree.IpoTree()
+	local whole = Common.GameRect(0, 0, CS.GameDefine.MAPHEIGHT, CS.GameDefine.MAPHEIGHT)
+	local roles = { role(tree, 1), role(tree, 2), role(tree, 3) }
+	tree:PluckRto(roles[2])
+	tree:PluckRto(roles[1])
+	tree:PluckRto(roles[3])
+	role(tree, 4)
+	tree:PluckRto(roles[1])
+	tree:AddLeafPoint(roles[1])
+	return { painted = painted(tree, whole) }
+end
+
 function M.TreePaint(r)
 	paint(r.tree)
 	return r

@@ -40,6 +40,11 @@ namespace Game.Common.IpotTree
 			{
 				return;
 			}
+			// The next leaf's back link skips this one too, so a later pluck of it unlinks it.
+			if (Next != null)
+			{
+				Next.AheadBro = AheadBro;
+			}
 			List<ObjElem> list = (Genre == RtoType.eNpc ? ManagedSingleton<GameManager.MapManager>.Instance.RenderObjects : ((Genre != RtoType.eHeadTitle) ? null : ManagedSingleton<GameManager.MapManager>.Instance.RenderObjectHeads));
 			if (list != null)
 			{
