@@ -149,6 +149,12 @@ public class MapToolsTests
 	public void IpotTreeWalksEachChainOnceAndLetsRolesLeaveInAnyOrder()
 	{
 		Assert.Equal("obj1 obj4", Run("TreeRolesLeave").Get<string>("painted"));
+		LuaTable r = Run("TreeChains");
+		Assert.Equal("13\r12\r11\r", r.Get<string>("printed"));
+		Assert.Equal("obj3 obj2 obj1 obj23 obj22 obj21", r.Get<string>("layer"));
+		Assert.Equal("obj3 obj2 obj1 obj23 obj22 obj21", r.Get<string>("strip"));
+		Assert.Equal("obj2 obj23 obj22 obj21", r.Get<string>("removed"));
+		Assert.Equal("obj23 obj22 obj21", r.Get<string>("cleared"));
 	}
 
 	[Fact]

@@ -218,6 +218,38 @@ function M.TreeRolesLeave()
 	return { painted = painted(tree, whole) }
 end
 
+-- Points 11..13 and roles 1..3 on the main branch, lines 21..23 in its lower left quarter; the
+-- chains walked by each of the branch's walks.
+function M.TreeChains()
+	local r = { tree = Common.IpotTree.IpoTree() }
+	local main = r.tree.MainBranch
+	local whole = Common.GameRect(0, 0, CS.GameDefine.MAPHEIGHT, CS.GameDefine.MAPHEIGHT)
+	for id = 1, 3 do
+		r.tree:AddLeafPoint(buildin(10 + id, 0, 1, id, id):ConvertToIpotObj())
+		local line = buildin(20 + id, 0x100, 5, id, id):ConvertToIpotObj()
+		line.RegionXY = Common.GameLogicPoint(1, 40000)
+		r.tree:AddLeafLine(line)
+	end
+	local roles = { role(r.tree, 1), role(r.tree, 2), role(r.tree, 3) }
+	local stream = CS.System.IO.MemoryStream()
+	local writer = CS.System.IO.StreamWriter(stream)
+	r.tree:PrintTree(writer)
+	writer:Flush()
+	r.printed = CS.System.Text.Encoding.UTF8:GetString(stream:ToArray())
+	-- A strip that crosses the left quarters without holding a corner of them.
+	local strip = Common.GameRect(100, 100, 200, 40000)
+	Common.RenderManager.Painted:Clear()
+	main:PaintNoneObjectLayer(strip, 5)
+	r.layer = painted(r.tree)
+	r.strip = painted(r.tree, strip)
+	main:RemoveAllRtoLeafs(roles[2])
+	r.removed = painted(r.tree, whole)
+	r.tree:AddLeafPoint(roles[1])
+	main:IpotLeafClear(main.FirstObject)
+	r.cleared = painted(r.tree, whole)
+	return r
+end
+
 function M.TreePaint(r)
 	paint(r.tree)
 	return r

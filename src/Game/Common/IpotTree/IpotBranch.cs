@@ -226,7 +226,7 @@ namespace Game.Common.IpotTree
 			{
 				visible = true;
 			}
-			else if (rect.left >= HeadPoint.x && rect.right <= EndPoint.x && rect.top >= HeadPoint.y && rect.bottom <= EndPoint.y)
+			else if (rect.left <= EndPoint.x && rect.right >= HeadPoint.x && rect.top <= EndPoint.y && rect.bottom >= HeadPoint.y)
 			{
 				visible = true;
 			}
@@ -261,7 +261,7 @@ namespace Game.Common.IpotTree
 			{
 				visible = true;
 			}
-			else if (rect.left >= HeadPoint.x && rect.right <= EndPoint.x && rect.top >= HeadPoint.y && rect.bottom <= EndPoint.y)
+			else if (rect.left <= EndPoint.x && rect.right >= HeadPoint.x && rect.top <= EndPoint.y && rect.bottom >= HeadPoint.y)
 			{
 				visible = true;
 			}
