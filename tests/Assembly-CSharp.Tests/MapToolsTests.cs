@@ -158,6 +158,31 @@ public class MapToolsTests
 	}
 
 	[Fact]
+	public void IpotTreePaintsACutTreesCloneShadowAndAShadowlessTreeInOnePlace()
+	{
+		Area_poly cut = new Area_poly { CutTree = true, yNum = 2, Xs = new float[2], Ys = new[] { 10f, -10f }, LineLimit = new bool[2], YFix = new float[2], XLeftFix = new float[3], XRightFix = new float[3] };
+		TreeElem shadowed = new TreeElem { Props = 0x200, Layer = 6, NodicalY = 1, CurSprite = new Sprite() };
+		shadowed.ObjPos1.x = shadowed.ObjPos1.y = 100;
+		shadowed.MapObjElem.sprey = 10;
+		shadowed.Area[0, 0] = new Area_poly { IsTree = true, AreaPolys = { cut } };
+		IpotBuildinObj leaf = shadowed.ConvertToIpotObj();
+		leaf.ISPosition = 7;
+		leaf.CloneFlag = true;
+		IpoTree tree = new IpoTree();
+		tree.AddLeafLine(leaf);
+		tree.AddLeafLine(new TreeElem { Props = 0x200, Layer = 6, NodicalProportion = 0.5f, OffsetXY = new GameLogicPoint(40, 40), CurSprite = new Sprite() }.ConvertToIpotObj());
+		GameRect whole = new GameRect(0, 0, GameDefine.MAPHEIGHT, GameDefine.MAPHEIGHT);
+		RenderManager.Painted.Clear();
+		tree.Paint(whole);
+		var first = RenderManager.Painted.ToArray();
+		RenderManager.Painted.Clear();
+		tree.Paint(whole);
+		// Shadow sprite 7 for the cut tree's clone; the shadowless tree paints where it did.
+		Assert.Contains(first, p => p.sprite.name == "7");
+		Assert.Equal(first, RenderManager.Painted);
+	}
+
+	[Fact]
 	public void RegionObjectsLandInTheirCellsAndAreQueuedForPreload()
 	{
 		List<BuildinObj> queue = ManagedSingleton<LoadResourceHelper>.Instance.MapStaticElemLoadList;

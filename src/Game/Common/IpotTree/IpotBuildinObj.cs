@@ -221,6 +221,10 @@ namespace Game.Common.IpotTree
 									2 => lineX + (((float)endPos.y < subPoly.Ys[m - 1] + subPoly.YFix[0] + 0.5f) ? subPoly.XRightFix[0] : (((float)endPos.y < subPoly.Ys[m - 1] + subPoly.YFix[1] + 0.5f) ? subPoly.XRightFix[1] : subPoly.XRightFix[2])), 
 									_ => lineX + subPoly.TreeFix, 
 								};
+								if (cutState == -1)
+								{
+									cutState = (subPoly.CutTree ? 1 : 2);
+								}
 							}
 							sideFlag = 0;
 							treeElem.RangeInArea_poly = subPoly.IsInArea(new GameLogicPoint((int)lineX, endPos.y), out _);
@@ -254,8 +258,12 @@ namespace Game.Common.IpotTree
 				}
 			}
 			// Also reached when ISPosition > 0 but the shadow test fails, scaling the OffsetXY set
-			// just above. Each call scales in place: 100 with proportion 0.5 becomes 50.
-			treeElem.OffsetXY = new GameLogicPoint((int)((float)treeElem.OffsetXY.x * treeElem.NodicalProportion), (int)((float)treeElem.OffsetXY.y * treeElem.NodicalProportion));
+			// just above: 100 with proportion 0.5 becomes 50. Without a shadow nothing set it, so it
+			// is not scaled again on every paint.
+			if (ISPosition > 0)
+			{
+				treeElem.OffsetXY = new GameLogicPoint((int)((float)treeElem.OffsetXY.x * treeElem.NodicalProportion), (int)((float)treeElem.OffsetXY.y * treeElem.NodicalProportion));
+			}
 			treeElem.PaintElem();
 		}
 	}
