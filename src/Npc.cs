@@ -2260,10 +2260,8 @@ public class Npc : MonoBehaviour
             CreateRepresentWithoutFeature();
             ClearArrow();
             ShowSkillLockRange(m_RepData.nNpcRepresentFlag.IsBitSet(2), m_RepData.nSkillRange);
-            if (_CurAction != (NpcAction)m_byDoing)
-            {
-                DoAction((NpcAction)m_byDoing, false);
-            }
+            // What the NPC does picks its action, as ActiveAttribute picks it.
+            ActiveAction();
             if (IsAllFeaturePartFinished(PartInitFlagMap))
             {
                 if (m_RepData.nNpcRepresentFlag.IsBitSet(5) && !m_RepData.nRepresentFlag.IsBitSet(61))
