@@ -1551,7 +1551,7 @@ public class Npc : MonoBehaviour
             while (enumerator.MoveNext())
             {
                 SkillAnimator k = enumerator.Current;
-                k.GameObjectDestroy(_HeadTextUI.gameObject);
+                k.GameObjectDestroy(_HeadTextUI?.gameObject);
                 k.Destroy();
             }
         }
