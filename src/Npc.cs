@@ -1087,6 +1087,7 @@ public class Npc : MonoBehaviour
         {
             _ArrowTransform.SetParent(null);
             ResourceManager.Instance.ReleaseObject(_ArrowTransform.gameObject);
+            _ArrowTransform = null;
         }
         if (_ArrowAnimator != null)
         {
