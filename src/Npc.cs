@@ -770,7 +770,7 @@ public class Npc : MonoBehaviour
         }
         ResetHeight();
         BodyAnimator bodyPart = (BodyAnimator)_FeaturePartObjMap[PlayerPart.body];
-        WeaponAnimator animator = (WeaponAnimator)_FeaturePartObjMap[PlayerPart.right_weapon];
+        WeaponAnimator animator = (WeaponAnimator)_FeaturePartObjMap.GetValueOrDefault(PlayerPart.right_weapon);
         bool flag = false;
         if (m_RepData.nRepresentFlag.IsBitSet(15))
         {
