@@ -1442,6 +1442,7 @@ public class Npc : MonoBehaviour
         {
             case NpcEffectType.Common:
                 {
+                    npc.RemoveCommonEffect(nEffectResID);
                     npc.m_CommonEffect[nEffectResID] = component;
                     npc.m_CommonEffectHaveFlag.Add(nEffectResID);
                     npc.m_Sound.PlayFightCommonSkillSound((uint)nEffectResID);
