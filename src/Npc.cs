@@ -580,7 +580,8 @@ public class Npc : MonoBehaviour
         _NeedUpdateAnimation = true;
         if (m_RepData.nHitBackFlag != 0)
         {
-            m_RepData.nHitBackFlag = 0;
+            // Cleared in the block itself, which CreatedRepDataPtr copies back.
+            unsafe { m_pointer->nHitBackFlag = 0; }
             CreatedRepDataPtr();
         }
     }

@@ -108,6 +108,11 @@ public class RepresentTests
 		Assert.Equal(5f, npc.transform.localPosition.z, 2);
 		Assert.True(CppApi.GetNpcRepresentPos(201, out pos));
 		Assert.Equal(384f, pos.fX, 0);
+		// Dying clears the hit-back flag in the block too.
+		CppApi.WriteNpcRepresentData(npc.m_RepDataPtr, new NpcRepresentData { m_nX = 384, m_nY = 320, nHitBackFlag = 1 });
+		Player.RunFrames(1);
+		npc.Die();
+		Assert.Equal(0, npc.m_RepData.nHitBackFlag);
 
 		RemoveNpc(201);
 		Player.RunFrames(1);
