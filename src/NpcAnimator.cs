@@ -220,9 +220,9 @@ public class NpcAnimator : MonoBehaviour
 
     public void SetAsset(NpcAsset asset)
     {
-        // Clears only when one side is null; swapping one asset for another keeps Action and Dir,
-        // so the CrossFade below reloads frames only if they differ.
-        if (Asset == null || asset == null)
+        // A new asset (or none) clears Action and Dir, so the CrossFade below loads its frames;
+        // the same asset again keeps them.
+        if (Asset == null || asset == null || Asset != asset)
         {
             ClearAsset();
         }
