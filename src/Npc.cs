@@ -1914,6 +1914,7 @@ public class Npc : MonoBehaviour
             }
         }
         _FeaturePartObjMap.Clear();
+        Array.Clear(_FeaturePartList, 0, _FeaturePartList.Length);
         UnityEngine.Object.Destroy(m_FeatureRoot.gameObject);
         m_FeatureRoot = null;
         slot.Dispose();
