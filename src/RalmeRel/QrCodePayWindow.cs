@@ -128,7 +128,8 @@ namespace RalmeRel
 			}
 			this.ScanTipCanvas.gameObject.SetActive(false);
 			this.ScanTipCanvas.alpha = 0f;
-			// The loading window appears 0.5 s after showing: a 0.3 s delay plus the 0.2 s tween.
+			// The loading window appears 0.5 s after showing (a 0.3 s delay plus the 0.2 s tween),
+			// unless a code is drawn before then.
 			this.root.DOScale(1f, 0.2f).SetDelay(0.3f).OnComplete(delegate()
 			{
 				this.loadingWindow.Show(null);
@@ -231,6 +232,7 @@ namespace RalmeRel
 			// Kept so the refresh button can redraw the same content.
 			this._currentQrCode = data;
 			CountDownManager.Instance().AddCountDown(QR_CODE_COUNTDOWN, 240f, this.OnQrCodeExpired);
+			this.root.DOKill(false);
 			this.loadingWindow.Hide();
 		}
 
@@ -326,6 +328,7 @@ namespace RalmeRel
 			this._currentQrCode = response.qrCode;
 			CountDownManager.Instance().AddCountDown(QR_CODE_COUNTDOWN, 240f, this.OnQrCodeExpired);
 			this.qrCodeImage.sprite = Sprite.Create(this.GenerateQrImageWithColor(response.qrCode, 500, 500, new Color32(88, 84, 185, byte.MaxValue)), new Rect(0f, 0f, 500f, 500f), Vector2.zero);
+			this.root.DOKill(false);
 			this.loadingWindow.Hide();
 		}
 

@@ -245,8 +245,9 @@ public class AccountTests
 				pixels.Add(sprite.texture.GetPixel(x, y));
 		Assert.Contains(pixels, p => p.r == 88 && p.g == 84 && p.b == 185);
 		Assert.Contains(pixels, p => p.r == 255 && p.g == 255 && p.b == 255);
-		// Polled and searched for some seconds, the unpaid order doesn't complete.
+		// Polled and searched for some seconds, the unpaid order doesn't complete; the drawn code is not covered by the loading.
 		RunSeconds(4f);
+		Assert.False(Field<LoadingWindow>(window, "loadingWindow").gameObject.activeSelf);
 		Func<int> polls = () => TestGame.Server.Requests.Count(r => r.Path == "passport/createQrCode/status" && r.Query["qrCode"] == response.qrCode);
 		// The answers come in real time, which a loaded machine may stretch past the frames run.
 		TestGame.WaitUntil(() => polls() >= 2, "the order status was not polled");
