@@ -580,9 +580,8 @@ public class ChannelModule : MonoBehaviour
         actionInfo.actionName = methodName;
         actionInfo.actionParams = args;
         actionInfo.customInfo = customInfo;
-        // JsonUtility skips Dictionary fields, so the args in actionParams are likely left out of
-        // the JSON string.
-        string actionInfoStr = JsonUtility.ToJson(actionInfo);
+        // JsonUtility skips Dictionary fields, so LitJson writes it, args in actionParams included.
+        string actionInfoStr = LitJson.JsonMapper.ToJson(actionInfo);
         XGActionApi.DoAction(actionInfoStr);
     }
 

@@ -137,6 +137,16 @@ public class ChannelTests
 	}
 
 	[Fact]
+	public void SdkMethodCallReachesTheChannelWithItsArguments()
+	{
+		string answer = null;
+		ZALRARIX.CallbackWrapper.Instance.AddXGMethodCallback("verifySession", (code, result, customInfo) => answer = result);
+		ChannelModule.CallXGMethod("verifySession", new Dictionary<string, object> { { "KSK_SESSION", "session-41" } }, "");
+		TestGame.WaitUntil(() => answer != null, "the method call got no answer");
+		Assert.Contains("unknown qr code session-41", answer);
+	}
+
+	[Fact]
 	public void InitLoginAndPayStepsAreTraced()
 	{
 		int before = TestGame.Server.Reports.Length;
