@@ -227,6 +227,8 @@ namespace ZALRARIX
         void StartFetchQrCodeLoginStatusTimer()
         {
             isStartFetchQrCodeTimer = true;
+            // The last code's loop may still run (a refresh leaves it on); one loop polls at a time.
+            StopCoroutine("FetchQrCodeLoginStatusTimer");
             StartCoroutine("FetchQrCodeLoginStatusTimer");
         }
 

@@ -114,6 +114,10 @@ public class ChannelWindowTests
 		Click(Field<Button>(window, "refreashButton"));
 		TestGame.WaitUntil(() => window.currentQrCode != second, "refresh gave no new code");
 		code = window.currentQrCode;
+		// One loop polls the new code, a round more than two seconds after the last: at most two in five and a half seconds.
+		Stopwatch polling = Stopwatch.StartNew();
+		TestGame.WaitUntil(() => polling.ElapsedMilliseconds > 5500, "");
+		Assert.InRange(TestGame.Server.Requests.Count(r => r.Path == "account/qrcode/status" && r.Body != null && r.Body.TryGetValue("qrCode", out object sent) && Equals(sent, code)), 1, 2);
 
 		// Scanned, then confirmed: the account logs in and the window closes.
 		TestGame.Server.SetQrCode(code, "scanned", null);
