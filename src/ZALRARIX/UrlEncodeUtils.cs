@@ -23,8 +23,8 @@ namespace ZALRARIX
                 else
                 {
                     // Other characters become uppercase percent escapes of their UTF-8 bytes, e.g.
-                    // 'é' gives %C3%A9.
-                    foreach (byte b in Encoding.UTF8.GetBytes(c.ToString()))
+                    // 'é' gives %C3%A9; a surrogate pair is encoded as the one character it makes.
+                    foreach (byte b in Encoding.UTF8.GetBytes(char.IsSurrogatePair(str, i) ? str.Substring(i++, 2) : c.ToString()))
                     {
                         builder.Append('%' + b.ToString("X2"));
                     }

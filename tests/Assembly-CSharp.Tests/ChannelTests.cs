@@ -120,6 +120,8 @@ public class ChannelTests
 		Assert.Equal(request.Body.Keys.OrderBy(k => k, StringComparer.Ordinal), request.Body.Keys);
 		Assert.Matches("^[0-9A-F]{40}$", (string)request.Body["sign"]);
 		Assert.True(Math.Abs(DateTimeOffset.UtcNow.ToUnixTimeSeconds() - long.Parse((string)request.Body["timestamp"])) < 60);
+		// The signed text is URL-encoded as UTF-8, a character beyond the basic plane (a name's emoji) as its four bytes.
+		Assert.Equal("Hero%F0%9F%98%80+%C3%A9", ZALRARIX.HttpRequestParams.url_encode("Hero\U0001F600 é"));
 
 		// Signed under another key the request is refused (HTTP 403): the network error callback runs.
 		string key = TestGame.Server.AppKey;
