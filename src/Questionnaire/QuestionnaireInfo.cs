@@ -1,4 +1,6 @@
 using System;
+using System.Text.Encodings.Web;
+using System.Text.Json;
 
 namespace Questionnaire
 {
@@ -29,18 +31,18 @@ namespace Questionnaire
 
         /// <summary>
         /// A null value becomes "", so its field is written as an empty string. Every occurrence of
-        /// the placeholder is replaced.
+        /// the placeholder is replaced, by the value escaped as a JSON string's text.
         /// </summary>
         private string SetFieldValue(string fieldName, string value, string result) {
             if (value == null) {
                 value = "";
             }
-            return result.Replace("$" + fieldName, value);
+            return result.Replace("$" + fieldName, JsonEncodedText.Encode(value, JavaScriptEncoder.UnsafeRelaxedJsonEscaping).Value);
         }
 
         /// <summary>
-        /// Values are inserted verbatim without JSON escaping. For example, id "7" and name "A"
-        /// give {"id":"7","name":"A",...}.
+        /// Values are inserted JSON-escaped (a quote as \", a backslash as \\). For example, id "7"
+        /// and name "A" give {"id":"7","name":"A",...}.
         /// </summary>
         public string toJsonString() {
             string result = JSON_TEMPLATE;

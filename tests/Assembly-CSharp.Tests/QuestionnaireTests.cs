@@ -58,4 +58,14 @@ public class QuestionnaireTests
 			ZALRARIX.CallbackWrapper.SetCallback(new XGSDKCallbackImpl());
 		}
 	}
+
+	[Fact]
+	public void JsonTextReadsBackTheValuesAsTheyAre()
+	{
+		Questionnaire.QuestionnaireInfo info = new Questionnaire.QuestionnaireInfo { Id = "7", Name = "The \"new\" map \\ 问卷", Url = "http://127.0.0.1/q?a=1&b=2", GiftInfo = "gold*100" };
+		string json = info.toJsonString();
+		var read = (System.Collections.Generic.Dictionary<string, object>)Google.MiniJSON.Json.Deserialize(json);
+		Assert.Equal(new object[] { "7", info.Name, info.Url, "", "gold*100" }, read.Values);
+		Assert.StartsWith("{\"id\":\"7\",\"name\":\"The \\\"new\\\" map \\\\ 问卷\",\"url\":\"http://127.0.0.1/q?a=1&b=2\", ", json);
+	}
 }
