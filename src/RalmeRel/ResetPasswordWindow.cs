@@ -168,6 +168,8 @@ namespace RalmeRel
 				}
 				this.ReSetTimer();
 			}
+			// Back to the view beneath; unlike close, nothing is cancelled.
+			this.m_view.VctrlComp.HideView();
 		}
 
 		private void OnClickCloseButton()

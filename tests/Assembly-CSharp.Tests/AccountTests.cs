@@ -169,6 +169,10 @@ public class AccountTests
 
 		// Reset password: a code to the account's phone, a wrong one refused, the right one sets it.
 		BaseView reset = (BaseView)Lua("return Account.Open('Passport/ReSetPasswordWindow', nil)")[0];
+		// Return closes the window.
+		Field<Button>(reset, "m_ReturnButton").onClick.Invoke();
+		Assert.False(reset.gameObject.activeSelf);
+		Lua("Account.Open('Passport/ReSetPasswordWindow', nil)");
 		Field<Button>(reset, "m_ResendButton").onClick.Invoke();
 		TestGame.WaitUntil(() => PassportRoutes.Captcha(phone) != null, "no reset code was sent");
 		// Tab moves from the code's field to the password's.
