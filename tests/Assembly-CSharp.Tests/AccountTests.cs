@@ -169,12 +169,13 @@ public class AccountTests
 
 		// Reset password: a code to the account's phone, a wrong one refused, the right one sets it.
 		BaseView reset = (BaseView)Lua("return Account.Open('Passport/ReSetPasswordWindow', nil)")[0];
-		// Return closes the window.
+		// Return closes the window; opened again, its code sent, resend waits out the cooldown the timer shows.
 		Field<Button>(reset, "m_ReturnButton").onClick.Invoke();
 		Assert.False(reset.gameObject.activeSelf);
 		Lua("Account.Open('Passport/ReSetPasswordWindow', nil)");
 		Field<Button>(reset, "m_ResendButton").onClick.Invoke();
 		TestGame.WaitUntil(() => PassportRoutes.Captcha(phone) != null, "no reset code was sent");
+		TestGame.WaitUntil(() => !Field<Button>(reset, "m_ResendButton").gameObject.activeSelf && Field<Text>(reset, "m_TimerTipText").gameObject.activeSelf, "resend did not wait out its cooldown");
 		// Tab moves from the code's field to the password's.
 		Field<InputField>(reset, "m_CaptchaInputField").ActivateInputField();
 		Input.SetKey(KeyCode.Tab, true);
