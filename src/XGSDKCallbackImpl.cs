@@ -24,10 +24,10 @@ public class XGSDKCallbackImpl : ZALRARIX.ICallback
 			}
 			else
 			{
-				// Unlike the direct path, the replayed delegate does not set XGInitialized, so
-				// that flag stays unset when init succeeds before the platform exists.
+				// Replayed once the platform exists, setting XGInitialized as the direct path does.
 				PersistentObjects.OnXGInitSuccess = delegate()
 				{
+					Platform.Instance.XGInitialized = true;
 					Platform.Instance.OnInitSuccess();
 				};
 			}

@@ -65,6 +65,23 @@ public class ChannelTests
 		object[] fail = WaitFor("OnLoginFail", mark);
 		Assert.Equal(new object[] { 3001L, "login cancel" }, cancel);
 		Assert.Equal(new object[] { 3000L, "denied", "pc_evrozo" }, fail);
+
+		// An init success reported before the platform exists is replayed when it is made, as initialized.
+		GPMSDK.Platform platform = GPMSDK.Platform.Instance;
+		GPMSDK.Platform.Instance = null;
+		try
+		{
+			mark = Mark();
+			ZALRARIX.CallbackWrapper.Instance.OnInitSuccess(null);
+			Player.RunFrames(2);
+			GPMSDK.Platform.Create();
+			Assert.True(GPMSDK.Platform.Instance.XGInitialized);
+			Assert.Equal(true, WaitFor("OnChannelInitResult", mark)[0]);
+		}
+		finally
+		{
+			GPMSDK.Platform.Instance = platform;
+		}
 	}
 
 	[Fact]
