@@ -162,7 +162,7 @@ public class ChannelTests
 		ZALRARIX.CallbackWrapper.Instance.AddXGMethodCallback("verifySession", (code, result, customInfo) => answer = result);
 		ChannelModule.CallXGMethod("verifySession", new Dictionary<string, object> { { "KSK_SESSION", "session-41" } }, "");
 		TestGame.WaitUntil(() => answer != null, "the method call got no answer");
-		Assert.Contains("unknown qr code session-41", answer);
+		Assert.Contains(TestGame.Server.Requests, r => r.Path == "account/qrcode/status" && r.Query.TryGetValue("qrCode", out string sent) && sent == "session-41");
 	}
 
 	[Fact]
