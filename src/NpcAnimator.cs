@@ -60,6 +60,14 @@ public class NpcAnimator : MonoBehaviour
         Release();
     }
 
+    // The strip Release dropped comes back, at the frame the play had reached.
+    private void OnEnable()
+    {
+        int nFrame = frame;
+        Refresh();
+        frame = nFrame;
+    }
+
     public void SetSpeed(float speed)
     {
         Speed = speed;
@@ -331,11 +339,10 @@ public class NpcAnimator : MonoBehaviour
         return -1;
     }
 
-    // Stops the play and drops the strip; Refresh loads it again.
+    // Drops the strip; OnEnable loads it again.
     void Release()
     {
-        Playing = false;
-        ClearFrames();
+        sprites = null;
     }
     
     void Update()
