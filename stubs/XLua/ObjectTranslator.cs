@@ -302,7 +302,7 @@ return fn, function(t, k) return t[k] end";
 					if (t.IsArray)
 					{
 						int table = lua.AbsIndex(idx);
-						Array array = Array.CreateInstance(t.GetElementType(), (int)lua.RawLen(table));
+						Array array = Array.CreateInstance(t.GetElementType(), lua.RawLen(table));
 						for (int i = 0; i < array.Length; i++)
 						{
 							lua.RawGetInteger(table, i + 1);
