@@ -204,7 +204,7 @@ namespace UnityEngine
 			Transform found = path == "." ? prefab.transform : prefab.transform.Find(path);
 			if (found == null)
 				throw new ArgumentException("no object " + path + " in prefab " + prefab.name);
-			field.SetValue(component, field.FieldType == typeof(GameObject) ? (object)found.gameObject : found.GetComponent(field.FieldType));
+			field.SetValue(component, field.FieldType == typeof(GameObject) ? found.gameObject : found.GetComponent(field.FieldType));
 		}
 	}
 }
