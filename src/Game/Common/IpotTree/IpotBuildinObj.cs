@@ -86,8 +86,8 @@ namespace Game.Common.IpotTree
 				// before scaling by LOGIC_RECT_RECT.
 				if (nodicalY >= 0.5f && spritePos.y > treeElem.GetPosY())
 				{
-					float depth = (float)(spritePos.y - treeElem.GetPosY()) / nodicalY;
-					depth *= (float)GameDefine.LOGIC_RECT_RECT;
+					float depth = (spritePos.y - treeElem.GetPosY()) / nodicalY;
+					depth *= GameDefine.LOGIC_RECT_RECT;
 					GameLogicPoint treeOffset = treeElem.OffsetXY;
 					treeOffset.y -= (int)depth;
 					treeOffset.x -= (int)depth;
@@ -131,7 +131,7 @@ namespace Game.Common.IpotTree
 							// sub-polygon.
 							for (int i = 0; i < subPoly.yNum; i++)
 							{
-								if (subPoly.Ys[i] >= (float)(spritePos.y + treeElem.OffsetXY.y))
+								if (subPoly.Ys[i] >= spritePos.y + treeElem.OffsetXY.y)
 								{
 									startIndex = i;
 									break;
@@ -141,7 +141,7 @@ namespace Game.Common.IpotTree
 							{
 								// A sample is handled only when Ys[k] <= endPos.y <= Ys[k-1]. For
 								// example, Ys[k-1] 50, Ys[k] 40 and endPos.y 45 passes.
-								if ((!(subPoly.Ys[k] > (float)endPos.y) && subPoly.Ys[k - 1] < (float)endPos.y) || subPoly.Ys[k] > (float)endPos.y)
+								if ((!(subPoly.Ys[k] > endPos.y) && subPoly.Ys[k - 1] < endPos.y) || subPoly.Ys[k] > endPos.y)
 								{
 									continue;
 								}
@@ -153,8 +153,8 @@ namespace Game.Common.IpotTree
 									// The YFix bands are tested with a 0.5 margin.
 									lineX = sideFlag switch
 									{
-										0 => lineX + (((float)endPos.y < subPoly.Ys[k - 1] + subPoly.YFix[0] + 0.5f) ? subPoly.XLeftFix[0] : (((float)endPos.y < subPoly.Ys[k - 1] + subPoly.YFix[1] + 0.5f) ? subPoly.XLeftFix[1] : subPoly.XLeftFix[2])), 
-										2 => lineX + (((float)endPos.y < subPoly.Ys[k - 1] + subPoly.YFix[0] + 0.5f) ? subPoly.XRightFix[0] : (((float)endPos.y < subPoly.Ys[k - 1] + subPoly.YFix[1] + 0.5f) ? subPoly.XRightFix[1] : subPoly.XRightFix[2])), 
+										0 => lineX + ((endPos.y < subPoly.Ys[k - 1] + subPoly.YFix[0] + 0.5f) ? subPoly.XLeftFix[0] : ((endPos.y < subPoly.Ys[k - 1] + subPoly.YFix[1] + 0.5f) ? subPoly.XLeftFix[1] : subPoly.XLeftFix[2])), 
+										2 => lineX + ((endPos.y < subPoly.Ys[k - 1] + subPoly.YFix[0] + 0.5f) ? subPoly.XRightFix[0] : ((endPos.y < subPoly.Ys[k - 1] + subPoly.YFix[1] + 0.5f) ? subPoly.XRightFix[1] : subPoly.XRightFix[2])), 
 										_ => lineX + subPoly.TreeFix, 
 									};
 									// Set once, from the first segment without a line limit.
@@ -200,7 +200,7 @@ namespace Game.Common.IpotTree
 						Area_poly subPoly = (Area_poly)item;
 						for (int l = 0; l < subPoly.yNum; l++)
 						{
-							if (subPoly.Ys[l] >= (float)(spritePos.y + treeElem.OffsetXY.y))
+							if (subPoly.Ys[l] >= spritePos.y + treeElem.OffsetXY.y)
 							{
 								startIndex = l;
 								break;
@@ -208,7 +208,7 @@ namespace Game.Common.IpotTree
 						}
 						for (int m = startIndex + 1; m < subPoly.yNum; m++)
 						{
-							if ((!(subPoly.Ys[m] > (float)endPos.y) && subPoly.Ys[m - 1] < (float)endPos.y) || subPoly.Ys[m] > (float)endPos.y)
+							if ((!(subPoly.Ys[m] > endPos.y) && subPoly.Ys[m - 1] < endPos.y) || subPoly.Ys[m] > endPos.y)
 							{
 								continue;
 							}
@@ -217,8 +217,8 @@ namespace Game.Common.IpotTree
 							{
 								lineX = sideFlag switch
 								{
-									0 => lineX + (((float)endPos.y < subPoly.Ys[m - 1] + subPoly.YFix[0] + 0.5f) ? subPoly.XLeftFix[0] : (((float)endPos.y < subPoly.Ys[m - 1] + subPoly.YFix[1] + 0.5f) ? subPoly.XLeftFix[1] : subPoly.XLeftFix[2])), 
-									2 => lineX + (((float)endPos.y < subPoly.Ys[m - 1] + subPoly.YFix[0] + 0.5f) ? subPoly.XRightFix[0] : (((float)endPos.y < subPoly.Ys[m - 1] + subPoly.YFix[1] + 0.5f) ? subPoly.XRightFix[1] : subPoly.XRightFix[2])), 
+									0 => lineX + ((endPos.y < subPoly.Ys[m - 1] + subPoly.YFix[0] + 0.5f) ? subPoly.XLeftFix[0] : ((endPos.y < subPoly.Ys[m - 1] + subPoly.YFix[1] + 0.5f) ? subPoly.XLeftFix[1] : subPoly.XLeftFix[2])), 
+									2 => lineX + ((endPos.y < subPoly.Ys[m - 1] + subPoly.YFix[0] + 0.5f) ? subPoly.XRightFix[0] : ((endPos.y < subPoly.Ys[m - 1] + subPoly.YFix[1] + 0.5f) ? subPoly.XRightFix[1] : subPoly.XRightFix[2])), 
 									_ => lineX + subPoly.TreeFix, 
 								};
 								if (cutState == -1)
@@ -262,7 +262,7 @@ namespace Game.Common.IpotTree
 			// is not scaled again on every paint.
 			if (ISPosition > 0)
 			{
-				treeElem.OffsetXY = new GameLogicPoint((int)((float)treeElem.OffsetXY.x * treeElem.NodicalProportion), (int)((float)treeElem.OffsetXY.y * treeElem.NodicalProportion));
+				treeElem.OffsetXY = new GameLogicPoint((int)(treeElem.OffsetXY.x * treeElem.NodicalProportion), (int)(treeElem.OffsetXY.y * treeElem.NodicalProportion));
 			}
 			treeElem.PaintElem();
 		}

@@ -59,7 +59,7 @@ namespace Game.Common.IpotTree
 				}
 			}
 			// When this object is the chain head, the branch head moves on to the next leaf.
-			if (ParentBranch.FirstObject == (IpotLeaf)this)
+			if (ParentBranch.FirstObject == this)
 			{
 				ParentBranch.FirstObject = Next;
 			}
