@@ -157,7 +157,7 @@ public class MapGizmoManager
         {
             MapGizmoRender gizmoRender = render;
             GameObject goTemplate = gizmoRender.GetTemplate(style);
-            var go = Object.Instantiate(goTemplate) as GameObject;
+            var go = Object.Instantiate(goTemplate);
             // Survives scene loads, so it lasts until RemoveGizmo, RemoveAll or destruction of its
             // parent view.
             Object.DontDestroyOnLoad(go);
@@ -226,7 +226,7 @@ public class MapGizmoManager
             {
                 MapGizmoRender gizmoRender = render;
                 GameObject goTemplate = gizmoRender.GetTemplate(style);
-                var go = Object.Instantiate(goTemplate) as GameObject;
+                var go = Object.Instantiate(goTemplate);
                 Object.DontDestroyOnLoad(go);
                 go.transform.parent = render.gameObject.transform;
                 go.transform.localPosition = new Vector3(0, 1, 0);
@@ -293,7 +293,7 @@ public class MapGizmoManager
             {
                 MapGizmoRender gizmoRender = render;
                 GameObject goTemplate = gizmoRender.GetTemplate(style);
-                var go = Object.Instantiate(goTemplate) as GameObject;
+                var go = Object.Instantiate(goTemplate);
                 Object.DontDestroyOnLoad(go);
                 go.transform.parent = render.gameObject.transform;
                 go.transform.localPosition = new Vector3(0, 1, 0);

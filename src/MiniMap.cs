@@ -85,7 +85,7 @@ public class MiniMap : MonoBehaviour
             float rndVal = UnityEngine.Random.Range(0.0f, 100.0f);
             foreach (var id in miniMapIDList)
             {
-                var miniMap = Game.Table.TableManager.GetInstance().GetMiniMapTableData((uint)id);
+                var miniMap = Game.Table.TableManager.GetInstance().GetMiniMapTableData(id);
                 if (miniMap != null)
                 {
                     if (rndVal <= miniMap.nMiniMapOdds)

@@ -87,7 +87,7 @@ public class SceneModule : MonoBehaviour
 	/// </summary>
 	public static float Logic2MapX(int nX)
 	{
-		return (float)nX / 64f;
+		return nX / 64f;
 	}
 
 	/// <summary>
@@ -131,8 +131,8 @@ public class SceneModule : MonoBehaviour
 			GameTools.LOG_ERROR(GameTools.colorstr("Unknow Scene", GameTools.LogColor.LC_Orange));
 			return;
 		}
-		Character entityByID = CharacterManager.GetEntityByID<Character>((long)nPlayerID);
-		if (CharacterManager.GetEntityByID<Character>((long)nPlayerID) == null)
+		Character entityByID = CharacterManager.GetEntityByID<Character>(nPlayerID);
+		if (CharacterManager.GetEntityByID<Character>(nPlayerID) == null)
 		{
 			Fsm.RespLog("绑定玩家对象:{0}[{1}] 踪迹查找失败", new object[]
 			{
@@ -480,7 +480,7 @@ public class SceneModule : MonoBehaviour
 
 	public static float GetLoadingProgress()
 	{
-		return (float)GHResource.GetInstance().mTotalAssets / (float)GHResource.GetInstance().mTotalInstances;
+		return (float)GHResource.GetInstance().mTotalAssets / GHResource.GetInstance().mTotalInstances;
 	}
 
 	public static void LoadMapSetting()
@@ -648,7 +648,7 @@ public class SceneModule : MonoBehaviour
 		}
 		if (SceneModule.mapDownloadInfos.ContainsKey(fixedPathFromMapName) && SceneModule.mapDownloadInfos[fixedPathFromMapName].needDownloaded)
 		{
-			return (int)((float)SceneModule.mapDownloadInfos[fixedPathFromMapName].size * SceneModule.mapDownloadInfos[fixedPathFromMapName].progress);
+			return (int)(SceneModule.mapDownloadInfos[fixedPathFromMapName].size * SceneModule.mapDownloadInfos[fixedPathFromMapName].progress);
 		}
 		return SceneModule.GetMapTotalSize(mapName);
 	}

@@ -22,7 +22,7 @@ public class SceneScroll : MonoBehaviour
 				this._BaseOffset.y = 0f;
 				// With one sprite layer, key k gives depth offset (k - 1) / 1000, so key 3 gives
 				// 0.002.
-				this._BaseOffset.z = (float)(keyValuePair.Key - 1) / 1000f;
+				this._BaseOffset.z = (keyValuePair.Key - 1) / 1000f;
 			}
 		}
 		else
