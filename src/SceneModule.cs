@@ -154,8 +154,8 @@ public class SceneModule : MonoBehaviour
 		entityByID.BindObject(false);
 		GameObject charRoot = entityByID.GetCharRoot();
 		charRoot.name = szParam1;
-		SceneScroll component = entityByID._ResObject.AddComponent<SceneScroll>();
-		component.SetScroll(SceneModule.s_nMapTemplateID);
+		SceneScroll sceneScroll = entityByID._ResObject.AddComponent<SceneScroll>();
+		sceneScroll.SetScroll(SceneModule.s_nMapTemplateID);
 		// The model needs at least two children: child 0 is the shadow slot and child 1 the shadow
 		// object. Kind 1 with isMe true files the shadow under MeShadow.
 		NpcShadowSet.Add(entityByID._ResObject.transform.GetChild(0), entityByID._ResObject.transform.GetChild(1).gameObject, 1, true);
@@ -377,8 +377,7 @@ public class SceneModule : MonoBehaviour
 		SceneModule.s_LoadTime = 0L;
 		SceneModule.s_StartLoadTime = 0L;
 		SceneModule.s_EndLoadTime = 0L;
-		long time = CommTimeManager.GetInstance().GetTime();
-		SceneModule.s_StartLoadTime = time;
+		SceneModule.s_StartLoadTime = CommTimeManager.GetInstance().GetTime();
 		SceneModule.s_isLoadSceneFinished = false;
 		Root.CallLuaFun<bool, bool>(Root.rootLua, "CallDoGC", false, true);
 		DebugTools.HistoryPrintf("Test[loadingscene]:{0}_{1}", new object[]
@@ -390,25 +389,25 @@ public class SceneModule : MonoBehaviour
 		// new hierarchy is attached.
 		NGUITools.SetActive(SceneModule.MapObject, false);
 		NGUITools.DestroyChildren(SceneModule.MapObject.transform);
-		Transform transform = new GameObject("levelRoot").transform;
-		transform.SetParent(SceneModule.MapObject.transform);
+		Transform levelRoot = new GameObject("levelRoot").transform;
+		levelRoot.SetParent(SceneModule.MapObject.transform);
 		// A scene without a sceneRoot gets an empty one, so SceneScroll still has a host.
-		GameObject gameObject = GameObject.Find("sceneRoot");
-		if (gameObject == null)
+		GameObject sceneRoot = GameObject.Find("sceneRoot");
+		if (sceneRoot == null)
 		{
 			Debug.LogWarning("Scene file not contain sceneRoot");
-			gameObject = new GameObject("sceneRoot");
+			sceneRoot = new GameObject("sceneRoot");
 		}
-		gameObject.transform.parent = transform;
+		sceneRoot.transform.parent = levelRoot;
 		SceneModule.MapObject.transform.localPosition = new Vector3(0f, 0f, 0f);
-		SceneScroll sceneScroll = ModelManager._SceneScroll = gameObject.AddComponent<SceneScroll>();
-		Transform child = CharacterManager.MEInstance().GetChild("Player");
-		if (child == null)
+		SceneScroll sceneScroll = ModelManager._SceneScroll = sceneRoot.AddComponent<SceneScroll>();
+		Transform player = CharacterManager.MEInstance().GetChild("Player");
+		if (player == null)
 		{
 			Debug.LogError("错误: 当前角色对象 Player 为空");
 		}
-		sceneScroll.SetPlayer(child);
-		SceneRepresent sceneRepresent = transform.gameObject.AddComponent<SceneRepresent>();
+		sceneScroll.SetPlayer(player);
+		SceneRepresent sceneRepresent = levelRoot.gameObject.AddComponent<SceneRepresent>();
 		sceneRepresent.MapName = sceneName;
 		ManagedResourceRequester requestTracker = ManagedResourceLoader.instance.GetRequestTracker(sceneName);
 		ResourceRecord managedResource = ManagedResourceLoader.instance.GetResRecord(sceneName);
@@ -485,53 +484,52 @@ public class SceneModule : MonoBehaviour
 
 	public static void LoadMapSetting()
 	{
-		INIParser @object = XResourceLoader.Instance.GetObject<INIParser>("data3/Scp/MapSettings.txt", false, null, false, ref XResourceLoader.s_restemp, false, false, ref XResourceLoader.s_cost);
-		string text = @object.PackIniFile();
-		string[] array = text.Split(new char[]
+		INIParser parser = XResourceLoader.Instance.GetObject<INIParser>("data3/Scp/MapSettings.txt", false, null, false, ref XResourceLoader.s_restemp, false, false, ref XResourceLoader.s_cost);
+		string[] entries = parser.PackIniFile().Split(new char[]
 		{
 			';'
 		});
-		foreach (string text2 in array)
+		foreach (string entry in entries)
 		{
-			if (text2.Length != 0)
+			if (entry.Length != 0)
 			{
-				string[] array3 = text2.Split(new char[]
+				string[] keyAndMaps = entry.Split(new char[]
 				{
 					'='
 				});
-				if (array3.Length == 2)
+				if (keyAndMaps.Length == 2)
 				{
 					// Convert.ToInt32 throws on a non-numeric key, which aborts the rest of the
 					// settings load.
-					int key = Convert.ToInt32(array3[0]);
-					string text3 = array3[1];
-					string[] array4 = text3.Split(new char[]
+					int key = Convert.ToInt32(keyAndMaps[0]);
+					string maps = keyAndMaps[1];
+					string[] mapList = maps.Split(new char[]
 					{
 						'|'
 					});
-					foreach (string text4 in array4)
+					foreach (string map in mapList)
 					{
-						if (text4.Length != 0)
+						if (map.Length != 0)
 						{
-							string[] array6 = text4.Split(new char[]
+							string[] fields = map.Split(new char[]
 							{
 								','
 							});
-							if (array6.Length < 2)
+							if (fields.Length < 2)
 							{
-								Fsm.RespLog(string.Format("地图信息配置行解析失败：{0}", text3));
+								Fsm.RespLog(string.Format("地图信息配置行解析失败：{0}", maps));
 							}
 							else
 							{
 								SceneModule.MapInfo mapInfo = new SceneModule.MapInfo();
-								mapInfo.mapName = array6[0];
-								mapInfo.sInfoPath = array6[1];
-								if (array6.Length == 3)
+								mapInfo.mapName = fields[0];
+								mapInfo.sInfoPath = fields[1];
+								if (fields.Length == 3)
 								{
-									mapInfo.scrollPath = array6[2];
+									mapInfo.scrollPath = fields[2];
 								}
 								SceneModule.ms_MapSetting[key] = mapInfo;
-								SceneModule.CreateMapInfoIfNeed(array6[1]);
+								SceneModule.CreateMapInfoIfNeed(fields[1]);
 							}
 						}
 					}
