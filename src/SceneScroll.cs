@@ -27,11 +27,11 @@ public class SceneScroll : MonoBehaviour
 		}
 		else
 		{
-			foreach (KeyValuePair<int, string> keyValuePair2 in SceneModel.Instance.MapSpriteName)
+			foreach (KeyValuePair<int, string> keyValuePair in SceneModel.Instance.MapSpriteName)
 			{
 				if (XScrollData.Instance != null)
 				{
-					XScrollData.Instance.Get(keyValuePair2.Value);
+					XScrollData.Instance.Get(keyValuePair.Value);
 				}
 			}
 		}
@@ -52,8 +52,8 @@ public class SceneScroll : MonoBehaviour
 	{
 		if (this._Enable)
 		{
-			Vector3 vector = this._PlayerTransform.position + this._BaseOffset + this._Offset - this._ScrollTransform.position;
-			this._ScrollTransform.Translate(vector.x * this.lerpRate, vector.y * this.lerpRate, vector.z * this.lerpRate);
+			Vector3 delta = this._PlayerTransform.position + this._BaseOffset + this._Offset - this._ScrollTransform.position;
+			this._ScrollTransform.Translate(delta.x * this.lerpRate, delta.y * this.lerpRate, delta.z * this.lerpRate);
 		}
 	}
 
