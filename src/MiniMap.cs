@@ -142,8 +142,8 @@ public class MiniMap : MonoBehaviour
         }
 
         //创造精灵点【从队友组件拷贝】
-        string strAltarHeroDodgeEffect = "UI/MiniMap/MiniMapPoint.prefab";
-        GameObject lbRes = Resource.ResourceManager.Instance.LoadLocalAssetRes(strAltarHeroDodgeEffect) as GameObject;
+        string strMiniMapPoint = "UI/MiniMap/MiniMapPoint.prefab";
+        GameObject lbRes = Resource.ResourceManager.Instance.LoadLocalAssetRes(strMiniMapPoint) as GameObject;
 
         //创建已经使用过的点
         int nTeamPointNumber = 48;
@@ -172,10 +172,10 @@ public class MiniMap : MonoBehaviour
                     GameObject.Destroy(transGlowBig.gameObject);
                 }
 
-                Transform trans_1 = transLiBao.Find("glow");
-                if (trans_1 != null)
+                Transform transGlow = transLiBao.Find("glow");
+                if (transGlow != null)
                 {
-                    GameObject.Destroy(trans_1.gameObject);
+                    GameObject.Destroy(transGlow.gameObject);
                 }
             }
 
@@ -207,10 +207,10 @@ public class MiniMap : MonoBehaviour
                     GameObject.Destroy(transGlowBig.gameObject);
                 }
 
-                Transform trans_1 = transLiBao.Find("glow");
-                if (trans_1 != null)
+                Transform transGlow = transLiBao.Find("glow");
+                if (transGlow != null)
                 {
-                    GameObject.Destroy(trans_1.gameObject);
+                    GameObject.Destroy(transGlow.gameObject);
                 }
             }
 
