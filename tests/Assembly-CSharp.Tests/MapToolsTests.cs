@@ -161,7 +161,7 @@ public class MapToolsTests
 	public void IpotTreePaintsACutTreesCloneShadowAndAShadowlessTreeInOnePlace()
 	{
 		Area_poly cut = new Area_poly { CutTree = true, yNum = 2, Xs = new float[2], Ys = new[] { 10f, -10f }, LineLimit = new bool[2], YFix = new float[2], XLeftFix = new float[3], XRightFix = new float[3] };
-		TreeElem shadowed = new TreeElem { Props = 0x200, Layer = 6, NodicalY = 1, CurSprite = new Sprite() };
+		TreeElem shadowed = new TreeElem { Props = (uint)SceneBuildinObjProp.eTree, Layer = 6, NodicalY = 1, CurSprite = new Sprite() };
 		shadowed.ObjPos1.x = shadowed.ObjPos1.y = 100;
 		shadowed.MapObjElem.sprey = 10;
 		shadowed.Area[0, 0] = new Area_poly { IsTree = true, AreaPolys = { cut } };
@@ -170,7 +170,7 @@ public class MapToolsTests
 		leaf.CloneFlag = true;
 		IpoTree tree = new IpoTree();
 		tree.AddLeafLine(leaf);
-		tree.AddLeafLine(new TreeElem { Props = 0x200, Layer = 6, NodicalProportion = 0.5f, OffsetXY = new GameLogicPoint(40, 40), CurSprite = new Sprite() }.ConvertToIpotObj());
+		tree.AddLeafLine(new TreeElem { Props = (uint)SceneBuildinObjProp.eTree, Layer = 6, NodicalProportion = 0.5f, OffsetXY = new GameLogicPoint(40, 40), CurSprite = new Sprite() }.ConvertToIpotObj());
 		GameRect whole = new GameRect(0, 0, GameDefine.MAPHEIGHT, GameDefine.MAPHEIGHT);
 		RenderManager.Painted.Clear();
 		tree.Paint(whole);
