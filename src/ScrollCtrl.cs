@@ -26,7 +26,7 @@ public class ScrollCtrl : MonoBehaviour
 
 	private static void Scroll(Game.Common.ScrollCoverLayer layer, Vector3 target)
 	{
-		Vector3 offset = new Vector3(Mathf.Clamp(target.x - (float)layer.Center.x, (float)(-layer.Range.x), (float)layer.Range.x), Mathf.Clamp(target.y - (float)layer.Center.y, (float)(-layer.Range.y), (float)layer.Range.y), 0f);
+		Vector3 offset = new Vector3(Mathf.Clamp(target.x - layer.Center.x, -layer.Range.x, layer.Range.x), Mathf.Clamp(target.y - layer.Center.y, -layer.Range.y, layer.Range.y), 0f);
 		Vector3 step = offset - layer.offset;
 		foreach (Game.Common.ScrollCoverData data in layer.Datas)
 		{
