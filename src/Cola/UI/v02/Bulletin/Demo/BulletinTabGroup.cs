@@ -75,7 +75,7 @@ namespace Cola.UI.v02.Bulletin.Demo
         {
             if (toggleList.Count < 1)
                 return null;
-            GameObject newToggle = UnityEngine.Object.Instantiate(TempleteToggle.gameObject) as GameObject;
+            GameObject newToggle = UnityEngine.Object.Instantiate(TempleteToggle.gameObject);
             newToggle.transform.SetParent(TempleteToggle.transform.parent);
             newToggle.gameObject.ShowOrHide(false);
             var toggle = newToggle.GetComponent<Toggle>();
