@@ -106,7 +106,7 @@ public class UIDisplayTests : UITest
 		Assert.Equal(200L, Lua<long>("CS.UISetting.GetUISortingOrder('UIBag')"));
 		Assert.True(Lua<bool>("CS.UISetting.IsAffectedBySystemBack('UIBag')"));
 		Assert.False(Lua<bool>("CS.UISetting.IsAffectedBySystemBack('UIMain')"));
-		Assert.Equal((long)UISetting.m_UndefineCode, Lua<long>("CS.UISetting.GetUISortingOrder('UINoSuchWindow')"));
+		Assert.Equal(UISetting.m_UndefineCode, Lua<long>("CS.UISetting.GetUISortingOrder('UINoSuchWindow')"));
 		Assert.False(Lua<bool>("CS.UISetting.ContainsKey('UINoSuchWindow')"));
 		Assert.Equal("UIMain,UIMessageBox", Lua<string>("table.concat(CS.UISetting.GetPreloadTable(), ',')"));
 
