@@ -23,7 +23,7 @@ public class LinearLayout : TinyLayoutElement
 	/// </summary>
 	public override Vector2 UpdateLayout()
 	{
-		bool flag = this.orientation == LinearLayout.Orientation.Horizontal;
+		bool horizontal = this.orientation == LinearLayout.Orientation.Horizontal;
 		Vector2 result = default(Vector2);
 		int placed = 0;
 		for (int i = 0; i < this.transform.childCount; i++)
@@ -34,10 +34,10 @@ public class LinearLayout : TinyLayoutElement
 				TinyLayoutElement tinyLayoutElement = rectTransform.GetComponent<TinyLayoutElement>();
 				if (tinyLayoutElement && !tinyLayoutElement.ignoreParentLayout)
 				{
-					Vector2 vector = tinyLayoutElement.UpdateLayout();
+					Vector2 childSize = tinyLayoutElement.UpdateLayout();
 					// Spacing goes between the children measured, skipped ones take none; each child
 					// starts where the ones before it end.
-					if (flag)
+					if (horizontal)
 					{
 						if (placed > 0)
 						{
@@ -46,8 +46,8 @@ public class LinearLayout : TinyLayoutElement
 						rectTransform.anchorMin = rectTransform.anchorMax = new Vector2(0f, 0.5f);
 						rectTransform.pivot = new Vector2(0f, 0.5f);
 						rectTransform.anchoredPosition = new Vector2(this.paddingLeft + result.x, 0f);
-						result.x += vector.x;
-						result.y = Mathf.Max(result.y, vector.y);
+						result.x += childSize.x;
+						result.y = Mathf.Max(result.y, childSize.y);
 					}
 					else
 					{
@@ -58,15 +58,15 @@ public class LinearLayout : TinyLayoutElement
 						rectTransform.anchorMin = rectTransform.anchorMax = new Vector2(0.5f, 1f);
 						rectTransform.pivot = new Vector2(0.5f, 1f);
 						rectTransform.anchoredPosition = new Vector2(0f, -(this.paddingTop + result.y));
-						result.y += vector.y;
-						result.x = Mathf.Max(result.x, vector.x);
+						result.y += childSize.y;
+						result.x = Mathf.Max(result.x, childSize.x);
 					}
 					placed++;
 				}
 			}
 		}
 		// Example: horizontal widths 100 and 50, spacing 10, padding 5 each side gives x = 170.
-		if (flag)
+		if (horizontal)
 		{
 			result.x += this.paddingLeft;
 			result.x += this.paddingRight;
