@@ -7,12 +7,12 @@ public class TextLayout : TinyLayoutElement
 {
 	public override Vector2 UpdateLayout()
 	{
-		Vector2 vector;
+		Vector2 size;
 		// Text's preferred size is clamped per axis. With the default maxima only the minimum
 		// applies.
-		vector.x = Mathf.Clamp(this.GetComponent<Text>().preferredWidth, this.minWidth, this.maxWidth);
-		vector.y = Mathf.Clamp(this.GetComponent<Text>().preferredHeight, this.minHeight, this.maxHeight);
-		return vector;
+		size.x = Mathf.Clamp(this.GetComponent<Text>().preferredWidth, this.minWidth, this.maxWidth);
+		size.y = Mathf.Clamp(this.GetComponent<Text>().preferredHeight, this.minHeight, this.maxHeight);
+		return size;
 	}
 
 	private void Update()
