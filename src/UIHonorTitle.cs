@@ -39,10 +39,9 @@ public class UIHonorTitle : MonoBehaviour
 
     public void SetHonorTitle(string szHonorTitle, string szHonorColor)
     {
-        var log = _HonorTitle.text;
         // Nothing is applied when the text is unchanged, so a new colour sent with the same title
         // is ignored.
-        if (szHonorTitle != log)
+        if (szHonorTitle != _HonorTitle.text)
         {
             _HonorTitle.text = szHonorTitle;
             // szHonorColor must be a numeric string: Convert.ToInt32 throws FormatException
