@@ -87,8 +87,8 @@ public class UIHonorTitle : MonoBehaviour
         RectTransform tTrans = _HonorTitle.GetComponent<RectTransform>();
         tTrans.localPosition = new Vector3(0.5f * tTrans.rect.height, 0, 0);
 
-        RectTransform tTrans1 = playerName.GetComponent<RectTransform>();
-        tTrans1.localPosition = new Vector3(0.5f * tTrans1.rect.width + 0.5f * tTrans.rect.height, 0, 0);
+        RectTransform tNameTrans = playerName.GetComponent<RectTransform>();
+        tNameTrans.localPosition = new Vector3(0.5f * tNameTrans.rect.width + 0.5f * tTrans.rect.height, 0, 0);
     }
 
     void OnEnable()
