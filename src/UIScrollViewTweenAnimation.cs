@@ -67,11 +67,11 @@ public class UIScrollViewTweenAnimation : MonoBehaviour
         animatingItem[id] = false;
         if (!animatingItem.ContainsValue(true))
         {
-            xs();
+            EndReveal();
         }
     }
 
-    void xs()
+    void EndReveal()
     {
         // The reveal is over: items set from now on (by scrolling) no longer wait for the ones before.
         currentTimeOffset = 0f;
