@@ -53,11 +53,11 @@ public class NonBreakingSpaceTextComponent : MonoBehaviour
         var dealCNChar = 0;
         for (var i = 0; i < words.Length; i++)
         {
-            var tmp = words[i];
-            var hrefMatch = _hrefRegex.Match(tmp);
+            var word = words[i];
+            var hrefMatch = _hrefRegex.Match(word);
 
             //判断有href关键字首先找到关键字，在往后查找替换空格，可能和空格接在一起
-            int isHref = tmp.IndexOf(_hrefTag, System.StringComparison.Ordinal);
+            int isHref = word.IndexOf(_hrefTag, System.StringComparison.Ordinal);
             // Any word containing "href" begins a run that joins every following word up to the
             // one with the closing tag.
             if (isHref >= 0)
@@ -78,11 +78,11 @@ public class NonBreakingSpaceTextComponent : MonoBehaviour
             else
             {
                 var cache_tmp = 0; //记住字符数量
-                for (var b = 0; b <= tmp.Length - 1; b++)
+                for (var b = 0; b <= word.Length - 1; b++)
                 {
                     // This range covers CJK ideographs and also many other scripts from U+0800
                     // upward.
-                    if (tmp[b] >= '\u0800' && tmp[b] <= '\u9fa5')
+                    if (word[b] >= '\u0800' && word[b] <= '\u9fa5')
                     {
                         cache_tmp += 1;
                         if (cache_tmp >= 1)
@@ -95,15 +95,15 @@ public class NonBreakingSpaceTextComponent : MonoBehaviour
                 if (dealCNChar == 1)
                 {
                     //超过一个以上的中文改为无换行空间 =》 @:换行空格
-                    for (var iChar = 0; iChar <= tmp.Length - 1; iChar++)
+                    for (var iChar = 0; iChar <= word.Length - 1; iChar++)
                     {
-                        if (tmp[iChar] >= '\u0800' && tmp[iChar] <= '\u9fa5')
+                        if (word[iChar] >= '\u0800' && word[iChar] <= '\u9fa5')
                         {
-                            _sb.Append(tmp[iChar].ToString().Replace(breaking_space, no_breaking_space));
+                            _sb.Append(word[iChar].ToString().Replace(breaking_space, no_breaking_space));
                         }
                         else 
                         {
-                            _sb.Append(tmp[iChar]);
+                            _sb.Append(word[iChar]);
                         }
                     }
 
@@ -114,7 +114,7 @@ public class NonBreakingSpaceTextComponent : MonoBehaviour
                 }
                 else
                 {
-                    _sb.Append(tmp).Append(i < words.Length ? breaking_space : "");
+                    _sb.Append(word).Append(i < words.Length ? breaking_space : "");
                 }
             }
         }
@@ -146,11 +146,11 @@ public class NonBreakingSpaceTextComponent : MonoBehaviour
         var dealCNChar = 0;
         for (var i = 0; i < words.Length; i++)
         {
-            var tmp = words[i];
-            var hrefMatch = _hrefRegex.Match(tmp);
+            var word = words[i];
+            var hrefMatch = _hrefRegex.Match(word);
 
             //判断有href关键字首先找到关键字，在往后查找替换空格，可能和空格接在一起
-            int isHref = tmp.IndexOf(_hrefTag, System.StringComparison.Ordinal);
+            int isHref = word.IndexOf(_hrefTag, System.StringComparison.Ordinal);
             if (isHref >= 0)
             {
                 for (int j = i; j < words.Length; j++)
@@ -167,9 +167,9 @@ public class NonBreakingSpaceTextComponent : MonoBehaviour
             else
             {
                 var cache_tmp = 0; //记住字符数量
-                for (var b = 0; b <= tmp.Length - 1; b++)
+                for (var b = 0; b <= word.Length - 1; b++)
                 {
-                    if (tmp[b] >= '\u0800' && tmp[b] <= '\u9fa5')
+                    if (word[b] >= '\u0800' && word[b] <= '\u9fa5')
                     {
                         cache_tmp += 1;
                         if (cache_tmp >= 1)
@@ -182,15 +182,15 @@ public class NonBreakingSpaceTextComponent : MonoBehaviour
                 if (dealCNChar == 1)
                 {
                     //超过一个以上的中文改为无换行空间 =》 @:换行空格
-                    for (var iChar = 0; iChar <= tmp.Length - 1; iChar++)
+                    for (var iChar = 0; iChar <= word.Length - 1; iChar++)
                     {
-                        if (tmp[iChar] >= '\u0800' && tmp[iChar] <= '\u9fa5')
+                        if (word[iChar] >= '\u0800' && word[iChar] <= '\u9fa5')
                         {
-                            _sb.Append(tmp[iChar].ToString().Replace(breaking_space, no_breaking_space));
+                            _sb.Append(word[iChar].ToString().Replace(breaking_space, no_breaking_space));
                         }
                         else 
                         {
-                            _sb.Append(tmp[iChar]);
+                            _sb.Append(word[iChar]);
                         }
                     }
 
@@ -199,7 +199,7 @@ public class NonBreakingSpaceTextComponent : MonoBehaviour
                 }
                 else
                 {
-                    _sb.Append(tmp).Append(i < words.Length ? breaking_space : "");
+                    _sb.Append(word).Append(i < words.Length ? breaking_space : "");
                 }
             }
 
