@@ -338,22 +338,22 @@ namespace Cola.UI.v02
                     InsertDiv(this.currentBulletinItemList.Count, DEFINE_HR_MARK , BulletinAlignment.Left, BulletinDivType.DivHr);
                 }
                 // 补充剩余的文本块
-                string strNull = content.Substring(Math.Min(content.Length, intervalIndex));
+                string strRest = content.Substring(Math.Min(content.Length, intervalIndex));
                 // Text after the last hr is sliced the same way but is not trimmed. An empty
                 // notice still produces one empty text block.
-                for (int j = 0; j <= strNull.Length / 0xFF; j++)
+                for (int j = 0; j <= strRest.Length / 0xFF; j++)
                 {
-                    if (j == 0 && strNull.Length <= 0xFF)
+                    if (j == 0 && strRest.Length <= 0xFF)
                     {
-                        InsertDiv(this.currentBulletinItemList.Count, strNull);
+                        InsertDiv(this.currentBulletinItemList.Count, strRest);
                     }
-                    else if (j != 0 && strNull.Length <= j * 0xFF + strNull.Length % 0xFF)
+                    else if (j != 0 && strRest.Length <= j * 0xFF + strRest.Length % 0xFF)
                     {
-                        InsertDiv(this.currentBulletinItemList.Count, strNull.Substring(j * 0xFF, strNull.Length - j * 0xFF));
+                        InsertDiv(this.currentBulletinItemList.Count, strRest.Substring(j * 0xFF, strRest.Length - j * 0xFF));
                     }
                     else
                     {
-                        InsertDiv(this.currentBulletinItemList.Count, strNull.Substring(j * 0xFF, 0xFF));
+                        InsertDiv(this.currentBulletinItemList.Count, strRest.Substring(j * 0xFF, 0xFF));
                     }
                 }
             }
