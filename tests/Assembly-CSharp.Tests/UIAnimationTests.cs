@@ -7,8 +7,8 @@ using Xunit;
 using static TestGame;
 
 /// <summary>
-/// UI part 2: tween sequences, reveals, value and loop animations and the slide-out panel, played
-/// frame by frame by the player loop (30 frames a second). The UI of each job is built by
+/// The UI's animations: tween sequences, reveals, value and loop animations and the slide-out panel,
+/// played frame by frame by the player loop (30 frames a second). The UI of each test is built by
 /// Lua/UIAnimation.lua.
 /// </summary>
 public class UIAnimationTests : UITest

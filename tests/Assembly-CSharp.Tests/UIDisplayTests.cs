@@ -8,8 +8,8 @@ using Xunit;
 using static TestGame;
 
 /// <summary>
-/// UI part 4: countdowns, titles and red dots, the UI settings, the start-up screen and message box,
-/// masks and render glue, and media, run frame by frame. Lua/UIDisplay.lua builds each job's UI.
+/// The UI's displays: countdowns, titles and red dots, the UI settings, the start-up screen and message
+/// box, masks and render glue, and media, run frame by frame. Lua/UIDisplay.lua builds each test's UI.
 /// </summary>
 public class UIDisplayTests : UITest
 {

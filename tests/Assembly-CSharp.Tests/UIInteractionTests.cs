@@ -7,8 +7,8 @@ using Xunit;
 using static TestGame;
 
 /// <summary>
-/// UI part 1: the pointer set on the Input stand-in reaches the game's UI components and Lua through
-/// the EventSystem, frame by frame. The UI of each job is built by Lua/UIInteraction.lua.
+/// The UI's interaction: the pointer set on the Input stand-in reaches the game's UI components and Lua
+/// through the EventSystem, frame by frame. The UI of each test is built by Lua/UIInteraction.lua.
 /// </summary>
 public class UIInteractionTests : UITest
 {

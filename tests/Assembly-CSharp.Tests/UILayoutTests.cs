@@ -6,8 +6,8 @@ using Xunit;
 using static TestGame;
 
 /// <summary>
-/// UI part 3: recycled scroll lists, the scroll helpers, the tiny layout and text fitting, run by the
-/// player loop. The UI of each job is built by Lua/UILayout.lua.
+/// The UI's layout: recycled scroll lists, the scroll helpers, the tiny layout and text fitting, run by
+/// the player loop. The UI of each test is built by Lua/UILayout.lua.
 /// </summary>
 public class UILayoutTests : UITest
 {

@@ -1,4 +1,4 @@
--- UI part 2's tests: each job builds its animated UI on its own canvas. Components whose settings come
+-- UI animations: each function builds its animated UI on its own canvas. Components whose settings come
 -- from the Inspector are added to an inactive object and set before it is shown, so they start set.
 local UnityEngine = CS.UnityEngine
 local UI = CS.UnityEngine.UI
@@ -20,7 +20,7 @@ function UIA.Node(name, parent, x, y, w, h, inactive)
     return go
 end
 
--- Job 1: A moves right while it grows, waits, moves up, then is hidden; B rises and comes back.
+-- A sequence: A moves right while it grows, waits, moves up, then is hidden; B rises and comes back.
 function UIA.Sequence()
     local canvas = UIA.Canvas("Sequence")
     local a = UIA.Node("A", canvas, 0, 0, 100, 100)
@@ -37,7 +37,7 @@ function UIA.Sequence()
     return a, b
 end
 
--- Job 2a: three slots laid out as indices 2, 0, 1, each with its item, filled after ShowGrid.
+-- The grid reveal: three slots laid out as indices 2, 0, 1, each with its item, filled after ShowGrid.
 function UIA.Grid()
     local canvas = UIA.Canvas("Grid")
     local grid = UIA.Node("Grid", canvas, 0, 0, 300, 100, true)
@@ -57,7 +57,7 @@ function UIA.Grid()
     return grid, slots[1], slots[2], slots[3]
 end
 
--- Job 2b: three list items set together come in from the left in turn.
+-- The list reveal: three list items set together come in from the left in turn.
 function UIA.ScrollView()
     local canvas = UIA.Canvas("ScrollView")
     local content = UIA.Node("Content", canvas, 0, 0, 300, 300)
@@ -76,7 +76,7 @@ function UIA.ScrollView()
     return items[1], items[2], items[3]
 end
 
--- Job 2c: two awards in a grid fly to the bag; Lua hears when they are there. Its settings are
+-- The award fly: two awards in a grid fly to the bag; Lua hears when they are there. Its settings are
 -- serialized, set by the test as the Inspector would.
 function UIA.AwardFly()
     local canvas = UIA.Canvas("AwardFly")
@@ -96,7 +96,7 @@ function UIA.Fly()
     UIA.fly:StartAnimation(2, function() UIA.flown = true end)
 end
 
--- Job 3: a number rolled to ten billion; a fill to 0.75 and a dial that turns with it.
+-- Values: a number rolled to ten billion; a fill to 0.75 and a dial that turns with it.
 function UIA.Values()
     local canvas = UIA.Canvas("Values")
     local text = UIA.Node("Number", canvas, 0, 200, 200, 50):AddComponent(typeof(UI.Text))
@@ -118,7 +118,7 @@ function UIA.Values()
     return text, progress, dial.transform
 end
 
--- Job 4: a turning wheel, a shaking icon, a fading group, a UV sheet of 2x2 frames at 5 a second
+-- Loops: a turning wheel, a shaking icon, a fading group, a UV sheet of 2x2 frames at 5 a second
 -- on no material of its own, and a sprite loop of 3 frames at 0.2s.
 function UIA.Loops()
     local canvas = UIA.Canvas("Loops")
@@ -156,7 +156,7 @@ function UIA.Loops()
     return wheel, shake, icon.transform, group, sheet:GetComponent(typeof(UI.Image)), frames
 end
 
--- Job 5: a 200x100 panel at the left that slides out to the left by its hide button and back by its
+-- The slide-out panel: 200x100 at the left, sliding out to the left by its hide button and back by its
 -- show button; a badge shown 0.5s after its holder.
 function UIA.Panel()
     local canvas = UIA.Canvas("Panel")
@@ -184,7 +184,7 @@ function UIA.Panel()
     return frame.transform, hideBtn, showBtn, badge, delayed
 end
 
--- Job 6: a guide mask whose back is its own image and whose front is a child's.
+-- The guide mask: a guide mask whose back is its own image and whose front is a child's.
 function UIA.GuideMask()
     local mask = UIA.Node("Guide", UIA.Canvas("GuideMask"), 0, 0, 100, 100, true)
     local effect = mask:AddComponent(typeof(CS.UIGuideMaskEffect))

@@ -1,4 +1,4 @@
--- UI part 4's tests: each job builds what it needs on its own overlay canvas (1280x720; a child at
+-- UI displays: each function builds what it needs on its own overlay canvas (1280x720; a child at
 -- (x, y) from the centre is at screen (640 + x, 360 + y)); what reaches Lua goes to UID.log.
 local UnityEngine = CS.UnityEngine
 local UI = CS.UnityEngine.UI
@@ -58,8 +58,8 @@ local function NewRedPointMgr()
     return mgr
 end
 
--- Job 1: a skill countdown of 2s with 1s left, a state countdown of 1.5s, a head title, a guild
--- title and a red dot on events 7 and 8 (event 7 already counted).
+-- Countdowns, titles, red dot: a skill countdown of 2s with 1s left, a state countdown of 1.5s, a head
+-- title, a guild title and a red dot on events 7 and 8 (event 7 already counted).
 function UID.Countdowns()
     local canvas = UID.Canvas("Countdowns")
     local effect = UID.Node("Refresh", canvas, 0, 0, 10, 10)
@@ -105,7 +105,7 @@ function UID.Countdowns()
     dotHost:SetActive(true)
 end
 
--- Job 3: the start-up screen and the message box with its three buttons at screen (440|640|840, 160).
+-- The start-up screen and the message box with its three buttons at screen (440|640|840, 160).
 function UID.StartUp()
     local canvas = UID.Canvas("StartUp")
     local loading = UID.Node("Loading", canvas, 0, 0, 10, 10)
@@ -150,7 +150,7 @@ function UID.Ask(text)
     box:SetMsg(text)
 end
 
--- Job 4: under a hollow-out mask, a button filling the screen; the hole at screen (840, 460).
+-- Masks and glue: under a hollow-out mask, a button filling the screen; the hole at screen (840, 460).
 function UID.Masks()
     local prefab = UnityEngine.Resources.Load("effect/ui/ui_touch", typeof(UnityEngine.GameObject))
     local canvas = UID.Canvas("Masks")
@@ -187,7 +187,7 @@ function UID.Masks()
     camera:AddComponent(typeof(CS.UICameraController))
 end
 
--- Job 5: a PC video on the movie named, a remote image of the url, a map path through three points.
+-- Media: a PC video on the movie named, a remote image of the url, a map path through three points.
 function UID.Video(file)
     local canvas = UID.Canvas("Media")
     local go = UID.Node("PcVideo", canvas, 0, 0, 640, 360)

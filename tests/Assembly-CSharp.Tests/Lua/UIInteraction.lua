@@ -1,4 +1,4 @@
--- UI part 1's tests: each job builds the UI it needs on its own canvas; what reaches Lua goes to UIT.log.
+-- UI interaction: each function builds the UI it needs on its own canvas; what reaches Lua goes to UIT.log.
 local UnityEngine = CS.UnityEngine
 local UI = CS.UnityEngine.UI
 
@@ -18,7 +18,7 @@ function UIT.Node(name, parent, x, y, w, h, componentType, graphicType)
     return go
 end
 
--- Job 1: listeners on A (screen 440,360) and B (840,360); a pass-through cover over C (640,160); a button at (640,560).
+-- Pointer events: listeners on A (screen 440,360) and B (840,360); a pass-through cover over C (640,160); a button at (640,560).
 function UIT.PointerEvents()
     local canvas = UIT.Canvas("PointerEvents")
     local a = UIT.Node("A", canvas, -200, 0, 100, 100)
@@ -45,7 +45,7 @@ function UIT.PointerEvents()
     CS.UIHelper.RegisterButtonClickEvent(button, function(btn) UIT.Log("button:" .. btn.name) end)
 end
 
--- Job 2: a long-press loop at screen (640,360), first call after 0.5s, then every 0.1s.
+-- A long-press loop at screen (640,360), first call after 0.5s, then every 0.1s.
 function UIT.LongPress()
     local canvas = UIT.Canvas("LongPress")
     local _, loop = UIT.Node("Hold", canvas, 0, 0, 100, 100, CS.Game.UI.UILongPressLoop)
@@ -54,7 +54,7 @@ function UIT.LongPress()
     loop:BindLongPressLoop(function() UIT.loops = UIT.loops + 1 end)
 end
 
--- Job 4: toggles in a group with their transitions, a slider with its text, buttons that scale down and up, click effects.
+-- States: toggles in a group with their transitions, a slider with its text, buttons that scale down and up, click effects.
 function UIT.States()
     local canvas = UIT.Canvas("States")
     local group = canvas:AddComponent(typeof(UI.ToggleGroup))
@@ -91,7 +91,7 @@ function UIT.States()
     UIT.grow = scaleUp.transform
 end
 
--- Job 3: a world-space canvas at the origin, a pixel a unit: container A centred at screen (300,360), 200 wide;
+-- Dragging: a world-space canvas at the origin, a pixel a unit: container A centred at screen (300,360), 200 wide;
 -- B at (900,360), 200 wide at half scale; the item to drag in A. With withEnd, Lua takes the drop.
 function UIT.Drag(withEnd)
     local canvasGo = UIT.Canvas("Drag")
@@ -126,7 +126,7 @@ function UIT.Drag(withEnd)
     UIT.item = item.transform
 end
 
--- Job 5: a button (screen 640,560, on the UI layer) opening a panel the guide watches; a chat line
+-- Triggers and chat links: a button (screen 640,560, on the UI layer) opening a panel the guide watches; a chat line
 -- (centred at 640,360, 400x40, 20-pixel cells) with a link, over an object that takes other clicks.
 function UIT.Triggers()
     local canvas = UIT.Canvas("Triggers")

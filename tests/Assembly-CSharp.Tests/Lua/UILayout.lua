@@ -1,4 +1,4 @@
--- UI part 3's tests: recycled lists, scroll helpers, the tiny layout and text fitting; each job builds its UI
+-- UI layout: recycled lists, scroll helpers, the tiny layout and text fitting; each function builds its UI
 -- on its own canvas, and what reaches Lua goes to UIL.log.
 local UnityEngine = CS.UnityEngine
 local UI = CS.UnityEngine.UI
@@ -32,7 +32,7 @@ function UIL.Content(view, h)
     return go
 end
 
--- Job 1: a list 300x500 at the screen's centre (y 110 to 610) of cells 100 high; each cell shown logs index@cell.
+-- The loop list: a list 300x500 at the screen's centre (y 110 to 610) of cells 100 high; each cell shown logs index@cell.
 function UIL.LoopList()
     local canvas = UIL.Canvas("LoopList")
     local view = UIL.Node("List", canvas, 0, 0, 300, 500, UI.Image)
@@ -48,7 +48,7 @@ function UIL.LoopList()
     UIL.content = content.transform
 end
 
--- Job 2: a chat view 300x200 on the left (x 340 to 640) with its lock toggle; terms 300x200 on the right
+-- Scroll helpers: a chat view 300x200 on the left (x 340 to 640) with its lock toggle; terms 300x200 on the right
 -- (x 650 to 950, y 260 to 460) whose buttons wait for the end. Each content starts 400 high.
 function UIL.ScrollHelpers()
     local canvas = UIL.Canvas("ScrollHelpers")
@@ -91,7 +91,7 @@ local function FillBox(name, parent)
     return go
 end
 
--- Job 3: a row (padding 5 left and right, 2 top and bottom, spacing 10) of a hidden element, a text, a box
+-- The tiny layout: a row (padding 5 left and right, 2 top and bottom, spacing 10) of a hidden element, a text, a box
 -- and a text; a column (padding 5 top, spacing 4) of a text and a box.
 function UIL.TinyLayout()
     local canvas = UIL.Canvas("TinyLayout")
@@ -114,7 +114,7 @@ function UIL.TinyLayout()
     UIL.column = column
 end
 
--- Job 4: texts and templates 200x40 at size 20 (20 characters a line, two lines a page); the best fit and the
+-- Text fitting: texts and templates 200x40 at size 20 (20 characters a line, two lines a page); the best fit and the
 -- pages start inactive so that their components wake with their fields set.
 function UIL.TextFit()
     local canvas = UIL.Canvas("TextFit")

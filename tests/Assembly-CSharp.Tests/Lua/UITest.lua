@@ -1,4 +1,4 @@
--- What the UI tests' scripts share: each job's overlay canvas (1280x720; a child at (x, y) from the
+-- What the UI tests' scripts share: a test's overlay canvas (1280x720; a child at (x, y) from the
 -- centre is at screen (640 + x, 360 + y)), and a log that what reaches Lua writes and the test takes.
 local UnityEngine = CS.UnityEngine
 
