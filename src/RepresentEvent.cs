@@ -276,7 +276,7 @@ public static class RepresentEvent
 	{
 		// Brightness and time arrive as whole ints and are widened to float. Fractional values
 		// cannot be sent through this path.
-		GRepresentHandler.SetNpcBrightTime(nNpcID, (float)nBright, (float)nTime);
+		GRepresentHandler.SetNpcBrightTime(nNpcID, nBright, nTime);
 		return 0;
 	}
 
@@ -333,7 +333,7 @@ public static class RepresentEvent
 	{
 		// Size and speed are converted to float. For example, nSize = 150 is passed as 150.0f, and
 		// any scaling of that value is left to the handler.
-		GRepresentHandler.ChangeNpcSize(nNpcID, (float)nSize, (float)nSpeed);
+		GRepresentHandler.ChangeNpcSize(nNpcID, nSize, nSpeed);
 		return 0;
 	}
 
