@@ -111,7 +111,7 @@ public class ManualSkillCaster : MonoBehaviour
 	// The aim marker follows the finger within the radius.
 	private void UpdateDot()
 	{
-		Vector2 offset = (Vector2)GetTouchPosByFingerID() - (Vector2)transform.position;
+		Vector2 offset = GetTouchPosByFingerID() - (Vector2)transform.position;
 		if (offset.magnitude > GetFixedRadius())
 		{
 			offset = offset.normalized * GetFixedRadius();
