@@ -197,8 +197,7 @@ public class ManualSkillCaster : MonoBehaviour
 		for (int i = 0; i < Input.touches.Length; i++)
 		{
 			Touch touch = Input.touches[i];
-			bool flag = touch.fingerId == this.nValidTouchID;
-			if (flag)
+			if (touch.fingerId == this.nValidTouchID)
 			{
 				return touch.position;
 			}
