@@ -648,7 +648,7 @@ public class Npc : MonoBehaviour
         SetArrowDir(_LogicDir);
         if (m_RepData.nBytesFlag.IsBitSet(97))
         {
-            m_Sound.OnFightChangeDir((Direction)_CurRepresentDir);
+            m_Sound.OnFightChangeDir(_CurRepresentDir);
         }
         if (!m_RepData.nBytesFlag.IsBitSet(72) && m_Transform.localRotation.eulerAngles.y != -45 * (nDir - (int)Direction.Bottom))
         {
@@ -910,7 +910,7 @@ public class Npc : MonoBehaviour
         {
             return;
         }
-        Vector3 v = (Vector3)Vector3.Lerp(_NewNpcPos, m_PosFrame.matrix_lastElement, Time.deltaTime * 8f * 20f);
+        Vector3 v = Vector3.Lerp(_NewNpcPos, m_PosFrame.matrix_lastElement, Time.deltaTime * 8f * 20f);
         m_Transform.localPosition = v;
         if (!_NpcModelRootPos.Equals(v))
         {
@@ -936,7 +936,7 @@ public class Npc : MonoBehaviour
         }
         if (HasRepresentMask(NpcRepresentMask.Feature))
         {
-            Vector3 v = (Vector3)Vector3.Lerp(_NewNpcPos, m_PosFrame.matrix_lastElement, Time.deltaTime * 8f * 20f);
+            Vector3 v = Vector3.Lerp(_NewNpcPos, m_PosFrame.matrix_lastElement, Time.deltaTime * 8f * 20f);
             if (!_NpcModelRootPos.Equals(v))
             {
                 _NpcModelRootPos = v;
@@ -987,7 +987,7 @@ public class Npc : MonoBehaviour
         {
             if (m_RepData.nBytesFlag.IsBitSet(61))
             {
-                _BloodBarSlotPosition = new Vector3((long)(-(long)m_RepData.nHNameBarSlotPos.x), m_RepData.nHNameBarSlotPos.z, (long)m_RepData.nHNameBarSlotPos.y);
+                _BloodBarSlotPosition = new Vector3(-(long)m_RepData.nHNameBarSlotPos.x, m_RepData.nHNameBarSlotPos.z, (long)m_RepData.nHNameBarSlotPos.y);
             }
             else
             {
@@ -2106,7 +2106,7 @@ public class Npc : MonoBehaviour
         {
             _HeadTextUI.SetNameColor(_NameColorID);
         }
-        _NameColorDynamicID = (int)m_RepData.m_byNameType;
+        _NameColorDynamicID = m_RepData.m_byNameType;
     }
 
     private void HeadText_SetTongTitle(string szTongTitle)
