@@ -468,9 +468,9 @@ public class Npc : MonoBehaviour
 
     private void CreateSound()
     {
-        GameObject gameObject = new GameObject("Sound");
-        gameObject.transform.parent = m_Transform;
-        m_Sound = gameObject.AddComponent<NpcSound>();
+        GameObject sound = new GameObject("Sound");
+        sound.transform.parent = m_Transform;
+        m_Sound = sound.AddComponent<NpcSound>();
     }
 
     public void SetLevel(int nLevel)
@@ -486,8 +486,8 @@ public class Npc : MonoBehaviour
     {
         if (m_FlyTextUI == null)
         {
-            GameObject gameObject = ResourceManager.Instance.NewObject(NpcManager._FlyFontPath) as GameObject;
-            m_FlyTextUI = gameObject.GetComponent<NpcFlyText>();
+            GameObject flyText = ResourceManager.Instance.NewObject(NpcManager._FlyFontPath) as GameObject;
+            m_FlyTextUI = flyText.GetComponent<NpcFlyText>();
             m_FlyTextUI.transform.parent = m_Transform;
             m_FlyTextUI.transform.localPosition = new Vector3(0f, -1f, 0f);
             m_FlyTextUI._BaseY = -1f;
@@ -1063,13 +1063,13 @@ public class Npc : MonoBehaviour
     {
         if (_ArrowAnimator == null)
         {
-            GameObject gameObject = ResourceManager.Instance.NewObject("Assets/Prefab/SFX/Skill/Common/pfNpcPointer.prefab") as GameObject;
-            _ArrowTransform = gameObject.transform;
-            GameObject gameObject2 = new GameObject("Arrow");
-            _ArrowTransform.SetParent(gameObject2.transform, false);
-            gameObject2.transform.SetParent(slot.m_FeatureRoot.transform, false);
+            GameObject pointer = ResourceManager.Instance.NewObject("Assets/Prefab/SFX/Skill/Common/pfNpcPointer.prefab") as GameObject;
+            _ArrowTransform = pointer.transform;
+            GameObject arrow = new GameObject("Arrow");
+            _ArrowTransform.SetParent(arrow.transform, false);
+            arrow.transform.SetParent(slot.m_FeatureRoot.transform, false);
             _ArrowTransform.localPosition = new Vector3(0f, -1f, 0f);
-            _ArrowAnimator = gameObject2.AddComponent<NpcArrowAnimator>();
+            _ArrowAnimator = arrow.AddComponent<NpcArrowAnimator>();
         }
     }
 
@@ -1092,11 +1092,11 @@ public class Npc : MonoBehaviour
         }
         if (_ArrowAnimator != null)
         {
-            GameObject gameObject = _ArrowAnimator.gameObject;
+            GameObject arrow = _ArrowAnimator.gameObject;
             _ArrowAnimator.enabled = false;
             UnityEngine.Object.Destroy(_ArrowAnimator);
             _ArrowAnimator = null;
-            UnityEngine.Object.Destroy(gameObject);
+            UnityEngine.Object.Destroy(arrow);
         }
     }
 
@@ -1415,54 +1415,54 @@ public class Npc : MonoBehaviour
 
     private static void OnNpcEffectLoadFinish(object asset, Npc npc, object param)
     {
-        GameObject gameObject = asset as GameObject;
-        if (gameObject == null)
+        GameObject prefab = asset as GameObject;
+        if (prefab == null)
         {
             return;
         }
         (NpcEffectType, int) effectParam = ((NpcEffectType, int))param;
         NpcEffectType npcEffectType = effectParam.Item1;
         int nEffectResID = effectParam.Item2;
-        Transform transform = NpcEffectType.Common == npcEffectType ? npc.m_EffectBody.transform : (NpcEffectType.Cast == npcEffectType ? npc._SkillCasterTrans : npc.m_EffectFoot.transform);
-        int num = 0;
-        if (transform.childCount > 0)
+        Transform parent = NpcEffectType.Common == npcEffectType ? npc.m_EffectBody.transform : (NpcEffectType.Cast == npcEffectType ? npc._SkillCasterTrans : npc.m_EffectFoot.transform);
+        int nFirstChildLayerIdx = 0;
+        if (parent.childCount > 0)
         {
-            Transform child = transform.GetChild(0);
+            Transform child = parent.GetChild(0);
             if (child != null)
             {
-                num = child.GetComponent<SkillAnimator>().nLayerIdx;
+                nFirstChildLayerIdx = child.GetComponent<SkillAnimator>().nLayerIdx;
             }
         }
-        GameObject gameObject2 = ResourceManager.Instance.NewObject(gameObject) as GameObject;
-        gameObject2.transform.parent = transform;
-        SkillAnimator component = gameObject2.GetComponent<SkillAnimator>();
-        component._RelyObj = npc.m_Object;
-        component.Init(npc);
-        component.nLayerIdx = num + 1;
+        GameObject effect = ResourceManager.Instance.NewObject(prefab) as GameObject;
+        effect.transform.parent = parent;
+        SkillAnimator animator = effect.GetComponent<SkillAnimator>();
+        animator._RelyObj = npc.m_Object;
+        animator.Init(npc);
+        animator.nLayerIdx = nFirstChildLayerIdx + 1;
         switch (npcEffectType)
         {
             case NpcEffectType.Common:
                 {
                     npc.RemoveCommonEffect(nEffectResID);
-                    npc.m_CommonEffect[nEffectResID] = component;
+                    npc.m_CommonEffect[nEffectResID] = animator;
                     npc.m_CommonEffectHaveFlag.Add(nEffectResID);
                     npc.m_Sound.PlayFightCommonSkillSound((uint)nEffectResID);
                     break;
                 }
             case NpcEffectType.Cast:
                 {
-                    npc.m_CastEffect.Add(component);
+                    npc.m_CastEffect.Add(animator);
                     break;
                 }
             case NpcEffectType.Collision:
                 {
-                    npc.m_CollisionEffect.Add(component);
+                    npc.m_CollisionEffect.Add(animator);
                     npc.m_Sound.PlayFightCollisionSkillSound((uint)nEffectResID);
                     break;
                 }
             case NpcEffectType.Title:
                 {
-                    npc.m_TitleEffect.Add(component);
+                    npc.m_TitleEffect.Add(animator);
                     break;
                 }
             default:
@@ -1720,14 +1720,14 @@ public class Npc : MonoBehaviour
         {
             return;
         }
-        GameObject gameObject2;
+        GameObject weaponSlot;
         switch (part)
         {
             case PlayerPart.body:
                 {
-                    BodyAnimator orCreatePart = slot.GetOrCreatePart<BodyAnimator>(NpcAnimator.Use(asset.Part(1), m_SpeStateTypeDict));
-                    orCreatePart.OnResLoaded(PlayerPart.body, _FeatureParam, this);
-                    _FeaturePartObjMap[PlayerPart.body] = orCreatePart;
+                    BodyAnimator bodyPart = slot.GetOrCreatePart<BodyAnimator>(NpcAnimator.Use(asset.Part(1), m_SpeStateTypeDict));
+                    bodyPart.OnResLoaded(PlayerPart.body, _FeatureParam, this);
+                    _FeaturePartObjMap[PlayerPart.body] = bodyPart;
                     break;
                 }
             case PlayerPart.right_weapon:
@@ -1739,31 +1739,31 @@ public class Npc : MonoBehaviour
                     }
                     else
                     {
-                        WeaponAnimator orCreatePart2 = slot.GetOrCreatePart<WeaponAnimator>(NpcAnimator.Use(asset.weapon, m_SpeStateTypeDict));
+                        WeaponAnimator weaponPart = slot.GetOrCreatePart<WeaponAnimator>(NpcAnimator.Use(asset.weapon, m_SpeStateTypeDict));
                         if (((BodyAnimator)_FeaturePartObjMap[PlayerPart.body]).WeaponPosType == 0)
                         {
-                            gameObject2 = this.slot.Main;
+                            weaponSlot = this.slot.Main;
                         }
                         else
                         {
                             if (asset.Part(5) == null)
                             {
-                                gameObject2 = this.slot.Right;
+                                weaponSlot = this.slot.Right;
                             }
                             else
                             {
                                 if (NpcFeatureTypeResetTable.Instance.GetWeaponTypeByResID(_FeatureParam.nWeaponResID) == 4)
                                 {
-                                    gameObject2 = this.slot.m_Page;
+                                    weaponSlot = this.slot.m_Page;
                                 }
                                 else
                                 {
-                                    gameObject2 = this.slot.Right;
+                                    weaponSlot = this.slot.Right;
                                 }
                             }
                         }
-                        orCreatePart2.OnResLoaded(PlayerPart.right_weapon, _FeatureParam, this, gameObject2.transform);
-                        _FeaturePartObjMap[PlayerPart.right_weapon] = orCreatePart2;
+                        weaponPart.OnResLoaded(PlayerPart.right_weapon, _FeatureParam, this, weaponSlot.transform);
+                        _FeaturePartObjMap[PlayerPart.right_weapon] = weaponPart;
                         if (asset.Part(5) == null)
                         {
                             _FeaturePartObjMap[PlayerPart.right_weapon].transform.localPosition = Vector3.zero;
@@ -1774,45 +1774,45 @@ public class Npc : MonoBehaviour
             case PlayerPart.mantle:
                 {
                     ResetFeaturePart(PlayerPart.mantle);
-                    MantleAnimator orCreatePart3 = slot.GetOrCreatePart<MantleAnimator>(NpcAnimator.Use(asset.mantle, m_SpeStateTypeDict));
+                    MantleAnimator mantlePart = slot.GetOrCreatePart<MantleAnimator>(NpcAnimator.Use(asset.mantle, m_SpeStateTypeDict));
                     if (((BodyAnimator)_FeaturePartObjMap[PlayerPart.body]).MantlePosType == 0)
                     {
-                        orCreatePart3.OnResLoaded(PlayerPart.mantle, _FeatureParam, this, slot.Main.transform);
+                        mantlePart.OnResLoaded(PlayerPart.mantle, _FeatureParam, this, slot.Main.transform);
                     }
                     else
                     {
                         if (asset.Part(1) == null)
                         {
-                            orCreatePart3.OnResLoaded(PlayerPart.mantle, _FeatureParam, this);
+                            mantlePart.OnResLoaded(PlayerPart.mantle, _FeatureParam, this);
                         }
                         else
                         {
-                            orCreatePart3.OnResLoaded(PlayerPart.mantle, _FeatureParam, this, asset.Part(1).transform);
+                            mantlePart.OnResLoaded(PlayerPart.mantle, _FeatureParam, this, asset.Part(1).transform);
                         }
                     }
-                    _FeaturePartObjMap[PlayerPart.mantle] = orCreatePart3;
+                    _FeaturePartObjMap[PlayerPart.mantle] = mantlePart;
                     break;
                 }
             case PlayerPart.horse_middle:
                 {
                     ResetFeaturePart(PlayerPart.horse_middle);
-                    RideAnimator orCreatePart4 = slot.GetOrCreatePart<RideAnimator>(NpcAnimator.Use(asset.rider, m_SpeStateTypeDict));
-                    orCreatePart4.OnResLoaded(PlayerPart.horse_middle, _FeatureParam, this);
-                    _FeaturePartObjMap[PlayerPart.horse_middle] = orCreatePart4;
+                    RideAnimator ridePart = slot.GetOrCreatePart<RideAnimator>(NpcAnimator.Use(asset.rider, m_SpeStateTypeDict));
+                    ridePart.OnResLoaded(PlayerPart.horse_middle, _FeatureParam, this);
+                    _FeaturePartObjMap[PlayerPart.horse_middle] = ridePart;
                     break;
                 }
             case PlayerPart.head:
                 {
-                    HeadAnimator orCreatePart5 = slot.GetOrCreatePart<HeadAnimator>(NpcAnimator.Use(asset.head, m_SpeStateTypeDict));
-                    orCreatePart5.OnResLoaded(PlayerPart.head, _FeatureParam, this, slot.Head.transform);
-                    _FeaturePartObjMap[PlayerPart.head] = orCreatePart5;
+                    HeadAnimator headPart = slot.GetOrCreatePart<HeadAnimator>(NpcAnimator.Use(asset.head, m_SpeStateTypeDict));
+                    headPart.OnResLoaded(PlayerPart.head, _FeatureParam, this, slot.Head.transform);
+                    _FeaturePartObjMap[PlayerPart.head] = headPart;
                     break;
                 }
             case PlayerPart.left_wind:
                 {
-                    WingAnimator orCreatePart6 = slot.GetOrCreatePart<WingAnimator>(NpcAnimator.Use(asset.wind, m_SpeStateTypeDict));
-                    orCreatePart6.OnResLoaded(PlayerPart.left_wind, _FeatureParam, this);
-                    _FeaturePartObjMap[PlayerPart.left_wind] = orCreatePart6;
+                    WingAnimator wingPart = slot.GetOrCreatePart<WingAnimator>(NpcAnimator.Use(asset.wind, m_SpeStateTypeDict));
+                    wingPart.OnResLoaded(PlayerPart.left_wind, _FeatureParam, this);
+                    _FeaturePartObjMap[PlayerPart.left_wind] = wingPart;
                     break;
                 }
         }
@@ -2000,14 +2000,14 @@ public class Npc : MonoBehaviour
 
     public void AddFlag(int nFlagType, float fOffsetY)
     {
-        GameObject orAddNew = _FlagMap.GetOrAddNew(nFlagType, delegate ()
+        GameObject flagObject = _FlagMap.GetOrAddNew(nFlagType, delegate ()
         {
-            GameObject gameObject = ResourceManager.Instance.NewObject(_FlagPath[(NpcFlagType)nFlagType]) as GameObject;
-            gameObject.transform.SetParent(m_Transform, false);
-            return gameObject;
+            GameObject newFlag = ResourceManager.Instance.NewObject(_FlagPath[(NpcFlagType)nFlagType]) as GameObject;
+            newFlag.transform.SetParent(m_Transform, false);
+            return newFlag;
         });
-        orAddNew.transform.localPosition = new Vector3(0f, fOffsetY, 0f);
-        orAddNew.SetActive(true);
+        flagObject.transform.localPosition = new Vector3(0f, fOffsetY, 0f);
+        flagObject.SetActive(true);
     }
 
     public void RemoveFlag(int nFlagType)
@@ -2025,9 +2025,9 @@ public class Npc : MonoBehaviour
             _FlagMap.Clear();
             return;
         }
-        if (_FlagMap.TryGetValue(nFlagType, out GameObject val) && val != null)
+        if (_FlagMap.TryGetValue(nFlagType, out GameObject flagObject) && flagObject != null)
         {
-            ResourceManager.Instance.ReleaseObject(val);
+            ResourceManager.Instance.ReleaseObject(flagObject);
             _FlagMap.Remove(nFlagType);
         }
     }
@@ -2036,8 +2036,8 @@ public class Npc : MonoBehaviour
     {
         if (_HeadTextUI == null)
         {
-            GameObject gameObject = ResourceManager.Instance.NewObject(NpcManager._NpcHeadTextPath) as GameObject;
-            _HeadTextUI = gameObject.GetComponent<UESHead>();
+            GameObject headText = ResourceManager.Instance.NewObject(NpcManager._NpcHeadTextPath) as GameObject;
+            _HeadTextUI = headText.GetComponent<UESHead>();
         }
     }
 
@@ -2158,19 +2158,19 @@ public class Npc : MonoBehaviour
 
     private static void OnNpcTitleBGEffectLoadFinish(object asset, Npc npc, object param)
     {
-        GameObject gameObject = asset as GameObject;
-        if (gameObject == null)
+        GameObject prefab = asset as GameObject;
+        if (prefab == null)
         {
             return;
         }
-        GameObject gameObject2 = ResourceManager.Instance.NewObject(gameObject) as GameObject;
-        gameObject2.transform.parent = npc._HeadTextUI.TitleTransform;
-        SkillAnimator component = gameObject2.GetComponent<SkillAnimator>();
-        component.m_InitTransParent = false;
-        component.m_InitLayer = false;
-        component._RelyObj = npc._HeadTextUI.TitleTransform.gameObject;
-        component.Init(npc);
-        npc.m_TitleEffect.Add(component);
+        GameObject effect = ResourceManager.Instance.NewObject(prefab) as GameObject;
+        effect.transform.parent = npc._HeadTextUI.TitleTransform;
+        SkillAnimator animator = effect.GetComponent<SkillAnimator>();
+        animator.m_InitTransParent = false;
+        animator.m_InitLayer = false;
+        animator._RelyObj = npc._HeadTextUI.TitleTransform.gameObject;
+        animator.Init(npc);
+        npc.m_TitleEffect.Add(animator);
     }
 
     private void HeadText_SetShowName(string szName)
@@ -2516,13 +2516,13 @@ public class Npc : MonoBehaviour
 
     private static void OnShadowLoadFinish(object obj, Npc npc, object param)
     {
-        GameObject gameObject = obj as GameObject;
-        if (gameObject == null)
+        GameObject prefab = obj as GameObject;
+        if (prefab == null)
         {
             XLogger.Error("Load Npc Shadow failed", null);
             return;
         }
-        npc.ShadowAnimator = NpcAnimator.Use(gameObject, null);
+        npc.ShadowAnimator = NpcAnimator.Use(prefab, null);
         // The shadow can load before any feature has made the slot.
         npc.ShadowAnimator.transform.SetParent(npc.slot != null ? npc.slot.m_FeatureRoot.transform : npc.m_Transform);
         npc.ShadowAnimator.OnResLoaded(PlayerPart.shadow, default(PlayerFeatureData), npc, null);
@@ -2543,10 +2543,10 @@ public class Npc : MonoBehaviour
     {
         if (_SkillCasterTrans == null)
         {
-            GameObject gameObject = new GameObject("SkillAnimator");
-            gameObject.layer = LayerMask.NameToLayer("HierarchyObj");
-            gameObject.transform.SetParent(m_Transform, false);
-            _SkillCasterTrans = gameObject.transform;
+            GameObject caster = new GameObject("SkillAnimator");
+            caster.layer = LayerMask.NameToLayer("HierarchyObj");
+            caster.transform.SetParent(m_Transform, false);
+            _SkillCasterTrans = caster.transform;
         }
     }
 
