@@ -771,26 +771,26 @@ public class Npc : MonoBehaviour
         }
         ResetHeight();
         BodyAnimator bodyPart = (BodyAnimator)_FeaturePartObjMap[PlayerPart.body];
-        WeaponAnimator animator = (WeaponAnimator)_FeaturePartObjMap.GetValueOrDefault(PlayerPart.right_weapon);
-        bool flag = false;
+        WeaponAnimator weaponAnimator = (WeaponAnimator)_FeaturePartObjMap.GetValueOrDefault(PlayerPart.right_weapon);
+        bool maskNarrowed = false;
         if (m_RepData.nRepresentFlag.IsBitSet(15))
         {
             _RepresentMask = 1;
-            flag = true;
+            maskNarrowed = true;
         }
         else
         {
             if (m_RepData.nRepresentFlag.IsBitSet(29))
             {
                 _RepresentMask = 2;
-                flag = true;
+                maskNarrowed = true;
             }
             else
             {
                 if (m_RepData.nRepresentFlag.IsBitSet(53))
                 {
                     _RepresentMask = 4;
-                    flag = true;
+                    maskNarrowed = true;
                 }
                 else
                 {
@@ -798,37 +798,37 @@ public class Npc : MonoBehaviour
                 }
             }
         }
-        HashSet<int> ins = new HashSet<int>();
+        HashSet<int> mustResIds = new HashSet<int>();
         if (_FeatureParam.nWeaponResID != 0)
         {
             WeaponType weaponType = (WeaponType)NpcFeatureTypeResetTable.Instance.GetWeaponTypeByResID(_FeatureParam.nWeaponResID);
             if (bodyPart.WeaponPosType > 0)
             {
-                ins.Add(_FeatureParam.nWeaponResID);
+                mustResIds.Add(_FeatureParam.nWeaponResID);
             }
             if (weaponType == WeaponType.WT_ARROW)
             {
-                animator.SetParentTransform(slot.m_Right);
+                weaponAnimator.SetParentTransform(slot.m_Right);
             }
-            if (flag && FeatureResIDMust.MustWeapon.Contains(_FeatureParam.nWeaponResID))
+            if (maskNarrowed && FeatureResIDMust.MustWeapon.Contains(_FeatureParam.nWeaponResID))
             {
-                animator.SetMust(true);
+                weaponAnimator.SetMust(true);
             }
         }
         if (_FeatureParam.nMantleResID != 0)
         {
-            MantleAnimator animator2 = (MantleAnimator)_FeaturePartObjMap[PlayerPart.mantle];
+            MantleAnimator mantleAnimator = (MantleAnimator)_FeaturePartObjMap[PlayerPart.mantle];
             if (bodyPart.MantlePosType > 0)
             {
-                ins.Add(_FeatureParam.nMantleResID);
+                mustResIds.Add(_FeatureParam.nMantleResID);
             }
-            animator2.SetMustResIds(ins);
+            mantleAnimator.SetMustResIds(mustResIds);
         }
-        if (flag && _FeatureParam.nHeadResID > 0 && FeatureResIDMust.MustFeature[FeatureType.FTHead].Contains(_FeatureParam.nHeadResID))
+        if (maskNarrowed && _FeatureParam.nHeadResID > 0 && FeatureResIDMust.MustFeature[FeatureType.FTHead].Contains(_FeatureParam.nHeadResID))
         {
             ((HeadAnimator)_FeaturePartObjMap[PlayerPart.head]).SetMust(true);
         }
-        if (flag && _FeatureParam.nBodyResID > 0)
+        if (maskNarrowed && _FeatureParam.nBodyResID > 0)
         {
             GetComponent<Animator>().enabled = true;
             foreach (var item in _FeaturePartObjMap)
@@ -959,12 +959,12 @@ public class Npc : MonoBehaviour
         {
             if (Time.deltaTime * m_fSizeSpeed < Mathf.Abs(m_fDstSize - m_fCurSize))
             {
-                int num = -1;
+                int sign = -1;
                 if (m_fDstSize - m_fCurSize > 0f)
                 {
-                    num = 1;
+                    sign = 1;
                 }
-                m_fCurSize += Time.deltaTime * m_fSizeSpeed * num;
+                m_fCurSize += Time.deltaTime * m_fSizeSpeed * sign;
             }
             else
             {
@@ -1141,8 +1141,8 @@ public class Npc : MonoBehaviour
     {
         if (_BloodBarUI == null)
         {
-            Vector3 vector = _BloodBarSlotPosition + new Vector3(0f, fBloodBarHeight, 0f);
-            _BloodBarUI = NpcBloodBarMgr.Instance.GetBloodBar(m_Transform, m_bIsMe, IsPlayerKind(), vector);
+            Vector3 vPos = _BloodBarSlotPosition + new Vector3(0f, fBloodBarHeight, 0f);
+            _BloodBarUI = NpcBloodBarMgr.Instance.GetBloodBar(m_Transform, m_bIsMe, IsPlayerKind(), vPos);
         }
     }
 
@@ -1510,9 +1510,9 @@ public class Npc : MonoBehaviour
         {
             while (enumerator.MoveNext())
             {
-                SkillAnimator k = enumerator.Current;
-                k.GameObjectDestroy(gameObject);
-                k.Destroy();
+                SkillAnimator effect = enumerator.Current;
+                effect.GameObjectDestroy(gameObject);
+                effect.Destroy();
             }
         }
         m_CommonEffect.Clear();
@@ -1525,9 +1525,9 @@ public class Npc : MonoBehaviour
         {
             while (enumerator.MoveNext())
             {
-                SkillAnimator k = enumerator.Current;
-                k.GameObjectDestroy(m_Object);
-                k.Destroy();
+                SkillAnimator effect = enumerator.Current;
+                effect.GameObjectDestroy(m_Object);
+                effect.Destroy();
             }
         }
         m_CastEffect.Clear();
@@ -1539,9 +1539,9 @@ public class Npc : MonoBehaviour
         {
             while (enumerator.MoveNext())
             {
-                SkillAnimator k = enumerator.Current;
-                k.GameObjectDestroy(m_Object);
-                k.Destroy();
+                SkillAnimator effect = enumerator.Current;
+                effect.GameObjectDestroy(m_Object);
+                effect.Destroy();
             }
         }
         m_CollisionEffect.Clear();
@@ -1553,9 +1553,9 @@ public class Npc : MonoBehaviour
         {
             while (enumerator.MoveNext())
             {
-                SkillAnimator k = enumerator.Current;
-                k.GameObjectDestroy(_HeadTextUI?.gameObject);
-                k.Destroy();
+                SkillAnimator effect = enumerator.Current;
+                effect.GameObjectDestroy(_HeadTextUI?.gameObject);
+                effect.Destroy();
             }
         }
         m_TitleEffect.Clear();
@@ -1675,9 +1675,9 @@ public class Npc : MonoBehaviour
             else
             {
                 GetComponent<Animator>().enabled = false;
-                foreach (var item2 in _FeaturePartObjMap)
+                foreach (var item in _FeaturePartObjMap)
                 {
-                    npcAnimator = item2.Value;
+                    npcAnimator = item.Value;
                     npcAnimator.gameObject.SetActive(false);
                 }
             }
@@ -1821,19 +1821,19 @@ public class Npc : MonoBehaviour
             npcAnimator._Data.Part = part;
             _FeaturePartList[(int)part] = npcAnimator;
         }
-        bool flag = true;
+        bool allPartsMade = true;
         if ((int)part < _FeaturePartList.Length)
         {
             for (int i = 0; i < _FeaturePartList.Length; i++)
             {
                 if (_FeaturePartList[i] == null && ((i != 5 && i != 6) || _FeatureParam.nFeatureResID[i] == 0) && ((i != 1 && i != 4) || _FeatureParam.nBodyResID == 0 || _FeatureParam.nFeatureResID[0] == 0))
                 {
-                    flag = false;
+                    allPartsMade = false;
                     break;
                 }
             }
         }
-        if (flag)
+        if (allPartsMade)
         {
             slot.AttachToMaster();
         }
@@ -1935,10 +1935,10 @@ public class Npc : MonoBehaviour
             {
                 KeyValuePair<PlayerPart, NpcAnimator> keyValuePair = enumerator.Current;
                 NpcAnimator value = keyValuePair.Value;
-                Color type;
-                if (NpcManager.ColorId2Color.TryGetValue(nColorID, out type))
+                Color color;
+                if (NpcManager.ColorId2Color.TryGetValue(nColorID, out color))
                 {
-                    value.SetColor(type);
+                    value.SetColor(color);
                 }
             }
         }
@@ -2196,14 +2196,14 @@ public class Npc : MonoBehaviour
 
     private void HeadText_ResetHeight()
     {
-        Vector3 vector = _HeadTextSlotPosition + new Vector3(0f, fHeadTextHeight, 0f);
+        Vector3 vPos = _HeadTextSlotPosition + new Vector3(0f, fHeadTextHeight, 0f);
         if (m_RepData.nBitFlags.IsBitSet(21))
         {
-            vector.y = 90f;
+            vPos.y = 90f;
         }
         if (_HeadTextUI != null)
         {
-            _HeadTextUI.SetPos(vector);
+            _HeadTextUI.SetPos(vPos);
         }
     }
 
@@ -2302,29 +2302,29 @@ public class Npc : MonoBehaviour
                     CreateHeadText();
                     if (m_bIsMe || m_nBloodStyle != NpcBloodStyle.NPC_BLOODBAR_NOW_NOSERIES || _HeadTextSlotPosition != Vector3.zero)
                     {
-                        bool flag = true;
+                        bool showName = true;
                         if (_TitleEffectResID > 0 && (m_bIsMe || _IsFriend) && !string.IsNullOrEmpty(_Title))
                         {
-                            flag = false;
+                            showName = false;
                             HeadText_SetTitle(this._Title, this._TitleColorID, this._TitleGTopColor, this._TitleGBottomColor, this._TitleOutlineColor, this._TitleOutlineAlpha);
                         }
                         else
                         {
                             if (_HonorTitle != null && _IsFriend && !m_RepData.nBytesFlag.IsBitSet(54) && !m_RepData.nBytesFlag.IsBitSet(50) && !string.IsNullOrEmpty(_HonorColor))
                             {
-                                flag = false;
+                                showName = false;
                                 HeadText_SetHonorTitle(_HonorTitle, _HonorColor);
                             }
                             else
                             {
                                 if (!string.IsNullOrEmpty(_TongTitle) && _IsFriend)
                                 {
-                                    flag = false;
+                                    showName = false;
                                     HeadText_SetTongTitle(_TongTitle);
                                 }
                             }
                         }
-                        if (flag)
+                        if (showName)
                         {
                             HeadText_SetShowName(m_RepData.nShowName.ToStringUTF8());
                             HeadText_SetNameColorID();
@@ -2350,11 +2350,11 @@ public class Npc : MonoBehaviour
                     {
                         RemoveFlag(5);
                     }
-                    bool flag2 = false;
+                    bool cupBidFlagShown = false;
                     if (m_RepData.nBytesFlag.IsBitSet(93))
                     {
                         AddFlag(19, -1f);
-                        flag2 = true;
+                        cupBidFlagShown = true;
                         CreateFlyText();
                     }
                     else
@@ -2364,14 +2364,14 @@ public class Npc : MonoBehaviour
                     if (m_RepData.nBytesFlag.IsBitSet(94))
                     {
                         AddFlag(20, -1f);
-                        flag2 = true;
+                        cupBidFlagShown = true;
                         CreateFlyText();
                     }
                     else
                     {
                         RemoveFlag(20);
                     }
-                    if (flag2 && m_FlyTextUI != null)
+                    if (cupBidFlagShown && m_FlyTextUI != null)
                     {
                         BloodBar_SetVisable(false);
                         HeadText_SetVisable(false);
