@@ -1909,8 +1909,7 @@ public class Npc : MonoBehaviour
         {
             while (enumerator.MoveNext())
             {
-                NpcAnimator k = enumerator.Current;
-                slot.ReleasePart(k);
+                slot.ReleasePart(enumerator.Current);
             }
         }
         _FeaturePartObjMap.Clear();
@@ -1933,12 +1932,11 @@ public class Npc : MonoBehaviour
         {
             while (enumerator.MoveNext())
             {
-                KeyValuePair<PlayerPart, NpcAnimator> keyValuePair = enumerator.Current;
-                NpcAnimator value = keyValuePair.Value;
+                NpcAnimator animator = enumerator.Current.Value;
                 Color color;
                 if (NpcManager.ColorId2Color.TryGetValue(nColorID, out color))
                 {
-                    value.SetColor(color);
+                    animator.SetColor(color);
                 }
             }
         }
@@ -1962,9 +1960,7 @@ public class Npc : MonoBehaviour
         {
             while (enumerator.MoveNext())
             {
-                KeyValuePair<PlayerPart, NpcAnimator> keyValuePair = enumerator.Current;
-                NpcAnimator value = keyValuePair.Value;
-                value.SetAlpha(fAlpha);
+                enumerator.Current.Value.SetAlpha(fAlpha);
             }
         }
     }
@@ -2018,8 +2014,7 @@ public class Npc : MonoBehaviour
             {
                 while (enumerator.MoveNext())
                 {
-                    KeyValuePair<int, GameObject> current = enumerator.Current;
-                    ResourceManager.Instance.ReleaseObject(current.Value);
+                    ResourceManager.Instance.ReleaseObject(enumerator.Current.Value);
                 }
             }
             _FlagMap.Clear();
