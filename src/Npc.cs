@@ -221,7 +221,7 @@ public class Npc : MonoBehaviour
                 CreateShadow("Assets/Prefab/Npc/NpcShadow.prefab");
             }
         }
-        if (m_bIsMe || m_nBloodStyle != 2)
+        if (m_bIsMe || m_nBloodStyle != NpcBloodStyle.NPC_BLOODBAR_NOW_NOSERIES)
         {
             CreateHeadText();
         }
