@@ -1752,7 +1752,7 @@ public class Npc : MonoBehaviour
                             }
                             else
                             {
-                                if (NpcFeatureTypeResetTable.Instance.GetWeaponTypeByResID(_FeatureParam.nWeaponResID) == 4)
+                                if (NpcFeatureTypeResetTable.Instance.GetWeaponTypeByResID(_FeatureParam.nWeaponResID) == (int)WeaponType.WT_PAGE)
                                 {
                                     weaponSlot = this.slot.m_Page;
                                 }
