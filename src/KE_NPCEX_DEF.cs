@@ -126,7 +126,6 @@ public enum NpcFlagType
 {
     Head = 0,
     Foot,
-    // Npc adds flags 5, 6, 19, 20 and 21 by number.
     NPC_FLAG_TEST,
     NPC_FLAG_BOSS,
     NPC_FLAG_WORLD_BOSS,

@@ -2280,11 +2280,11 @@ public class Npc : MonoBehaviour
                     }
                     if (Enumerable.Range(0, 7).Contains(m_nTalkType))
                     {
-                        AddFlag(21, 90f);
+                        AddFlag((int)NpcFlagType.NPC_FLAG_TASK_TARGET, 90f);
                     }
                     else
                     {
-                        RemoveFlag(21);
+                        RemoveFlag((int)NpcFlagType.NPC_FLAG_TASK_TARGET);
                     }
                 }
                 else
@@ -2331,40 +2331,40 @@ public class Npc : MonoBehaviour
                     }
                     if (m_RepData.nBytesFlag.IsBitSet(56))
                     {
-                        AddFlag(6, -1f);
+                        AddFlag((int)NpcFlagType.NPC_FLAG_ELIET_BOX, -1f);
                     }
                     else
                     {
-                        RemoveFlag(6);
+                        RemoveFlag((int)NpcFlagType.NPC_FLAG_ELIET_BOX);
                     }
                     if (m_RepData.nBytesFlag.IsBitSet(64))
                     {
-                        AddFlag(5, -1f);
+                        AddFlag((int)NpcFlagType.NPC_FLAG_GIFT_BOX, -1f);
                     }
                     else
                     {
-                        RemoveFlag(5);
+                        RemoveFlag((int)NpcFlagType.NPC_FLAG_GIFT_BOX);
                     }
                     bool cupBidFlagShown = false;
                     if (m_RepData.nBytesFlag.IsBitSet(93))
                     {
-                        AddFlag(19, -1f);
+                        AddFlag((int)NpcFlagType.NPC_FLAG_CUPBID, -1f);
                         cupBidFlagShown = true;
                         CreateFlyText();
                     }
                     else
                     {
-                        RemoveFlag(19);
+                        RemoveFlag((int)NpcFlagType.NPC_FLAG_CUPBID);
                     }
                     if (m_RepData.nBytesFlag.IsBitSet(94))
                     {
-                        AddFlag(20, -1f);
+                        AddFlag((int)NpcFlagType.NPC_FLAG_CUPBE_BID, -1f);
                         cupBidFlagShown = true;
                         CreateFlyText();
                     }
                     else
                     {
-                        RemoveFlag(20);
+                        RemoveFlag((int)NpcFlagType.NPC_FLAG_CUPBE_BID);
                     }
                     if (cupBidFlagShown && m_FlyTextUI != null)
                     {
