@@ -775,21 +775,21 @@ public class Npc : MonoBehaviour
         bool maskNarrowed = false;
         if (m_RepData.nRepresentFlag.IsBitSet(15))
         {
-            _RepresentMask = 1;
+            _RepresentMask = (int)NpcRepresentMask.Feature;
             maskNarrowed = true;
         }
         else
         {
             if (m_RepData.nRepresentFlag.IsBitSet(29))
             {
-                _RepresentMask = 2;
+                _RepresentMask = (int)NpcRepresentMask.Shadow;
                 maskNarrowed = true;
             }
             else
             {
                 if (m_RepData.nRepresentFlag.IsBitSet(53))
                 {
-                    _RepresentMask = 4;
+                    _RepresentMask = (int)NpcRepresentMask.BloodBar;
                     maskNarrowed = true;
                 }
                 else
