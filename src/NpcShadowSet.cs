@@ -15,10 +15,10 @@ public class NpcShadowSet : MonoBehaviour
 			UnityEngine.Object.Destroy(NpcShadowSet._NpcRoot.gameObject);
 		}
 		NpcShadowSet._NpcRoot = new GameObject("EffectShadow").transform;
-		GameObject gameObject = GameObject.Find("Map");
-		if (gameObject)
+		GameObject map = GameObject.Find("Map");
+		if (map)
 		{
-			NpcShadowSet._NpcRoot.parent = gameObject.transform;
+			NpcShadowSet._NpcRoot.parent = map.transform;
 		}
 		NpcShadowSet._NpcRoot.transform.localPosition = new Vector3(0f, 0f, 0f);
 		NpcShadowSet._PlayerRoot = new GameObject("PlayerShadow").transform;
