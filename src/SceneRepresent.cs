@@ -9,10 +9,10 @@ public class SceneRepresent : MonoBehaviour
 	{
 		// Region ids pack as X * 10000 + Y, so (3, 12) gives 30012. Y must stay below 10000 for
 		// ids to stay unique.
-		int num = this.RegionIdList.IndexOf(regionIndex.X * 10000 + regionIndex.Y);
-		if (num >= 0)
+		int listIndex = this.RegionIdList.IndexOf(regionIndex.X * 10000 + regionIndex.Y);
+		if (listIndex >= 0)
 		{
-			this.RegionList[num].name += (SceneModel.Instance.GetRegionLoadStatus(regionIndex)._pObj.name + "_" + go.name);
+			this.RegionList[listIndex].name += (SceneModel.Instance.GetRegionLoadStatus(regionIndex)._pObj.name + "_" + go.name);
 		}
 	}
 
