@@ -108,14 +108,14 @@ public class DebugFPS : MonoBehaviour
 			return;
 		}
 		// Frames per second over the elapsed interval, e.g. 30 frames in 0.5 s gives 60.
-		float num = (float)(Time.frameCount - previousUpdateFrames) / (Time.time - previousUpdateTime);
+		float num = (Time.frameCount - previousUpdateFrames) / (Time.time - previousUpdateTime);
 		if (currentAverageSamples < averageSamples)
 		{
 			currentAverageSamples++;
 		}
 		// Incremental mean that becomes a moving average once samples reach averageSamples: with
 		// 360 samples, each new reading moves avgFps by 1/360 of its difference.
-		avgFps += (num - avgFps) / (float)currentAverageSamples;
+		avgFps += (num - avgFps) / currentAverageSamples;
 		previousUpdateTime = Time.time;
 		previousUpdateFrames = Time.frameCount;
 	}
@@ -124,13 +124,13 @@ public class DebugFPS : MonoBehaviour
 	{
 		fps = 1f / Time.deltaTime;
 		// minFps == 0 means unset, so the first frame after a reset always seeds the minimum.
-		if (fps < (float)minFps || minFps == 0)
+		if (fps < minFps || minFps == 0)
 		{
 			minFps = (int)fps;
 		}
 		// The maximum may only rise after minMaxIntervalsToSkip frames since the last rise,
 		// damping spikes.
-		if (fps > (float)maxFps && minMaxIntervalsSkipped >= minMaxIntervalsToSkip)
+		if (fps > maxFps && minMaxIntervalsSkipped >= minMaxIntervalsToSkip)
 		{
 			maxFps = (int)fps;
 			minMaxIntervalsSkipped = 0;
