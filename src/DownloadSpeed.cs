@@ -26,7 +26,7 @@ public class DownloadSpeed
 			}
 			// Bytes per second from the growth of the cumulative size. For example, 1000→3000
 			// within 0.1s gives 2000/0.2 = 10000.
-			speed = (ulong)((float)(size - lastSize) / num);
+			speed = (ulong)((size - lastSize) / num);
 			lastSize = size;
 			lastTime = time;
 		}
