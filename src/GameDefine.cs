@@ -77,28 +77,28 @@ public class GameDefine
   {
     // Tilt is bucketed by y first, then x. For y below 0.5 the x bands are ±0.5 for diagonals and
     // ±0.1 for the straight sides.
-    if ((double) axis.y < 0.5)
+    if (axis.y < 0.5)
     {
-      if ((double) axis.x > 0.5)
+      if (axis.x > 0.5)
         return GameDefine.Direction.RightTop;
-      if ((double) axis.x < -0.5)
+      if (axis.x < -0.5)
         return GameDefine.Direction.LeftTop;
-      if ((double) axis.x > 0.100000001490116)
+      if (axis.x > 0.100000001490116)
         return GameDefine.Direction.Right;
-      return (double) axis.x >= -0.100000001490116 ? GameDefine.Direction.Top : GameDefine.Direction.Left;
+      return axis.x >= -0.100000001490116 ? GameDefine.Direction.Top : GameDefine.Direction.Left;
     }
     // Mid band, y in 0.5..0.9: x between -0.5 and 0.5 returns Top, the same as the low band, and
     // there is no Left or Right here.
-    if ((double) axis.y <= 0.899999976158142)
+    if (axis.y <= 0.899999976158142)
     {
-      if ((double) axis.x > 0.5)
+      if (axis.x > 0.5)
         return GameDefine.Direction.RightBottom;
-      return (double) axis.x < -0.5 ? GameDefine.Direction.LeftBottom : GameDefine.Direction.Top;
+      return axis.x < -0.5 ? GameDefine.Direction.LeftBottom : GameDefine.Direction.Top;
     }
     // For y above 0.9 the x dead zone narrows to ±0.1. For example (0.2, 0.95) gives RightBottom.
-    if ((double) axis.x > 0.100000001490116)
+    if (axis.x > 0.100000001490116)
       return GameDefine.Direction.RightBottom;
-    return (double) axis.x < -0.100000001490116 ? GameDefine.Direction.LeftBottom : GameDefine.Direction.Bottom;
+    return axis.x < -0.100000001490116 ? GameDefine.Direction.LeftBottom : GameDefine.Direction.Bottom;
   }
 
   /// <summary>
@@ -136,7 +136,7 @@ public class GameDefine
   /// </summary>
   public static float VectorAngle(Vector2 from, Vector2 to)
   {
-    return Mathf.Acos((float) (((double) from.x * (double) to.x + (double) from.y * (double) to.y) / ((double) Mathf.Sqrt((float) ((double) from.x * (double) from.x + (double) from.y * (double) from.y)) * (double) Mathf.Sqrt((float) ((double) to.x * (double) to.x + (double) to.y * (double) to.y))))) * 57.29578f;
+    return Mathf.Acos((float) ((from.x * (double) to.x + from.y * (double) to.y) / ((double) Mathf.Sqrt((float) (from.x * (double) from.x + from.y * (double) from.y)) * (double) Mathf.Sqrt((float) (to.x * (double) to.x + to.y * (double) to.y))))) * 57.29578f;
   }
 
   /// <summary>
