@@ -98,9 +98,9 @@ public partial class InputModule : MonoBehaviour
 				}
 				return false;
 			case KE_HOTKEY_CONTROL_TYPE.emOff:
-				foreach (KeyCode kc2 in aryKeys)
+				foreach (KeyCode kc in aryKeys)
 				{
-					if (Input.GetKey(kc2))
+					if (Input.GetKey(kc))
 					{
 						return false;
 					}
@@ -354,18 +354,18 @@ public partial class InputModule : MonoBehaviour
 		}
 		// Scans the KeyCode values from 322 to 678. Both ends are included, because the break
 		// comes after 678 is checked.
-		int num = 322;
+		int code = 322;
 		while (true)
 		{
-			if (Input.GetKey((KeyCode)num))
+			if (Input.GetKey((KeyCode)code))
 			{
-				Debuger.LogInModule(LogLevel.LEVEL_INFO, "Device", "KeyboardDebug: " + ((KeyCode)num).ToString() + "!! AddTime:" + Time.unscaledTime + ", KeyTime:" + Time.realtimeSinceStartup);
+				Debuger.LogInModule(LogLevel.LEVEL_INFO, "Device", "KeyboardDebug: " + ((KeyCode)code).ToString() + "!! AddTime:" + Time.unscaledTime + ", KeyTime:" + Time.realtimeSinceStartup);
 			}
-			if (num == 678)
+			if (code == 678)
 			{
 				break;
 			}
-			num++;
+			code++;
 		}
 	}
 
@@ -413,10 +413,10 @@ public partial class InputModule : MonoBehaviour
 	/// </summary>
 	public static float GetDeltaTimeFromLastTouch()
 	{
-		float num = Time.realtimeSinceStartup - s_fLastTouchTime;
-		if (!(num <= 0f))
+		float delta = Time.realtimeSinceStartup - s_fLastTouchTime;
+		if (!(delta <= 0f))
 		{
-			return num;
+			return delta;
 		}
 		return 0f;
 	}
@@ -445,15 +445,15 @@ public partial class InputModule : MonoBehaviour
 		else
 		{
 			s_lastClickedNpcObj = null;
-			Vector2 val = new Vector2(gesture.position.x, gesture.position.y);
-			Vector2 val2 = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
+			Vector2 position = new Vector2(gesture.position.x, gesture.position.y);
+			Vector2 startPosition = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
 			// The offsets are per-axis distances from the start point. For example, start (100,
 			// 200) and now (130, 180) give 30 and 20. The sign is lost.
-			float num = Mathf.Abs(val.x - val2.x);
-			float num2 = Mathf.Abs(val.y - val2.y);
+			float offsetX = Mathf.Abs(position.x - startPosition.x);
+			float offsetY = Mathf.Abs(position.y - startPosition.y);
 			float realtimeSinceStartup = Time.realtimeSinceStartup;
 			int fingerCount = gesture.fingerCount;
-			Call_InputEvent("OnEasyTouchStart", num, num2, realtimeSinceStartup, fingerCount, gesture.pickedUIElement);
+			Call_InputEvent("OnEasyTouchStart", offsetX, offsetY, realtimeSinceStartup, fingerCount, gesture.pickedUIElement);
 		}
 	}
 
@@ -473,12 +473,12 @@ public partial class InputModule : MonoBehaviour
 	{
 		if (!gesture.isOverGui)
 		{
-			Vector2 val = new Vector2(gesture.position.x, gesture.position.y);
-			Vector2 val2 = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
-			float num = Mathf.Abs(val.x - val2.x);
-			float num2 = Mathf.Abs(val.y - val2.y);
+			Vector2 position = new Vector2(gesture.position.x, gesture.position.y);
+			Vector2 startPosition = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
+			float offsetX = Mathf.Abs(position.x - startPosition.x);
+			float offsetY = Mathf.Abs(position.y - startPosition.y);
 			float realtimeSinceStartup = Time.realtimeSinceStartup;
-			Call_InputEvent("OnEasyTouchPinch", num, num2, realtimeSinceStartup, gesture.pickedUIElement);
+			Call_InputEvent("OnEasyTouchPinch", offsetX, offsetY, realtimeSinceStartup, gesture.pickedUIElement);
 		}
 	}
 
@@ -486,12 +486,12 @@ public partial class InputModule : MonoBehaviour
 	{
 		if (!gesture.isOverGui)
 		{
-			Vector2 val = new Vector2(gesture.position.x, gesture.position.y);
-			Vector2 val2 = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
-			float num = Mathf.Abs(val.x - val2.x);
-			float num2 = Mathf.Abs(val.y - val2.y);
+			Vector2 position = new Vector2(gesture.position.x, gesture.position.y);
+			Vector2 startPosition = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
+			float offsetX = Mathf.Abs(position.x - startPosition.x);
+			float offsetY = Mathf.Abs(position.y - startPosition.y);
 			float realtimeSinceStartup = Time.realtimeSinceStartup;
-			Call_InputEvent("OnEasyTouchPinch", num, num2, realtimeSinceStartup, gesture.pickedUIElement);
+			Call_InputEvent("OnEasyTouchPinch", offsetX, offsetY, realtimeSinceStartup, gesture.pickedUIElement);
 		}
 	}
 
@@ -503,12 +503,12 @@ public partial class InputModule : MonoBehaviour
 	{
 		if (!gesture.isOverGui)
 		{
-			Vector2 val = new Vector2(gesture.position.x, gesture.position.y);
-			Vector2 val2 = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
-			float num = Mathf.Abs(val.x - val2.x);
-			float num2 = Mathf.Abs(val.y - val2.y);
+			Vector2 position = new Vector2(gesture.position.x, gesture.position.y);
+			Vector2 startPosition = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
+			float offsetX = Mathf.Abs(position.x - startPosition.x);
+			float offsetY = Mathf.Abs(position.y - startPosition.y);
 			float realtimeSinceStartup = Time.realtimeSinceStartup;
-			Call_InputEvent("OnEasyTouchTap", num, num2, realtimeSinceStartup, gesture.pickedUIElement);
+			Call_InputEvent("OnEasyTouchTap", offsetX, offsetY, realtimeSinceStartup, gesture.pickedUIElement);
 		}
 	}
 
@@ -516,12 +516,12 @@ public partial class InputModule : MonoBehaviour
 	{
 		if (!gesture.isOverGui)
 		{
-			Vector2 val = new Vector2(gesture.position.x, gesture.position.y);
-			Vector2 val2 = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
-			float num = Mathf.Abs(val.x - val2.x);
-			float num2 = Mathf.Abs(val.y - val2.y);
+			Vector2 position = new Vector2(gesture.position.x, gesture.position.y);
+			Vector2 startPosition = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
+			float offsetX = Mathf.Abs(position.x - startPosition.x);
+			float offsetY = Mathf.Abs(position.y - startPosition.y);
 			float realtimeSinceStartup = Time.realtimeSinceStartup;
-			Call_InputEvent("OnEasyTouchDoubleTap", num, num2, realtimeSinceStartup, gesture.pickedUIElement);
+			Call_InputEvent("OnEasyTouchDoubleTap", offsetX, offsetY, realtimeSinceStartup, gesture.pickedUIElement);
 		}
 	}
 
@@ -529,12 +529,12 @@ public partial class InputModule : MonoBehaviour
 	{
 		if (!gesture.isOverGui)
 		{
-			Vector2 val = new Vector2(gesture.position.x, gesture.position.y);
-			Vector2 val2 = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
-			float num = Mathf.Abs(val.x - val2.x);
-			float num2 = Mathf.Abs(val.y - val2.y);
+			Vector2 position = new Vector2(gesture.position.x, gesture.position.y);
+			Vector2 startPosition = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
+			float offsetX = Mathf.Abs(position.x - startPosition.x);
+			float offsetY = Mathf.Abs(position.y - startPosition.y);
 			float realtimeSinceStartup = Time.realtimeSinceStartup;
-			Call_InputEvent("OnEasyTouchLongTapStart", num, num2, realtimeSinceStartup, gesture.pickedUIElement);
+			Call_InputEvent("OnEasyTouchLongTapStart", offsetX, offsetY, realtimeSinceStartup, gesture.pickedUIElement);
 		}
 	}
 
@@ -542,12 +542,12 @@ public partial class InputModule : MonoBehaviour
 	{
 		if (!gesture.isOverGui)
 		{
-			Vector2 val = new Vector2(gesture.position.x, gesture.position.y);
-			Vector2 val2 = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
-			float num = Mathf.Abs(val.x - val2.x);
-			float num2 = Mathf.Abs(val.y - val2.y);
+			Vector2 position = new Vector2(gesture.position.x, gesture.position.y);
+			Vector2 startPosition = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
+			float offsetX = Mathf.Abs(position.x - startPosition.x);
+			float offsetY = Mathf.Abs(position.y - startPosition.y);
 			float realtimeSinceStartup = Time.realtimeSinceStartup;
-			Call_InputEvent("OnEasyTouchTouchStart2Fingers", num, num2, realtimeSinceStartup, gesture.pickedUIElement);
+			Call_InputEvent("OnEasyTouchTouchStart2Fingers", offsetX, offsetY, realtimeSinceStartup, gesture.pickedUIElement);
 		}
 	}
 
@@ -555,12 +555,12 @@ public partial class InputModule : MonoBehaviour
 	{
 		if (!gesture.isOverGui)
 		{
-			Vector2 val = new Vector2(gesture.position.x, gesture.position.y);
-			Vector2 val2 = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
-			float num = Mathf.Abs(val.x - val2.x);
-			float num2 = Mathf.Abs(val.y - val2.y);
+			Vector2 position = new Vector2(gesture.position.x, gesture.position.y);
+			Vector2 startPosition = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
+			float offsetX = Mathf.Abs(position.x - startPosition.x);
+			float offsetY = Mathf.Abs(position.y - startPosition.y);
 			float realtimeSinceStartup = Time.realtimeSinceStartup;
-			Call_InputEvent("OnEasyTouchTouchDown2Fingers", num, num2, realtimeSinceStartup, gesture.pickedUIElement);
+			Call_InputEvent("OnEasyTouchTouchDown2Fingers", offsetX, offsetY, realtimeSinceStartup, gesture.pickedUIElement);
 		}
 	}
 }
