@@ -451,9 +451,7 @@ public partial class InputModule : MonoBehaviour
 			// 200) and now (130, 180) give 30 and 20. The sign is lost.
 			float offsetX = Mathf.Abs(position.x - startPosition.x);
 			float offsetY = Mathf.Abs(position.y - startPosition.y);
-			float realtimeSinceStartup = Time.realtimeSinceStartup;
-			int fingerCount = gesture.fingerCount;
-			Call_InputEvent("OnEasyTouchStart", offsetX, offsetY, realtimeSinceStartup, fingerCount, gesture.pickedUIElement);
+			Call_InputEvent("OnEasyTouchStart", offsetX, offsetY, Time.realtimeSinceStartup, gesture.fingerCount, gesture.pickedUIElement);
 		}
 	}
 
@@ -477,8 +475,7 @@ public partial class InputModule : MonoBehaviour
 			Vector2 startPosition = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
 			float offsetX = Mathf.Abs(position.x - startPosition.x);
 			float offsetY = Mathf.Abs(position.y - startPosition.y);
-			float realtimeSinceStartup = Time.realtimeSinceStartup;
-			Call_InputEvent("OnEasyTouchPinch", offsetX, offsetY, realtimeSinceStartup, gesture.pickedUIElement);
+			Call_InputEvent("OnEasyTouchPinch", offsetX, offsetY, Time.realtimeSinceStartup, gesture.pickedUIElement);
 		}
 	}
 
@@ -490,8 +487,7 @@ public partial class InputModule : MonoBehaviour
 			Vector2 startPosition = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
 			float offsetX = Mathf.Abs(position.x - startPosition.x);
 			float offsetY = Mathf.Abs(position.y - startPosition.y);
-			float realtimeSinceStartup = Time.realtimeSinceStartup;
-			Call_InputEvent("OnEasyTouchPinch", offsetX, offsetY, realtimeSinceStartup, gesture.pickedUIElement);
+			Call_InputEvent("OnEasyTouchPinch", offsetX, offsetY, Time.realtimeSinceStartup, gesture.pickedUIElement);
 		}
 	}
 
@@ -507,8 +503,7 @@ public partial class InputModule : MonoBehaviour
 			Vector2 startPosition = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
 			float offsetX = Mathf.Abs(position.x - startPosition.x);
 			float offsetY = Mathf.Abs(position.y - startPosition.y);
-			float realtimeSinceStartup = Time.realtimeSinceStartup;
-			Call_InputEvent("OnEasyTouchTap", offsetX, offsetY, realtimeSinceStartup, gesture.pickedUIElement);
+			Call_InputEvent("OnEasyTouchTap", offsetX, offsetY, Time.realtimeSinceStartup, gesture.pickedUIElement);
 		}
 	}
 
@@ -520,8 +515,7 @@ public partial class InputModule : MonoBehaviour
 			Vector2 startPosition = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
 			float offsetX = Mathf.Abs(position.x - startPosition.x);
 			float offsetY = Mathf.Abs(position.y - startPosition.y);
-			float realtimeSinceStartup = Time.realtimeSinceStartup;
-			Call_InputEvent("OnEasyTouchDoubleTap", offsetX, offsetY, realtimeSinceStartup, gesture.pickedUIElement);
+			Call_InputEvent("OnEasyTouchDoubleTap", offsetX, offsetY, Time.realtimeSinceStartup, gesture.pickedUIElement);
 		}
 	}
 
@@ -533,8 +527,7 @@ public partial class InputModule : MonoBehaviour
 			Vector2 startPosition = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
 			float offsetX = Mathf.Abs(position.x - startPosition.x);
 			float offsetY = Mathf.Abs(position.y - startPosition.y);
-			float realtimeSinceStartup = Time.realtimeSinceStartup;
-			Call_InputEvent("OnEasyTouchLongTapStart", offsetX, offsetY, realtimeSinceStartup, gesture.pickedUIElement);
+			Call_InputEvent("OnEasyTouchLongTapStart", offsetX, offsetY, Time.realtimeSinceStartup, gesture.pickedUIElement);
 		}
 	}
 
@@ -546,8 +539,7 @@ public partial class InputModule : MonoBehaviour
 			Vector2 startPosition = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
 			float offsetX = Mathf.Abs(position.x - startPosition.x);
 			float offsetY = Mathf.Abs(position.y - startPosition.y);
-			float realtimeSinceStartup = Time.realtimeSinceStartup;
-			Call_InputEvent("OnEasyTouchTouchStart2Fingers", offsetX, offsetY, realtimeSinceStartup, gesture.pickedUIElement);
+			Call_InputEvent("OnEasyTouchTouchStart2Fingers", offsetX, offsetY, Time.realtimeSinceStartup, gesture.pickedUIElement);
 		}
 	}
 
@@ -559,8 +551,7 @@ public partial class InputModule : MonoBehaviour
 			Vector2 startPosition = new Vector2(gesture.startPosition.x, gesture.startPosition.y);
 			float offsetX = Mathf.Abs(position.x - startPosition.x);
 			float offsetY = Mathf.Abs(position.y - startPosition.y);
-			float realtimeSinceStartup = Time.realtimeSinceStartup;
-			Call_InputEvent("OnEasyTouchTouchDown2Fingers", offsetX, offsetY, realtimeSinceStartup, gesture.pickedUIElement);
+			Call_InputEvent("OnEasyTouchTouchDown2Fingers", offsetX, offsetY, Time.realtimeSinceStartup, gesture.pickedUIElement);
 		}
 	}
 }
