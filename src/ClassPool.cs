@@ -87,8 +87,8 @@ public class ClassPool<T> where T : new()
 	{
 		if (this.m_recycleResources.Count > this.nMinCount)
 		{
-			int num = this.m_recycleResources.Count - this.nMinCount;
-			for (int i = 0; i < num; i++)
+			int excess = this.m_recycleResources.Count - this.nMinCount;
+			for (int i = 0; i < excess; i++)
 			{
 				LinkedListNode<T> first = this.m_recycleResources.First;
 				this.m_recycleResources.RemoveFirst();
@@ -103,9 +103,9 @@ public class ClassPool<T> where T : new()
 		{
 			// Drops the oldest half, e.g. 40 stocked leaves 20, stopping early after 0.5 of
 			// TimeUtil.PreciseTime.
-			int num = this.m_recycleResources.Count / 2;
+			int dropCount = this.m_recycleResources.Count / 2;
 			float preciseTime = TimeUtil.PreciseTime;
-			for (int i = 0; i < num; i++)
+			for (int i = 0; i < dropCount; i++)
 			{
 				LinkedListNode<T> first = this.m_recycleResources.First;
 				this.m_recycleResources.RemoveFirst();

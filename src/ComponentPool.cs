@@ -187,9 +187,9 @@ public class ComponentPool<T> where T : MonoBehaviour
         if (m_recycleResources.Count > nMaxCount)
         {
             // Drops the oldest half, stopping early after 0.5 s of work, as ClassPool does.
-            int num = m_recycleResources.Count / 2;
+            int dropCount = m_recycleResources.Count / 2;
             float preciseTime = TimeUtil.PreciseTime;
-            for (int i = 0; i < num && TimeUtil.PreciseTime - preciseTime <= 0.5f; i++)
+            for (int i = 0; i < dropCount && TimeUtil.PreciseTime - preciseTime <= 0.5f; i++)
             {
                 DestroyFirst();
             }
