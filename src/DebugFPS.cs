@@ -108,14 +108,14 @@ public class DebugFPS : MonoBehaviour
 			return;
 		}
 		// Frames per second over the elapsed interval, e.g. 30 frames in 0.5 s gives 60.
-		float num = (Time.frameCount - previousUpdateFrames) / (Time.time - previousUpdateTime);
+		float intervalFps = (Time.frameCount - previousUpdateFrames) / (Time.time - previousUpdateTime);
 		if (currentAverageSamples < averageSamples)
 		{
 			currentAverageSamples++;
 		}
 		// Incremental mean that becomes a moving average once samples reach averageSamples: with
 		// 360 samples, each new reading moves avgFps by 1/360 of its difference.
-		avgFps += (num - avgFps) / currentAverageSamples;
+		avgFps += (intervalFps - avgFps) / currentAverageSamples;
 		previousUpdateTime = Time.time;
 		previousUpdateFrames = Time.frameCount;
 	}

@@ -19,14 +19,14 @@ public class DownloadSpeed
 		if (size != 0L)
 		{
 			float time = Time.time;
-			float num = time - lastTime;
+			float elapsed = time - lastTime;
 			if (time - lastTime <= 0.2f)
 			{
-				num = 0.2f;
+				elapsed = 0.2f;
 			}
 			// Bytes per second from the growth of the cumulative size. For example, 1000→3000
 			// within 0.1s gives 2000/0.2 = 10000.
-			speed = (ulong)((size - lastSize) / num);
+			speed = (ulong)((size - lastSize) / elapsed);
 			lastSize = size;
 			lastTime = time;
 		}
