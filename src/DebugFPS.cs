@@ -71,7 +71,7 @@ public class DebugFPS : MonoBehaviour
 	{
 		// Set in every build, not just debug builds.
 		Application.targetFrameRate = 60;
-		if (Debug.isDebugBuild ? true : false)
+		if (Debug.isDebugBuild)
 		{
 			CreateCanvas();
 			CreateTexts();
