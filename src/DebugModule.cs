@@ -217,8 +217,6 @@ public class DebugModule
 
     public static bool LogViewExist()
     {
-     bool exists;
-     exists = s_LogView != null;
-     return exists;
+        return s_LogView != null;
     }
 }
