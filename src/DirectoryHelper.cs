@@ -16,8 +16,7 @@ public class DirectoryHelper
 		foreach (FileInfo fileInfo in files)
 		{
 			// All files land directly in dstDir under their own names.
-			string text = dstDir + "/" + fileInfo.Name;
-			fileInfo.CopyTo(text, overwrite: true);
+			fileInfo.CopyTo(dstDir + "/" + fileInfo.Name, overwrite: true);
 		}
 	}
 
@@ -31,11 +30,9 @@ public class DirectoryHelper
 		FileInfo[] files = directoryInfo.GetFiles();
 		CopyFiles(dstDir, files);
 		DirectoryInfo[] directories = directoryInfo.GetDirectories();
-		foreach (DirectoryInfo directoryInfo2 in directories)
+		foreach (DirectoryInfo subDirectory in directories)
 		{
-			string dstDir2 = dstDir + "/" + directoryInfo2.Name;
-			string srcDir2 = srcDir + "/" + directoryInfo2.Name;
-			CopyDirectory(dstDir2, srcDir2);
+			CopyDirectory(dstDir + "/" + subDirectory.Name, srcDir + "/" + subDirectory.Name);
 		}
 	}
 }
