@@ -48,7 +48,6 @@ public class GameDefine
   {
     // Inputs 33..224 map to 1..5; 31 or less, and above 224, map to 0. Exactly 32 is excluded by
     // the outer test, so it gives 0, not 1.
-    int num;
     if (dir64 <= 224 && dir64 > 31)
     {
       if (dir64 <= 96)
@@ -66,11 +65,10 @@ public class GameDefine
           return 4;
       }
       // Reached only for 161..224: 161..192 gives 5, 193..224 gives 0.
-      num = dir64 > 192 ? 0 : 5;
+      return dir64 > 192 ? 0 : 5;
     }
     else
-      num = 0;
-    return num;
+      return 0;
   }
 
   public static GameDefine.Direction GetDirByJoyStick(Vector2 axis)
