@@ -46,8 +46,8 @@ public class GameDefine
 
   public static int g_Dir16To8(int dir64)
   {
-    // Inputs 33..224 map to 1..5; 31 or less, and above 224, map to 0. Exactly 32 is excluded by
-    // the outer test, so it gives 0, not 1.
+    // 32 maps to 1, 33..96 to 2, 97..128 to 3, 129..160 to 4 and 161..192 to 5; 31 or less, and
+    // above 192, map to 0.
     if (dir64 <= 224 && dir64 > 31)
     {
       if (dir64 <= 96)
