@@ -13,8 +13,7 @@ namespace UnityEngine.Rendering.Universal
             {
                 // Builds the material once, on first read, and only when a shader named RadianBlur
                 // is found; otherwise returns null and tries again on the next read.
-                bool flag = !this.mat && Shader.Find("RadianBlur");
-                if (flag)
+                if (!this.mat && Shader.Find("RadianBlur"))
                 {
                     this.mat = new Material(Shader.Find("RadianBlur"));
                 }
