@@ -179,8 +179,7 @@ public static partial class TransformEx {
 	public static T GetChild<T>(this Transform node) where T : Component
 	{
 		// Includes inactive objects and node itself.
-		var transform = node.GetComponentInChildren<T>(true);
-		return transform;
+		return node.GetComponentInChildren<T>(true);
 	}
 	
 	/// <summary>
