@@ -112,7 +112,7 @@ public class LuaTables
     public static XLua.LuaTable Operation;
 
     [CSharpCallLua]
-    public delegate void FFDel(LuaTable lt, float i1);
+    public delegate void FFDel(LuaTable lt, float f1);
     public static FFDel GoDirection;
 
     [CSharpCallLua]
@@ -124,7 +124,7 @@ public class LuaTables
     public static VVDel OnMoveJoyStickStop;
 
     [CSharpCallLua]
-    public delegate void FFFB_DEL(LuaTable lt, float f1, float f2, bool i1);
+    public delegate void FFFB_DEL(LuaTable lt, float f1, float f2, bool b1);
     public static FFFB_DEL OnTouchUp;
     public static FFFB_DEL OnDoubleTap;
     public static FFFB_DEL OnRightTouchDown;
