@@ -1,4 +1,4 @@
--- The radial blur job as a quality script drives it: the feature on a camera's renderer, its strength set on the volume stack.
+-- The radial blur as a quality script drives it: the feature on a camera's renderer, its strength set on the volume stack.
 RadialBlurTest = {}
 
 local U = CS.UnityEngine.Rendering.Universal
