@@ -9,8 +9,7 @@ public class BezierCurve
 	public Vector3[] ControlPoint;
 
 	/// <summary>
-	/// v1 to v5 and tp2 to tp5 are never read in the shown code; only v2 to v4 are overwritten by
-	/// UpdateBaseVector.
+	/// v1 to v5 and tp2 to tp5 are never read; only v2 to v4 are overwritten by UpdateBaseVector.
 	/// </summary>
 	private Vector3 v1 = new Vector3(-1f, 3f, 3f);
 
