@@ -134,7 +134,7 @@ public class GameDefine
   /// </summary>
   public static float VectorAngle(Vector2 from, Vector2 to)
   {
-    return Mathf.Acos((float) ((from.x * (double) to.x + from.y * (double) to.y) / ((double) Mathf.Sqrt((float) (from.x * (double) from.x + from.y * (double) from.y)) * (double) Mathf.Sqrt((float) (to.x * (double) to.x + to.y * (double) to.y))))) * 57.29578f;
+    return Mathf.Acos((float) ((from.x * (double) to.x + from.y * (double) to.y) / ((double) Mathf.Sqrt((float) (from.x * (double) from.x + from.y * (double) from.y)) * (double) Mathf.Sqrt((float) (to.x * (double) to.x + to.y * (double) to.y))))) * Mathf.Rad2Deg;
   }
 
   /// <summary>
