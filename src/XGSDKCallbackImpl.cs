@@ -43,8 +43,8 @@ public class XGSDKCallbackImpl : ZALRARIX.ICallback
 				Platform.Instance.XGInitialized = false;
 				// The channel passed on comes from XGVSDK.GetXGChannelCode, not from the
 				// channelCode argument the SDK supplied.
-				HeroPlatform arg = new HeroPlatform(XGVSDK.GetXGChannelCode());
-				Platform.Instance.OnInitFail(code, msg, arg);
+				HeroPlatform heroPlatform = new HeroPlatform(XGVSDK.GetXGChannelCode());
+				Platform.Instance.OnInitFail(code, msg, heroPlatform);
 			}
 			else
 			{
@@ -52,8 +52,8 @@ public class XGSDKCallbackImpl : ZALRARIX.ICallback
 				// failure arrived.
 				PersistentObjects.OnXGInitFail = delegate()
 				{
-					HeroPlatform arg2 = new HeroPlatform(XGVSDK.GetXGChannelCode());
-					Platform.Instance.OnInitFail(code, msg, arg2);
+					HeroPlatform heroPlatform = new HeroPlatform(XGVSDK.GetXGChannelCode());
+					Platform.Instance.OnInitFail(code, msg, heroPlatform);
 				};
 			}
 		});
@@ -83,16 +83,16 @@ public class XGSDKCallbackImpl : ZALRARIX.ICallback
 		{
 			// Built before the null check, so a replayed login failure carries the channel code
 			// read at callback time.
-			HeroPlatform arg = new HeroPlatform(XGVSDK.GetXGChannelCode());
+			HeroPlatform heroPlatform = new HeroPlatform(XGVSDK.GetXGChannelCode());
 			if (Platform.Instance != null)
 			{
-				Platform.Instance.OnLoginFail(code, msg, arg);
+				Platform.Instance.OnLoginFail(code, msg, heroPlatform);
 			}
 			else
 			{
 				PersistentObjects.OnXGLoginFail = delegate()
 				{
-					Platform.Instance.OnLoginFail(code, msg, arg);
+					Platform.Instance.OnLoginFail(code, msg, heroPlatform);
 				};
 			}
 		});
@@ -609,17 +609,17 @@ public class XGSDKCallbackImpl : ZALRARIX.ICallback
 		Dictionary<string, object> dictionary = Json.Deserialize(jsonStr) as Dictionary<string, object>;
 		if (dictionary != null)
 		{
-			int num = 0;
+			int bindState = 0;
 			// Indexing throws if the payload lacks "isBinded"; a value that does not parse as an
 			// int is ignored silently.
-			if (int.TryParse(dictionary["isBinded"].ToString(), out num))
+			if (int.TryParse(dictionary["isBinded"].ToString(), out bindState))
 			{
 				string channelCode = XGVSDK.GetChannelCode();
 				// Other channel codes ignore the bind state. Any value other than 1 counts as not
 				// bound.
 				if (channelCode == "150" || channelCode == "1500" || channelCode == "810" || channelCode == "804" || channelCode == "1910")
 				{
-					if (num == 1)
+					if (bindState == 1)
 					{
 						if (Platform.Instance != null)
 						{
@@ -861,9 +861,9 @@ public class XGSDKCallbackImpl : ZALRARIX.ICallback
 				};
 			}
 		}
-		catch (Exception arg)
+		catch (Exception e)
 		{
-			OperationLog.writeLogErr(string.Concat("onEnterGameStoreSus exception = ", arg));
+			OperationLog.writeLogErr(string.Concat("onEnterGameStoreSus exception = ", e));
 		}
 	}
 
@@ -886,9 +886,9 @@ public class XGSDKCallbackImpl : ZALRARIX.ICallback
 				};
 			}
 		}
-		catch (Exception arg)
+		catch (Exception e)
 		{
-			OperationLog.writeLogErr(string.Concat("onEnterGameStoreFail exception = ", arg));
+			OperationLog.writeLogErr(string.Concat("onEnterGameStoreFail exception = ", e));
 		}
 	}
 }
