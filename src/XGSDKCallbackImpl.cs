@@ -670,8 +670,7 @@ public class XGSDKCallbackImpl : ZALRARIX.ICallback
 		HeroPlatform heroPlatform = new HeroPlatform(XGVSDK.GetChannelCode());
 		// On failure the session's current platform is still recorded from the channel code so
 		// later logic has a value.
-		SessionData value = Singleton<GameSessionManager>.Instance.Value;
-		value.curPlatform = heroPlatform.toString();
+		Singleton<GameSessionManager>.Instance.Value.curPlatform = heroPlatform.toString();
 		Debug.Log("OnGetAccountInfoFail code:" + code + " msg:" + msg);
 	}
 
