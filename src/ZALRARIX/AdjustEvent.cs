@@ -16,15 +16,13 @@ namespace ZALRARIX
             }
             // The dictionary is created lazily on the first accepted pair, so an event with no
             // parameters keeps it null.
-            bool flag = this._callbackParametersDict == null;
-            if (flag)
+            if (this._callbackParametersDict == null)
             {
                 this._callbackParametersDict = new Dictionary<string, string>();
             }
             // The first value for a key wins; a later duplicate is ignored rather than replacing
             // it, and Add would throw on a duplicate if this check went away.
-            bool flag2 = this._callbackParametersDict.ContainsKey(key);
-            if (flag2)
+            if (this._callbackParametersDict.ContainsKey(key))
             {
             }
             else
@@ -41,13 +39,11 @@ namespace ZALRARIX
             {
                 return;
             }
-            bool flag = this._partnerParametersDict == null;
-            if (flag)
+            if (this._partnerParametersDict == null)
             {
                 this._partnerParametersDict = new Dictionary<string, string>();
             }
-            bool flag2 = this._partnerParametersDict.ContainsKey(key);
-            if (flag2)
+            if (this._partnerParametersDict.ContainsKey(key))
             {
             }
             else
