@@ -75,7 +75,7 @@ namespace ZALRARIX
 				size = bytes.Length - offet;
 			}
 			for (int current = offet; current < offet + size; current++) {
-				int b = (int)(bytes [current]) & 0x0ff;
+				int b = bytes [current] & 0x0ff;
 				position.Append (digits [b >> 4]);
 				position.Append (digits [b & 0x0f]);
 			}

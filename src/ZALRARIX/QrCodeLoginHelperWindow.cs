@@ -52,7 +52,7 @@ namespace ZALRARIX
                 // expects the file to be at least that large.
                 Texture2D t2d = new Texture2D(688, 218);
                 t2d.LoadImage(bytes);
-                coverImage.sprite = Sprite.Create((Texture2D)t2d, new Rect(0, 0, 688, 218), new Vector2(0.5f, 0.5f));
+                coverImage.sprite = Sprite.Create(t2d, new Rect(0, 0, 688, 218), new Vector2(0.5f, 0.5f));
             }
             else
             {

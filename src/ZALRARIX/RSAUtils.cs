@@ -74,7 +74,7 @@ namespace ZALRARIX
                     {
                         return null;
                     }
-                    int num2 = (int)reader.ReadByte();          //模数exponent的长度
+                    int num2 = reader.ReadByte();          //模数exponent的长度
 
                     byte[] array;
                     if (num2 == 129)
@@ -98,7 +98,7 @@ namespace ZALRARIX
                     {
                         return null;
                     }
-                    int num3 = (int)reader.ReadByte();         //模数modulus的长度
+                    int num3 = reader.ReadByte();         //模数modulus的长度
                     byte[] modulus;
                     if (num3 == 128)
                     {
