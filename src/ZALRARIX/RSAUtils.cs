@@ -20,9 +20,9 @@ namespace ZALRARIX
             {
                 RSACryptoServiceProvider rsa = new RSACryptoServiceProvider();
                 rsa.FromXmlString(publickey);
-                RSAPKCS1KeyExchangeFormatter f1 = new RSAPKCS1KeyExchangeFormatter(rsa);
+                RSAPKCS1KeyExchangeFormatter formatter = new RSAPKCS1KeyExchangeFormatter(rsa);
                 byte[] input = Encoding.UTF8.GetBytes(content);
-                byte[] enc = f1.CreateKeyExchange(input);
+                byte[] enc = formatter.CreateKeyExchange(input);
                 result = Convert.ToBase64String(enc);
             }
             catch (Exception e)
@@ -56,12 +56,12 @@ namespace ZALRARIX
                 {
                     // ReadUInt16 is little-endian, so each constant matches the first two bytes in
                     // reverse order.
-                    ushort num = reader.ReadUInt16();
-                    if (num == 33057)
+                    ushort sequenceHeader = reader.ReadUInt16();
+                    if (sequenceHeader == 33057)
                     {
                         reader.ReadByte();
                     }
-                    else if (num == 33073)
+                    else if (sequenceHeader == 33073)
                     {
                         // The two length bytes are skipped, not checked.
                         reader.ReadInt16();             //此部分写入了exponent或者modulus的长度
@@ -74,50 +74,50 @@ namespace ZALRARIX
                     {
                         return null;
                     }
-                    int num2 = reader.ReadByte();          //模数exponent的长度
+                    int exponentLength = reader.ReadByte();          //模数exponent的长度
 
-                    byte[] array;
-                    if (num2 == 129)
+                    byte[] exponent;
+                    if (exponentLength == 129)
                     {
-                        array = reader.ReadBytes(129);
+                        exponent = reader.ReadBytes(129);
                     }
-                    else if (num2 == 128)
+                    else if (exponentLength == 128)
                     {
-                        array = reader.ReadBytes(128);
+                        exponent = reader.ReadBytes(128);
                     }
                     else
                     {
-                        if (num2 != 36)
+                        if (exponentLength != 36)
                         {
                             return null;
                         }
-                        array = reader.ReadBytes(36);
+                        exponent = reader.ReadBytes(36);
                     }
                     //表明接下来的数据为元素
                     if (reader.ReadByte() != 2)
                     {
                         return null;
                     }
-                    int num3 = reader.ReadByte();         //模数modulus的长度
+                    int modulusLength = reader.ReadByte();         //模数modulus的长度
                     byte[] modulus;
-                    if (num3 == 128)
+                    if (modulusLength == 128)
                     {
                         modulus = reader.ReadBytes(128);
                     }
-                    else if (num3 == 130)
+                    else if (modulusLength == 130)
                     {
                         modulus = reader.ReadBytes(130);    //modulus 分割后得到的长度130
                     }
                     else
                     {
-                        if (num3 != 131)
+                        if (modulusLength != 131)
                         {
                             return null;
                         }
                         modulus = reader.ReadBytes(131);    //modulus 分割后得到的长度131
                     }
                     RSAParameters parameters = default(RSAParameters);
-                    parameters.Exponent = array;
+                    parameters.Exponent = exponent;
                     parameters.Modulus = modulus;
                     RSACryptoServiceProvider rsacryptoServiceProvider = new RSACryptoServiceProvider();
                     rsacryptoServiceProvider.ImportParameters(parameters);
