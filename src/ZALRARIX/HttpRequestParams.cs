@@ -67,7 +67,7 @@ namespace ZALRARIX
 		//将Byte数组转换成16进制字符串
 		public static string BytesToHex (byte[] bytes, int size = 0, int offet = 0)
 		{
-			StringBuilder position = new StringBuilder ();
+			StringBuilder hex = new StringBuilder ();
 			//把Hash字符串转换成大写
 			if (size == 0 && bytes.Length > 0) {
 				// size 0 means up to the end of the array. For example, length 20 with offset 4
@@ -76,10 +76,10 @@ namespace ZALRARIX
 			}
 			for (int current = offet; current < offet + size; current++) {
 				int b = bytes [current] & 0x0ff;
-				position.Append (digits [b >> 4]);
-				position.Append (digits [b & 0x0f]);
+				hex.Append (digits [b >> 4]);
+				hex.Append (digits [b & 0x0f]);
 			}
-			return position.ToString ();
+			return hex.ToString ();
 		}
 	}
 }
