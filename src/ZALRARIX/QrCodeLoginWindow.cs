@@ -415,26 +415,26 @@ namespace ZALRARIX
         {
             // Both hover handlers go on the QR code's trigger: entering it shows the helper tip
             // and leaving hides it.
-            UnityAction<BaseEventData> action1 = new UnityAction<BaseEventData>(OnPointerEnterHelperButton);
-            XGDataUtil.AddTriggerListener(mouseHoverQrCodeTrigger, EventTriggerType.PointerEnter, action1);
+            UnityAction<BaseEventData> onEnter = new UnityAction<BaseEventData>(OnPointerEnterHelperButton);
+            XGDataUtil.AddTriggerListener(mouseHoverQrCodeTrigger, EventTriggerType.PointerEnter, onEnter);
         }
 
         void __AddPointerExitListenerToHelperButton()
         {
-            UnityAction<BaseEventData> action2 = new UnityAction<BaseEventData>(OnPointerExitHelperButton);
-            XGDataUtil.AddTriggerListener(mouseHoverQrCodeTrigger, EventTriggerType.PointerExit, action2);
+            UnityAction<BaseEventData> onExit = new UnityAction<BaseEventData>(OnPointerExitHelperButton);
+            XGDataUtil.AddTriggerListener(mouseHoverQrCodeTrigger, EventTriggerType.PointerExit, onExit);
         }
 
         void __AddPointerEnterListenerToAccountLoginButton()
         {
-            UnityAction<BaseEventData> action1 = new UnityAction<BaseEventData>(OnPointerEnterAccountLoginButton);
-            XGDataUtil.AddTriggerListener(mouseHoverAccountLoginTrigger, EventTriggerType.PointerEnter, action1);
+            UnityAction<BaseEventData> onEnter = new UnityAction<BaseEventData>(OnPointerEnterAccountLoginButton);
+            XGDataUtil.AddTriggerListener(mouseHoverAccountLoginTrigger, EventTriggerType.PointerEnter, onEnter);
         }
 
         void __AddPointerExitListenerToAccountLoginButton()
         {
-            UnityAction<BaseEventData> action2 = new UnityAction<BaseEventData>(OnPointerExitAccountLoginButton);
-            XGDataUtil.AddTriggerListener(mouseHoverAccountLoginTrigger, EventTriggerType.PointerExit, action2);
+            UnityAction<BaseEventData> onExit = new UnityAction<BaseEventData>(OnPointerExitAccountLoginButton);
+            XGDataUtil.AddTriggerListener(mouseHoverAccountLoginTrigger, EventTriggerType.PointerExit, onExit);
         }
     }
 }
