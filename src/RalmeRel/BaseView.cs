@@ -44,7 +44,7 @@ namespace RalmeRel
 						field.SetValue(this, items);
 					}
 					else
-						field.SetValue(this, fieldType == typeof(GameObject) ? (object)child.gameObject : child.GetComponent(fieldType));
+						field.SetValue(this, fieldType == typeof(GameObject) ? child.gameObject : child.GetComponent(fieldType));
 				}
 			}
 		}

@@ -61,7 +61,7 @@ namespace RalmeRel
 		{
 			get
 			{
-				return this.m_controller as ReSetPasswordController;
+				return this.m_controller;
 			}
 		}
 

@@ -125,7 +125,7 @@ namespace belsanix
             // later events carry it. ext is round-tripped through JSON, which sends a copy rather
             // than the caller's dictionary.
             this.headerAttr["AccountId"] = accountId;
-            Send(new PublicInfo(19, "onAccountLogin", accountId, (Dictionary<string, object>)JSON_Process.Deserialize(JSON_Process.Serialize((object)ext))));
+            Send(new PublicInfo(19, "onAccountLogin", accountId, (Dictionary<string, object>)JSON_Process.Deserialize(JSON_Process.Serialize(ext))));
             // A successful account login ends the pending init timeout, so HandlerErrorInit does
             // not fire for this session.
             if (this.initTimmer != null)
@@ -234,7 +234,7 @@ namespace belsanix
         //角色升级
         public void OnRoleLevelUp(int roleLevel, Dictionary<string, object> ext)
         {
-            Send(new RoleLevelUpInfo(15, roleLevel, (Dictionary<string, object>)JSON_Process.Deserialize(JSON_Process.Serialize((object)ext))));
+            Send(new RoleLevelUpInfo(15, roleLevel, (Dictionary<string, object>)JSON_Process.Deserialize(JSON_Process.Serialize(ext))));
         }
         
         //支付成功
