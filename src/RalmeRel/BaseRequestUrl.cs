@@ -6,17 +6,14 @@ namespace RalmeRel
 	{
 		public static string GetURL(int sign)
 		{
-			bool flag = BaseRequestUrl.s_ServerUrls.ContainsKey(sign);
-			string result;
-			if (flag)
+			if (BaseRequestUrl.s_ServerUrls.ContainsKey(sign))
 			{
-				result = BaseRequestUrl.s_ServerUrls[sign];
+				return BaseRequestUrl.s_ServerUrls[sign];
 			}
 			else
 			{
-				result = "";
+				return "";
 			}
-			return result;
 		}
 
 		public static string GetPayChannel(int sign)

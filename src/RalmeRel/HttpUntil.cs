@@ -19,17 +19,14 @@ namespace RalmeRel
 
 		public string GetUrlString(string baseUrl, string allParams)
 		{
-			string text = "?" + allParams;
-			string result;
 			if (baseUrl.Contains("?"))
 			{
-				result = baseUrl + "&" + allParams;
+				return baseUrl + "&" + allParams;
 			}
 			else
 			{
-				result = baseUrl + text;
+				return baseUrl + "?" + allParams;
 			}
-			return result;
 		}
 
 		public string GetTryPlayParamstring(PassportLoginBean passportLoginBean)
@@ -77,8 +74,7 @@ namespace RalmeRel
 			requestParams.AddParam("loginReason", passportLoginBean.loginReason + "");
 			requestParams.AddParam("loginReasonMemo", passportLoginBean.loginReasonMemo + "");
 			requestParams.AddParam("isAuth", passportLoginBean.isAuth + "");
-			bool flag = StringUtil.isEmpty(passportLoginBean.authTime);
-			if (flag)
+			if (StringUtil.isEmpty(passportLoginBean.authTime))
 			{
 				requestParams.AddParam("authTime", "0");
 			}
@@ -136,8 +132,7 @@ namespace RalmeRel
 			requestParams.AddParam("loginReason", "2");
 			requestParams.AddParam("loginReasonMemo", "手机动态码登录");
 			requestParams.AddParam("loginScene", "SMS_PAGE");
-			bool flag = CPlatformSdk.GetInstance().m_LoginData.args != null;
-			if (flag)
+			if (CPlatformSdk.GetInstance().m_LoginData.args != null)
 			{
 				requestParams.AddParam("openId", CPlatformSdk.GetInstance().m_LoginData.args.openId);
 			}
@@ -158,8 +153,7 @@ namespace RalmeRel
 			requestParams.AddParam("channelImei", BaseData.GetChannelImei);
 			requestParams.AddParam("uiType", "2");
 			requestParams.AddParam("loginScene", "SSGTOKEN_LOGIN");
-			bool flag = CPlatformSdk.GetInstance().m_LoginData.args != null;
-			if (flag)
+			if (CPlatformSdk.GetInstance().m_LoginData.args != null)
 			{
 				requestParams.AddParam("openId", CPlatformSdk.GetInstance().m_LoginData.args.openId);
 			}
@@ -223,8 +217,7 @@ namespace RalmeRel
 				str = "COMMON_AUTOLOGIN";
 			}
 			requestParams.AddParam("loginScene", str);
-			bool flag = CPlatformSdk.GetInstance().m_LoginData.args != null;
-			if (flag)
+			if (CPlatformSdk.GetInstance().m_LoginData.args != null)
 			{
 				requestParams.AddParam("openId", CPlatformSdk.GetInstance().m_LoginData.args.openId);
 			}
@@ -518,8 +511,7 @@ namespace RalmeRel
 		public string GetDeviceId()
 		{
 			string result = BaseData.DEVICE_ID;
-			bool flag = CPlatformSdk.GetInstance().GetLoginSource() == 30001003 || CPlatformSdk.GetInstance().GetLoginSource() == 30001004 || CPlatformSdk.GetInstance().MiText() == 1;
-			if (flag)
+			if (CPlatformSdk.GetInstance().GetLoginSource() == 30001003 || CPlatformSdk.GetInstance().GetLoginSource() == 30001004 || CPlatformSdk.GetInstance().MiText() == 1)
 			{
 				string deviceId = CPlatformSdk.GetInstance().m_LoginData.args.deviceId;
 				BaseData.DEVICE_ID = deviceId;

@@ -7,8 +7,7 @@ namespace RalmeRel
 	{
 		public void AddParam(string key, string value)
 		{
-			bool flag = string.IsNullOrWhiteSpace(key) || string.IsNullOrWhiteSpace(value);
-			if (flag)
+			if (string.IsNullOrWhiteSpace(key) || string.IsNullOrWhiteSpace(value))
 			{
 				value = "";
 				this.requestParams.Add(key, value);

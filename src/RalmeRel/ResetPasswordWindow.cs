@@ -202,8 +202,7 @@ namespace RalmeRel
 		/// </summary>
 		private void __OnCaptchaValueChange(string value)
 		{
-			bool flag = value.Length > 0;
-			if (flag)
+			if (value.Length > 0)
 			{
 				this.m_CaptchaTipsText.gameObject.SetActive(false);
 			}
@@ -218,8 +217,7 @@ namespace RalmeRel
 		{
 			// The accepted length is 8 to 20 characters inclusive. This also runs on end edit, so
 			// the tip is refreshed when focus leaves.
-			bool flag = value.Length >= 8 && value.Length <= 20;
-			if (flag)
+			if (value.Length >= 8 && value.Length <= 20)
 			{
 				this.m_PasswordTipsText.gameObject.SetActive(false);
 			}
@@ -275,15 +273,13 @@ namespace RalmeRel
 			{
 				JsonData jsonData = JsonMapper.ToObject(msg);
 				int num = (int)jsonData["code"];
-				bool flag = num == 40110;
-				if (flag)
+				if (num == 40110)
 				{
 					this.__CaptchaError(msg);
 				}
 				else
 				{
-					bool flag2 = num == 40102;
-					if (flag2)
+					if (num == 40102)
 					{
 						this.__PasswordError(msg);
 					}

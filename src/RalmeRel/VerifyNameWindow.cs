@@ -52,8 +52,7 @@ namespace RalmeRel
 
 		private void __OnNameValueChange(string value)
 		{
-			bool flag = StringUtil.isEmpty(value);
-			if (flag)
+			if (StringUtil.isEmpty(value))
 			{
 				this.nameClearBtn.gameObject.SetActive(false);
 			}
@@ -65,8 +64,7 @@ namespace RalmeRel
 
 		private void __OnIDNumberValueChange(string value)
 		{
-			bool flag = StringUtil.isEmpty(value);
-			if (flag)
+			if (StringUtil.isEmpty(value))
 			{
 				this.idNumberClearBtn.gameObject.SetActive(false);
 			}
