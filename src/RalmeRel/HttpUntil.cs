@@ -203,20 +203,20 @@ namespace RalmeRel
 			requestParams.AddParam("isAuth", "1");
 			requestParams.AddParam("authTime", "0");
 			requestParams.AddParam("errorCode", "0");
-			string str;
+			string loginScene;
 			if ("2".Equals(BaseData.KAI_XIN_SWITCH))
 			{
-				str = "SSG_AUTOLOGIN";
+				loginScene = "SSG_AUTOLOGIN";
 			}
 			else if ("3".Equals(BaseData.KAI_XIN_SWITCH))
 			{
-				str = "MEMBERSHIP_AUTOLOGIN";
+				loginScene = "MEMBERSHIP_AUTOLOGIN";
 			}
 			else
 			{
-				str = "COMMON_AUTOLOGIN";
+				loginScene = "COMMON_AUTOLOGIN";
 			}
-			requestParams.AddParam("loginScene", str);
+			requestParams.AddParam("loginScene", loginScene);
 			if (CPlatformSdk.GetInstance().m_LoginData.args != null)
 			{
 				requestParams.AddParam("openId", CPlatformSdk.GetInstance().m_LoginData.args.openId);

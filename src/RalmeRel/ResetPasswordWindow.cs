@@ -106,36 +106,36 @@ namespace RalmeRel
 		public override void OnShow(object data)
 		{
 			this.titleText.text = MultiLanguageMgr.GetUGUIString(26).ToUpper();
-			string text = null;
-			bool flag = UserInfo.Instance().IsLogin();
-			bool flag2 = UserInfo.Instance().GetLastLoginInfo() != null;
-			if (flag)
+			string phone = null;
+			bool isLogin = UserInfo.Instance().IsLogin();
+			bool hasLastLogin = UserInfo.Instance().GetLastLoginInfo() != null;
+			if (isLogin)
 			{
-				text = UserInfo.Instance().PassportInfo.account.moblieNumber;
+				phone = UserInfo.Instance().PassportInfo.account.moblieNumber;
 			}
-			else if (flag2)
+			else if (hasLastLogin)
 			{
 				// Masks only an 11-digit numeric account, e.g. 13812345678 becomes 138****5678.
 				// Any other account text passes through unmasked.
-				text = Regex.Replace(UserInfo.Instance().GetLastLoginInfo().account, "^(\\d{3})(\\d{4})(\\d{4})$", "$1****$3");
+				phone = Regex.Replace(UserInfo.Instance().GetLastLoginInfo().account, "^(\\d{3})(\\d{4})(\\d{4})$", "$1****$3");
 			}
 			// With no phone known, the tip asks for the code without naming a number. For "tw" the
 			// prefix string 21 is left out of that tip.
-			bool flag3 = text != null;
+			bool hasPhone = phone != null;
 			if (XGLanguageMgr.GetInstance().GetCurLanguageKey().Equals("tw"))
 			{
-				this.m_CaptchaTipsText.text = ((!flag3) ? MultiLanguageMgr.GetUGUIString(31000247) : MultiLanguageMgr.GetUGUIString(31000246, new List<string>
+				this.m_CaptchaTipsText.text = ((!hasPhone) ? MultiLanguageMgr.GetUGUIString(31000247) : MultiLanguageMgr.GetUGUIString(31000246, new List<string>
 				{
 					MultiLanguageMgr.GetUGUIString(21),
-					text
+					phone
 				}));
 			}
 			else
 			{
-				this.m_CaptchaTipsText.text = ((!flag3) ? (MultiLanguageMgr.GetUGUIString(21) + MultiLanguageMgr.GetUGUIString(31000247)) : MultiLanguageMgr.GetUGUIString(31000246, new List<string>
+				this.m_CaptchaTipsText.text = ((!hasPhone) ? (MultiLanguageMgr.GetUGUIString(21) + MultiLanguageMgr.GetUGUIString(31000247)) : MultiLanguageMgr.GetUGUIString(31000246, new List<string>
 				{
 					MultiLanguageMgr.GetUGUIString(21),
-					text
+					phone
 				}));
 			}
 			this.m_CaptchaTipsText.gameObject.SetActive(true);
@@ -272,14 +272,14 @@ namespace RalmeRel
 			try
 			{
 				JsonData jsonData = JsonMapper.ToObject(msg);
-				int num = (int)jsonData["code"];
-				if (num == 40110)
+				int replyCode = (int)jsonData["code"];
+				if (replyCode == 40110)
 				{
 					this.__CaptchaError(msg);
 				}
 				else
 				{
-					if (num == 40102)
+					if (replyCode == 40102)
 					{
 						this.__PasswordError(msg);
 					}
