@@ -55,83 +55,83 @@ namespace RalmeRel
 		private static Dictionary<int, string> s_ServerUrls = new Dictionary<int, string>
 		{
 			{
-				0,
+				BaseRequestUrl.URL_LOGIN,
 				BaseRequestUrl.PassportUrl("login")
 			},
 			{
-				1,
+				BaseRequestUrl.URL_REGISTER,
 				BaseRequestUrl.PassportUrl("register")
 			},
 			{
-				2,
+				BaseRequestUrl.URL_SEND_MSG,
 				BaseRequestUrl.PassportUrl("sendMsg")
 			},
 			{
-				3,
+				BaseRequestUrl.URL_IS_EXIT_PASSPORT,
 				BaseRequestUrl.PassportUrl("isExitPassport")
 			},
 			{
-				4,
+				BaseRequestUrl.URL_AUTOLOGIN,
 				BaseRequestUrl.PassportUrl("autoLogin")
 			},
 			{
-				5,
+				BaseRequestUrl.URL_VERIFY_CARDID,
 				BaseRequestUrl.PassportUrl("verifyCardId")
 			},
 			{
-				6,
+				BaseRequestUrl.URL_CREATE_ORDER,
 				BaseRequestUrl.PassportUrl("createOrder")
 			},
 			{
-				7,
+				BaseRequestUrl.URL_FORGET_PASSWORD,
 				BaseRequestUrl.PassportUrl("forgetPassword")
 			},
 			{
-				8,
+				BaseRequestUrl.URL_CHANGE_PASSWORD,
 				BaseRequestUrl.PassportUrl("changePassword")
 			},
 			{
-				9,
+				BaseRequestUrl.URL_CREATE_QR_CODE,
 				BaseRequestUrl.PassportUrl("createQrCode")
 			},
 			{
-				10,
+				BaseRequestUrl.URL_BIND_PHONE,
 				BaseRequestUrl.PassportUrl("bindPhone")
 			},
 			{
-				11,
+				BaseRequestUrl.URL_JX3_LOGIN,
 				BaseRequestUrl.PassportUrl("jx3Login")
 			},
 			{
-				12,
+				BaseRequestUrl.URL_BIND_EXISTAACCOUNT,
 				BaseRequestUrl.PassportUrl("bindExistAccount")
 			},
 			{
-				13,
+				BaseRequestUrl.URL_CONFIG,
 				BaseRequestUrl.PassportUrl("config")
 			},
 			{
-				14,
+				BaseRequestUrl.URL_SEND_SMS_CAPTURE,
 				BaseRequestUrl.PassportUrl("sendSmsCapture")
 			},
 			{
-				15,
+				BaseRequestUrl.URL_SMS_LOGIN,
 				BaseRequestUrl.PassportUrl("smsLogin")
 			},
 			{
-				16,
+				BaseRequestUrl.URL_UPDATE_CAPTCHA,
 				BaseRequestUrl.PassportUrl("updateCaptcha")
 			},
 			{
-				17,
+				BaseRequestUrl.URL_GET_PLAYER_STATE,
 				BaseRequestUrl.PassportUrl("getPlayerState")
 			},
 			{
-				18,
+				BaseRequestUrl.URL_GET_GAME_LOGIN_LOGOUT,
 				BaseRequestUrl.PassportUrl("gameLoginLogout")
 			},
 			{
-				19,
+				BaseRequestUrl.URL_GET_SSG_TOKEN_LOGIN,
 				BaseRequestUrl.PassportUrl("ssgTokenLogin")
 			}
 		};

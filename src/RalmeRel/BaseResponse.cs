@@ -4,7 +4,7 @@ namespace RalmeRel
 	{
 		public bool IsSuccess()
 		{
-			return this.code == 1;
+			return this.code == SUCCESS_CODE;
 		}
 
 		private const int SUCCESS_CODE = 1;
