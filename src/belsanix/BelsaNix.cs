@@ -198,8 +198,7 @@ namespace belsanix
               ext = new Dictionary<string, object>();
             }
             // AsLong turns the header "_time" value into the timestamp used for the role event.
-            long num = Randomizer.AsLong(headerAttr["_time"]);
-            Send(new RoleChangeInfo(20, RoleChangeInfo.kEventType_Login, role, ext, num));
+            Send(new RoleChangeInfo(20, RoleChangeInfo.kEventType_Login, role, ext, Randomizer.AsLong(headerAttr["_time"])));
             // A role login ends any login timeout started by role registration or a login failure.
             if (this.loginTimmer == null)
               return;
