@@ -443,17 +443,17 @@ namespace belsanix
         public void onBtGameCreateOrderResult(string productId, string state, string gameTradeNo, string nOrderCreateCode, string szOrderCreateMsg)
         {
             PayInfo payInfo = new PayInfo(productId, gameTradeNo);
-            string str;
+            string stateName;
             // State is matched case-insensitively. Only "succ" copies the create code and message
             // into the event; "cancel" maps to onCancel, and anything else maps to onFail.
             if (state.ToLower() == "succ")
             {
-                str = "onSuccess";
+                stateName = "onSuccess";
                 payInfo.ErrorMsg = szOrderCreateMsg;
                 payInfo.ErrorCode = nOrderCreateCode;
             }
             else
-                str = state.ToLower() == "cancel" ? "onCancel" : "onFail";
+                stateName = state.ToLower() == "cancel" ? "onCancel" : "onFail";
             Send(new QuickSdkPayInfo(11, payInfo, "GameOrderInfo", new Dictionary<string, object>()
             {
                 {
@@ -462,7 +462,7 @@ namespace belsanix
                 },
                 {
                     "State",
-                    str
+                    stateName
                 },
                 {
                     "nOrderCreateCode",
@@ -587,11 +587,11 @@ namespace belsanix
             // as a timeout with its elapsed run time, and then a fresh 60-second timer is started.
             if (timmers.ContainsKey("initTimmer"))
             {
-              string str = buildEventId(100, "", "HANDLER_GAME_INIT_TIMEOUT");
+              string strEventId = buildEventId(100, "", "HANDLER_GAME_INIT_TIMEOUT");
               BelsaNixTimmer timmer = this.timmers["initTimmer"];
               timmers.Remove("initTimmer");
               timmer.EndTimer();
-              this.Send(new InitEventInfo(str, "游戏初始化超时", "", BelsaNixTimmer.GetRunTime(timmer.BaseTime, timmer.EndTime)));
+              this.Send(new InitEventInfo(strEventId, "游戏初始化超时", "", BelsaNixTimmer.GetRunTime(timmer.BaseTime, timmer.EndTime)));
             }
             initTimmer = new BelsaNixTimmer().StartTimer(60.0, HandlerErrorInit);
             timmers["initTimmer"] = initTimmer;
@@ -603,8 +603,8 @@ namespace belsanix
           // "[code-channel]" prefix. For example, code 100 with channel "" gives
           // "[100-]HANDLER_GAME_INIT_TIMEOUT", and code 200 with channel "x" gives
           // "[200-x]INIT_SUCCESS".
-          string str = code < 100 || code == 501 ? "" : string.Format("[{0}-{1}]", code, channelCode);
-          return str + eventId;
+          string prefix = code < 100 || code == 501 ? "" : string.Format("[{0}-{1}]", code, channelCode);
+          return prefix + eventId;
         }
         
         //SDK本身init错误时回调
@@ -737,12 +737,12 @@ namespace belsanix
             // The sender mode is looked up under a key built from the app id first, then under the
             // fixed "ExternalCB" key. Only the exact string "external" selects a named bridge
             // method.
-            string str = config.getValue("BelsaNix_Init", BuildKey(config.getAppId()));
-            if (null == str)
+            string senderMode = config.getValue("BelsaNix_Init", BuildKey(config.getAppId()));
+            if (null == senderMode)
             {
-                str = config.getValue("BelsaNix" + "_" + "Init", "ExternalCB");
+                senderMode = config.getValue("BelsaNix" + "_" + "Init", "ExternalCB");
             }
-            if ("external".Equals(str))
+            if ("external".Equals(senderMode))
             {
                 string methodName = config.getValue("BelsaNix_InitArgs", BuildKey(config.getAppId()));
                 // If no method name is configured, the bridge falls back to
