@@ -1,4 +1,4 @@
--- The voice job as the chat scripts drive it: VoiceModule's and VoiceRecoder's hooks keep what they are told.
+-- Voice as the chat scripts drive it: VoiceModule's and VoiceRecoder's hooks keep what they are told.
 VoiceTest = { sent = 0 }
 
 function OnVoiceEnterRoom(err, info) VoiceTest.entered = err end

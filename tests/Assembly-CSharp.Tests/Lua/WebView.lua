@@ -1,4 +1,4 @@
--- The web view job as a panel script drives it: a page by URL, then an HTML body, in one UniWebViewProxy.
+-- The web view as a panel script drives it: a page by URL, then an HTML body, in one UniWebViewProxy.
 WebViewTest = {}
 
 function WebViewTest.Open()
