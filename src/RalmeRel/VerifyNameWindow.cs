@@ -90,24 +90,21 @@ namespace RalmeRel
 		{
 			this.verifyNameData.realName = this.m_NameInpuField.text;
 			this.verifyNameData.idCardNumber = this.m_IDNumberInpuField.text;
-			bool flag = StringUtil.isEmpty(this.verifyNameData.realName);
-			if (flag)
+			if (StringUtil.isEmpty(this.verifyNameData.realName))
 			{
 				this.verifyErrorText.text = BaseData.GetString(66);
 				UIManager.view.OnShowNotice(BaseData.GetString(66));
 			}
 			else
 			{
-				bool flag2 = StringUtil.isEmpty(this.verifyNameData.idCardNumber);
-				if (flag2)
+				if (StringUtil.isEmpty(this.verifyNameData.idCardNumber))
 				{
 					this.verifyErrorText.text = BaseData.GetString(67);
 					UIManager.view.OnShowNotice(BaseData.GetString(67));
 				}
 				else
 				{
-					bool flag3 = !StringUtil.isEmpty(this.verifyNameData.realName) && !StringUtil.isEmpty(this.verifyNameData.idCardNumber) && this.verifyNameData.idCardNumber.Length == 18;
-					if (flag3)
+					if (!StringUtil.isEmpty(this.verifyNameData.realName) && !StringUtil.isEmpty(this.verifyNameData.idCardNumber) && this.verifyNameData.idCardNumber.Length == 18)
 					{
 						BaseData.IsWeiguan = 1;
 						BaseData.VerifyName = this.verifyNameData.realName;
@@ -135,8 +132,7 @@ namespace RalmeRel
 
 		public void AuthSuccess(long code, string msg)
 		{
-			long currentSecond = DateTimeHelper.getCurrentSecond();
-			long num = currentSecond - this.authStartTime;
+			long authDuration = DateTimeHelper.getCurrentSecond() - this.authStartTime;
 			this.__ReportResultAuthentication(1);
 			LowAgeBean lowAgeBean = new LowAgeBean();
 			lowAgeBean.prePageType = "authPage";
@@ -146,11 +142,10 @@ namespace RalmeRel
 			lowAgeBean.identityStatus = (int)code;
 			lowAgeBean.pcProvince = "";
 			lowAgeBean.pcCity = "";
-			lowAgeBean.usageDuration = (int)num;
-			lowAgeBean.finishDuration = (int)num;
+			lowAgeBean.usageDuration = (int)authDuration;
+			lowAgeBean.finishDuration = (int)authDuration;
 			StatReportMgr.Instance.ReportLowAge(lowAgeBean);
-			bool flag = code == 0L;
-			if (flag)
+			if (code == 0L)
 			{
 				UIManager.view.OnShowView("PelriDor/LowageWindow");
 			}
@@ -170,8 +165,8 @@ namespace RalmeRel
 					fullAgeBean.identityStatus = (int)code;
 					fullAgeBean.userUnderage = 0;
 					fullAgeBean.userAge = 18;
-					fullAgeBean.usageDuration = (int)num;
-					fullAgeBean.finishDuration = (int)num;
+					fullAgeBean.usageDuration = (int)authDuration;
+					fullAgeBean.finishDuration = (int)authDuration;
 					StatReportMgr.Instance.ReportFullAge(fullAgeBean);
 					UIManager.view.OnShowView("PelriDor/AdultWindow");
 				}
@@ -181,9 +176,7 @@ namespace RalmeRel
 
 		public void AuthFail(long code, string msg)
 		{
-			long num = 100002L;
-			bool flag = code == num;
-			if (flag)
+			if (code == 100002L)
 			{
 				this.verifyErrorText.text = BaseData.GetString(63);
 			}
