@@ -12,7 +12,7 @@ public class PointerPassEvent :  MonoBehaviour, IPointerClickHandler, IInitializ
 {
     public LuaFunction _AddFuncCall = null;
     /// <summary>
-    /// Never set to true in the shown code, so clicks are always passed through and the Lua
+    /// Nothing sets it to true, so clicks are always passed through and the Lua
     /// callback is not called.
     /// </summary>
     private bool bIsNeedClick = false;

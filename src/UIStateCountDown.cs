@@ -55,8 +55,7 @@ public class UIStateCountDown : MonoBehaviour
 	private float _fLeftTime;
 	private float _fTimeTotal;
 	/// <summary>
-	/// Going by the name, the shown time is kept as an int scaled by ten, so the text can change in
-	/// tenths.
+	/// The shown time, kept as an int scaled by ten, so the text can change in tenths.
 	/// </summary>
 	private int nShowCdMul10;
 }
