@@ -1,4 +1,4 @@
-// Stand-in for Il2CppDummyDll: the marker attributes that the dumped files carry; they hold their strings and do nothing.
+// Stand-in for Il2CppDummyDll: the marker attributes that some files of src/ carry; they hold their strings and do nothing.
 using System;
 
 namespace Il2CppDummyDll
