@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// The rest of VoiceRecoder: tells the scripts when a press-to-talk clip starts, is sent or is
-/// dropped, for the channel the button belongs to. The clip itself reaches the scripts through
+/// VoiceRecoder's notes to the scripts: it tells them when a press-to-talk clip starts, is sent
+/// or is dropped, for the channel the button belongs to. The clip itself reaches the scripts through
 /// VoiceModule once it has been recorded and uploaded.
 /// </summary>
 public partial class VoiceRecoder

@@ -6,9 +6,9 @@ using System.Text;
 namespace belsanix
 {
     /// <summary>
-    /// The rest of BelsaNix: its construction (the header attributes, the timers), the attributes
-    /// it adds, the account register and pay start reports, the init and login timeouts, and the
-    /// sender it sends through.
+    /// BelsaNix's construction (the header attributes, the timers), the attributes it adds, the
+    /// account register and pay start reports, the init and login timeouts, and the sender it
+    /// sends through.
     /// </summary>
     public partial class BelsaNix
     {
