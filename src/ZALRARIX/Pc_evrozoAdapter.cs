@@ -6,7 +6,6 @@ using RalmeRel;
 using KSVerifyAccountBuilder;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using RalmeRel;
 using KSPCCashier;
 using XGSDK;
 using ZALRARIX;

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using GPMSDK;
 using LitJson;
 using Uri = System.Uri;
-using LitJson;
 using ZALRARIX;
 using KSVerifyAccountBuilder;
 using UnityEngine.Networking;
