@@ -9,7 +9,7 @@ using Game.Common.GameTypes;
 namespace Cola.UI.v02
 {
     /// <summary>
-    /// Members take implicit values 0 and 1, so reordering them changes any stored value.
+    /// Members take implicit values 0, 1 and 2, so reordering them changes any stored value.
     /// </summary>
     public enum BulletinDivType
     {
