@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 
 /// <summary>
 /// Stepped by a per-frame Update. A routine is dropped once its MoveNext returns false.
@@ -10,6 +11,11 @@ public static class KCoroutine
 	private static List<IEnumerator> list = new List<IEnumerator>();
 
 	private static List<IEnumerator> listTraversal = new List<IEnumerator>();
+
+	// The nested routine that each routine's last step yielded and that still has steps. Kept here,
+	// as an array's or a List's enumerator throws on Current before its first step and after its
+	// last; weakly, so a stopped routine goes with its nested ones.
+	private static ConditionalWeakTable<IEnumerator, IEnumerator> waiting = new ConditionalWeakTable<IEnumerator, IEnumerator>();
 
 	public static void StartCoroutine(IEnumerator iter)
 	{
@@ -49,9 +55,14 @@ public static class KCoroutine
 	private static bool MoveNext(IEnumerator Iter)
 	{
 		// A nested routine that stopped last call takes its next step before this one goes on.
-		if (Iter.Current is IEnumerator && MoveNext(Iter.Current as IEnumerator))
+		IEnumerator nested;
+		if (waiting.TryGetValue(Iter, out nested))
 		{
-			return true;
+			if (MoveNext(nested))
+			{
+				return true;
+			}
+			waiting.Remove(Iter);
 		}
 		if (!Iter.MoveNext())
 		{
@@ -60,6 +71,10 @@ public static class KCoroutine
 		if (!IsCompleted(Iter.Current))
 		{
 			return MoveNext(Iter);
+		}
+		if (Iter.Current is IEnumerator)
+		{
+			waiting.Add(Iter, Iter.Current as IEnumerator);
 		}
 		return true;
 	}

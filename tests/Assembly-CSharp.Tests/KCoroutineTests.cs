@@ -32,6 +32,13 @@ public class KCoroutineTests
 		}
 	}
 
+	IEnumerator WithList()
+	{
+		m_log.Add("list start");
+		yield return ((IEnumerable)new List<object> { Inner(), 5 }).GetEnumerator();
+		m_log.Add("list end");
+	}
+
 	[Fact]
 	public void UpdateRunsAStartedRoutineThroughItsYieldsAndDropsItWhenFinishedOrStopped()
 	{
@@ -60,5 +67,25 @@ public class KCoroutineTests
 		Player.RunFrames(3);
 		KCoroutine.StopCoroutine(ticking);
 		Assert.Equal(new[] { "tick", "tick", "tick" }, m_log);
+	}
+
+	[Fact]
+	public void UpdateStepsAnArraysAndAListsEnumeratorThroughTheirItemsAndTheRoutinesAfterThem()
+	{
+		TestGame.Boot();
+		// Their Current throws before the first step and after the last, where an iterator's answers.
+		IEnumerator array = new object[] { Inner(), WithList() }.GetEnumerator();
+		IEnumerator after = EveryFrame();
+		KCoroutine.StartCoroutine(array);
+		KCoroutine.StartCoroutine(after);
+
+		Player.RunFrames(2);
+		Assert.Equal(new[] { "inner 1", "tick", "inner 2", "list start", "inner 1", "tick" }, m_log);
+		Assert.True(KCoroutine.IsExist(array));
+		m_log.Clear();
+		Player.Frame();
+		KCoroutine.StopCoroutine(after);
+		Assert.Equal(new[] { "inner 2", "list end", "tick" }, m_log);
+		Assert.False(KCoroutine.IsExist(array));
 	}
 }
