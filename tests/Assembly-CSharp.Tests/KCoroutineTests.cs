@@ -73,7 +73,7 @@ public class KCoroutineTests
 	public void UpdateStepsAnArraysAndAListsEnumeratorThroughTheirItemsAndTheRoutinesAfterThem()
 	{
 		TestGame.Boot();
-		// Their Current throws before the first step and after the last, where an iterator's answers.
+		// Their Current throws before the first step and after the last, where a C# iterator's answers.
 		IEnumerator array = new object[] { Inner(), WithList() }.GetEnumerator();
 		IEnumerator after = EveryFrame();
 		KCoroutine.StartCoroutine(array);
